@@ -1,0 +1,115 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using System.Windows.Media;
+using System.Windows.Media.Media3D;
+using HelixToolkit.Wpf;
+using PLC.Data;
+using Vision;
+
+namespace PLC.Dispensing
+{
+	public partial class DisEdit:UserControl
+	{
+        private void Recipe_Saved(Dispensing e) 
+		{
+			// The recipe events can arrive off the UI thread, so the work is marshalled onto the
+			// form's thread. If the control is not on a form yet, FindForm returns null and the
+			// refresh is skipped.
+			this.FindForm()?.BeginInvoke(new Action(() =>
+			{
+				UpdateAllList();
+				Dis.Modified = false;
+				Dis.Save();
+				vvv_Dis_Saved(e, new EventArgs());
+				PointErrCLb.Items.Clear();
+				lbTeachPoint.BeginUpdate();
+				// Setting SelectedIndex to its own value makes the list raise its selection
+				// handling again, so the selected teach point's view is reloaded after the save.
+				lbTeachPoint.SelectedIndex = lbTeachPoint.SelectedIndex;
+				lbTeachPoint.EndUpdate();
+				Editor_Edited(e, new EventArgs());
+			}));
+			
+		}
+
+		private void Recipe_Saved_Error(Dispensing e, PLC.DispensingEx.DispensingEx.DJ_ALM i)
+		{
+			this.FindForm()?.BeginInvoke(new Action(() =>
+			{
+				// A name that is already listed is skipped, so saving again does not add duplicate
+				// entries.
+				Dis.PointErr_List.ForEach(p => { if (!PointErrCLb.Items.Contains(p.Name)) PointErrCLb.Items.Add(p.Name, p.ErrState); });
+				var lbPointErr = PointErrCLb;
+				PointErrCLb.Text = "";
+				lbPointErr.Visible = true;
+				// The list grows by 15 pixels on each error report and stops growing once it
+				// reaches 100.
+				if (lbPointErr.Height < 100)
+					lbPointErr.Height += 15;
+			}));
+		}
+
+		private void Dis_BeforeSaved(Dispensing e)
+		{
+			this.FindForm()?.BeginInvoke(new Action(() =>
+			{
+			}));
+		}
+
+		private void Recipe_Changed(Dispensing e)
+		{
+			this.FindForm()?.BeginInvoke(new Action(RefreshRecipeView));
+		}
+
+		private void Recipe_Progress(Dispensing e, int i)
+		{
+			this.FindForm()?.BeginInvoke(new Action(RefreshRecipeProgress));
+		}
+
+        private unsafe void DrawSingleRunUI()
+        {
+            GkmVC67EQQ	=  true;
+
+            if (ShowRunLines)
+            {
+
+                switch (Dis.Mode)
+                {
+                    case PLC.DispensingEx.DispensingEx.TableMode.STREAM:
+                    case PLC.DispensingEx.DispensingEx.TableMode.DOTLINE:
+                        {
+                            dynamic runAxis = Dis.Axis_to_Coord();	  //把运动轴坐标转换为对应的右手坐标轴
+
+                            // In STREAM and DOTLINE mode the converted coordinates are used. Only
+                            // the move offset is subtracted, not OriginPos or CamPos_Z.
+                            Point3D point = new Point3D(runAxis.X - Dis.MoveOffset.X[Dis.Coord_Package.MoveSelect], runAxis.Y - Dis.MoveOffset.Y[Dis.Coord_Package.MoveSelect], runAxis.Z - Dis.MoveOffset.Z[Dis.Coord_Package.MoveSelect]);
+                            SJaV6Hblfx.Points.Add(point);
+                            break;
+                        }
+                    default:
+					{
+                            // In the other modes the raw axis positions are used. OriginPos, the
+                            // selected move offset and CamPos_Z (on Z only) are subtracted.
+                            Point3D point = new Point3D(Dis.AxisX.Position - Dis.OriginPos->X- Dis.MoveOffset.X[Dis.Coord_Package.MoveSelect], Dis.AxisY.Position - Dis.OriginPos->Y- Dis.MoveOffset.Y[Dis.Coord_Package.MoveSelect],
+                            Dis.AxisZ.Position -Dis.OriginPos->Z- Dis.MoveOffset.Z[Dis.Coord_Package.MoveSelect]-Dis.CamPos_Z);
+                            SJaV6Hblfx.Points.Add(point);
+                            break;
+					}
+                 }
+            }
+
+            SJaV6Hblfx.Size = Overlay3D.LineSize * 1.5;
+            SJaV6Hblfx.Color = Colors.Blue;
+
+            // The visual is added only once, because adding an element that is already in Children
+            // throws.
+            if (!View3D1.Viewport3D.Children.Contains(SJaV6Hblfx))
+            {
+                View3D1.Viewport3D.Children.Add(SJaV6Hblfx);
+            }
+        }
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using KT_Viewer;
+
+namespace PLC.Dispensing
+{
+    /// <summary>
+    /// 点胶编辑UI
+    /// </summary>
+    public partial class DisEdit : UserControl
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Timer_Tick(object sender, EventArgs e)
+        {
+            oBHP9gtf58.Interval = 1;
+            oBHP9gtf58.Stop();
+            p8SpbiOuOX();
+        }
+    }
+}

@@ -1,0 +1,825 @@
+using System;
+using System.Collections.Generic;
+using PLC.Data;
+using PLC.Data.SerializerTool;
+using PLC.DispensingEx;
+
+namespace PLC.Dispensing;
+
+public partial class Dispensing : DispensingEx.DispensingEx
+{
+	/// <summary>
+	/// Builds a step object from a tree node. The match is on the exact display text in Node.Name,
+	/// so renaming a step's caption in the editor stops that step from loading. An unknown name, or
+	/// a ToObj that returns false, gives null rather than throwing.
+	/// </summary>
+	public static object GetObject(TreeListNode Node, Dispensing Dis)
+	{
+		switch (Node.Name)
+		{
+		// Each case creates a fresh default instance and lets ToObj fill it from the node's data.
+		case "初始化":
+		{
+			DJ_Init item = default(DJ_Init);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		// The node text here differs from the matching DJ_Type member name, so each spelling must
+		// be kept as it stands.
+		case "清除MARK记录":
+		{
+			DJ_SetMoveSelect item = default(DJ_SetMoveSelect);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "移动":
+		{
+			DJ_Move item = default(DJ_Move);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "起始段":
+		{
+			DJ_Start item = default(DJ_Start);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "结束段":
+		{
+			DJ_End item = default(DJ_End);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "走直线":
+		{
+			DJ_Line item = default(DJ_Line);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "多点走线":
+		{
+			DJ_Lines item = default(DJ_Lines);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "点群走线":
+		{
+			DJ_GroupLine item = default(DJ_GroupLine);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "出点":
+		{
+			DJ_Dot item = default(DJ_Dot);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "出点参数设置":
+		{
+			DJ_DotParameter item = default(DJ_DotParameter);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "等待":
+		{
+			DJ_Delay item = default(DJ_Delay);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "开关控制":
+		{
+			DJ_Actuate item = default(DJ_Actuate);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "设置输出点":
+		{
+			DJ_Out item = default(DJ_Out);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "设置输入点":
+		{
+			DJ_In item = default(DJ_In);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "等轴完成":
+		{
+			DJ_AxisWait item = default(DJ_AxisWait);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "圆弧通过点":
+		{
+			DJ_Arc_Pass item = default(DJ_Arc_Pass);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "圆弧圆心点":
+		{
+			DJ_Arc_Cen item = default(DJ_Arc_Cen);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "无插补格式线":
+		{
+			DJ_Curve item = default(DJ_Curve);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "轴移动":
+		{
+			DJ_AxisRun item = default(DJ_AxisRun);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "视觉定位":
+		{
+			DJ_Vision item = default(DJ_Vision);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "计算":
+		{
+			DJ_Calculate item = default(DJ_Calculate);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "检测":
+		{
+			DJ_AOI item = default(DJ_AOI);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "调高":
+		{
+			DJ_Altimetry item = default(DJ_Altimetry);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "动作管理":
+		{
+			DJ_Action item = default(DJ_Action);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "阵列开始":
+		{
+			DJ_Array item = default(DJ_Array);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "阵列跟随":
+		{
+			DJ_ArrayFollow item = default(DJ_ArrayFollow);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "阵列结束":
+		{
+			DJ_ArrayEnd item = default(DJ_ArrayEnd);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "Goto":
+		{
+			DJ_Goto item = default(DJ_Goto);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "暂停":
+		{
+			DJ_Pause item = default(DJ_Pause);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		// The "[1-30]" is part of the match string itself, so the node text must contain it
+		// exactly.
+		case "条件 Sub[1-30]":
+		{
+			DJ_Sub item = default(DJ_Sub);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "Sub End":
+		{
+			DJ_SubEnd item = default(DJ_SubEnd);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "Call Sub[1-30]":
+		{
+			DJ_CallSub item = default(DJ_CallSub);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "程式结束":
+		{
+			DJ_ProEnd item = default(DJ_ProEnd);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "清除":
+		{
+			DJ_Clear item = default(DJ_Clear);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "点胶参数":
+		{
+			DJ_LineSpeed item = default(DJ_LineSpeed);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "线参数":
+		{
+			DJ_LineParameter item = default(DJ_LineParameter);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		case "标签":
+		{
+			DJ_Label item = default(DJ_Label);
+			if (item.ToObj(Node, Dis))
+			{
+				return item;
+			}
+			return null;
+		}
+		// Callers receive null for any node type not listed, the same as for a failed conversion.
+		default:
+			return null;
+		}
+	}
+
+	/// <summary>
+	/// Reverse of GetObject: turns a step object back into a tree node. Any type not listed gives
+	/// null, so a new step type needs a branch here as well as in GetObject and GetType.
+	/// </summary>
+	public static TreeListNode GetNode(object obj, Dispensing Dis)
+	{
+		if (obj is DJ_Init)
+		{
+			return ((DJ_Init)obj).ToNode(Dis);
+		}
+		if (obj is DJ_SetMoveSelect)
+		{
+			return ((DJ_SetMoveSelect)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Move)
+		{
+			return ((DJ_Move)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Start)
+		{
+			return ((DJ_Start)obj).ToNode(Dis);
+		}
+		if (obj is DJ_End)
+		{
+			return ((DJ_End)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Line)
+		{
+			return ((DJ_Line)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Lines)
+		{
+			return ((DJ_Lines)obj).ToNode(Dis);
+		}
+		if (obj is DJ_GroupLine)
+		{
+			return ((DJ_GroupLine)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Dot)
+		{
+			return ((DJ_Dot)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Delay)
+		{
+			return ((DJ_Delay)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Actuate)
+		{
+			return ((DJ_Actuate)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Out)
+		{
+			return ((DJ_Out)obj).ToNode(Dis);
+		}
+		if (obj is DJ_In)
+		{
+			return ((DJ_In)obj).ToNode(Dis);
+		}
+		if (obj is DJ_AxisWait)
+		{
+			return ((DJ_AxisWait)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Arc_Pass)
+		{
+			return ((DJ_Arc_Pass)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Arc_Cen)
+		{
+			return ((DJ_Arc_Cen)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Curve)
+		{
+			return ((DJ_Curve)obj).ToNode(Dis);
+		}
+		if (obj is DJ_AxisRun)
+		{
+			return ((DJ_AxisRun)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Vision)
+		{
+			return ((DJ_Vision)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Calculate)
+		{
+			return ((DJ_Calculate)obj).ToNode(Dis);
+		}
+		if (obj is DJ_AOI)
+		{
+			return ((DJ_AOI)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Altimetry)
+		{
+			return ((DJ_Altimetry)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Action)
+		{
+			return ((DJ_Action)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Array)
+		{
+			return ((DJ_Array)obj).ToNode(Dis);
+		}
+		if (obj is DJ_ArrayFollow)
+		{
+			return ((DJ_ArrayFollow)obj).ToNode(Dis);
+		}
+		if (obj is DJ_ArrayEnd)
+		{
+			return ((DJ_ArrayEnd)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Goto)
+		{
+			return ((DJ_Goto)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Pause)
+		{
+			return ((DJ_Pause)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Sub)
+		{
+			return ((DJ_Sub)obj).ToNode(Dis);
+		}
+		if (obj is DJ_SubEnd)
+		{
+			return ((DJ_SubEnd)obj).ToNode(Dis);
+		}
+		if (obj is DJ_CallSub)
+		{
+			return ((DJ_CallSub)obj).ToNode(Dis);
+		}
+		if (obj is DJ_ProEnd)
+		{
+			return ((DJ_ProEnd)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Clear)
+		{
+			return ((DJ_Clear)obj).ToNode(Dis);
+		}
+		if (obj is DJ_DotParameter)
+		{
+			return ((DJ_DotParameter)obj).ToNode(Dis);
+		}
+		if (obj is DJ_LineParameter)
+		{
+			return ((DJ_LineParameter)obj).ToNode(Dis);
+		}
+		if (obj is DJ_LineSpeed)
+		{
+			return ((DJ_LineSpeed)obj).ToNode(Dis);
+		}
+		if (obj is DJ_Label)
+		{
+			return ((DJ_Label)obj).ToNode(Dis);
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Maps a step object to its DJ_Type. Anything not listed, null included, maps to 错误 instead of
+	/// throwing.
+	/// </summary>
+	public static DispensingEx.DispensingEx.DJ_Type GetType(object obj)
+	{
+		if (obj is DJ_Init)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.初始化;
+		}
+		if (obj is DJ_SetMoveSelect)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.清除MARK标记;
+		}
+		if (obj is DJ_Move)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.移动;
+		}
+		if (obj is DJ_Start)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.起始段;
+		}
+		if (obj is DJ_End)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.结束段;
+		}
+		if (obj is DJ_Line)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.直线;
+		}
+		if (obj is DJ_Lines)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.多点走线;
+		}
+		if (obj is DJ_GroupLine)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.群点走线;
+		}
+		if (obj is DJ_Dot)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.点胶;
+		}
+		if (obj is DJ_Delay)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.等待;
+		}
+		if (obj is DJ_Actuate)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.开关控制;
+		}
+		if (obj is DJ_Out)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.Out输出;
+		}
+		if (obj is DJ_In)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.In输入;
+		}
+		if (obj is DJ_AxisWait)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.轴等待;
+		}
+		if (obj is DJ_Arc_Pass)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.圆弧通过;
+		}
+		if (obj is DJ_Arc_Cen)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.圆弧标准;
+		}
+		if (obj is DJ_Curve)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.无插补点线;
+		}
+		if (obj is DJ_AxisRun)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.轴运动;
+		}
+		if (obj is DJ_Vision)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.视觉定位;
+		}
+		if (obj is DJ_Calculate)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.计算;
+		}
+		if (obj is DJ_AOI)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.检测;
+		}
+		if (obj is DJ_Altimetry)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.Z高调整;
+		}
+		if (obj is DJ_Action)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.动作管理;
+		}
+		if (obj is DJ_Array)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.阵列开始;
+		}
+		if (obj is DJ_ArrayFollow)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.阵列跟随;
+		}
+		if (obj is DJ_ArrayEnd)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.阵列结束;
+		}
+		if (obj is DJ_Goto)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.Goto;
+		}
+		if (obj is DJ_Pause)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.暂停程序;
+		}
+		if (obj is DJ_Sub)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.条件_Sub;
+		}
+		if (obj is DJ_SubEnd)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.Sub_End;
+		}
+		if (obj is DJ_CallSub)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.Call_Sub;
+		}
+		if (obj is DJ_ProEnd)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.程式结束;
+		}
+		if (obj is DJ_Clear)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.清除;
+		}
+		if (obj is DJ_LineSpeed)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.点胶参数;
+		}
+		if (obj is DJ_DotParameter)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.出点参数;
+		}
+		if (obj is DJ_LineParameter)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.线参数;
+		}
+		if (obj is DJ_Label)
+		{
+			return DispensingEx.DispensingEx.DJ_Type.标签;
+		}
+		return DispensingEx.DispensingEx.DJ_Type.错误;
+	}
+
+	/// <summary>
+	/// Replaces every stored step of the given product with a copy of the current product's steps.
+	/// The old rows are deleted first, so if the current product has no rows, the target ends up
+	/// empty.
+	/// </summary>
+	public static void CopyTo(long ProductID)
+	{
+		try
+		{
+			// All database access in this class takes the same mutex, so a copy cannot interleave
+			// with a load or a node read.
+			NU1QpEVZj5.WaitOne();
+			Dis_db.Del(ProductID);
+			List<Dis_row> list = Dis_db.Find(PLC.Data.PLC.CurrentID);
+			if (list.Count > 0)
+			{
+				for (int i = 0; i < list.Count; i++)
+				{
+					// The rows from Find are retargeted in place and inserted as new rows under
+					// the other product.
+					list[i].ProductID = ProductID;
+				}
+				Dis_db.AddRange(list);
+			}
+		}
+		catch (Exception)
+		{
+		}
+		finally
+		{
+			// Released in finally so a failed delete or insert does not leave the mutex held and
+			// block later reads.
+			NU1QpEVZj5.ReleaseMutex();
+		}
+	}
+
+	/// <summary>
+	/// Reloads the program tree for the current product, GroupIndex and UseNum, but only when a
+	/// reload is pending or the caller forces one.
+	/// </summary>
+	public void Read_db(bool UpDate = false)
+	{
+		try
+		{
+			NU1QpEVZj5.WaitOne();
+			// A non-short-circuit OR, so both flags are read; either one set is enough to reload.
+			if (base.UpDate | UpDate)
+			{
+				List<Dis_row> list = Dis_db.Find(PLC.Data.PLC.CurrentID, GroupIndex, UseNum);
+				if (list.Count > 0)
+				{
+					// Only the first matching row is used. Its Command holds the whole serialized
+					// tree.
+					DataRow.FormSaveNode(BinarySerializer.Deserialize<SaveNode>(list[0].Command));
+				}
+				// The pending flag is cleared even when no row was found, so an empty result is
+				// not retried until something sets it again.
+				base.UpDate = false;
+			}
+		}
+		catch (Exception)
+		{
+		}
+		finally
+		{
+			NU1QpEVZj5.ReleaseMutex();
+		}
+	}
+
+	/// <summary>
+	/// Same as the parameterless load, but it first switches to program number Num.
+	/// </summary>
+	public void Read_db(byte Num, bool Update = false)
+	{
+		try
+		{
+			NU1QpEVZj5.WaitOne();
+			if (base.UpDate | Update)
+			{
+				// UseNum changes only when a load actually happens. With no pending or forced
+				// update, the selection stays as it was.
+				UseNum = Num;
+				List<Dis_row> list = Dis_db.Find(PLC.Data.PLC.CurrentID, GroupIndex, UseNum);
+				if (list.Count > 0)
+				{
+					DataRow.FormSaveNode(BinarySerializer.Deserialize<SaveNode>(list[0].Command));
+				}
+				base.UpDate = false;
+			}
+		}
+		catch (Exception)
+		{
+		}
+		finally
+		{
+			NU1QpEVZj5.ReleaseMutex();
+		}
+	}
+
+	/// <summary>
+	/// Reads one step straight from the database without touching the loaded tree. Num is used both
+	/// as the program number for the lookup and as the index of the child node returned.
+	/// </summary>
+	public TreeListNode GetNode(ushort Num)
+	{
+		try
+		{
+			NU1QpEVZj5.WaitOne();
+			List<Dis_row> list = Dis_db.Find(PLC.Data.PLC.CurrentID, GroupIndex, Num);
+			if (list.Count > 0)
+			{
+				// A fresh tree is deserialized on every call, so the node returned is detached
+				// from DataRow.
+				TreeListNode treeListNode = new TreeListNode();
+				treeListNode.FormSaveNode(BinarySerializer.Deserialize<SaveNode>(list[0].Command));
+				// Num is unsigned, so only the upper bound can reject it. For example, Num 5
+				// against 5 children returns null.
+				if (Num >= 0 && Num < treeListNode.Nodes.Count)
+				{
+					return treeListNode.Nodes[Num];
+				}
+				return null;
+			}
+			return null;
+		}
+		catch (Exception)
+		{
+			// Any database or deserialization error is returned as null, the same as "not found".
+			return null;
+		}
+		finally
+		{
+			NU1QpEVZj5.ReleaseMutex();
+		}
+	}
+
+	/// <summary>
+	/// A CurMark of -1 clears the current mark. While Busy, the reset is skipped so a running
+	/// program keeps its position.
+	/// </summary>
+	internal void ResetCurMark()
+	{
+		if (!Busy)
+		{
+			CurMark = -1;
+		}
+	}
+}

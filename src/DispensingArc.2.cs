@@ -1,0 +1,258 @@
+using KT_Viewer.Command;
+using KT_Viewer.Motion.Collect;
+using Garretor.VisionCore;
+using Garretor.VisionCore.Captures;
+using Garretor.VisionCore.Library;
+using Garretor.VisionCore.Lines;
+using Garretor.VisionCore.Locators;
+using Garretor.VisionCore.Locators.Teaches;
+using Garretor.VisionCore.Runs;
+using Motion.TrajectoryPlanning;
+using Motion.TrajectoryPlanning.PlanningStrategy;
+using PLC.Control;
+using PLC.Data;
+using PLC.DispensingEx;
+using PLC.FixtureAndDispensing;
+using PLC.StationIntercationEx;
+using PLC.YKM;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Numerics;
+using System.Threading.Tasks;
+using Cal_Garretor;
+using DelaunatorSharp.Unity.Extensions;
+using Garretor.Repository;
+using Newtonsoft.Json;
+using PLC.Data.A1Common;
+using PLC.Data.Main;
+using PLC.Data.SerializerTool;
+using Point = System.Drawing.Point;
+
+namespace PLC.Dispensing
+{
+    public partial class DispensingArc : DispensingArcEx
+    {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void Resume()
+        {
+            // Resume applies only to a group that is still busy. Otherwise it does nothing.
+            if (!Busy) return;
+            // The valve output is restored before the group is restarted.
+            Valve.Out = J5IC9BWw8m;
+            YKCat2.RetCode rRXIERzWL = YKCat2.ProCon.YKM_StartGroup(GroupIndex);
+            // Any failing return code from the group start is passed on to the shared error
+            // handler.
+            PLC.Data.PLC.ErrProcess("Ex_GroupRsume", rRXIERzWL);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static object GetObject(TreeListNodeArc Node,DispensingArc Dis)
+        {
+            string name = Node.Name;
+            // Node.Name must match one of these labels exactly. An unknown name, or a ToObj that
+            // returns false, yields null.
+            switch (name)
+            {
+                case "初始化":
+                    DJ_Init ResultInit = new DJ_Init();
+                    if (ResultInit.ToObj(Node,Dis)) return ResultInit; else return null;
+                case "移动选择":
+                    DJ_SetMoveSelect ResultSet = new DJ_SetMoveSelect();
+                    if(ResultSet.ToObj(Node,Dis)) return ResultSet;else return null;
+                case "圆弧线":
+                    DJ_Circular Result = new DJ_Circular();
+                    if (Result.ToObj(Node,Dis)) return Result; else return null;
+                case "视觉":
+                    DJ_Vision ResultVis = new DJ_Vision();
+                    if(ResultVis.ToObj(Node,Dis)) return ResultVis;else return null;
+                case "计算":
+                    DJ_Calculate ResultCal = new DJ_Calculate();
+                    if (ResultCal.ToObj(Node,Dis)) return ResultCal;else return null;
+                case "AOI":
+                    DJ_AOI ResultAOI = new DJ_AOI();
+                    if (ResultAOI.ToObj(Node,Dis)) return ResultAOI;else return null;
+                case "闭环":
+                    DJ_Altimetry ResultAlt = new DJ_Altimetry();
+                    if(ResultAlt.ToObj(Node,Dis)) return ResultAlt;else return null;
+                case "动作":
+                    DJ_Action ResultAction=new DJ_Action();
+                    if(ResultAction.ToObj(Node,Dis)) return ResultAction;else return null;
+            }
+            return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static TreeListNodeArc GetNode(object obj,DispensingArc Dis)
+        {
+            // This is the inverse of GetObject. An unrecognised object gives null, and the checks
+            // run in the same order as in GetType.
+            if (obj is DJ_Init) return ((DJ_Init)obj).ToNode(Dis);
+            if (obj is DJ_SetMoveSelect) return ((DJ_SetMoveSelect)obj).ToNode(Dis);
+            if (obj is DJ_Circular) return ((DJ_Circular)obj).ToNode(Dis);
+            if (obj is DJ_Vision) return ((DJ_Vision)obj).ToNode(Dis);
+            if (obj is DJ_Calculate) return ((DJ_Calculate)obj).ToNode(Dis);
+            if (obj is DJ_AOI) return ((DJ_AOI)obj).ToNode(Dis);
+            if (obj is DJ_Altimetry) return ((DJ_Altimetry)obj).ToNode(Dis);
+            if (obj is DJ_Action) return ((DJ_Action)obj).ToNode(Dis);
+            return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static DJ_Type GetType(object obj)
+        {
+            if (obj is DJ_Init) return DJ_Type.Init;
+            if (obj is DJ_SetMoveSelect) return DJ_Type.SetMoveSelect;
+            if (obj is DJ_Circular) return DJ_Type.Circular;
+            if (obj is DJ_Vision) return DJ_Type.Vision;
+            if (obj is DJ_Calculate) return DJ_Type.Calculate;
+            if (obj is DJ_AOI) return DJ_Type.AOI;
+            if (obj is DJ_Altimetry) return DJ_Type.Altimetry;
+            if (obj is DJ_Action) return DJ_Type.Action;
+            return DJ_Type.None;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void CopyTo(long ProductID)
+        {
+            try
+            {
+                // The same mutex guards every database access in this class, and the finally block
+                // releases it on every path, including when an exception is swallowed.
+                FjBCZ4bn8e .WaitOne();
+                // The target product's rows are deleted before the copy. If the current product
+                // has no rows, the target ends up empty rather than keeping its old program.
+                Dis_db.Del(ProductID);
+                List<Dis_row> lstData = Dis_db.Find(PLC.Data.PLC.CurrentID);
+                if (lstData.Count > 0)
+                {
+                    for (int i = 0; i < lstData.Count; i++)
+                    {
+                        // The rows from Find are retargeted in place and then inserted as new rows
+                        // under the given product ID.
+                        lstData[i].ProductID = ProductID;
+                    }
+                    Dis_db.AddRange(lstData);
+                }
+            }
+            catch (Exception e)
+            {
+
+            }
+            finally
+            {
+               FjBCZ4bn8e .ReleaseMutex();
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void Read_db(bool UpDate = false)
+        {
+            try
+            {
+                FjBCZ4bn8e .WaitOne();
+                // Reloads only when the instance flag or the caller asks for it. If Find or
+                // Deserialize throws, the flag stays set, so the next call tries again.
+                if (this.UpDate || UpDate)
+                {
+                    List<Dis_row> lstData = Dis_db.Find(PLC.Data.PLC.CurrentID, GroupIndex, 0);
+                    if (lstData.Count > 0)
+                    {
+                        // Only the first matching row is used. Its Command field holds a
+                        // binary-serialized SaveNode.
+                        DataRow.FormSaveNode(BinarySerializer.Deserialize<SaveNode>(lstData[0].Command));
+                    }
+                    this.UpDate = false;
+                }
+            }
+            catch (Exception e)
+            {
+
+            }
+            finally
+            {
+                FjBCZ4bn8e .ReleaseMutex();
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public TreeListNodeArc GetNode(ushort Index)
+        {
+            try
+            {
+                FjBCZ4bn8e .WaitOne();
+
+                // The row is looked up by Index, and then the child at that same Index is taken
+                // from the restored tree. Both must line up for a step to be returned.
+                List<Dis_row> lstData = Dis_db.Find(PLC.Data.PLC.CurrentID, GroupIndex, Index);
+                if (lstData.Count > 0)
+                {
+                    TreeListNodeArc Node = new TreeListNodeArc();
+                    Node.FormSaveNode(BinarySerializer.Deserialize<SaveNode>(lstData[0].Command));
+                    // An index past the child count gives null instead of throwing.
+                    if ((Index >= 0) && (Index < Node.Nodes.Count))
+                    {
+                        return Node.Nodes[Index];
+                    }
+                    else
+                    {
+                        return null;
+                    }
+                }
+                else
+                {
+                    return null;
+                }
+            }
+            catch (Exception e)
+            {
+                return null;
+            }
+            finally
+            {
+              FjBCZ4bn8e .ReleaseMutex();
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal void ResetMarkWhenIdle()
+        {
+            // The mark is cleared only when idle, so a running program keeps its position.
+            if (!Busy) CurMark = -1;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public unsafe bool Run()
+        {
+            // Nothing starts while the PLC is not running. The caller sees false in that case, the
+            // same as when the group is busy.
+            if (!PLC.Data.PLC.PLCRun) return false;
+
+            if (!Busy)
+            {
+                // The stored program is loaded before the origin snapshot, so the task starts with
+                // current data.
+                Read_db();
+                // The origin is copied field by field through the pointer before the task starts.
+                // OriginPos must point to valid memory here.
+                YJ2Cqc78Of.X = (*OriginPos).X;
+                YJ2Cqc78Of.Y = (*OriginPos).Y;
+                YJ2Cqc78Of.Z = (*OriginPos).Z;
+                YJ2Cqc78Of.C = (*OriginPos).C;
+                // A new task is created only if the previous one has finished, so two runs never
+                // execute concurrently.
+                if (QHUCGmvSQN.Status != TaskStatus.Running)
+                {
+                    // The Busy bit is set before Start, so the group reads as busy from the moment
+                    // the task exists.
+                    YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = true;
+                    QHUCGmvSQN = new Task(SRfCvqPKF2);
+                    QHUCGmvSQN.Start();
+                }
+                YjMCbOag17[0] = true;
+                return true;
+            }
+            return false;
+        }
+    }
+}
