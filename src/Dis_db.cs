@@ -1,17 +1,7 @@
-using Garretor.ZalbetoVision;
-using Garretor.Repositories;
-using Garretor.VisionCore.Alignment.DispensingDetect;
-using Garretor.VisionCore.Reconstruction;
-using GarreTor.Motion.UIControls._3d;
 using PLC.Control.Db;
-using PLC.Data;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Windows.Controls;
-using System.Windows.Media.Media3D;
-using TrajectoryAlgorithms;
 
 namespace PLC.Dispensing
 {

@@ -1,6 +1,6 @@
 using Garretor.Entities;
 
-namespace PLC.Dispensing.Main
+namespace PLC.Dispensing
 {
     /// <summary>
     /// One command per product, path and sub-path. Command holds raw bytes.
