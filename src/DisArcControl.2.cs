@@ -2,19 +2,10 @@ using System;
 using System.Windows.Forms;
 using PLC.Control;
 using PLC.Data.Main;
-using PLC.Json;
-using Garretor.ZalbetoVision.VisionStructure;
 using System.Windows.Media.Media3D;
 using PLC.Data;
-using Garretor.Motion.Motion3DStructure;
-using PLC.Dispensing.Multigrab;
 using PLC.Dispensing.Camera;
 using PLC.Dispensing.Trajectory;
-using PLC.Dispensing.Trajectory.Valve;
-using kernal;
-using ParamEditor;
-using PLC.Dispensing.Form;
-using PLC.PLCDevice;
 using PLC.YKM;
 
 namespace PLC.Dispensing

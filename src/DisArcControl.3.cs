@@ -1,6 +1,5 @@
 namespace PLC.Dispensing
 {
-    using global::QuintinAvision;
     using PLC.Control;
     using PLC.Control.Control;
     using PLC.Dispensing.Camera;

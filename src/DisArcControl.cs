@@ -1,9 +1,4 @@
 using Garretor.Motion.TrajectoryPlanning;
-using Garretor.ZalbetoVision;
-using Garretor.VisionCore;
-using GarreTor.Motion;
-using KT_Viewer;
-using netDxf.Header;
 using PLC.Control;
 using PLC.Control.Control;
 using PLC.Data;

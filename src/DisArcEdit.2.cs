@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BrightIdeasSoftware;
 using PLC.Control;
 using DispensingArcEx = PLC.DispensingEx.DispensingArcEx;
-using PLC.SYTARIX;
 
 #endregion
 

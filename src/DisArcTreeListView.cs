@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using PLC.Data;
 using PLC.Control;
-using PLC.SYTARIX;
 using System.ComponentModel;
 using Garretor.Motion.TrajectoryPlanning;
 using PLC.Dispensing.Properties;

@@ -1,12 +1,6 @@
-using Helper;
 using HelixToolkit.Wpf;
 using Garretor.DXFParser;
-using Garretor.Motion;
 using Garretor.Motion.TrajectoryPlanning;
-using Garretor.Motion.TrajectoryPlanning.Traj2d;
-using Garretor.ZalbetoVision;
-using Garretor.Repository;
-using Garretor.VisionandPlc;
 using PLC.Control;
 using PLC.DispensingEx;
 using System;

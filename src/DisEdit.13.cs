@@ -10,15 +10,10 @@ using Vision;
 using static PLC.Data.Main.BaseClass.Extendfunction;
 using static PLC.Dispensing.Dispensing;
 using PositionXYZABC = PLC.Data.Main.BaseStructure.XYZABCPosition;
-using PLC.Control.Main.TreeView;
 using System.Media;
 using PLC.DispensingEx;
-using Garretor.VisionandPlc;
-using Garretor.VisionandPlc.OnlyPosition;
 using PLC.YKM.修理;
-using Garretor.ZalbetoVision.Control.Process;
 using System.Drawing.Drawing2D;
-using Garretor.Repository;
 
 namespace PLC.Dispensing
 {

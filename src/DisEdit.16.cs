@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ExtendedRecord = System.Collections.Generic.Dictionary<string, object>;
 using BrightIdeasSoftware;
 using System.Reflection.Emit;
-using PLC.Dispensing.Config;
 using System.Windows.Media.Media3D;
 using PLC.Data;
 using PLC.YKM;
@@ -11,12 +10,9 @@ using static PLC.YKM.MotorAxel;
 using System.Security.Cryptography;
 using static PLC.Control.Action_control;
 using PLC.Control;
-using PLC.DispensingEx.Config;
 using HelixToolkit.Wpf;
-using KT_Viewer;
 using PLC.Dispensing.Language;
 
-using Garretor.QuintinVision;
 
 namespace PLC.Dispensing
 {

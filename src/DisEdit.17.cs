@@ -7,27 +7,12 @@ using System;
 using System.Windows.Forms;
 using HelixToolkit.Wpf;
 using Microsoft.Win32;
-using netDxf;
 using netDxf.Entities;
-using PLC.Control.Dialog;
-using PLC.Data.FileManage;
-using PLC.Data.LeftRight;
 using PLC.Data.Main.BaseStructure;
-using PLC.Dispensing.Ex;
 using PLC.YKM;
 using System.Windows.Media.Media3D;
-using Garretor.Repository.Ctrl.EditUndoOperate;
-using PLC.Dispensing.Axle;
-using PLC.Dispensing.GunParam;
-using PLC.Dispensing.Trace;
-using PLC.Control.Show3Ds;
-using PLC.Control.Show3Ds.Helix;
 using PLC.Data.Main;
 using PLC.Data.PLC;
-using PLC.Dispensing.GluePad;
-using PLC.Dispensing.Operate;
-using PLC.Dispensing.Log.Action;
-using PLC.Dispensing.Parameter;
 
 #endregion
 

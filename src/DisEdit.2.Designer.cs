@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using KT_Viewer;
 
 namespace PLC.Dispensing
 {

@@ -1,9 +1,7 @@
 using HelixToolkit.Wpf;
-using Garretor.VisionCore;
 using PLC.Control;
 using PLC.Data;
 using PLC.DispensingEx;
-using PLC.DispensingEx.Model;
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PLC.Control.Main;
-using Communication.RemoteVariable;
-using Vision.Language;
 using HelixToolkit.Wpf;
 using System.Windows.Media.Media3D;
 using System.Windows.Media;

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
-using global::Garretor.Motion.TrajectoryPlannings;
 using global::Vision;
 using XYZABCPosition = global::PLC.Data.Main.BaseStructure.XYZABCPosition;
 using XYZPosition = global::PLC.Data.Main.BaseStructure.XYZPosition;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
-using EHelper;
 using HelixToolkit.Wpf;
 using PLC.Control.Control;
 using PLC.Control.Main;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using PLC.Control.Main;
-using NoSys;
 using System.ComponentModel;
 
 namespace PLC.Dispensing

@@ -1,13 +1,11 @@
 namespace PLC.Dispensing
 {
     using BrightIdeasSoftware;
-    using IAI;
     using Garretor.Motion.TrajectoryPlanning;
     using PLC.Control;
     using PLC.Control.Forms;
     using PLC.Data;
     using PLC.Data.Main;
-    using PLC.Data.Main.AlignmentManager;
     using PLC.DispensingEx;
     using System;
     using System.Runtime.CompilerServices;

@@ -1,37 +1,22 @@
 using BrightIdeasSoftware;
-using Garretor.Motion.CoreMachine;
-using Garretor.Motion.CoreMachine.Services;
 using PLC.Control.Main;
-using PLC.Control.Model;
 using PLC.Data.Main;
 using PLC.Data.Model;
 using PLC.DispensingEx;
-using PLC.DispensingEx.PlcDataExchange;
-using PLC.Vision.Model;
 using static PLC.Data.Main.BaseStructure;
 using static PLC.Data.Model.MachineModel;
 using static System.Windows.Forms.DataFormats;
 using static Vision.Object3D.PenBase;
 
 
-using Garretor.QunitVIsion;
-using MotionCore.Base;
-using MotionCore.Group;
-using MotionLibrary;
 using netDxf.Entities;
-using PLC.SYTARIX;
 using System;
 using System.Security.Authentication;
-using Garretor.Re.ExternalDevice.Gauge;
-using Garretor.VisionCore;
-using Garretor.Re.Lib.DataModel;
 using System.Windows.Media.Media3D;
 using Vision;
-using KTSimpleDXFLib;
 using PLC.Data;
 using Vision.Object3D;
 using static MotionCore.Base.MotionAPI.MotionAPI;
-using Garretor.MyDevice;
 
 namespace PLC.Dispensing
 {

@@ -1,16 +1,6 @@
 using PLC.Control.Main;
 using BrightIdeasSoftware;
-using Garretor.Histogram;
 using Garretor.Motion.TrajectoryPlanning;
-using Garretor.QuintinVision;
-using Garretor.QuintinVision.Control;
-using Garretor.Repository;
-using Garretor.Tool;
-using Garretor.Tool.Exec;
-using Garretor.Tool.LogFileSave;
-using Garretor.VisionandPlc;
-using Garretor.VisionCore.Process3_0;
-using KT_Viewer;
 using netDxf.Entities;
 using HelixToolkit.Wpf;
 
@@ -18,14 +8,9 @@ using HelixToolkit.Wpf;
 
 using PLC.Data.Main;
 using PLC.Data.Main.BaseStructure;
-using PLC.Data.Main.BaseStructure.Enum;
 
-using PLC.Data.Main.Path;
-using PLC.Data.Main.Vision;
 using PLC.Data.Model;
-using PLC.Data.Static;
 using PLC.DispensingEx;
-using PLC.PlcModel;
 using PLC.YKM;
 using System;
 using System.Drawing;
@@ -33,7 +18,6 @@ using System.Drawing.Drawing2D;
 using System.Runtime.Remoting.Contexts;
 using System.Windows.Forms;
 using System.Windows.Media.Media3D;
-using YKCat;
 using YKCat2;
 using static PLC.Data.Main.Dispensing.Dispensing;
 using Image = System.Drawing.Image;

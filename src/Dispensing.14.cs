@@ -1,24 +1,17 @@
-using Garretor;
 using Garretor.DXFParser;
 using Garretor.Motion.TrajectoryPlanning;
 using LZ2IU5zq6KbxOHu7ZY;
-using netDxf;
-using netDxf.Collections;
 using netDxf.Entities;
-using Ns;
 using PLC.Control;
 using PLC.Control.Main;
 using PLC.Data;
 using PLC.DispensingEx;
-using PLC.YKM.Thread;
 using System;
 using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
 using YKCat2;
 using static PLC.DispensingEx.DispensingEx;
-using netDxf.Objects;
-using netDxf.Units;
 
 namespace PLC.Dispensing
 {

@@ -1,7 +1,6 @@
 using PLC.Control.Main;
 using System;
 using System.Windows.Forms;
-using YKTool;
 namespace PLC.Dispensing
 {
     public partial class Dispensing : PLC.DispensingEx.DispensingEx

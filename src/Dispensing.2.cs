@@ -1,4 +1,3 @@
-using Garretor.QuintinVision;
 using PLC.Data.Main;
 using PLC.YKM;
 using System;
@@ -10,7 +9,6 @@ using System.Windows.Forms;
 using static Garretor.Motion.TrajectoryPlanning;
 using PLC.DispensingEx;
 using YKCat2;
-using YKM;
 
 namespace PLC.Dispensing
 {

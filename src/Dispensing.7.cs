@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using KT_Viewer;
 using Kintai.Motion.TrajectoryPlanning;
-using Kintai.QuintinVision;
-using Kintai.VisionCore;
-using Kintai.VisionandPlc;
 using PLC.Data.Main.BaseStructure;
 using PLC.DispensingEx;
 using PlaneAlogrithm.Trajectory;

@@ -1,18 +1,10 @@
-using PLC.CALO;
 using PLC.Control;
-using PLC.Controllers.Misc;
 using PLC.Data.Main;
 using PLC.DispensingEx;
-using PLC.Helper;
-using PLC.Motion;
-using PLC.Properties;
-using PLC.VisionandPlc;
 using PLC.Vision;
 using System;
 using System.Windows.Forms;
 using PLC.Data;
-using Kintai.QuintinVision.QuintinVision;
-using PLC.Dispensing.package;
 namespace PLC.Dispensing
 {
 	public partial class Dispensing : PLC.DispensingEx.DispensingEx

@@ -1,5 +1,4 @@
 using BrightIdeasSoftware;
-using Calibration;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

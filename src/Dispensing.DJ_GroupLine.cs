@@ -1,5 +1,4 @@
 using BrightIdeasSoftware;
-using Calibration;
 using PLC.Data.Main.BaseStructure;
 using System.Windows;
 using System.Windows.Media.Media3D;

@@ -1,6 +1,4 @@
 using Garretor.Motion.TrajectoryPlanning;
-using KT_Viewer.Tools.Layer;
-using ObjectListView;
 using PLC.Data.Main;
 using PLC.DispensingEx;
 using System;

@@ -1,9 +1,6 @@
-using PLC.Control.Visions;
 using PLC.Data;
-using PLC.Data.Config;
 using PLC.Data.Main;
 using PLC.DispensingEx;
-using PLC.Property;
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;

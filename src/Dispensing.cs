@@ -1,29 +1,16 @@
-using IPToolsMotion;
 using Garretor.Motion.TrajectoryPlanning;
-using LXDModbus.Models;
 using PLC.Control.Main;
-using PLC.Control.WPF;
 using PLC.Data;
 using PLC.Data.Main;
 using PLC.Data.Main.BaseStructure;
 using PLC.DispensingEx;
 using PLC.YKM;
-using SRProcess;
-using SRProcess.SJ;
 using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using YKCat2;
-using ARM.CmdEnum;
-using PRIRALORProjectTiledBasedTrajectory;
-using KT_IO;
-using KT_IO.Digital;
-using PLC.CCD;
-using PLCConfigControls;
-using YKM.DataModels;
-using SRProcess.Common;
 using Matrix = Garretor.DXFParser.Matrix;
 
 namespace PLC.Dispensing

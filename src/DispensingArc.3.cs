@@ -1,4 +1,3 @@
-using KT_Viewer;
 using YKCat2;
 using System;
 using System.Diagnostics.Eventing.Reader;

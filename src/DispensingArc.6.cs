@@ -1,12 +1,9 @@
 using BrightIdeasSoftware;
-using Garretor.QuintinVision;
-using Garretor.Repository.Database.Context;
 using PLC.Control.Main;
 using PLC.Data;
 using PLC.Data.Main;
 using PLC.Data.PLC;
 using PLC.DispensingEx;
-using PLC.SystemCfg.Main;
 using PLC.YKM;
 using System;
 using System.Runtime.CompilerServices;

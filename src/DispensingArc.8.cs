@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using PLC.Data;
 using PLC.DispensingEx;
-using PLC.SYTARIX;
 
 namespace PLC.Dispensing
 {

@@ -1,12 +1,9 @@
 using System;
-using Communications;
-using Garretor.QuintinVision;
 using PLC.Control;
 using PLC.Control.Main;
 using PLC.Data;
 using PLC.DispensingEx;
 using YKCat2;
-using YKF;
 
 namespace PLC.Dispensing
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BrightIdeasSoftware;
 using PLC.Control.Main;
 using PLC.Data;
-using PLC.Data.Measure;
 using PLC.DispensingEx;
 
 namespace PLC.Dispensing

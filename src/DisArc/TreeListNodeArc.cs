@@ -1,5 +1,4 @@
 using BrightIdeasSoftware;
-using Garretor.VisionCore;
 using System;
 using System.Collections;
 using System.Collections.Generic;

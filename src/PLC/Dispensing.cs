@@ -1,7 +1,4 @@
-using GarretorPLC.Data.Dispensing;
 using PLC.Data.Main;
-using PLC.Data.Main.MachineLinear;
-using PLC.Motion.Linear;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
