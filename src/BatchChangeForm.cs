@@ -109,7 +109,7 @@ public class BatchChangeForm : PLC.Control.Forms.PLCForm
 			endDotUpDown.Minimum = 0m;
 			endDotUpDown.Value = Max;
 			optionComboBox.Items.Clear();
-			if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.SimplifiedChinese)
+			if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
 			{
 				optionComboBox.Items.Add("X轴位置");
 				optionComboBox.Items.Add("Y轴位置");
@@ -137,7 +137,7 @@ public class BatchChangeForm : PLC.Control.Forms.PLCForm
 		// The index maps straight onto _Option, so the combo items must be added in the same order
 		// as the enum members. A reordered or extra item would select the wrong property.
 		MeOption = (_Option)(short)optionComboBox.SelectedIndex;
-		if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.SimplifiedChinese)
+		if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
 		{
 			switch (MeOption)
 			{

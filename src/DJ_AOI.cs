@@ -1,5 +1,5 @@
 using BrightIdeasSoftware;
-using PLC.Control;
+using PLC.Control.Main;
 using System;
 using System.Windows.Forms;
 
@@ -58,12 +58,12 @@ namespace PLC.Dispensing
                                 Z = (double)item.Value;
                                 break;
                             case "A":
-                                // A is read only in XYZBC mode and B and C only in the five-axis
+                                // A is read only in XYZABC mode and B and C only in the five-axis
                                 // modes, so a stale axis node from another mode is ignored and the
                                 // field keeps its reset value of 0.
                                 switch (Dis.Mode)
                                 {
-                                    case TableMode.XYZBC:
+                                    case TableMode.XYZABC:
                                         A = (double)item.Value;
                                         break;
                                 }
@@ -71,8 +71,8 @@ namespace PLC.Dispensing
                             case "B":
                                 switch (Dis.Mode)
                                 {
-                                    case TableMode.XYZAB:
                                     case TableMode.XYZBC:
+                                    case TableMode.XYZABC:
                                         B = (double)item.Value;
                                         break;
                                 }
@@ -80,8 +80,8 @@ namespace PLC.Dispensing
                             case "C":
                                 switch (Dis.Mode)
                                 {
-                                    case TableMode.XYZAB:
                                     case TableMode.XYZBC:
+                                    case TableMode.XYZABC:
                                         C = (double)item.Value;
                                         break;
                                 }
@@ -117,7 +117,7 @@ namespace PLC.Dispensing
                     }
                     // The caption is rebuilt from the values just read, rounded to three decimals,
                     // e.g. X 12.34567 shows as 12.346.
-                    if(Main.Language.SysLanguage == Main.Language.LanguageEnum.Chinese)
+                    if(Language.SysLanguage == Language.LanguageEnum.Chinese)
                     Node.Text = $"AOI位 X:{Math.Round(X, 3)} Y:{Math.Round(Y, 3)} Z:{Math.Round(Z, 3)}";
                     else
                         Node.Text = $"AOI_P X:{Math.Round(X, 3)} Y:{Math.Round(Y, 3)} Z:{Math.Round(Z,3)}";
@@ -132,20 +132,20 @@ namespace PLC.Dispensing
             public TreeListNode ToNode(Dispensing Dis)
             {
                 if (Data == null) { Data = new int[10]; }
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.Chinese)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
-                    var parent = new TreeListNode("操作点位置", $"AOI位 X:{Math.Round(X, 3)} Y:{Math.Round(Y, 3)} Z:{Math.Round(Z, 3)}", OperationType.Point);
+                    var parent = new TreeListNode("操作点位置", $"AOI位 X:{Math.Round(X, 3)} Y:{Math.Round(Y, 3)} Z:{Math.Round(Z, 3)}", OperationType.Command);
                     parent.Nodes.Add(new TreeListNode("X", "X", X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                     parent.Nodes.Add(new TreeListNode("Y", "Y", Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                     parent.Nodes.Add(new TreeListNode("Z", "Z", Z, 3, Dis.Z_MaxAOI, Dis.Z_MinAOI, "mm"));
                     switch (Dis.Mode)
                     {
-                        case TableMode.XYZAB:
+                        case TableMode.XYZBC:
                             parent.Nodes.Add(new TreeListNode("B", "B", B, 3, Dis.B_Max, Dis.B_Min, "角度"));
                             // C is bounded to 0..360 degrees rather than by machine limits.
                             parent.Nodes.Add(new TreeListNode("C", "C", C, 3, 360, 0, "角度"));
                             break;
-                        case TableMode.XYZBC:
+                        case TableMode.XYZABC:
                             parent.Nodes.Add(new TreeListNode("A", "A", A, 3, Dis.A_Max, Dis.A_Min, "角度"));
                             parent.Nodes.Add(new TreeListNode("B", "B", B, 3, Dis.B_Max, Dis.B_Min, "角度"));
                             parent.Nodes.Add(new TreeListNode("C", "C", C, 3, 360, 0, "角度"));
@@ -169,17 +169,17 @@ namespace PLC.Dispensing
                 {
                     // Node names stay Chinese in both languages because ToObj matches on Name;
                     // only the display text is translated.
-                    var parent = new TreeListNode("操作点位置", $"AOI_P X:{Math.Round(X, 3)} Y:{Math.Round(Y, 3)} Z:{Math.Round(Z, 3)}", OperationType.Point);
+                    var parent = new TreeListNode("操作点位置", $"AOI_P X:{Math.Round(X, 3)} Y:{Math.Round(Y, 3)} Z:{Math.Round(Z, 3)}", OperationType.Command);
                     parent.Nodes.Add(new TreeListNode("X", "X", X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                     parent.Nodes.Add(new TreeListNode("Y", "Y", Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                     parent.Nodes.Add(new TreeListNode("Z", "Z", Z, 3, Dis.Z_MaxAOI, Dis.Z_MinAOI, "mm"));
                     switch (Dis.Mode)
                     {
-                        case TableMode.XYZAB:
+                        case TableMode.XYZBC:
                             parent.Nodes.Add(new TreeListNode("B", "B", B, 3, Dis.B_Max, Dis.B_Min, "角度"));
                             parent.Nodes.Add(new TreeListNode("C", "C", C, 3, 360, 0, "角度"));
                             break;
-                        case TableMode.XYZBC:
+                        case TableMode.XYZABC:
                             parent.Nodes.Add(new TreeListNode("A", "A", A, 3, Dis.A_Max, Dis.A_Min, "角度"));
                             parent.Nodes.Add(new TreeListNode("B", "B", B, 3, Dis.B_Max, Dis.B_Min, "角度"));
                             parent.Nodes.Add(new TreeListNode("C", "C", C, 3, 360, 0, "角度"));
@@ -219,7 +219,7 @@ namespace PLC.Dispensing
 
                 switch (Dis.Mode)
                 {
-                    case TableMode.XYZAB:
+                    case TableMode.XYZBC:
                         if (B > Node.Nodes[3].Maximum) B = Node.Nodes[3].Maximum;
                         else if (B < Node.Nodes[3].Minimum) B = Node.Nodes[3].Minimum;
                         Node.Nodes[3].Value = B;
@@ -227,7 +227,7 @@ namespace PLC.Dispensing
                         // C is written without clamping.
                         Node.Nodes[4].Value = C;
                         break;
-                    case TableMode.XYZBC:
+                    case TableMode.XYZABC:
                         if (A > Node.Nodes[3].Maximum) A = Node.Nodes[3].Maximum;
                         else if (A < Node.Nodes[3].Minimum) A = Node.Nodes[3].Minimum;
                         Node.Nodes[3].Value = A;
@@ -239,7 +239,7 @@ namespace PLC.Dispensing
                         Node.Nodes[5].Value = C;
                         break;
                 }
-                if (Node.ObjectListView != null) Node.ObjectListView.RefreshObject(Node);
+                if (Node.TreeView != null) Node.TreeView.RefreshObject(Node);
             }
             /// <summary>
             /// Default dwell is 100 ms; Data is zeroed in place rather than reallocated.
@@ -265,16 +265,16 @@ namespace PLC.Dispensing
             /// Queues a camera move and a dwell on buffer i. Returns false without queuing anything
             /// when Num is negative.
             /// </summary>
-            internal bool Run(int i, Dispensing Dis)
+            internal unsafe bool Run(int i, Dispensing Dis)
             {
                 if (Num >= 0)
                 {
                     var RefPos = new PLC.Data.Main.BaseStructure.XYZPosition();
                     var cameraPos = new PLC.Data.Main.BaseStructure.XYZPosition();
                     // Selects the vision slot and marks it as executing before the move is queued.
-                    Dis.Index = Num;
+                    Dis.VisionIndex = Num;
                     // Throws if Num is not below Dis.AOI.Count.
-                    Dis.AOI[Dis.Index].Flag = PLC.Dispensing.Dispensing.State.执行;
+                    Dis.AOI[Dis.VisionIndex].Flag = PLC.Dispensing.Dispensing.State.执行;
 
                     // The target is the taught point plus the program offset and the coefficient
                     // offset, with the camera height added on Z, then converted through CCD_Pos
@@ -282,8 +282,8 @@ namespace PLC.Dispensing
                     RefPos.X = X + Dis.OP_X + Dis.Coeff.X;
                     RefPos.Y = Y + Dis.OP_Y + Dis.Coeff.Y;
                     RefPos.Z = Z + Dis.OP_Z + Dis.Coeff.Z + Dis.CamPos_Z;
-                    PLC.Data.Main.Calculate.OperationPos(RefPos, Dis.CCD_Pos, ref cameraPos, default);
-                    Dis.point.Type = DJ_Type.相机拍照;
+                    PLC.Data.Main.Calculate.OperationPos(RefPos, *Dis.CCD_Pos, ref cameraPos, default);
+                    Dis.point.Type = DJ_Type.AOI;
                     Dis.point.Position.X = cameraPos.X;
                     Dis.point.Position.Y = cameraPos.Y;
                     Dis.point.Position.Z = cameraPos.Z;

@@ -1,4 +1,4 @@
-using PLC.Control;
+using PLC.Control.Main;
 using System;
 
 namespace PLC.Dispensing
@@ -52,11 +52,11 @@ namespace PLC.Dispensing
                                 Z = (double)item.Value;
                                 break;
                             case "A":
-                                // A only in XYZBC mode, and B and C only in the five-axis modes;
+                                // A only in XYZABC mode, and B and C only in the five-axis modes;
                                 // otherwise a leftover node is ignored.
                                 switch (Dis.Mode)
                                 {
-                                    case TableMode.XYZBC:
+                                    case TableMode.XYZABC:
                                         A = (double)item.Value;
                                         break;
                                 }
@@ -64,8 +64,8 @@ namespace PLC.Dispensing
                             case "B":
                                 switch (Dis.Mode)
                                 {
-                                    case TableMode.XYZAB:
                                     case TableMode.XYZBC:
+                                    case TableMode.XYZABC:
                                         B = (double)item.Value;
                                         break;
                                 }
@@ -73,8 +73,8 @@ namespace PLC.Dispensing
                             case "C":
                                 switch (Dis.Mode)
                                 {
-                                    case TableMode.XYZAB:
                                     case TableMode.XYZBC:
+                                    case TableMode.XYZABC:
                                         C = (double)item.Value;
                                         break;
                                 }
@@ -100,7 +100,7 @@ namespace PLC.Dispensing
                     }
                     // Node names are matched in Chinese in both languages; only the caption text
                     // changes, with X, Y, Z rounded to three decimals.
-                    if (Main.Language.SysLanguage == Main.Language.LanguageEnum.Chinese)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                         Node.Text = $"测高位 X:{Math.Round(X, 3)} Y:{Math.Round(Y, 3)} Z:{Math.Round(Z, 3)}";
                     else
                         Node.Text = $"HP_P X:{Math.Round(X, 3)} Y:{Math.Round(Y, 3)} Z:{Math.Round(Z, 3)}";

@@ -5,7 +5,6 @@ using PLC.Data.Main;
 using System.Windows.Media.Media3D;
 using PLC.Data;
 using PLC.Dispensing.Camera;
-using PLC.Dispensing.Trajectory;
 using PLC.YKM;
 
 namespace PLC.Dispensing

@@ -1,4 +1,3 @@
-using Garretor.Motion.TrajectoryPlanning;
 using PLC.Control;
 using PLC.Control.Control;
 using PLC.Data;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
-using PLC.Control;
+using PLC.Control.Main;
 using DispensingArcEx = PLC.DispensingEx.DispensingArcEx;
 
 #endregion
@@ -19,7 +19,7 @@ namespace PLC.Dispensing
         //添加初始化功能
         private void AddInit(DispensingArcEx.DJ_Type e)
         {
-            if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+            if (Language.SysLanguage == Language.LanguageEnum.Chinese)
             {
                 // Cancel aborts before any node is built or snapshot taken; the English branch
                 // below has the same check.
@@ -37,7 +37,7 @@ namespace PLC.Dispensing
                 //根据点的性质 ,添加并初始化 变量值
             {
                 //---------------------------------------------------------
-                case DispensingArcEx.DJ_Type.DJ_SetInit:
+                case DispensingArcEx.DJ_Type.Init:
                 {
                     DispensingArc.DJ_Init dj = new DispensingArc.DJ_Init();
                     // Some step types initialize from Dis and some take no argument; each case
@@ -49,7 +49,7 @@ namespace PLC.Dispensing
                     // the selection, log, then select the new node. With nothing selected
                     // (SelectionPosition -1) it is inserted at index 0.
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
-                    Main.Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Main.Base.LoginName,
+                    Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
                                                    treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     // Selecting the new node moves SelectionPosition onto it, so further adds
@@ -58,98 +58,98 @@ namespace PLC.Dispensing
                 }
                     break;
                 //---------------------------------------------------------
-                case DispensingArcEx.DJ_Type.DJ_SetMoveSelect:
+                case DispensingArcEx.DJ_Type.SetMoveSelect:
                 {
                     DispensingArc.DJ_SetMoveSelect dj = new DispensingArc.DJ_SetMoveSelect();
                     dj.Init();
                     //--------------------------------------新建一个子节点
                     TreeViewSave(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
-                    Main.Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Main.Base.LoginName,
+                    Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
                                                    treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     treeView1.SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
                 }
                     break;
                 //---------------------------------------------------------
-                case DispensingArcEx.DJ_Type.DJ_Circular:
+                case DispensingArcEx.DJ_Type.Circular:
                 {
                     DispensingArc.DJ_Circular dj = new DispensingArc.DJ_Circular();
                     dj.Init(Dis);
                     //--------------------------------------新建一个子节点
                     TreeViewSave(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
-                    Main.Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Main.Base.LoginName,
+                    Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
                                                    treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     treeView1.SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
                 }
                     break;
                 //---------------------------------------------------------
-                case DispensingArcEx.DJ_Type.DJ_Action:
+                case DispensingArcEx.DJ_Type.Action:
                 {
                     DispensingArc.DJ_Action dj = new DispensingArc.DJ_Action();
                     dj.Init();
                     //--------------------------------------新建一个子节点
                     TreeViewSave(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
-                    Main.Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Main.Base.LoginName,
+                    Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
                                                    treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     treeView1.SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
                 }
                     break;
                 //---------------------------------------------------------
-                case DispensingArcEx.DJ_Type.DJ_Vision:
+                case DispensingArcEx.DJ_Type.Vision:
                 {
                     DispensingArc.DJ_Vision dj = new DispensingArc.DJ_Vision();
                     dj.Init(Dis);
                     //--------------------------------------新建一个子节点
                     TreeViewSave(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
-                    Main.Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Main.Base.LoginName,
+                    Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
                                                    treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     treeView1.SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
                 }
                     break;
                 //---------------------------------------------------------
-                case DispensingArcEx.DJ_Type.DJ_Calculate:
+                case DispensingArcEx.DJ_Type.Calculate:
                 {
                     DispensingArc.DJ_Calculate dj = new DispensingArc.DJ_Calculate();
                     dj.Init();
                     //--------------------------------------新建一个子节点
                     TreeViewSave(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
-                    Main.Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Main.Base.LoginName,
+                    Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
                                                    treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     treeView1.SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
                 }
                     break;
                 //--------------------------------------------------------
-                case DispensingArcEx.DJ_Type.DJ_AOI:
+                case DispensingArcEx.DJ_Type.AOI:
                 {
                     DispensingArc.DJ_AOI dj = new DispensingArc.DJ_AOI();
                     dj.Init();
                     //--------------------------------------新建一个子节点
                     TreeViewSave(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
-                    Main.Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Main.Base.LoginName,
+                    Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
                                                    treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     treeView1.SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
                 }
                     break;
                 //--------------------------------------------------------
-                case DispensingArcEx.DJ_Type.DJ_Altimetry:
+                case DispensingArcEx.DJ_Type.Altimetry:
                 {
                     DispensingArc.DJ_Altimetry dj = new DispensingArc.DJ_Altimetry();
                     dj.Init();
                     //--------------------------------------新建一个子节点
                     TreeViewSave(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
-                    Main.Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Main.Base.LoginName,
+                    Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
                                                    treeView1.Nodes[0].Nodes[SelectionPosition + 1].Name));
                     treeView1.SelectedObject = treeView1.Nodes[0].Nodes[SelectionPosition + 1];
@@ -174,7 +174,7 @@ namespace PLC.Dispensing
             // node at SelectionPosition, which is the selected node and not one of the inserted
             // ones.
             treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, E9VWQJSm53.ToArray());
-            Main.Base.AddLog(string.Format("{0} 操作了 {1}:复制节点 节点 {2} 节点[{3}]==>节点[{4}]", Main.Base.LoginName, LogName,
+            Base.AddLog(string.Format("{0} 操作了 {1}:复制节点 节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName, LogName,
                                            SelectionPosition, treeView1.Nodes[0].Name,
                                            treeView1.Nodes[0].Nodes[SelectionPosition].Name));
         }
@@ -208,7 +208,7 @@ namespace PLC.Dispensing
         //剪切操作
         private void CutTreeNodes_click()
         {
-            if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+            if (Language.SysLanguage == Language.LanguageEnum.Chinese)
             {
                 if (MessageBox.Show(FindForm(), "确认是否进行［剪切］操作", "剪切确认", MessageBoxButtons.OKCancel) !=
                     DialogResult.OK)
@@ -219,8 +219,8 @@ namespace PLC.Dispensing
                     TreeViewSave(treeView1);
                     // The log is written before the removal because it reads the selected node by
                     // SelectionPosition, and that node is gone afterwards.
-                    Main.Base.AddLog(string.Format("{0} 操作了 {1}:剪切节点 节点 {2} 节点[{3}]==>节点[{4}]",
-                                                   Main.Base.LoginName, LogName, SelectionPosition,
+                    Base.AddLog(string.Format("{0} 操作了 {1}:剪切节点 节点 {2} 节点[{3}]==>节点[{4}]",
+                                                   Base.LoginName, LogName, SelectionPosition,
                                                    treeView1.Nodes[0].Name,
                                                    treeView1.Nodes[0].Nodes[SelectionPosition].Name));
                     E9VWQJSm53.Clear();
@@ -248,8 +248,8 @@ namespace PLC.Dispensing
                 if (treeView1.SelectedNodes.Count > 0)
                 {
                     TreeViewSave(treeView1);
-                    Main.Base.AddLog(string.Format("{0} 操作了 {1}:剪切节点 节点 {2} 节点[{3}]==>节点[{4}]",
-                                                   Main.Base.LoginName, LogName, SelectionPosition,
+                    Base.AddLog(string.Format("{0} 操作了 {1}:剪切节点 节点 {2} 节点[{3}]==>节点[{4}]",
+                                                   Base.LoginName, LogName, SelectionPosition,
                                                    treeView1.Nodes[0].Name,
                                                    treeView1.Nodes[0].Nodes[SelectionPosition].Name));
                     //--------------------------------
@@ -303,7 +303,7 @@ namespace PLC.Dispensing
                 // at the same index, so with one node in the buffer the count stays the same.
                 treeView1.Nodes[0].Nodes.RemoveAt(index);
                 treeView1.Nodes[0].Nodes.InsertRange(index, E9VWQJSm53.ToArray());
-                Main.Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 节点 {2} 节点[{3}]==>节点[{4}]", Main.Base.LoginName,
+                Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                LogName, index, treeView1.Nodes[0].Name,
                                                treeView1.Nodes[0].Nodes[index].Name));
             }
@@ -313,7 +313,7 @@ namespace PLC.Dispensing
                 // With nothing selected (SelectionPosition below zero) the buffer is appended at
                 // the end of the step list instead of replacing anything.
                 treeView1.Nodes[0].Nodes.AddRange(E9VWQJSm53.ToArray());
-                Main.Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 节点 {2} 节点[{3}]==>节点[{4}]", Main.Base.LoginName,
+                Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name,
                                                treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
             }
@@ -322,7 +322,7 @@ namespace PLC.Dispensing
         //删除一个节点
         private void DeleteNode_Click()
         {
-            if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+            if (Language.SysLanguage == Language.LanguageEnum.Chinese)
             {
                 if (
                     MessageBox.Show(FindForm(), "确认是否进行［删一个节点］操作", "删一个节点确认",
@@ -344,7 +344,7 @@ namespace PLC.Dispensing
                 {
                     // Each node's Index is logged before Remove, because once the node is detached
                     // its index no longer reflects its old position.
-                    Main.Base.AddLog(string.Format("{0} 操作了 {1}:删除节点 节点 {2} 节点[{3}]==>节点[{4}]", Main.Base.LoginName,
+                    Base.AddLog(string.Format("{0} 操作了 {1}:删除节点 节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, node.Index, treeView1.Nodes[0].Name, node.Name));
                     treeView1.Nodes[0].Nodes.Remove(node);
                 }
@@ -354,7 +354,7 @@ namespace PLC.Dispensing
         //删除全部节点
         private void DeleteAllNodes_Click()
         {
-            if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+            if (Language.SysLanguage == Language.LanguageEnum.Chinese)
             {
                 if (MessageBox.Show(FindForm(), "确认是否进行［删除全部节点］操作",
                                     "删除全部节点确认", MessageBoxButtons.OKCancel) != DialogResult.OK)
@@ -370,7 +370,7 @@ namespace PLC.Dispensing
             {
                 TreeViewSave(treeView1);
                 treeView1.Nodes[0].Nodes.Clear();
-                Main.Base.AddLog(Main.Base.LoginName + " 操作了 " + LogName + ":删除全部节点 节点名称 " + treeView1.Nodes[0].Name);
+                Base.AddLog(Base.LoginName + " 操作了 " + LogName + ":删除全部节点 节点名称 " + treeView1.Nodes[0].Name);
             }
         }
 
@@ -442,30 +442,30 @@ namespace PLC.Dispensing
             {
                 switch (EditStr[i])
                 {
-                    case DispensingArcEx.DJ_Type.DJ_SetInit:
+                    case DispensingArcEx.DJ_Type.Init:
                         v1ZWv2Ga9C.Visible = true;
                         break;
-                    case DispensingArcEx.DJ_Type.DJ_SetMoveSelect:
+                    case DispensingArcEx.DJ_Type.SetMoveSelect:
                         XYRWgIGplN.Visible = true;
                         break;
-                    case DispensingArcEx.DJ_Type.DJ_Circular:
+                    case DispensingArcEx.DJ_Type.Circular:
                         RpcW2aeOuy.Visible = true;
                         break;
-                    case DispensingArcEx.DJ_Type.DJ_Vision:
+                    case DispensingArcEx.DJ_Type.Vision:
                         wFmWceagH5.Visible = true;
                         break;
-                    case DispensingArcEx.DJ_Type.DJ_Calculate:
+                    case DispensingArcEx.DJ_Type.Calculate:
                         bjmWISkHtD.Visible = true;
                         break;
-                    case DispensingArcEx.DJ_Type.DJ_AOI:
+                    case DispensingArcEx.DJ_Type.AOI:
                         // The vision-inspection and action-set items are shown only when Dis has
                         // entries of that kind to point at.
                         TbNWulafTi.Visible = Dis.AOI.Count > 0;
                         break;
-                    case DispensingArcEx.DJ_Type.DJ_Altimetry:
+                    case DispensingArcEx.DJ_Type.Altimetry:
                         dJ6W7Hbohq.Visible = true;
                         break;
-                    case DispensingArcEx.DJ_Type.DJ_Action:
+                    case DispensingArcEx.DJ_Type.Action:
                         UNVW59euKG.Visible = Dis.Action.Count > 0;
                         break;
                 }
@@ -485,7 +485,7 @@ namespace PLC.Dispensing
             //初始化一些name
             Dis.TreeView = treeView1;
             LogName = "Dispensing Arc DCS " + Dis.GroupIndex;
-            Main.Base.SetManualNum(this, Dis.ProgramNum);
+            Base.SetManualNum(this, Dis.ProgramNum);
 
             //--------------------限制用户菜单项
             DisplayCommandType();
@@ -515,7 +515,7 @@ namespace PLC.Dispensing
                 VtZWaUpFag.Visible = false;
             }
             //----------------------------------------
-            if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+            if (Language.SysLanguage == Language.LanguageEnum.Chinese)
             {
                 // The Chinese branch fills from StrE and the other from Str; these lists must have
                 // at least Count entries.

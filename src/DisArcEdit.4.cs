@@ -5,11 +5,10 @@ using System.Windows.Forms;
 using BrightIdeasSoftware;
 using PLC.Control;
 using PLC.Control.Main;
-using PLC.Control.Main.Language;
 using PLC.Data;
 using PLC.Data.Main;
 using PLC.Data.Main.BaseStructure;
-using PLC.DispensingEx.DispensingArcEx;
+using static PLC.DispensingEx.DispensingArcEx;
 using PLC.YKM;
 
 namespace PLC.Dispensing
@@ -146,7 +145,7 @@ namespace PLC.Dispensing
           Dis.Go_Y1 = dJ_Circular.Y;
           Dis.Go_A = dJ_Circular.A;
           Dis.Go_C = dJ_Circular.C;
-          Dis.Go_Type = DJ_Type.DJZS_Arc;
+          Dis.Go_Type = DJ_Type.Circular;
         }
         else if (Obj is DispensingArc.DJ_Vision)
         {
@@ -158,7 +157,7 @@ namespace PLC.Dispensing
           Dis.Go_Y1 = dJ_Vision.Y;
           Dis.Go_A = 0.0;
           Dis.Go_C = 0.0;
-          Dis.Go_Type = DJ_Type.DJZS_VisionOffset;
+          Dis.Go_Type = DJ_Type.Vision;
         }
         else if (Obj is DispensingArc.DJ_AOI)
         {
@@ -170,7 +169,7 @@ namespace PLC.Dispensing
           Dis.Go_Y1 = dJ_AOI.Y;
           Dis.Go_A = 0.0;
           Dis.Go_C = 0.0;
-          Dis.Go_Type = DJ_Type.DJZS_AOI;
+          Dis.Go_Type = DJ_Type.AOI;
         }
         else if (Obj is DispensingArc.DJ_Altimetry)
         {
@@ -182,11 +181,11 @@ namespace PLC.Dispensing
           Dis.Go_Y1 = dJ_Altimetry.Y;
           Dis.Go_A = 0.0;
           Dis.Go_C = 0.0;
-          Dis.Go_Type = DJ_Type.DJZS_AltimetryCamera;
+          Dis.Go_Type = DJ_Type.Altimetry;
         }
         else
         {
-          Dis.Go_Type = DJ_Type.DJZS_None;
+          Dis.Go_Type = DJ_Type.None;
         }
       }
       catch (Exception ex)
@@ -203,7 +202,7 @@ namespace PLC.Dispensing
     {
       try
       {
-        if (Language.SysLanguage == Language.LanguageEnum.en)
+        if (Language.SysLanguage == Language.LanguageEnum.English)
         {
           if (CopyStr.Count > 0)
           {
@@ -265,7 +264,7 @@ namespace PLC.Dispensing
       // Steps are never added while CurrentID is 0.
       if (PLC.Data.PLC.CurrentID != 0)
       {
-        AddNode(DJ_Type.DJZS_Point);
+        AddNode(DJ_Type.Init);
       }
     }
 
@@ -273,7 +272,7 @@ namespace PLC.Dispensing
     {
       if (PLC.Data.PLC.CurrentID != 0)
       {
-        AddNode(DJ_Type.DJZS_Line);
+        AddNode(DJ_Type.SetMoveSelect);
       }
     }
 
@@ -282,7 +281,7 @@ namespace PLC.Dispensing
       // A sink step can be added only when Dis.Action has at least one entry.
       if (PLC.Data.PLC.CurrentID != 0 && Dis.Action.Count != 0)
       {
-        AddNode(DJ_Type.DJZS_Sink);
+        AddNode(DJ_Type.Action);
       }
     }
 
@@ -290,7 +289,7 @@ namespace PLC.Dispensing
     {
       if (PLC.Data.PLC.CurrentID != 0)
       {
-        AddNode(DJ_Type.DJZS_Arc);
+        AddNode(DJ_Type.Circular);
       }
     }
 
@@ -298,7 +297,7 @@ namespace PLC.Dispensing
     {
       if (PLC.Data.PLC.CurrentID != 0)
       {
-        AddNode(DJ_Type.DJZS_VisionOffset);
+        AddNode(DJ_Type.Vision);
       }
     }
 
@@ -306,7 +305,7 @@ namespace PLC.Dispensing
     {
       if (PLC.Data.PLC.CurrentID != 0)
       {
-        AddNode(DJ_Type.DJZS_Suck);
+        AddNode(DJ_Type.Calculate);
       }
     }
 
@@ -315,7 +314,7 @@ namespace PLC.Dispensing
       // An AOI step can be added only when Dis.AOI has at least one entry.
       if (PLC.Data.PLC.CurrentID != 0 && Dis.AOI.Count != 0)
       {
-        AddNode(DJ_Type.DJZS_AOI);
+        AddNode(DJ_Type.AOI);
       }
     }
 
@@ -323,7 +322,7 @@ namespace PLC.Dispensing
     {
       if (PLC.Data.PLC.CurrentID != 0)
       {
-        AddNode(DJ_Type.DJZS_AltimetryCamera);
+        AddNode(DJ_Type.Altimetry);
       }
     }
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using PLC.Control.Main;
 using PLC.Data.Main.BaseStructure;
 using PLC.DispensingEx;
-using PLC.DispensingEx.DispensingArcEx;
+using static PLC.DispensingEx.DispensingArcEx;
 
 namespace PLC.Dispensing
 {
@@ -16,7 +16,7 @@ namespace PLC.Dispensing
         public DispensingArc Dis;
         public List<DJ_Type> EditStr = new List<DJ_Type>();
         public List<uint> CopyStr = new List<uint>();
-        public PLC.Data.PLC.UserClass UserDJ = PLC.Data.PLC.UserClass.OP;
+        public PLC.Data.PLC.UserClass UserDJ = PLC.Data.PLC.UserClass.Operator;
         public Work AutoWork;
         public int Position;
         public XYPosition jz;
@@ -317,7 +317,7 @@ namespace PLC.Dispensing
                                                                                    PLC.Data.PLC.CurrentID + " 组号: " +
                                                                                    Dis.GroupIndex + " 层号: " + 0 +
                                                                                    " 行号: ",
-                    OperationType.ROOT));
+                    OperationType.None));
                 treeView1.ExpandAll();
                 if (DisList.Count > 0)
                 {

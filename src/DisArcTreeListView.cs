@@ -4,9 +4,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using PLC.Data;
-using PLC.Control;
+using PLC.Control.Main;
 using System.ComponentModel;
-using Garretor.Motion.TrajectoryPlanning;
+using static Garretor.Motion.TrajectoryPlanning;
 using PLC.Dispensing.Properties;
 using BrightIdeasSoftware;
 using PLC.DispensingEx;
@@ -252,7 +252,7 @@ namespace PLC.Dispensing
 
             // The hidden Root holds the top entries. Only its children are given to Roots, so Root
             // itself is never shown.
-            Root = new TreeListNodeArc("Root", "Root", DispensingArcEx.OperationType.YC)
+            Root = new TreeListNodeArc("Root", "Root", DispensingArcEx.OperationType.None)
             {
                 DisArcListView = this
             };
@@ -456,7 +456,7 @@ namespace PLC.Dispensing
             //只有高于改动权限出现改动窗口
             if ((int)Data.PLC.User < (int)DisEdit.UserDJ)
             {
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.English)
+                if (Language.SysLanguage == Language.LanguageEnum.English)
                 {
                     MessageBox.Show("Permissions Denied.", "情報");
                 }
@@ -477,18 +477,18 @@ namespace PLC.Dispensing
                 item.Value is sbyte ||
                 item.Value is byte) && item.Enumterm == null)
             {
-                Main.Base.NumPad.InputControl = this;
-                Main.Base.NumPad.InputControlOffset = e.Item.Bounds.Location;
-                Main.Base.NumPad.CauseEN = Main.Base.CauseEN;
-                Main.Base.NumPad.MAX = item.Maximum;
-                Main.Base.NumPad.MIN = item.Minimum;
-                Main.Base.NumPad.AddrMaxMin = -2;
+                Base.NumPad.InputControl = this;
+                Base.NumPad.InputControlOffset = e.Item.Bounds.Location;
+                Base.NumPad.CauseEN = Base.CauseEN;
+                Base.NumPad.MAX = item.Maximum;
+                Base.NumPad.MIN = item.Minimum;
+                Base.NumPad.AddrMaxMin = -2;
 
-                Main.Base.NumPad.Float_Num = item.DecimalPlaces;
-                Main.Base.NumPad.MaxDifferent = 0;
+                Base.NumPad.Float_Num = item.DecimalPlaces;
+                Base.NumPad.MaxDifferent = 0;
                 if (item.Value is double)
                 {
-                    Main.Base.NumPad.SourceValue = Math.Round((double)item.Value, item.DecimalPlaces);
+                    Base.NumPad.SourceValue = Math.Round((double)item.Value, item.DecimalPlaces);
                 }
                 else if (item.Value is long)
                 {
@@ -496,52 +496,52 @@ namespace PLC.Dispensing
                     // Integer-typed values are stored scaled by 10^DecimalPlaces, so the pad shows
                     // them as decimals. For example, an int 1234 with DecimalPlaces 2 is shown as
                     // 12.34.
-                    Main.Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
+                    Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
                 }
                 else if (item.Value is ulong)
                 {
                     var tmp = (ulong)item.Value;
-                    Main.Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
+                    Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
                 }
                 else if (item.Value is int)
                 {
                     var tmp = (int)item.Value;
-                    Main.Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
+                    Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
                 }
                 else if (item.Value is uint)
                 {
                     var tmp = (uint)item.Value;
-                    Main.Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
+                    Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
                 }
                 else if (item.Value is short)
                 {
                     var tmp = (short)item.Value;
-                    Main.Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
+                    Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
                 }
                 else if (item.Value is ushort)
                 {
                     var tmp = (ushort)item.Value;
-                    Main.Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
+                    Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
                 }
                 else if (item.Value is sbyte)
                 {
                     var tmp = (sbyte)item.Value;
-                    Main.Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
+                    Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
                 }
                 else if (item.Value is byte)
                 {
                     var tmp = (byte)item.Value;
-                    Main.Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
+                    Base.NumPad.SourceValue = Math.Round(tmp / Math.Pow(10, item.DecimalPlaces), item.DecimalPlaces);
                 }
 
-                if (Main.Base.NumPad.ShowDialog(FindForm()) == DialogResult.OK)
+                if (Base.NumPad.ShowDialog(FindForm()) == DialogResult.OK)
                 {
                     // The undo record is taken before the value is overwritten, so it captures the
                     // state prior to this edit.
                     this.DisEdit.AddRecord(this);
                     // Despite its name, this holds the value just entered on the pad, which is the
                     // new value.
-                    var oldValue = Main.Base.NumPad.NumOutput;
+                    var oldValue = Base.NumPad.NumOutput;
                     if (item.Value is double)
                     {
                         // A double is stored exactly as entered, with no scaling.
@@ -586,7 +586,7 @@ namespace PLC.Dispensing
                     string tag = item.Name;
                     // SourceValue still holds the value shown when the pad opened, so it is the
                     // value before the edit.
-                    double oldValue2 = Main.Base.NumPad.SourceValue;
+                    double oldValue2 = Base.NumPad.SourceValue;
 
                     if (item.Name == "吐出数")
                     {
@@ -660,8 +660,8 @@ namespace PLC.Dispensing
                             break;
                     }
 
-                    Main.Base.AddLog(
-                        $"{Main.Base.LoginName},{LogName},{tag},{Main.Base.NumPad.CauseString},{oldValue2.ToString("f" + item.DecimalPlaces)},{oldValue.ToString("f" + item.DecimalPlaces)}"
+                    Base.AddLog(
+                        $"{Base.LoginName},{LogName},{tag},{Base.NumPad.CauseString},{oldValue2.ToString("f" + item.DecimalPlaces)},{oldValue.ToString("f" + item.DecimalPlaces)}"
                         );
                     OnNodeValueChanged(item);
                 }
@@ -687,10 +687,10 @@ namespace PLC.Dispensing
                         tag = $"阀门:{item.Parent.Parent.Parent.Index}|{item.Parent.Parent.Parent.Parent.Name}|{item.Parent.Parent.Parent.Name}|{item.Parent.Parent.Name}|{item.Parent.Name}|{tag}";
                         break;
                 }
-                Main.Base.AddLog(
+                Base.AddLog(
                     string.Format(
                         "{0},{1},{2},{3},{4},{5}",
-                        Main.Base.LoginName, LogName, tag, Main.Base.TypePad.CauseString, oldValue, item.Value
+                        Base.LoginName, LogName, tag, Base.TypePad.CauseString, oldValue, item.Value
                     )
                 );
                 OnNodeValueChanged(item);
@@ -700,39 +700,39 @@ namespace PLC.Dispensing
                 && item.Enumterm != null && item.Enumterm.Length > 0
                 && item.EnumtermEn != null && item.EnumtermEn.Length > 0)
             {
-                Main.Base.TypePad.InputControl = this;
-                Main.Base.TypePad.InputControlOffset = e.Item.Bounds.Location;
-                Main.Base.TypePad.CauseEN = Main.Base.CauseEN;
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.English)
+                Base.TypePad.InputControl = this;
+                Base.TypePad.InputControlOffset = e.Item.Bounds.Location;
+                Base.TypePad.CauseEN = Base.CauseEN;
+                if (Language.SysLanguage == Language.LanguageEnum.English)
                 {
                     // The stored int is used directly as an index into the choice names, so it
                     // must lie within the list's bounds.
-                    Main.Base.TypePad.SetItems(item.EnumtermEn, item.EnumtermEn[(int)item.Value]);
+                    Base.TypePad.SetItems(item.EnumtermEn, item.EnumtermEn[(int)item.Value]);
                 }
                 else
                 {
-                    Main.Base.TypePad.SetItems(item.Enumterm, item.Enumterm[(int)item.Value]);
+                    Base.TypePad.SetItems(item.Enumterm, item.Enumterm[(int)item.Value]);
                 }
-                if (Main.Base.TypePad.ShowDialog(FindForm()) == DialogResult.OK)
+                if (Base.TypePad.ShowDialog(FindForm()) == DialogResult.OK)
                 {
                     this.DisEdit.AddRecord(this);
                     var tag = item.Text;
                     string oldValue;
-                    if (Main.Language.SysLanguage == Main.Language.LanguageEnum.English)
+                    if (Language.SysLanguage == Language.LanguageEnum.English)
                     {
                         oldValue = item.EnumtermEn[(int)item.Value];
                         // The chosen text is mapped back to its index in the list for the current
                         // language. IndexOf returns -1 if the returned text is not in that list.
-                        item.Value = Array.IndexOf(item.EnumtermEn, Main.Base.TypePad.ReturnString);
+                        item.Value = Array.IndexOf(item.EnumtermEn, Base.TypePad.ReturnString);
                     }
                     else
                     {
                         oldValue = item.Enumterm[(int)item.Value];
-                        item.Value = Array.IndexOf(item.Enumterm, Main.Base.TypePad.ReturnString);
+                        item.Value = Array.IndexOf(item.Enumterm, Base.TypePad.ReturnString);
                     }
                     // The branches below match on the displayed text, so each choice is listed in
                     // every language spelling it may appear in.
-                    var returnString = Main.Base.TypePad.ReturnString.ToString();
+                    var returnString = Base.TypePad.ReturnString.ToString();
                     switch (returnString)
                     {
                         case "反射":
@@ -800,7 +800,7 @@ namespace PLC.Dispensing
                             item.Parent.Nodes[item.Index - 1].Unit = "吐出";
                             this.RefreshObject(item.Parent.Nodes[item.Index - 1]);
 
-                            if (Main.Language.SysLanguage == Main.Language.LanguageEnum.English)
+                            if (Language.SysLanguage == Language.LanguageEnum.English)
                             {
                                 // Only this mode has sub-entries. Their Name stays the same in
                                 // both languages, and only Text is localized. The node is expanded
@@ -832,8 +832,8 @@ namespace PLC.Dispensing
                             tag = $"阀门:{item.Parent.Parent.Parent.Index}|{item.Parent.Parent.Parent.Parent.Name}|{item.Parent.Parent.Parent.Name}|{item.Parent.Parent.Name}|{item.Parent.Name}|{tag}";
                             break;
                     }
-                    Main.Base.AddLog(
-                        $"{Main.Base.LoginName},{LogName},{tag},{Main.Base.TypePad.CauseString},{oldValue},{returnString}"
+                    Base.AddLog(
+                        $"{Base.LoginName},{LogName},{tag},{Base.TypePad.CauseString},{oldValue},{returnString}"
                     );
                     OnNodeValueChanged(item);
                 }
@@ -841,12 +841,12 @@ namespace PLC.Dispensing
             //点到Value显示StrKeyPad
             else if (item.Value is string)
             {
-                Main.Base.StrKeyPad.InputControl = this;
-                Main.Base.StrKeyPad.InputControlOffset = e.Item.Bounds.Location;
-                Main.Base.StrKeyPad.SourceValue = (string)item.Value;
-                if (Main.Base.StrKeyPad.ShowDialog(FindForm()) == DialogResult.OK)
+                Base.StrKeyPad.InputControl = this;
+                Base.StrKeyPad.InputControlOffset = e.Item.Bounds.Location;
+                Base.StrKeyPad.SourceValue = (string)item.Value;
+                if (Base.StrKeyPad.ShowDialog(FindForm()) == DialogResult.OK)
                 {
-                    item.Value = Main.Base.StrKeyPad.StrOutput;
+                    item.Value = Base.StrKeyPad.StrOutput;
                     this.RefreshObject(item);
                     var tag = item.Name;
                     switch (item.Level)
@@ -861,8 +861,8 @@ namespace PLC.Dispensing
                             tag = $"阀门:{item.Parent.Parent.Parent.Index}|{item.Parent.Parent.Parent.Parent.Name}|{item.Parent.Parent.Parent.Name}|{item.Parent.Parent.Name}|{item.Parent.Name}|{tag}";
                             break;
                     }
-                    Main.Base.AddLog(
-                        $"{Main.Base.LoginName},{LogName},{tag},{Main.Base.NumPad.CauseString},{Main.Base.StrKeyPad.SourceValue},{Main.Base.StrKeyPad.StrOutput}"
+                    Base.AddLog(
+                        $"{Base.LoginName},{LogName},{tag},{Base.NumPad.CauseString},{Base.StrKeyPad.SourceValue},{Base.StrKeyPad.StrOutput}"
                     );
                     OnNodeValueChanged(item);
                 }

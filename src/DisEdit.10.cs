@@ -1,6 +1,4 @@
 using HelixToolkit.Wpf;
-using Garretor.DXFParser;
-using Garretor.Motion.TrajectoryPlanning;
 using PLC.Control;
 using PLC.DispensingEx;
 using System;
@@ -19,18 +17,18 @@ namespace PLC.Dispensing
         /// Refreshes the needle model and, if enabled, the run-line trace from the current machine
         /// position on each timer tick.
         /// </summary>
-        private void UpdateNeedlePosition()
+        private unsafe void UpdateNeedlePosition()
         {
-            // Returning here skips needleTimer.Start() at the end, so the timer is restarted only
+            // Returning here skips timer4.Start() at the end, so the timer is restarted only
             // when this guard passes.
-            if (!Dis.Busy || treeView1.Nodes[0].Nodes.Count <= 0 || !needleTracking || PLC.Data.PLC.Auto[Dis.ProgramNum])
+            if (!Dis.Busy || treeView1.Nodes[0].Nodes.Count <= 0 || !ShowRunCurve || PLC.Data.PLC.Auto[Dis.ProgramNum])
             {
                 return;
             }
             switch (Dis.Mode)
             {
-            case PLC.DispensingEx.DispensingEx.TableMode.Vision_Dispensing:
-            case PLC.DispensingEx.DispensingEx.TableMode.Double_Vision:
+            case PLC.DispensingEx.DispensingEx.TableMode.XYZBC:
+            case PLC.DispensingEx.DispensingEx.TableMode.XYZABC:
             {
                 // coord is dynamic, so Point, A and C are resolved at runtime; a missing member
                 // throws RuntimeBinderException rather than failing to compile.
@@ -53,7 +51,7 @@ namespace PLC.Dispensing
                     RotateTransform3D rotateX = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(1.0, 0.0, 0.0), -coord.A), needlePos);
                     // The Z angle is mirrored and corrected. With C 90 and correction 0, the
                     // needle turns 270 degrees.
-                    RotateTransform3D rotateZ = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(0.0, 0.0, 1.0), 360 - coord.C + Vision.TransformPoint.C_ShowCorrection), needlePos);
+                    RotateTransform3D rotateZ = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(0.0, 0.0, 1.0), 360 - coord.C + global::Vision.TransformPoint.C_ShowCorrection), needlePos);
                     Transform3DGroup group = new Transform3DGroup();
                     group.Children.Add(translate);
                     group.Children.Add(rotateX);
@@ -74,7 +72,7 @@ namespace PLC.Dispensing
                 }
                 if (ShowRunLines)
                 {
-                    runLines.Points.Add(position);
+                    pointsVisual.Points.Add(position);
                 }
                 break;
             }
@@ -82,7 +80,7 @@ namespace PLC.Dispensing
             {
                 // Axis positions are made relative to the program origin, and Z is also lowered by
                 // CamPos_Z. With Z 50, origin 10, offset 0 and CamPos_Z 5, the result is 35.
-                Point3D position = new Point3D(Dis.AxisX.Position - Dis.OriginPos.X - Dis.MoveOffset.X[Dis.Param.MoveSelect], Dis.AxisY.Position - Dis.OriginPos.Y - Dis.MoveOffset.Y[Dis.Param.MoveSelect], Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.MoveOffset.Z[Dis.Param.MoveSelect] - Dis.CamPos_Z);
+                Point3D position = new Point3D(Dis.AxisX.Position - Dis.OriginPos->X - Dis.MoveOffset.X[Dis.Param.MoveSelect], Dis.AxisY.Position - Dis.OriginPos->Y - Dis.MoveOffset.Y[Dis.Param.MoveSelect], Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.MoveOffset.Z[Dis.Param.MoveSelect] - Dis.CamPos_Z);
                 if (NeedleModel != null)
                 {
                     Point3D needlePos = new Point3D(position.X + Dis.MoveOffset.X[Dis.Param.MoveSelect], position.Y + Dis.MoveOffset.Y[Dis.Param.MoveSelect], position.Z + Dis.MoveOffset.Z[Dis.Param.MoveSelect]);
@@ -111,12 +109,12 @@ namespace PLC.Dispensing
                 }
                 if (ShowRunLines)
                 {
-                    runLines.Points.Add(position);
+                    pointsVisual.Points.Add(position);
                 }
                 break;
             }
             }
-            needleTimer.Start();
+            timer4.Start();
         }
     }
 }

@@ -13,7 +13,7 @@ namespace PLC.Dispensing
 {
 	public partial class DisEdit:UserControl
 	{
-        private void Recipe_Saved(Dispensing e) 
+        private void Dis_DisStart(Dispensing e) 
 		{
 			// The recipe events can arrive off the UI thread, so the work is marshalled onto the
 			// form's thread. If the control is not on a form yet, FindForm returns null and the
@@ -35,7 +35,7 @@ namespace PLC.Dispensing
 			
 		}
 
-		private void Recipe_Saved_Error(Dispensing e, PLC.DispensingEx.DispensingEx.DJ_ALM i)
+		private void Dis_RunComplete(Dispensing e, PLC.DispensingEx.DispensingEx.DJ_ALM i)
 		{
 			this.FindForm()?.BeginInvoke(new Action(() =>
 			{
@@ -52,41 +52,41 @@ namespace PLC.Dispensing
 			}));
 		}
 
-		private void Dis_BeforeSaved(Dispensing e)
+		private void Dis_RunStart(Dispensing e)
 		{
 			this.FindForm()?.BeginInvoke(new Action(() =>
 			{
 			}));
 		}
 
-		private void Recipe_Changed(Dispensing e)
+		private void Dis_RunStop(Dispensing e)
 		{
 			this.FindForm()?.BeginInvoke(new Action(RefreshRecipeView));
 		}
 
-		private void Recipe_Progress(Dispensing e, int i)
+		private void Dis_MarkChange(Dispensing e, int i)
 		{
 			this.FindForm()?.BeginInvoke(new Action(RefreshRecipeProgress));
 		}
 
         private unsafe void DrawSingleRunUI()
         {
-            GkmVC67EQQ	=  true;
+            flag4	=  true;
 
             if (ShowRunLines)
             {
 
                 switch (Dis.Mode)
                 {
-                    case PLC.DispensingEx.DispensingEx.TableMode.STREAM:
-                    case PLC.DispensingEx.DispensingEx.TableMode.DOTLINE:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZBC:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZABC:
                         {
                             dynamic runAxis = Dis.Axis_to_Coord();	  //把运动轴坐标转换为对应的右手坐标轴
 
-                            // In STREAM and DOTLINE mode the converted coordinates are used. Only
+                            // In XYZBC and XYZABC mode the converted coordinates are used. Only
                             // the move offset is subtracted, not OriginPos or CamPos_Z.
                             Point3D point = new Point3D(runAxis.X - Dis.MoveOffset.X[Dis.Coord_Package.MoveSelect], runAxis.Y - Dis.MoveOffset.Y[Dis.Coord_Package.MoveSelect], runAxis.Z - Dis.MoveOffset.Z[Dis.Coord_Package.MoveSelect]);
-                            SJaV6Hblfx.Points.Add(point);
+                            pointsVisual.Points.Add(point);
                             break;
                         }
                     default:
@@ -95,20 +95,20 @@ namespace PLC.Dispensing
                             // selected move offset and CamPos_Z (on Z only) are subtracted.
                             Point3D point = new Point3D(Dis.AxisX.Position - Dis.OriginPos->X- Dis.MoveOffset.X[Dis.Coord_Package.MoveSelect], Dis.AxisY.Position - Dis.OriginPos->Y- Dis.MoveOffset.Y[Dis.Coord_Package.MoveSelect],
                             Dis.AxisZ.Position -Dis.OriginPos->Z- Dis.MoveOffset.Z[Dis.Coord_Package.MoveSelect]-Dis.CamPos_Z);
-                            SJaV6Hblfx.Points.Add(point);
+                            pointsVisual.Points.Add(point);
                             break;
 					}
                  }
             }
 
-            SJaV6Hblfx.Size = Overlay3D.LineSize * 1.5;
-            SJaV6Hblfx.Color = Colors.Blue;
+            pointsVisual.Size = Overlay3D.LineSize * 1.5;
+            pointsVisual.Color = Colors.Blue;
 
             // The visual is added only once, because adding an element that is already in Children
             // throws.
-            if (!View3D1.Viewport3D.Children.Contains(SJaV6Hblfx))
+            if (!View3D1.Viewport3D.Children.Contains(pointsVisual))
             {
-                View3D1.Viewport3D.Children.Add(SJaV6Hblfx);
+                View3D1.Viewport3D.Children.Add(pointsVisual);
             }
         }
 	}

@@ -5,7 +5,7 @@ using System.Windows.Media;
 using PLC.Data;
 using PLC.DispensingEx;
 
-using Garretor.Motion.TrajectoryPlanning;
+using static Garretor.Motion.TrajectoryPlanning;
 
 using Vision;
 
@@ -1573,7 +1573,7 @@ namespace PLC.Dispensing
                         Dis.Go_C = xyzAppend.C;
                     }
                     // The move type is Arc_Center for both the centre and the end point.
-                    Dis.Go_Type = PLC.DispensingEx.DispensingEx.DJ_Type.Arc_Center;
+                    Dis.Go_Type = PLC.DispensingEx.DispensingEx.DJ_Type.Arc_Cen;
                 }
                 else if (Obj is DJ_Vision)                                          //记录视觉
                 {

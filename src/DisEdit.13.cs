@@ -7,7 +7,6 @@ using PLC.Control.Main;
 using PLC.Data.Main.BaseStructure;
 using PLC.Dispensing.Control;
 using Vision;
-using static PLC.Data.Main.BaseClass.Extendfunction;
 using static PLC.Dispensing.Dispensing;
 using PositionXYZABC = PLC.Data.Main.BaseStructure.XYZABCPosition;
 using System.Media;
@@ -19,8 +18,6 @@ namespace PLC.Dispensing
 {
     public partial class DisEdit : UserControl
     {
-        public delegate void CopyToDisEventHandler(object sender, int CopyNum, int CopyEditNum);
-
         [MethodImpl(MethodImplOptions.NoInlining)]
         PointContour3D GetLastPoint()
         {
@@ -119,11 +116,11 @@ namespace PLC.Dispensing
         {
             // Only while the flag is set do add, move and resize edits mark the contours dirty.
             // Other actions such as removal never set the marker.
-            if (YPSsAG2VAA)
+            if (ToFineZoom)
             {
                 if (arg2 == Roi3D.ContoursChangedAction.Added || arg2 == Roi3D.ContoursChangedAction.Moved || arg2 == Roi3D.ContoursChangedAction.Resized)
                 {
-                    EZAsz8K15v = true;
+                    flag2 = true;
                 }
             }
         }
@@ -155,16 +152,16 @@ namespace PLC.Dispensing
             DJ_Arc_Pass TempArc_Pass = default(DJ_Arc_Pass);
             DJ_Arc_Cen Temp_Arc_Cen = default(DJ_Arc_Cen);
             // A negative SelectionPosition means no step is selected, so nothing is written back.
-            if (YPSsAG2VAA && SelectionPosition >= 0)
+            if (ToFineZoom && SelectionPosition >= 0)
             {
-                // Returns before DisBtShow when there are no ROIs, so the buttons are left
-                // unchanged in that case.
+                // Returns before RecordUndo when there are no ROIs, so no undo snapshot is taken
+                // in that case.
                 if (View3D1.Roi.Count == 0)
                 {
                     return;
                 }
 
-                DisBtShow(treeView1);
+                RecordUndo(treeView1);
 
                 for (int i = 0; i < View3D1.Roi.Count; i++)
                 {
@@ -392,7 +389,7 @@ namespace PLC.Dispensing
                         // The target row is the CopyStr entry at the combo box's selected index.
                         // If nothing is selected, the index is -1 and the lookup throws, which is
                         // then shown by the catch below.
-                        var MoveNum = (int)CopyStr[F3pYJZ9m21.SelectedIndex];
+                        var MoveNum = (int)CopyStr[toolStripComboBox3.SelectedIndex];
                         var dresult = MessageBox.Show(FindForm(), "您确认要拷贝到第" + MoveNum.ToString() + "行？", "提示", MessageBoxButtons.YesNo);
                         if (dresult == DialogResult.Yes)
                         {
@@ -410,7 +407,7 @@ namespace PLC.Dispensing
                 {
                     if (CopyStr.Count > 0)
                     {
-                        var MoveNum = (int)CopyStr[F3pYJZ9m21.SelectedIndex];
+                        var MoveNum = (int)CopyStr[toolStripComboBox3.SelectedIndex];
                         var dresult = MessageBox.Show(FindForm(), "Confirm the copy to line " + @MoveNum.ToString() + "?", "Tips", MessageBoxButtons.YesNo);
                         if (dresult == DialogResult.Yes)
                         {
@@ -437,7 +434,7 @@ namespace PLC.Dispensing
         {
             // The selected index becomes the edited slot number and is narrowed to byte, so an
             // index of -1 wraps to 255. The slot is then reloaded from storage.
-            Dis.EditNum = (byte)IY4PBPGPVV.SelectedIndex;
+            Dis.EditNum = (byte)toolStripComboBox2.SelectedIndex;
             Read_db();
         }
 
@@ -455,7 +452,7 @@ namespace PLC.Dispensing
                 // on the next line would fail for it.
                 Write_db((uint)CopyNum);
                 Dispensing.Dis[CopyNum].UpDate = true;
-                g7UsS0D34A?.Invoke(this, CopyNum, Dis.EditNum);
+                CopyToDis?.Invoke(this, CopyNum, Dis.EditNum);
             }
             catch (Exception ex)
             {
@@ -473,41 +470,41 @@ namespace PLC.Dispensing
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private double getMXValue()
+        private double GetOffsetX()
         {
             double num = 0;
-            if (T4sVsViCtS.Count > 0)
+            if (arrayList.Count > 0)
             {
-                for (int i = 0; i < T4sVsViCtS.Count; i++)
+                for (int i = 0; i < arrayList.Count; i++)
                 {
-                    num += T4sVsViCtS[i].Offset.X;
+                    num += arrayList[i].CurrentOffset.X;
                 }
             }
             return num;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private double getMYValue()
+        private double GetOffsetY()
         {
             double num = 0;
-            if (T4sVsViCtS.Count > 0)
+            if (arrayList.Count > 0)
             {
-                for (int i = 0; i < T4sVsViCtS.Count; i++)
+                for (int i = 0; i < arrayList.Count; i++)
                 {
-                    num += T4sVsViCtS[i].Offset.Y;
+                    num += arrayList[i].CurrentOffset.Y;
                 }
             }
             return num;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private double getMZValue()
+        private double GetOffsetZ()
         {
             double num = 0;
-            if (T4sVsViCtS.Count > 0)
+            if (arrayList.Count > 0)
             {
-                for (int i = 0; i < T4sVsViCtS.Count; i++)
+                for (int i = 0; i < arrayList.Count; i++)
                 {
-                    num += T4sVsViCtS[i].Offset.Z;
+                    num += arrayList[i].CurrentOffset.Z;
                 }
             }
             return num;

@@ -6,42 +6,37 @@ namespace PLC.Dispensing
     public partial class DisEdit : UserControl
     {
         /// <summary>
-        /// Each handler maps one button to exactly one DJ_Type value and passes it to AddItem. The
+        /// Each handler maps one button to exactly one DJ_Type value and passes it to InsertCommand. The
         /// type is the only thing that differs between handlers, so the step added depends on it
         /// alone.
         /// </summary>
         private void BtnPoint_Click(object sender, EventArgs e)
         {
-            // A CurrentID of 0 means no job is selected. Returning here means AddItem never runs
+            // A CurrentID of 0 means no job is selected. Returning here means InsertCommand never runs
             // without a target job. Every handler below repeats this guard first, and a new button
             // handler should do the same.
             if (PLC.Data.PLC.CurrentID == 0) return;
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.Point);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Init);
         }
 
         private void BtnLine_Click(object sender, EventArgs e)
         {
             if (PLC.Data.PLC.CurrentID == 0) return;
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.Line);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.SetMoveSelect);
         }
 
-        /// <summary>
-        /// Only the job check applies, so a syringe-start step can be added while Dis.Action is
-        /// still empty. The end step further down is stricter.
-        /// </summary>
         private void BtnSL_Click(object sender, EventArgs e)
         {
             if (PLC.Data.PLC.CurrentID == 0) return;
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.SyringeStart);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Delay);
         }
 
         private void BtnSO_Click(object sender, EventArgs e)
         {
-            // Adding a syringe-end step needs more than a selected job. It is also refused while
-            // Dis.Action has no entries, so SyringeEnd is never added to an empty Dis.Action. The
-            // syringe-start button has no such check.
+            // Adding an action step needs more than a selected job. It is also refused while
+            // Dis.Action has no entries, so Action is never added to an empty Dis.Action.
             if (PLC.Data.PLC.CurrentID == 0 || Dis.Action.Count == 0) return;
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.SyringeEnd);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Action);
         }
 
         /// <summary>
@@ -54,7 +49,7 @@ namespace PLC.Dispensing
             {
                 return;
             }
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.CurCurletD);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Array);
         }
 
         private void BtnCurConnectIn_Click(object e, EventArgs i)
@@ -63,7 +58,7 @@ namespace PLC.Dispensing
             {
                 return;
             }
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.CurConnectIn);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.ArrayFollow);
         }
 
         private void BtnCurCurletAdd_Click(object e, EventArgs i)
@@ -72,7 +67,7 @@ namespace PLC.Dispensing
             {
                 return;
             }
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.CurCurletAdd);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.ArrayEnd);
         }
 
         private void BtnTriggerCCDToShoot_Click(object e, EventArgs i)
@@ -81,7 +76,7 @@ namespace PLC.Dispensing
             {
                 return;
             }
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.TriggerCCDToShoot);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Goto);
         }
 
         private void BtnCloseLight_Click(object e, EventArgs i)
@@ -90,7 +85,7 @@ namespace PLC.Dispensing
             {
                 return;
             }
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.CloseLight);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Pause);
         }
 
         private void BtnOpenLight_Click(object e, EventArgs i)
@@ -99,7 +94,7 @@ namespace PLC.Dispensing
             {
                 return;
             }
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.OpenLight);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Sub);
         }
 
         private void BtnSPC_Click(object e, EventArgs i)
@@ -108,7 +103,7 @@ namespace PLC.Dispensing
             {
                 return;
             }
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.SPC);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.SubEnd);
         }
 
         private void BtnClearCAM_Click(object e, EventArgs i)
@@ -117,7 +112,7 @@ namespace PLC.Dispensing
             {
                 return;
             }
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.ClearCAM);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.CallSub);
         }
 
         private void BtnGG_Click(object e, EventArgs i)
@@ -127,7 +122,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.GG);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.ProEnd);
         }
 
         private void BtnCalibZAReCalFixCenter_Click(object e, EventArgs i)
@@ -137,7 +132,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.CalibZAReCalFixCenter);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Clear);
         }
 
         private void BtnFocusRFixCenter_Click(object e, EventArgs i)
@@ -147,7 +142,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.FocusRFixCenter);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.LineSpeed);
         }
 
         private void BtnPointsInOut_Click(object e, EventArgs i)
@@ -156,7 +151,7 @@ namespace PLC.Dispensing
             {
                 return;
             }
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.PointsInOut);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Label);
         }
 
         private void BtnPointCurlet_Click(object e, EventArgs i)
@@ -166,7 +161,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJPointCurlet);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Move);
         }
 
         private void BtnLineCurlet_Click(object e, EventArgs i)
@@ -176,7 +171,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJLineCurlet);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Start);
         }
 
         private void BtnArcCurlet_Click(object e, EventArgs i)
@@ -186,7 +181,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJArcCurlet);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.End);
         }
 
         private void BtnRouterCurlet_Click(object e, EventArgs i)
@@ -196,7 +191,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DjRouterCurlet);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Line);
         }
 
         private void BtnCircleCurlet_Click(object e, EventArgs i)
@@ -206,7 +201,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJCircleCurlet);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Lines);
         }
 
         private void BtnSyringeStartChange_Click(object e, EventArgs i)
@@ -216,7 +211,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJSyringeStartChange);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Arc_Pass);
         }
 
         private void BtnSyringeEndChange_Click(object e, EventArgs i)
@@ -226,7 +221,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJSyringeEndChange);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Arc_Cen);
         }
 
         private void BtnPNUDChange_Click(object e, EventArgs i)
@@ -236,7 +231,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJPNUDChange);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Curve);
         }
 
         private void BtnUpFromPointGlueToLine_Click(object e, EventArgs i)
@@ -246,7 +241,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJUpFromPointGlueToLine);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Dot);
         }
 
         private void BtnPNSituation_Click(object e, EventArgs i)
@@ -256,7 +251,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJPNSituation);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.DotParameter);
         }
 
         private void BtnRPMPSCSetting_Click(object e, EventArgs i)
@@ -266,7 +261,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJRPMPSC_SETTING);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.LineParameter);
         }
 
         private void BtnUPNS_Click(object e, EventArgs i)
@@ -276,7 +271,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJUPNS);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.GroupLine);
         }
 
         private void BtnLightOn_Click(object e, EventArgs i)
@@ -286,7 +281,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJLightOn);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Actuate);
         }
 
         private void BtnLightOff_Click(object e, EventArgs i)
@@ -296,7 +291,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJLightOff);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Out);
         }
 
         private void BtnEjectorTriggerOffset_Click(object e, EventArgs i)
@@ -306,7 +301,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.DJEjectorTriggerOffset);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Vision);
         }
 
         private void BtnCircleSmall_Click(object e, EventArgs i)
@@ -316,19 +311,19 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.CircleSmall);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Calculate);
         }
 
         private void BtnIsAOI_Click(object e, EventArgs i)
         {
-            // Besides the job check, IsAOI is added only when Dis.AOI holds at least one entry. If
+            // Besides the job check, AOI is added only when Dis.AOI holds at least one entry. If
             // Dis.AOI is empty, the click silently does nothing.
             if (PLC.Data.PLC.CurrentID == 0 || Dis.AOI.Count == 0)
             {
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.IsAOI);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.AOI);
         }
 
         private void BtnRectangleTrajectory_Click(object e, EventArgs i)
@@ -338,7 +333,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.RectangleTrajectory);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.Altimetry);
         }
 
         private void BtnSector_Click(object e, EventArgs i)
@@ -348,7 +343,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.Sector);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.In);
         }
 
         private void BtnCircleArrayPoint_Click(object e, EventArgs i)
@@ -359,8 +354,8 @@ namespace PLC.Dispensing
             }
 
             // This handler has only the job check and none on Dis.Action or Dis.AOI. A click with
-            // a selected job always reaches AddItem.
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.CircleArrayPoint);
+            // a selected job always reaches InsertCommand.
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.AxisWait);
         }
 
         private void BtnSectorPoint_Click(object e, EventArgs i)
@@ -370,7 +365,7 @@ namespace PLC.Dispensing
                 return;
             }
 
-            AddItem(PLC.DispensingEx.DispensingEx.DJ_Type.SectorPoint);
+            InsertCommand(PLC.DispensingEx.DispensingEx.DJ_Type.AxisRun);
         }
 
         protected override void Dispose(bool disposing)
@@ -378,9 +373,9 @@ namespace PLC.Dispensing
             // The field is released only on an explicit Dispose (disposing true) and only if it
             // was created. On the finalizer path other managed objects may already be collected,
             // so they are not touched.
-            if (disposing && MrYVQL7IfS != null)
+            if (disposing && components != null)
             {
-                MrYVQL7IfS.Dispose();
+                components.Dispose();
             }
             // This runs on both paths so the base control still releases its window handle and its
             // own resources, whatever the field's state.

@@ -8,10 +8,8 @@ using PLC.Data;
 using PLC.YKM;
 using static PLC.YKM.MotorAxel;
 using System.Security.Cryptography;
-using static PLC.Control.Action_control;
 using PLC.Control;
 using HelixToolkit.Wpf;
-using PLC.Dispensing.Language;
 
 
 namespace PLC.Dispensing
@@ -23,7 +21,7 @@ namespace PLC.Dispensing
         /// </summary>
         private void RefreshSelectedPointMarker()
         {
-            ((ScreenSpaceVisual3D)SJaV6Hblfx).Points.Clear();
+            ((ScreenSpaceVisual3D)pointsVisual).Points.Clear();
             View3D1.Overlays[Program.dd(32193, 32210)].Clear();
             // Clear both the marker points and the overlay before re-adding, or the old selection
             // marker stays visible alongside the new one.
@@ -35,15 +33,15 @@ namespace PLC.Dispensing
         {
             // Stop is only called on a running timer, so calling this when already stopped does
             // nothing.
-            if (oBHP9gtf58.Enabled)
-                oBHP9gtf58.Stop();
+            if (timer4.Enabled)
+                timer4.Stop();
         }
         #endregion
 
         #region 3D视图模块
         private void Refresh3DView()
         {
-            PEEpGm7H70();
+            m_LineBlink();
         }
         #endregion
     }

@@ -7,12 +7,10 @@ using System;
 using System.Windows.Forms;
 using HelixToolkit.Wpf;
 using Microsoft.Win32;
-using netDxf.Entities;
 using PLC.Data.Main.BaseStructure;
 using PLC.YKM;
 using System.Windows.Media.Media3D;
 using PLC.Data.Main;
-using PLC.Data.PLC;
 
 #endregion
 

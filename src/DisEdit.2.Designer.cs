@@ -12,9 +12,9 @@ namespace PLC.Dispensing
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Timer_Tick(object sender, EventArgs e)
         {
-            oBHP9gtf58.Interval = 1;
-            oBHP9gtf58.Stop();
-            p8SpbiOuOX();
+            timer4.Interval = 1;
+            timer4.Stop();
+            UpdateNeedlePosition();
         }
     }
 }

@@ -1,6 +1,7 @@
 using HelixToolkit.Wpf;
 using PLC.Control;
 using PLC.Data;
+using PLC.Data.Main;
 using PLC.DispensingEx;
 using System;
 using System.CodeDom.Compiler;
@@ -28,17 +29,17 @@ namespace PLC.Dispensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return iIbVWiI78R;
+				return flag3;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				// Returning early on an unchanged value avoids adding or removing the needle model
 				// twice and avoids clearing the curve points for nothing.
-				if (iIbVWiI78R != value)
+				if (flag3 != value)
 				{
-					iIbVWiI78R = value;
-					merVmjHl0m.Checked = ShowRunCurve;
+					flag3 = value;
+					toolStripButton4.Checked = ShowRunCurve;
 					if (ShowRunCurve)
 					{
 						// Contains is checked before Add because adding a visual that already has
@@ -47,32 +48,32 @@ namespace PLC.Dispensing
 						{
 							View3D1.Viewport3D.Children.Add(NeedleModel);
 						}
-						if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.ChineseS)
+						if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
 						{
-							merVmjHl0m.ToolTipText = LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(12468);
+							toolStripButton4.ToolTipText = LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(12468);
 						}
 						else
 						{
-							merVmjHl0m.ToolTipText = LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(12496);
+							toolStripButton4.ToolTipText = LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(12496);
 						}
 					}
 					else
 					{
 						// Turning the curve off also clears the flag and the accumulated points,
 						// so the curve restarts empty when it is shown again.
-						GkmVC67EQQ = false;
-						SJaV6Hblfx.Points.Clear();
+						flag4 = false;
+						pointsVisual.Points.Clear();
 						if (NeedleModel != null && View3D1.Viewport3D.Children.Contains(NeedleModel))
 						{
 							View3D1.Viewport3D.Children.Remove(NeedleModel);
 						}
-						if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.ChineseS)
+						if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
 						{
-							merVmjHl0m.ToolTipText = LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(12508);
+							toolStripButton4.ToolTipText = LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(12508);
 						}
 						else
 						{
-							merVmjHl0m.ToolTipText = LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(12532);
+							toolStripButton4.ToolTipText = LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(12532);
 						}
 					}
 				}
@@ -89,7 +90,7 @@ namespace PLC.Dispensing
 				return;
 			}
 			ComponentResourceManager componentResourceManager = new ComponentResourceManager(GetType());
-			PLC.Control.Main.Language.ApplyResouce(OZ3VO558Rl, componentResourceManager);
+			PLC.Control.Main.Language.ApplyResouce(contextMenuStrip1, componentResourceManager);
 			InitView();
 		}
 
@@ -112,7 +113,7 @@ namespace PLC.Dispensing
 			}
 			// Every button's style is flipped on its own, and the menu check follows just this one
 			// button. If the buttons start out in different styles, they stay out of step.
-			juOYVPGegg.Checked = XGmP3Z9lrV.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText;
+			toolStripMenuItem52.Checked = toolStripButton17.DisplayStyle == ToolStripItemDisplayStyle.ImageAndText;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -135,22 +136,22 @@ namespace PLC.Dispensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void View3D1_OnMouseButtonUp(object sender, MouseButtonEventArgs args)
 		{
-			// Main runs once per pending request. The flag is cleared afterwards so that both the
+			// DisResultUpData runs once per pending request. The flag is cleared afterwards so that both the
 			// button-up and the routed mouse-up events can arrive without running it twice.
-			if (EZAsz8K15v)
+			if (flag2)
 			{
-				Main();
-				EZAsz8K15v = false;
+				DisResultUpData();
+				flag2 = false;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void View3D1_OnMouseUp(object sender, System.Windows.RoutedEventArgs args)
 		{
-			if (EZAsz8K15v)
+			if (flag2)
 			{
-				Main();
-				EZAsz8K15v = false;
+				DisResultUpData();
+				flag2 = false;
 			}
 		}
 
@@ -184,7 +185,7 @@ namespace PLC.Dispensing
 			{
 				return;
 			}
-			EditReadPoint(treeView1);
+			RedoEdit(treeView1);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -192,7 +193,7 @@ namespace PLC.Dispensing
 		{
 			if (PLC.Data.PLC.Manual[Dis.ProgramNum])
 			{
-				EditHidePoint(treeView1);
+				UndoEdit(treeView1);
 			}
 		}
 
@@ -203,7 +204,7 @@ namespace PLC.Dispensing
 			// nothing in that case.
 			if (PLC.Data.PLC.CurrentID != 0L)
 			{
-				ReversePointOn();
+				PasteNodes();
 			}
 		}
 
@@ -212,7 +213,7 @@ namespace PLC.Dispensing
 		{
 			if (PLC.Data.PLC.CurrentID != 0L)
 			{
-				DisableSelect();
+				DeleteStep();
 			}
 		}
 
@@ -230,7 +231,7 @@ namespace PLC.Dispensing
 		{
 			if (PLC.Data.PLC.CurrentID != 0L)
 			{
-				MoveToSelectedPoint();
+				BtnUp_Click();
 			}
 		}
 
@@ -239,7 +240,7 @@ namespace PLC.Dispensing
 		{
 			if (PLC.Data.PLC.CurrentID != 0L)
 			{
-				SetPointZero();
+				BtnDown_Click();
 			}
 		}
 
@@ -248,7 +249,7 @@ namespace PLC.Dispensing
 		{
 			if (PLC.Data.PLC.CurrentID != 0L)
 			{
-				ZoomToPoint();
+				BtnTreeCopy_Click();
 			}
 		}
 
@@ -257,7 +258,7 @@ namespace PLC.Dispensing
 		{
 			if (PLC.Data.PLC.CurrentID != 0L)
 			{
-				SetRunToHere();
+				CutNodes();
 			}
 		}
 
@@ -266,7 +267,7 @@ namespace PLC.Dispensing
 		{
 			if (PLC.Data.PLC.CurrentID != 0L)
 			{
-				RunFromSelected();
+				PasteAll();
 			}
 		}
 
@@ -403,15 +404,15 @@ namespace PLC.Dispensing
 			{
 				if (cADForm.ShowDialog() == DialogResult.OK)
 				{
-					// The order matters. The current tree is read back first, then the CAD points
-					// are appended and written, and the program is read again, so the tree and the
+					// The order matters. An undo snapshot is taken first, then the program is rebuilt
+					// around the CAD points and written, and the program is read again, so the tree and the
 					// stored program agree afterwards. If the re-read were skipped, the tree would
 					// keep nodes that were never reloaded from storage.
-					ReadPoint(treeView1);
-					AddNodeToTree(treeView1, cADForm.Result);
+					RecordUndo(treeView1);
+					ReplaceNodes(treeView1, cADForm.Result);
 					Write_db();
 					Read_db();
-					if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.ChineseS)
+					if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
 					{
 						MessageBox.Show(this.FindForm(), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(12596), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4920));
 					}
@@ -423,7 +424,7 @@ namespace PLC.Dispensing
 			}
 			catch (Exception ex)
 			{
-				if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.ChineseS)
+				if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
 				{
 					MessageBox.Show(this.FindForm(), ex.ToString(), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(12688));
 				}

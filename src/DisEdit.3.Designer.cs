@@ -5,166 +5,166 @@ namespace PLC.Dispensing
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void InitializeComponent()
     {
-      this.MrYVQL7IfS = new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DisEdit));
       this.splitContainerEx1 = new PLC.Control.Control.SplitContainerEx();
-      this.U8HPWsH6S4 = new System.Windows.Forms.TableLayoutPanel();
-      this.dWCPCXn0gP = new System.Windows.Forms.ToolStrip();
-      this.pS3P6r0QLq = new System.Windows.Forms.ToolStripButton();
-      this.h4NPpdWJX0 = new System.Windows.Forms.ToolStripButton();
-      this.GXUPsr61CT = new System.Windows.Forms.ToolStripSeparator();
-      this.VKIPVg89DG = new System.Windows.Forms.ToolStripButton();
-      this.cGmPPTTGOB = new System.Windows.Forms.ToolStripButton();
-      this.vP1PY61GbU = new System.Windows.Forms.ToolStripButton();
-      this.KlLPQkCvYr = new System.Windows.Forms.ToolStripButton();
-      this.YdpPTTwTtF = new System.Windows.Forms.ToolStripButton();
-      this.CINPj8VOqp = new System.Windows.Forms.ToolStripButton();
-      this.RwhPMKfG9C = new System.Windows.Forms.ToolStripButton();
-      this.dx7YKcwEKL = new System.Windows.Forms.ToolStripSeparator();
-      this.F3pYJZ9m21 = new System.Windows.Forms.ToolStripComboBox();
-      this.PP8YrybDdq = new System.Windows.Forms.ToolStripButton();
-      this.gcsPwcecmO = new System.Windows.Forms.ToolStrip();
-      this.Vq0PERsboS = new System.Windows.Forms.ToolStripButton();
-      this.mUoPndnuUE = new System.Windows.Forms.ToolStripButton();
-      this.KUTPmSyYOf = new System.Windows.Forms.ToolStripSeparator();
-      this.W7EYDOflnq = new System.Windows.Forms.ToolStripButton();
-      this.S6uPDcHAKA = new System.Windows.Forms.ToolStripButton();
-      this.MdmPHLxdRD = new System.Windows.Forms.ToolStripSeparator();
-      this.flFPFBSaLV = new System.Windows.Forms.ToolStripComboBox();
-      this.OHmYhMm19L = new System.Windows.Forms.ToolStripButton();
-      this.Y1UPy8EJbo = new System.Windows.Forms.ToolStripButton();
-      this.ONZYOMK0dG = new System.Windows.Forms.ToolStripButton();
-      this.KJ5Y3dvBGR = new System.Windows.Forms.ToolStripSeparator();
-      this.IY4PBPGPVV = new System.Windows.Forms.ToolStripComboBox();
+      this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
+      this.toolStrip2 = new System.Windows.Forms.ToolStrip();
+      this.toolStripButton5 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton6 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+      this.toolStripButton7 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton8 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton9 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton10 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton11 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton12 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton13 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripSeparator15 = new System.Windows.Forms.ToolStripSeparator();
+      this.toolStripComboBox3 = new System.Windows.Forms.ToolStripComboBox();
+      this.toolStripButton44 = new System.Windows.Forms.ToolStripButton();
+      this.toolStrip3 = new System.Windows.Forms.ToolStrip();
+      this.toolStripButton14 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton15 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripSeparator6 = new System.Windows.Forms.ToolStripSeparator();
+      this.toolStripButton41 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton16 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripSeparator10 = new System.Windows.Forms.ToolStripSeparator();
+      this.toolStripComboBox1 = new System.Windows.Forms.ToolStripComboBox();
+      this.toolStripButton42 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton35 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton43 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripSeparator14 = new System.Windows.Forms.ToolStripSeparator();
+      this.toolStripComboBox2 = new System.Windows.Forms.ToolStripComboBox();
       this.treeView1 = new DisTreeListView();
-      this.OZ3VO558Rl = new System.Windows.Forms.ContextMenuStrip(this.MrYVQL7IfS);
-      this.fw5V317GTc = new System.Windows.Forms.ToolStripMenuItem();
-      this.GZ4VKQMYW7 = new System.Windows.Forms.ToolStripMenuItem();
-      this.rQPVrWaQHx = new System.Windows.Forms.ToolStripMenuItem();
-      this.E01VJkp62O = new System.Windows.Forms.ToolStripMenuItem();
-      this.D5PVaZIXjh = new System.Windows.Forms.ToolStripMenuItem();
-      this.ts0VoPg3cD = new System.Windows.Forms.ToolStripMenuItem();
-      this.vRKVdVxZ0v = new System.Windows.Forms.ToolStripMenuItem();
-      this.UeiVl4e9Ni = new System.Windows.Forms.ToolStripMenuItem();
-      this.vohVv1QcgY = new System.Windows.Forms.ToolStripMenuItem();
-      this.ILXYEZDw5e = new System.Windows.Forms.ToolStripMenuItem();
-      this.NsQYn3W5Fa = new System.Windows.Forms.ToolStripMenuItem();
-      this.RheYpIlyul = new System.Windows.Forms.ToolStripMenuItem();
-      this.sEtPSMjZTR = new System.Windows.Forms.ToolStripMenuItem();
-      this.WyyYs37QBl = new System.Windows.Forms.ToolStripMenuItem();
-      this.dxYVgDLZbE = new System.Windows.Forms.ToolStripMenuItem();
-      this.rtkV5CwSEf = new System.Windows.Forms.ToolStripMenuItem();
-      this.pcGV8V3YIn = new System.Windows.Forms.ToolStripMenuItem();
-      this.WHfV2SuCHD = new System.Windows.Forms.ToolStripMenuItem();
-      this.kEZVijVHOX = new System.Windows.Forms.ToolStripMenuItem();
-      this.S2oVcdAXXP = new System.Windows.Forms.ToolStripMenuItem();
-      this.A0bVI1S7Ru = new System.Windows.Forms.ToolStripMenuItem();
-      this.gXiVu0myHm = new System.Windows.Forms.ToolStripMenuItem();
-      this.TDmV7fkxe5 = new System.Windows.Forms.ToolStripMenuItem();
-      this.cYCPNOlBLo = new System.Windows.Forms.ToolStripMenuItem();
-      this.YYHP0qOq5I = new System.Windows.Forms.ToolStripMenuItem();
-      this.a5dPf2HNPb = new System.Windows.Forms.ToolStripMenuItem();
-      this.z44VNZV8ml = new System.Windows.Forms.ToolStripMenuItem();
-      this.F5sV00VRkp = new System.Windows.Forms.ToolStripMenuItem();
-      this.TxjVf1oNPD = new System.Windows.Forms.ToolStripMenuItem();
-      this.kgYYPRldIZ = new System.Windows.Forms.ToolStripMenuItem();
-      this.cP6YYXMypT = new System.Windows.Forms.ToolStripMenuItem();
-      this.GFmYQF3bnm = new System.Windows.Forms.ToolStripMenuItem();
-      this.xtqYT1bPNJ = new System.Windows.Forms.ToolStripMenuItem();
-      this.NPYYjQAHLI = new System.Windows.Forms.ToolStripMenuItem();
-      this.ETIYM5rN5S = new System.Windows.Forms.ToolStripMenuItem();
-      this.awwYUfhDw9 = new System.Windows.Forms.ToolStripMenuItem();
-      this.cjaPtshii8 = new System.Windows.Forms.ToolStripMenuItem();
-      this.XxqPLyLSNJ = new System.Windows.Forms.ToolStripMenuItem();
-      this.E46PqdMS4A = new System.Windows.Forms.ToolStripMenuItem();
-      this.qYgPZM7lF0 = new System.Windows.Forms.ToolStripMenuItem();
-      this.uGwPbxK9Qp = new System.Windows.Forms.ToolStripMenuItem();
-      this.I7YVtbUYvA = new System.Windows.Forms.ToolStripMenuItem();
-      this.CADVLwCPxg = new System.Windows.Forms.ToolStripMenuItem();
-      this.pcRVqfwgki = new System.Windows.Forms.ToolStripMenuItem();
-      this.UoRVZF3Ilk = new System.Windows.Forms.ToolStripMenuItem();
-      this.AtiVbyNrha = new System.Windows.Forms.ToolStripMenuItem();
-      this.kGtVeCHDCI = new System.Windows.Forms.ToolStripMenuItem();
-      this.UmcV1BxsM3 = new System.Windows.Forms.ToolStripMenuItem();
-      this.MdvVXwEEq0 = new System.Windows.Forms.ToolStripSeparator();
-      this.n2yVHVgPe3 = new System.Windows.Forms.ToolStripMenuItem();
-      this.DsPVFlgZTX = new System.Windows.Forms.ToolStripMenuItem();
-      this.hb5Vys8dFu = new System.Windows.Forms.ToolStripMenuItem();
-      this.q4PVBtYy7m = new System.Windows.Forms.ToolStripMenuItem();
-      this.RfwVGmsy7y = new System.Windows.Forms.ToolStripMenuItem();
-      this.I1EV9q19bp = new System.Windows.Forms.ToolStripMenuItem();
-      this.eCpVSSkphW = new System.Windows.Forms.ToolStripMenuItem();
-      this.mcxPAEVIh4 = new System.Windows.Forms.ToolStripSeparator();
-      this.dVyPxRBfWN = new System.Windows.Forms.ToolStripMenuItem();
-      this.e7UPkvWemh = new System.Windows.Forms.ToolStripMenuItem();
-      this.oFDPzXysZ6 = new System.Windows.Forms.ToolStripSeparator();
-      this.bBiPGXmiNK = new System.Windows.Forms.ToolStripMenuItem();
-      this.kHKVkEXvLW = new System.Windows.Forms.ToolStripSeparator();
-      this.h7pVxS9Cme = new System.Windows.Forms.ToolStripMenuItem();
-      this.zB0VAgOfnR = new System.Windows.Forms.ToolStripSeparator();
-      this.qTcVzmVuN6 = new System.Windows.Forms.ToolStripMenuItem();
-      this.juOYVPGegg = new System.Windows.Forms.ToolStripMenuItem();
-      this.NVxY4CwUm6 = new System.Windows.Forms.ImageList(this.MrYVQL7IfS);
+      this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+      this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem7 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem8 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem9 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem60 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem61 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem50 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem47 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem51 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem10 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem11 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem12 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem13 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem14 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem15 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem16 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem17 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem18 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem38 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem39 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem40 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem19 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem20 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem21 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem53 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem54 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem55 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem56 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem57 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem58 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem59 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem41 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem42 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem43 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem44 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem45 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem22 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem23 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem24 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem25 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem26 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem27 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem28 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+      this.toolStripMenuItem29 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem30 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem31 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem32 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem33 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem34 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem35 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripSeparator11 = new System.Windows.Forms.ToolStripSeparator();
+      this.toolStripMenuItem49 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem48 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripSeparator12 = new System.Windows.Forms.ToolStripSeparator();
+      this.toolStripMenuItem46 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+      this.toolStripMenuItem36 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
+      this.toolStripMenuItem37 = new System.Windows.Forms.ToolStripMenuItem();
+      this.toolStripMenuItem52 = new System.Windows.Forms.ToolStripMenuItem();
+      this.imageList1 = new System.Windows.Forms.ImageList(this.components);
       this.toolStrip5 = new System.Windows.Forms.ToolStrip();
-      this.XGmP3Z9lrV = new System.Windows.Forms.ToolStripButton();
-      this.pdsPi0QHbk = new System.Windows.Forms.ToolStripButton();
-      this.ahkPIJvgbY = new System.Windows.Forms.ToolStripButton();
-      this.npTPcX5plT = new System.Windows.Forms.ToolStripButton();
-      this.wg0PKlWwqu = new System.Windows.Forms.ToolStripButton();
-      this.h0kYWhEBtT = new System.Windows.Forms.ToolStripButton();
-      this.O5hYmEIcY0 = new System.Windows.Forms.ToolStripButton();
-      this.lhGYCvCLt1 = new System.Windows.Forms.ToolStripButton();
-      this.OucPgILGGc = new System.Windows.Forms.ToolStripButton();
-      this.V5rY6N7r6i = new System.Windows.Forms.ToolStripButton();
-      this.JKIPeVtwab = new System.Windows.Forms.ToolStripSeparator();
-      this.H7xPrmBMrA = new System.Windows.Forms.ToolStripButton();
-      this.xfrPvUOe67 = new System.Windows.Forms.ToolStripButton();
-      this.jwPPJedbpD = new System.Windows.Forms.ToolStripButton();
-      this.SxtPaEylTL = new System.Windows.Forms.ToolStripButton();
-      this.gK2PomqBuL = new System.Windows.Forms.ToolStripButton();
-      this.mbLPlUiXpJ = new System.Windows.Forms.ToolStripButton();
-      this.WkBPd5G8nq = new System.Windows.Forms.ToolStripButton();
-      this.DShP8gn78B = new System.Windows.Forms.ToolStripButton();
-      this.qmuP2PIgOU = new System.Windows.Forms.ToolStripButton();
-      this.WFcP1mci8Q = new System.Windows.Forms.ToolStripSeparator();
-      this.LjoPuCg4JF = new System.Windows.Forms.ToolStripButton();
-      this.ANVYRdmvwI = new System.Windows.Forms.ToolStripButton();
-      this.SorP71k06t = new System.Windows.Forms.ToolStripButton();
-      this.zfBPXiC89E = new System.Windows.Forms.ToolStripSeparator();
-      this.u2MP50UlDJ = new System.Windows.Forms.ToolStripButton();
-      this.QQYVTOqcRa = new System.Windows.Forms.TableLayoutPanel();
-      this.kxUVjNxgRx = new System.Windows.Forms.ToolStrip();
-      this.d9XVMJwYQ1 = new System.Windows.Forms.ToolStripButton();
-      this.Vr0VUpvltv = new System.Windows.Forms.ToolStripButton();
-      this.jCQVwwcwPT = new System.Windows.Forms.ToolStripButton();
-      this.fKoVEcfoUs = new System.Windows.Forms.ToolStripSeparator();
-      this.zT6VnHt5so = new System.Windows.Forms.ToolStripButton();
-      this.merVmjHl0m = new System.Windows.Forms.ToolStripButton();
-      this.ueeVDyanp0 = new System.Windows.Forms.Panel();
-      this.pJmPUcL1wa = new System.Windows.Forms.Integration.ElementHost();
-      this.IQHYwg4DvQ = new System.Windows.Forms.ToolStripSeparator();
-      this.bYhP467dg4 = new System.Windows.Forms.StatusStrip();
-      this.K0XPhx5HQO = new System.Windows.Forms.ToolStripStatusLabel();
-      this.VkuPOLXkmO = new System.Windows.Forms.ToolStripStatusLabel();
-      this.da9YaOuNeN = new System.Windows.Forms.ToolStripStatusLabel();
-      this.N40V4o0xpk = new System.Windows.Forms.Timer(this.MrYVQL7IfS);
-      this.HpKVhF5UFD = new System.Windows.Forms.Timer(this.MrYVQL7IfS);
-      this.vjtPRC7788 = new System.Windows.Forms.Timer(this.MrYVQL7IfS);
-      this.oBHP9gtf58 = new System.Windows.Forms.Timer(this.MrYVQL7IfS);
+      this.toolStripButton17 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton30 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton32 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton31 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton18 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton37 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton40 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton38 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton26 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton39 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
+      this.toolStripButton19 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton25 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton20 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton21 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton22 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton24 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton23 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton28 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton29 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
+      this.toolStripButton33 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton36 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton34 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripSeparator9 = new System.Windows.Forms.ToolStripSeparator();
+      this.toolStripButton27 = new System.Windows.Forms.ToolStripButton();
+      this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+      this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+      this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton3 = new System.Windows.Forms.ToolStripButton();
+      this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+      this.showObjectButton = new System.Windows.Forms.ToolStripButton();
+      this.toolStripButton4 = new System.Windows.Forms.ToolStripButton();
+      this.panel1 = new System.Windows.Forms.Panel();
+      this.elementHost1 = new System.Windows.Forms.Integration.ElementHost();
+      this.toolStripSeparator13 = new System.Windows.Forms.ToolStripSeparator();
+      this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+      this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
+      this.toolStripStatusLabel2 = new System.Windows.Forms.ToolStripStatusLabel();
+      this.toolStripStatusLabel3 = new System.Windows.Forms.ToolStripStatusLabel();
+      this.timer1 = new System.Windows.Forms.Timer(this.components);
+      this.timer2 = new System.Windows.Forms.Timer(this.components);
+      this.timer3 = new System.Windows.Forms.Timer(this.components);
+      this.timer4 = new System.Windows.Forms.Timer(this.components);
       ((System.ComponentModel.ISupportInitialize)(this.splitContainerEx1)).BeginInit();
       this.splitContainerEx1.Panel1.SuspendLayout();
       this.splitContainerEx1.Panel2.SuspendLayout();
       this.splitContainerEx1.SuspendLayout();
-      this.U8HPWsH6S4.SuspendLayout();
-      this.dWCPCXn0gP.SuspendLayout();
-      this.gcsPwcecmO.SuspendLayout();
+      this.tableLayoutPanel2.SuspendLayout();
+      this.toolStrip2.SuspendLayout();
+      this.toolStrip3.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.treeView1)).BeginInit();
-      this.OZ3VO558Rl.SuspendLayout();
+      this.contextMenuStrip1.SuspendLayout();
       this.toolStrip5.SuspendLayout();
-      this.QQYVTOqcRa.SuspendLayout();
-      this.kxUVjNxgRx.SuspendLayout();
-      this.ueeVDyanp0.SuspendLayout();
-      this.bYhP467dg4.SuspendLayout();
+      this.tableLayoutPanel1.SuspendLayout();
+      this.toolStrip1.SuspendLayout();
+      this.panel1.SuspendLayout();
+      this.statusStrip1.SuspendLayout();
       this.SuspendLayout();
       // 
       // splitContainerEx1
@@ -181,985 +181,985 @@ namespace PLC.Dispensing
       // splitContainerEx1.Panel1
       // 
       this.splitContainerEx1.Panel1.BackColor = System.Drawing.Color.DimGray;
-      this.splitContainerEx1.Panel1.Controls.Add(this.U8HPWsH6S4);
+      this.splitContainerEx1.Panel1.Controls.Add(this.tableLayoutPanel2);
       // 
       // splitContainerEx1.Panel2
       // 
       this.splitContainerEx1.Panel2.BackColor = System.Drawing.SystemColors.Control;
-      this.splitContainerEx1.Panel2.Controls.Add(this.QQYVTOqcRa);
+      this.splitContainerEx1.Panel2.Controls.Add(this.tableLayoutPanel1);
       // 
-      // U8HPWsH6S4
+      // tableLayoutPanel2
       // 
-      this.U8HPWsH6S4.BackColor = System.Drawing.SystemColors.Control;
-      resources.ApplyResources(this.U8HPWsH6S4, "U8HPWsH6S4");
-      this.U8HPWsH6S4.Controls.Add(this.dWCPCXn0gP, 0, 0);
-      this.U8HPWsH6S4.Controls.Add(this.gcsPwcecmO, 0, 1);
-      this.U8HPWsH6S4.Controls.Add(this.treeView1, 1, 3);
-      this.U8HPWsH6S4.Controls.Add(this.toolStrip5, 0, 3);
-      this.U8HPWsH6S4.Name = "U8HPWsH6S4";
+      this.tableLayoutPanel2.BackColor = System.Drawing.SystemColors.Control;
+      resources.ApplyResources(this.tableLayoutPanel2, "tableLayoutPanel2");
+      this.tableLayoutPanel2.Controls.Add(this.toolStrip2, 0, 0);
+      this.tableLayoutPanel2.Controls.Add(this.toolStrip3, 0, 1);
+      this.tableLayoutPanel2.Controls.Add(this.treeView1, 1, 3);
+      this.tableLayoutPanel2.Controls.Add(this.toolStrip5, 0, 3);
+      this.tableLayoutPanel2.Name = "tableLayoutPanel2";
       // 
-      // dWCPCXn0gP
+      // toolStrip2
       // 
-      this.dWCPCXn0gP.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
-      this.U8HPWsH6S4.SetColumnSpan(this.dWCPCXn0gP, 2);
-      this.dWCPCXn0gP.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.pS3P6r0QLq,
-            this.h4NPpdWJX0,
-            this.GXUPsr61CT,
-            this.VKIPVg89DG,
-            this.cGmPPTTGOB,
-            this.vP1PY61GbU,
-            this.KlLPQkCvYr,
-            this.YdpPTTwTtF,
-            this.CINPj8VOqp,
-            this.RwhPMKfG9C,
-            this.dx7YKcwEKL,
-            this.F3pYJZ9m21,
-            this.PP8YrybDdq});
-      resources.ApplyResources(this.dWCPCXn0gP, "dWCPCXn0gP");
-      this.dWCPCXn0gP.Name = "dWCPCXn0gP";
-      this.dWCPCXn0gP.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
+      this.toolStrip2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
+      this.tableLayoutPanel2.SetColumnSpan(this.toolStrip2, 2);
+      this.toolStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripButton5,
+            this.toolStripButton6,
+            this.toolStripSeparator5,
+            this.toolStripButton7,
+            this.toolStripButton8,
+            this.toolStripButton9,
+            this.toolStripButton10,
+            this.toolStripButton11,
+            this.toolStripButton12,
+            this.toolStripButton13,
+            this.toolStripSeparator15,
+            this.toolStripComboBox3,
+            this.toolStripButton44});
+      resources.ApplyResources(this.toolStrip2, "toolStrip2");
+      this.toolStrip2.Name = "toolStrip2";
+      this.toolStrip2.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
       // 
-      // pS3P6r0QLq
+      // toolStripButton5
       // 
-      this.pS3P6r0QLq.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.pS3P6r0QLq.Image = global::PLC.Dispensing.Properties.Resources.添加;
-      resources.ApplyResources(this.pS3P6r0QLq, "pS3P6r0QLq");
-      this.pS3P6r0QLq.Name = "pS3P6r0QLq";
-      this.pS3P6r0QLq.Click += new System.EventHandler(this.pGVpCIxT9a);
+      this.toolStripButton5.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton5.Image = global::PLC.Dispensing.Properties.Resources.添加;
+      resources.ApplyResources(this.toolStripButton5, "toolStripButton5");
+      this.toolStripButton5.Name = "toolStripButton5";
+      this.toolStripButton5.Click += new System.EventHandler(this.PointForSelected_Click);
       // 
-      // h4NPpdWJX0
+      // toolStripButton6
       // 
-      this.h4NPpdWJX0.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.h4NPpdWJX0.Image = global::PLC.Dispensing.Properties.Resources.复制;
-      resources.ApplyResources(this.h4NPpdWJX0, "h4NPpdWJX0");
-      this.h4NPpdWJX0.Name = "h4NPpdWJX0";
-      this.h4NPpdWJX0.Click += new System.EventHandler(this.RSvp6547Bt);
+      this.toolStripButton6.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton6.Image = global::PLC.Dispensing.Properties.Resources.复制;
+      resources.ApplyResources(this.toolStripButton6, "toolStripButton6");
+      this.toolStripButton6.Name = "toolStripButton6";
+      this.toolStripButton6.Click += new System.EventHandler(this.SetRunToPointAsZero_Click);
       // 
-      // GXUPsr61CT
+      // toolStripSeparator5
       // 
-      this.GXUPsr61CT.Name = "GXUPsr61CT";
-      resources.ApplyResources(this.GXUPsr61CT, "GXUPsr61CT");
+      this.toolStripSeparator5.Name = "toolStripSeparator5";
+      resources.ApplyResources(this.toolStripSeparator5, "toolStripSeparator5");
       // 
-      // VKIPVg89DG
+      // toolStripButton7
       // 
-      this.VKIPVg89DG.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.VKIPVg89DG.Image = global::PLC.Dispensing.Properties.Resources.启用;
-      resources.ApplyResources(this.VKIPVg89DG, "VKIPVg89DG");
-      this.VKIPVg89DG.Name = "VKIPVg89DG";
-      this.VKIPVg89DG.Click += new System.EventHandler(this.duM6A7YKpi);
+      this.toolStripButton7.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton7.Image = global::PLC.Dispensing.Properties.Resources.启用;
+      resources.ApplyResources(this.toolStripButton7, "toolStripButton7");
+      this.toolStripButton7.Name = "toolStripButton7";
+      this.toolStripButton7.Click += new System.EventHandler(this.MenuItem7_Click);
       // 
-      // cGmPPTTGOB
+      // toolStripButton8
       // 
-      this.cGmPPTTGOB.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.cGmPPTTGOB.Image = global::PLC.Dispensing.Properties.Resources.弹出;
-      resources.ApplyResources(this.cGmPPTTGOB, "cGmPPTTGOB");
-      this.cGmPPTTGOB.Name = "cGmPPTTGOB";
-      this.cGmPPTTGOB.Click += new System.EventHandler(this.SMX6xWm9rI);
+      this.toolStripButton8.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton8.Image = global::PLC.Dispensing.Properties.Resources.弹出;
+      resources.ApplyResources(this.toolStripButton8, "toolStripButton8");
+      this.toolStripButton8.Name = "toolStripButton8";
+      this.toolStripButton8.Click += new System.EventHandler(this.EditReadPointMenuItem_Click);
       // 
-      // vP1PY61GbU
+      // toolStripButton9
       // 
-      this.vP1PY61GbU.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.vP1PY61GbU.Image = global::PLC.Dispensing.Properties.Resources.收回;
-      resources.ApplyResources(this.vP1PY61GbU, "vP1PY61GbU");
-      this.vP1PY61GbU.Name = "vP1PY61GbU";
-      this.vP1PY61GbU.Click += new System.EventHandler(this.JGdpRJImKR);
+      this.toolStripButton9.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton9.Image = global::PLC.Dispensing.Properties.Resources.收回;
+      resources.ApplyResources(this.toolStripButton9, "toolStripButton9");
+      this.toolStripButton9.Name = "toolStripButton9";
+      this.toolStripButton9.Click += new System.EventHandler(this.disableSelectPoint_Click);
       // 
-      // KlLPQkCvYr
+      // toolStripButton10
       // 
-      this.KlLPQkCvYr.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.KlLPQkCvYr.Image = global::PLC.Dispensing.Properties.Resources.搜索;
-      resources.ApplyResources(this.KlLPQkCvYr, "KlLPQkCvYr");
-      this.KlLPQkCvYr.Name = "KlLPQkCvYr";
-      this.KlLPQkCvYr.Click += new System.EventHandler(this.IiXppt5F0j);
+      this.toolStripButton10.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton10.Image = global::PLC.Dispensing.Properties.Resources.搜索;
+      resources.ApplyResources(this.toolStripButton10, "toolStripButton10");
+      this.toolStripButton10.Name = "toolStripButton10";
+      this.toolStripButton10.Click += new System.EventHandler(this.ZoomtoSelectedPoint_Click);
       // 
-      // YdpPTTwTtF
+      // toolStripButton11
       // 
-      this.YdpPTTwTtF.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.YdpPTTwTtF.Image = global::PLC.Dispensing.Properties.Resources.保存;
-      resources.ApplyResources(this.YdpPTTwTtF, "YdpPTTwTtF");
-      this.YdpPTTwTtF.Name = "YdpPTTwTtF";
-      this.YdpPTTwTtF.Click += new System.EventHandler(this.qSkpsSxWB4);
+      this.toolStripButton11.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton11.Image = global::PLC.Dispensing.Properties.Resources.保存;
+      resources.ApplyResources(this.toolStripButton11, "toolStripButton11");
+      this.toolStripButton11.Name = "toolStripButton11";
+      this.toolStripButton11.Click += new System.EventHandler(this.setRunToHere_Click);
       // 
-      // CINPj8VOqp
+      // toolStripButton12
       // 
-      this.CINPj8VOqp.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.CINPj8VOqp.Image = global::PLC.Dispensing.Properties.Resources.粘贴;
-      resources.ApplyResources(this.CINPj8VOqp, "CINPj8VOqp");
-      this.CINPj8VOqp.Name = "CINPj8VOqp";
-      this.CINPj8VOqp.Click += new System.EventHandler(this.YSFpVCJJQ7);
+      this.toolStripButton12.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton12.Image = global::PLC.Dispensing.Properties.Resources.粘贴;
+      resources.ApplyResources(this.toolStripButton12, "toolStripButton12");
+      this.toolStripButton12.Name = "toolStripButton12";
+      this.toolStripButton12.Click += new System.EventHandler(this.RunFromSelected_Click);
       // 
-      // RwhPMKfG9C
+      // toolStripButton13
       // 
-      this.RwhPMKfG9C.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.RwhPMKfG9C.Image = global::PLC.Dispensing.Properties.Resources.删除;
-      resources.ApplyResources(this.RwhPMKfG9C, "RwhPMKfG9C");
-      this.RwhPMKfG9C.Name = "RwhPMKfG9C";
-      this.RwhPMKfG9C.Click += new System.EventHandler(this.of66zsmcDx);
+      this.toolStripButton13.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton13.Image = global::PLC.Dispensing.Properties.Resources.删除;
+      resources.ApplyResources(this.toolStripButton13, "toolStripButton13");
+      this.toolStripButton13.Name = "toolStripButton13";
+      this.toolStripButton13.Click += new System.EventHandler(this.MenuItem33_Click);
       // 
-      // dx7YKcwEKL
+      // toolStripSeparator15
       // 
-      this.dx7YKcwEKL.Name = "dx7YKcwEKL";
-      resources.ApplyResources(this.dx7YKcwEKL, "dx7YKcwEKL");
+      this.toolStripSeparator15.Name = "toolStripSeparator15";
+      resources.ApplyResources(this.toolStripSeparator15, "toolStripSeparator15");
       // 
-      // F3pYJZ9m21
+      // toolStripComboBox3
       // 
-      this.F3pYJZ9m21.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-      this.F3pYJZ9m21.BackColor = System.Drawing.Color.DimGray;
-      this.F3pYJZ9m21.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-      resources.ApplyResources(this.F3pYJZ9m21, "F3pYJZ9m21");
-      this.F3pYJZ9m21.ForeColor = System.Drawing.Color.White;
-      this.F3pYJZ9m21.Name = "F3pYJZ9m21";
+      this.toolStripComboBox3.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+      this.toolStripComboBox3.BackColor = System.Drawing.Color.DimGray;
+      this.toolStripComboBox3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+      resources.ApplyResources(this.toolStripComboBox3, "toolStripComboBox3");
+      this.toolStripComboBox3.ForeColor = System.Drawing.Color.White;
+      this.toolStripComboBox3.Name = "toolStripComboBox3";
       // 
-      // PP8YrybDdq
+      // toolStripButton44
       // 
-      this.PP8YrybDdq.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-      this.PP8YrybDdq.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-      this.PP8YrybDdq.ForeColor = System.Drawing.Color.White;
-      resources.ApplyResources(this.PP8YrybDdq, "PP8YrybDdq");
-      this.PP8YrybDdq.Name = "PP8YrybDdq";
-      this.PP8YrybDdq.Click += new System.EventHandler(this.AmvsYitsMt);
+      this.toolStripButton44.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+      this.toolStripButton44.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+      this.toolStripButton44.ForeColor = System.Drawing.Color.White;
+      resources.ApplyResources(this.toolStripButton44, "toolStripButton44");
+      this.toolStripButton44.Name = "toolStripButton44";
+      this.toolStripButton44.Click += new System.EventHandler(this.tsm_copy_Click);
       // 
-      // gcsPwcecmO
+      // toolStrip3
       // 
-      this.gcsPwcecmO.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
-      this.U8HPWsH6S4.SetColumnSpan(this.gcsPwcecmO, 2);
-      this.gcsPwcecmO.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.Vq0PERsboS,
-            this.mUoPndnuUE,
-            this.KUTPmSyYOf,
-            this.W7EYDOflnq,
-            this.S6uPDcHAKA,
-            this.MdmPHLxdRD,
-            this.flFPFBSaLV,
-            this.OHmYhMm19L,
-            this.Y1UPy8EJbo,
-            this.ONZYOMK0dG,
-            this.KJ5Y3dvBGR,
-            this.IY4PBPGPVV});
-      resources.ApplyResources(this.gcsPwcecmO, "gcsPwcecmO");
-      this.gcsPwcecmO.Name = "gcsPwcecmO";
-      this.gcsPwcecmO.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
+      this.toolStrip3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
+      this.tableLayoutPanel2.SetColumnSpan(this.toolStrip3, 2);
+      this.toolStrip3.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripButton14,
+            this.toolStripButton15,
+            this.toolStripSeparator6,
+            this.toolStripButton41,
+            this.toolStripButton16,
+            this.toolStripSeparator10,
+            this.toolStripComboBox1,
+            this.toolStripButton42,
+            this.toolStripButton35,
+            this.toolStripButton43,
+            this.toolStripSeparator14,
+            this.toolStripComboBox2});
+      resources.ApplyResources(this.toolStrip3, "toolStrip3");
+      this.toolStrip3.Name = "toolStrip3";
+      this.toolStrip3.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
       // 
-      // Vq0PERsboS
+      // toolStripButton14
       // 
-      this.Vq0PERsboS.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.Vq0PERsboS.Image = global::PLC.Dispensing.Properties.Resources.收回;
-      resources.ApplyResources(this.Vq0PERsboS, "Vq0PERsboS");
-      this.Vq0PERsboS.Name = "Vq0PERsboS";
-      this.Vq0PERsboS.Click += new System.EventHandler(this.oTMpWaH4nc);
+      this.toolStripButton14.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton14.Image = global::PLC.Dispensing.Properties.Resources.收回;
+      resources.ApplyResources(this.toolStripButton14, "toolStripButton14");
+      this.toolStripButton14.Name = "toolStripButton14";
+      this.toolStripButton14.Click += new System.EventHandler(this.ipRunToPoint_Click);
       // 
-      // mUoPndnuUE
+      // toolStripButton15
       // 
-      this.mUoPndnuUE.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.mUoPndnuUE.Image = global::PLC.Dispensing.Properties.Resources.折叠;
-      resources.ApplyResources(this.mUoPndnuUE, "mUoPndnuUE");
-      this.mUoPndnuUE.Name = "mUoPndnuUE";
-      this.mUoPndnuUE.Click += new System.EventHandler(this.yfopmBaPnE);
+      this.toolStripButton15.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton15.Image = global::PLC.Dispensing.Properties.Resources.折叠;
+      resources.ApplyResources(this.toolStripButton15, "toolStripButton15");
+      this.toolStripButton15.Name = "toolStripButton15";
+      this.toolStripButton15.Click += new System.EventHandler(this.batchChange_Click);
       // 
-      // KUTPmSyYOf
+      // toolStripSeparator6
       // 
-      this.KUTPmSyYOf.Name = "KUTPmSyYOf";
-      resources.ApplyResources(this.KUTPmSyYOf, "KUTPmSyYOf");
+      this.toolStripSeparator6.Name = "toolStripSeparator6";
+      resources.ApplyResources(this.toolStripSeparator6, "toolStripSeparator6");
       // 
-      // W7EYDOflnq
+      // toolStripButton41
       // 
-      this.W7EYDOflnq.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
-      this.W7EYDOflnq.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.W7EYDOflnq.Image = global::PLC.Dispensing.Properties.Resources.播放;
-      resources.ApplyResources(this.W7EYDOflnq, "W7EYDOflnq");
-      this.W7EYDOflnq.Name = "W7EYDOflnq";
-      this.W7EYDOflnq.Click += new System.EventHandler(this.kiapnCHam3);
+      this.toolStripButton41.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
+      this.toolStripButton41.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton41.Image = global::PLC.Dispensing.Properties.Resources.播放;
+      resources.ApplyResources(this.toolStripButton41, "toolStripButton41");
+      this.toolStripButton41.Name = "toolStripButton41";
+      this.toolStripButton41.Click += new System.EventHandler(this.ribbonButton82_Click);
       // 
-      // S6uPDcHAKA
+      // toolStripButton16
       // 
-      this.S6uPDcHAKA.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.S6uPDcHAKA.Image = global::PLC.Dispensing.Properties.Resources.停止;
-      resources.ApplyResources(this.S6uPDcHAKA, "S6uPDcHAKA");
-      this.S6uPDcHAKA.Name = "S6uPDcHAKA";
-      this.S6uPDcHAKA.Click += new System.EventHandler(this.lrRpDU4YG1);
+      this.toolStripButton16.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton16.Image = global::PLC.Dispensing.Properties.Resources.停止;
+      resources.ApplyResources(this.toolStripButton16, "toolStripButton16");
+      this.toolStripButton16.Name = "toolStripButton16";
+      this.toolStripButton16.Click += new System.EventHandler(this.RestoreDefault_Click);
       // 
-      // MdmPHLxdRD
+      // toolStripSeparator10
       // 
-      this.MdmPHLxdRD.Name = "MdmPHLxdRD";
-      resources.ApplyResources(this.MdmPHLxdRD, "MdmPHLxdRD");
+      this.toolStripSeparator10.Name = "toolStripSeparator10";
+      resources.ApplyResources(this.toolStripSeparator10, "toolStripSeparator10");
       // 
-      // flFPFBSaLV
+      // toolStripComboBox1
       // 
-      resources.ApplyResources(this.flFPFBSaLV, "flFPFBSaLV");
-      this.flFPFBSaLV.BackColor = System.Drawing.Color.DimGray;
-      this.flFPFBSaLV.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-      this.flFPFBSaLV.DropDownWidth = 65;
-      this.flFPFBSaLV.ForeColor = System.Drawing.Color.White;
-      this.flFPFBSaLV.Name = "flFPFBSaLV";
-      this.flFPFBSaLV.SelectedIndexChanged += new System.EventHandler(this.ObTsCZyPQ6);
+      resources.ApplyResources(this.toolStripComboBox1, "toolStripComboBox1");
+      this.toolStripComboBox1.BackColor = System.Drawing.Color.DimGray;
+      this.toolStripComboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+      this.toolStripComboBox1.DropDownWidth = 65;
+      this.toolStripComboBox1.ForeColor = System.Drawing.Color.White;
+      this.toolStripComboBox1.Name = "toolStripComboBox1";
+      this.toolStripComboBox1.SelectedIndexChanged += new System.EventHandler(this.flFPFBSaLV_SelectedIndexChanged);
       // 
-      // OHmYhMm19L
+      // toolStripButton42
       // 
-      this.OHmYhMm19L.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.OHmYhMm19L.Image = global::PLC.Dispensing.Properties.Resources.左移;
-      resources.ApplyResources(this.OHmYhMm19L, "OHmYhMm19L");
-      this.OHmYhMm19L.Name = "OHmYhMm19L";
-      this.OHmYhMm19L.MouseDown += new System.Windows.Forms.MouseEventHandler(this.IGqpTSfcpP);
-      this.OHmYhMm19L.MouseLeave += new System.EventHandler(this.uySpjfnIFQ);
-      this.OHmYhMm19L.MouseUp += new System.Windows.Forms.MouseEventHandler(this.vaqpMqxfaP);
+      this.toolStripButton42.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton42.Image = global::PLC.Dispensing.Properties.Resources.左移;
+      resources.ApplyResources(this.toolStripButton42, "toolStripButton42");
+      this.toolStripButton42.Name = "toolStripButton42";
+      this.toolStripButton42.MouseDown += new System.Windows.Forms.MouseEventHandler(this.richToolStripButton_up_MouseDown);
+      this.toolStripButton42.MouseLeave += new System.EventHandler(this.richToolStripButton_up_MouseUp);
+      this.toolStripButton42.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ribbonButton78_MouseDown);
       // 
-      // Y1UPy8EJbo
+      // toolStripButton35
       // 
-      this.Y1UPy8EJbo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.Y1UPy8EJbo.Image = global::PLC.Dispensing.Properties.Resources.右移;
-      resources.ApplyResources(this.Y1UPy8EJbo, "Y1UPy8EJbo");
-      this.Y1UPy8EJbo.Name = "Y1UPy8EJbo";
-      this.Y1UPy8EJbo.MouseDown += new System.Windows.Forms.MouseEventHandler(this.aJ0pPaOFLh);
-      this.Y1UPy8EJbo.MouseLeave += new System.EventHandler(this.TWVpQEMdew);
-      this.Y1UPy8EJbo.MouseUp += new System.Windows.Forms.MouseEventHandler(this.kRTpYUgxyo);
+      this.toolStripButton35.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton35.Image = global::PLC.Dispensing.Properties.Resources.右移;
+      resources.ApplyResources(this.toolStripButton35, "toolStripButton35");
+      this.toolStripButton35.Name = "toolStripButton35";
+      this.toolStripButton35.MouseDown += new System.Windows.Forms.MouseEventHandler(this.richToolStripButton_rollup_MouseDown);
+      this.toolStripButton35.MouseLeave += new System.EventHandler(this.ribbonButton79_Click);
+      this.toolStripButton35.MouseUp += new System.Windows.Forms.MouseEventHandler(this.richToolStripButton_rollup_MouseUp);
       // 
-      // ONZYOMK0dG
+      // toolStripButton43
       // 
-      this.ONZYOMK0dG.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.ONZYOMK0dG.Image = global::PLC.Dispensing.Properties.Resources.急停臂;
-      resources.ApplyResources(this.ONZYOMK0dG, "ONZYOMK0dG");
-      this.ONZYOMK0dG.Name = "ONZYOMK0dG";
-      this.ONZYOMK0dG.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RsypU9u5Jo);
-      this.ONZYOMK0dG.MouseLeave += new System.EventHandler(this.BFqpw9cAd2);
-      this.ONZYOMK0dG.MouseUp += new System.Windows.Forms.MouseEventHandler(this.vv1pEQuQvX);
+      this.toolStripButton43.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton43.Image = global::PLC.Dispensing.Properties.Resources.急停臂;
+      resources.ApplyResources(this.toolStripButton43, "toolStripButton43");
+      this.toolStripButton43.Name = "toolStripButton43";
+      this.toolStripButton43.MouseDown += new System.Windows.Forms.MouseEventHandler(this.richToolStripButton_down_MouseDown);
+      this.toolStripButton43.MouseLeave += new System.EventHandler(this.richToolStripButton_down_MouseUp);
+      this.toolStripButton43.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ribbonButton76_MouseDown);
       // 
-      // KJ5Y3dvBGR
+      // toolStripSeparator14
       // 
-      this.KJ5Y3dvBGR.Name = "KJ5Y3dvBGR";
-      resources.ApplyResources(this.KJ5Y3dvBGR, "KJ5Y3dvBGR");
+      this.toolStripSeparator14.Name = "toolStripSeparator14";
+      resources.ApplyResources(this.toolStripSeparator14, "toolStripSeparator14");
       // 
-      // IY4PBPGPVV
+      // toolStripComboBox2
       // 
-      this.IY4PBPGPVV.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-      resources.ApplyResources(this.IY4PBPGPVV, "IY4PBPGPVV");
-      this.IY4PBPGPVV.BackColor = System.Drawing.Color.DimGray;
-      this.IY4PBPGPVV.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-      this.IY4PBPGPVV.DropDownWidth = 65;
-      this.IY4PBPGPVV.ForeColor = System.Drawing.Color.White;
-      this.IY4PBPGPVV.Name = "IY4PBPGPVV";
-      this.IY4PBPGPVV.SelectedIndexChanged += new System.EventHandler(this.joHsQENDjj);
+      this.toolStripComboBox2.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+      resources.ApplyResources(this.toolStripComboBox2, "toolStripComboBox2");
+      this.toolStripComboBox2.BackColor = System.Drawing.Color.DimGray;
+      this.toolStripComboBox2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+      this.toolStripComboBox2.DropDownWidth = 65;
+      this.toolStripComboBox2.ForeColor = System.Drawing.Color.White;
+      this.toolStripComboBox2.Name = "toolStripComboBox2";
+      this.toolStripComboBox2.SelectedIndexChanged += new System.EventHandler(this.DisEdit_EditNumBox_TextChanged);
       // 
       // treeView1
       // 
       this.treeView1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
       this.treeView1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
       this.treeView1.CellEditUseWholeCell = false;
-      this.treeView1.ContextMenuStrip = this.OZ3VO558Rl;
+      this.treeView1.ContextMenuStrip = this.contextMenuStrip1;
       this.treeView1.Cursor = System.Windows.Forms.Cursors.Default;
       resources.ApplyResources(this.treeView1, "treeView1");
       this.treeView1.ForeColor = System.Drawing.Color.White;
       this.treeView1.FullRowSelect = true;
       this.treeView1.HeaderMaximumHeight = 20;
       this.treeView1.HideSelection = false;
-      this.treeView1.ImageList = this.NVxY4CwUm6;
+      this.treeView1.ImageList = this.imageList1;
       this.treeView1.Name = "treeView1";
       this.treeView1.NoShowLevel = 1;
       this.treeView1.OwnerDrawnHeader = true;
       this.treeView1.ShowGroups = false;
-      this.treeView1.SmallImageList = this.NVxY4CwUm6;
+      this.treeView1.SmallImageList = this.imageList1;
       this.treeView1.UseCompatibleStateImageBehavior = false;
       this.treeView1.View = System.Windows.Forms.View.Details;
       this.treeView1.VirtualMode = true;
-      this.treeView1.NodeValueChanged += new DisTreeListView.NodeValueChangedEventHandler(this.I9mpkLCpFL);
-      this.treeView1.NodeSelectionChanged += new DisTreeListView.NodeSelectionChangedEventHandler(this.DtosWQkJTi);
-      this.treeView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MRjp38kQon);
-      // 
-      // OZ3VO558Rl
-      // 
-      this.OZ3VO558Rl.ForeColor = System.Drawing.Color.White;
-      this.OZ3VO558Rl.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.fw5V317GTc,
-            this.kGtVeCHDCI,
-            this.UmcV1BxsM3,
-            this.MdvVXwEEq0,
-            this.n2yVHVgPe3,
-            this.DsPVFlgZTX,
-            this.hb5Vys8dFu,
-            this.q4PVBtYy7m,
-            this.RfwVGmsy7y,
-            this.I1EV9q19bp,
-            this.eCpVSSkphW,
-            this.mcxPAEVIh4,
-            this.dVyPxRBfWN,
-            this.e7UPkvWemh,
-            this.oFDPzXysZ6,
-            this.bBiPGXmiNK,
-            this.kHKVkEXvLW,
-            this.h7pVxS9Cme,
-            this.zB0VAgOfnR,
-            this.qTcVzmVuN6,
-            this.juOYVPGegg});
-      this.OZ3VO558Rl.Name = "OZ3VO558Rl";
-      resources.ApplyResources(this.OZ3VO558Rl, "OZ3VO558Rl");
-      this.OZ3VO558Rl.Opened += new System.EventHandler(this.BbE61o1H5K);
-      // 
-      // fw5V317GTc
-      // 
-      this.fw5V317GTc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.fw5V317GTc.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.GZ4VKQMYW7,
-            this.dxYVgDLZbE,
-            this.cYCPNOlBLo,
-            this.z44VNZV8ml,
-            this.kgYYPRldIZ,
-            this.cjaPtshii8,
-            this.I7YVtbUYvA,
-            this.UoRVZF3Ilk});
-      this.fw5V317GTc.ForeColor = System.Drawing.Color.White;
-      this.fw5V317GTc.Image = global::PLC.Dispensing.Properties.Resources.菜单;
-      this.fw5V317GTc.Name = "fw5V317GTc";
-      resources.ApplyResources(this.fw5V317GTc, "fw5V317GTc");
-      // 
-      // GZ4VKQMYW7
-      // 
-      this.GZ4VKQMYW7.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.GZ4VKQMYW7.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.rQPVrWaQHx,
-            this.E01VJkp62O,
-            this.D5PVaZIXjh,
-            this.ts0VoPg3cD,
-            this.vRKVdVxZ0v,
-            this.UeiVl4e9Ni,
-            this.vohVv1QcgY,
-            this.ILXYEZDw5e,
-            this.NsQYn3W5Fa,
-            this.RheYpIlyul,
-            this.sEtPSMjZTR,
-            this.WyyYs37QBl});
-      this.GZ4VKQMYW7.ForeColor = System.Drawing.Color.White;
-      this.GZ4VKQMYW7.Image = global::PLC.Dispensing.Properties.Resources.菜单;
-      this.GZ4VKQMYW7.Name = "GZ4VKQMYW7";
-      resources.ApplyResources(this.GZ4VKQMYW7, "GZ4VKQMYW7");
-      // 
-      // rQPVrWaQHx
-      // 
-      this.rQPVrWaQHx.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.rQPVrWaQHx.ForeColor = System.Drawing.Color.White;
-      this.rQPVrWaQHx.Image = global::PLC.Dispensing.Properties.Resources.初始化;
-      this.rQPVrWaQHx.Name = "rQPVrWaQHx";
-      resources.ApplyResources(this.rQPVrWaQHx, "rQPVrWaQHx");
-      this.rQPVrWaQHx.Click += new System.EventHandler(this.AfRsn8rYcG);
-      // 
-      // E01VJkp62O
-      // 
-      this.E01VJkp62O.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.E01VJkp62O.ForeColor = System.Drawing.Color.White;
-      this.E01VJkp62O.Image = global::PLC.Dispensing.Properties.Resources.移动选择;
-      this.E01VJkp62O.Name = "E01VJkp62O";
-      resources.ApplyResources(this.E01VJkp62O, "E01VJkp62O");
-      this.E01VJkp62O.Click += new System.EventHandler(this.FSusmAHEVc);
-      // 
-      // D5PVaZIXjh
-      // 
-      this.D5PVaZIXjh.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.D5PVaZIXjh.ForeColor = System.Drawing.Color.White;
-      this.D5PVaZIXjh.Image = global::PLC.Dispensing.Properties.Resources.延时;
-      this.D5PVaZIXjh.Name = "D5PVaZIXjh";
-      resources.ApplyResources(this.D5PVaZIXjh, "D5PVaZIXjh");
-      this.D5PVaZIXjh.Click += new System.EventHandler(this.MvJsDDrbQB);
-      // 
-      // ts0VoPg3cD
-      // 
-      this.ts0VoPg3cD.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.ts0VoPg3cD.ForeColor = System.Drawing.Color.White;
-      this.ts0VoPg3cD.Image = global::PLC.Dispensing.Properties.Resources.动作;
-      this.ts0VoPg3cD.Name = "ts0VoPg3cD";
-      resources.ApplyResources(this.ts0VoPg3cD, "ts0VoPg3cD");
-      this.ts0VoPg3cD.Click += new System.EventHandler(this.lvXs4K4wyL);
-      // 
-      // vRKVdVxZ0v
-      // 
-      this.vRKVdVxZ0v.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.vRKVdVxZ0v.ForeColor = System.Drawing.Color.White;
-      this.vRKVdVxZ0v.Image = global::PLC.Dispensing.Properties.Resources.跳转;
-      this.vRKVdVxZ0v.Name = "vRKVdVxZ0v";
-      resources.ApplyResources(this.vRKVdVxZ0v, "vRKVdVxZ0v");
-      this.vRKVdVxZ0v.Click += new System.EventHandler(this.vcUsKS3N1W);
-      // 
-      // UeiVl4e9Ni
-      // 
-      this.UeiVl4e9Ni.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.UeiVl4e9Ni.ForeColor = System.Drawing.Color.White;
-      this.UeiVl4e9Ni.Image = global::PLC.Dispensing.Properties.Resources.暂停;
-      this.UeiVl4e9Ni.Name = "UeiVl4e9Ni";
-      resources.ApplyResources(this.UeiVl4e9Ni, "UeiVl4e9Ni");
-      this.UeiVl4e9Ni.Click += new System.EventHandler(this.xCQsr9bSOO);
-      // 
-      // vohVv1QcgY
-      // 
-      this.vohVv1QcgY.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.vohVv1QcgY.ForeColor = System.Drawing.Color.White;
-      this.vohVv1QcgY.Image = global::PLC.Dispensing.Properties.Resources.程序结束;
-      this.vohVv1QcgY.Name = "vohVv1QcgY";
-      resources.ApplyResources(this.vohVv1QcgY, "vohVv1QcgY");
-      this.vohVv1QcgY.Click += new System.EventHandler(this.VuZsd7F7DZ);
-      // 
-      // ILXYEZDw5e
-      // 
-      this.ILXYEZDw5e.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.ILXYEZDw5e.ForeColor = System.Drawing.Color.White;
-      this.ILXYEZDw5e.Image = global::PLC.Dispensing.Properties.Resources.点涂参数;
-      this.ILXYEZDw5e.Name = "ILXYEZDw5e";
-      resources.ApplyResources(this.ILXYEZDw5e, "ILXYEZDw5e");
-      this.ILXYEZDw5e.Click += new System.EventHandler(this.AP4s0dLBa8);
-      // 
-      // NsQYn3W5Fa
-      // 
-      this.NsQYn3W5Fa.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.NsQYn3W5Fa.ForeColor = System.Drawing.Color.White;
-      this.NsQYn3W5Fa.Image = global::PLC.Dispensing.Properties.Resources.线段参数;
-      this.NsQYn3W5Fa.Name = "NsQYn3W5Fa";
-      resources.ApplyResources(this.NsQYn3W5Fa, "NsQYn3W5Fa");
-      this.NsQYn3W5Fa.Click += new System.EventHandler(this.HdwsfRN1WI);
-      // 
-      // RheYpIlyul
-      // 
-      this.RheYpIlyul.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.RheYpIlyul.ForeColor = System.Drawing.Color.White;
-      this.RheYpIlyul.Image = global::PLC.Dispensing.Properties.Resources.线段速度;
-      this.RheYpIlyul.Name = "RheYpIlyul";
-      resources.ApplyResources(this.RheYpIlyul, "RheYpIlyul");
-      this.RheYpIlyul.Click += new System.EventHandler(this.zbdsvUPth8);
-      // 
-      // sEtPSMjZTR
-      // 
-      this.sEtPSMjZTR.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.sEtPSMjZTR.ForeColor = System.Drawing.Color.White;
-      this.sEtPSMjZTR.Image = global::PLC.Dispensing.Properties.Resources.清洁;
-      this.sEtPSMjZTR.Name = "sEtPSMjZTR";
-      resources.ApplyResources(this.sEtPSMjZTR, "sEtPSMjZTR");
-      this.sEtPSMjZTR.Click += new System.EventHandler(this.yf0sl6vHXd);
-      // 
-      // WyyYs37QBl
-      // 
-      this.WyyYs37QBl.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.WyyYs37QBl.ForeColor = System.Drawing.Color.White;
-      this.WyyYs37QBl.Image = global::PLC.Dispensing.Properties.Resources.标签;
-      this.WyyYs37QBl.Name = "WyyYs37QBl";
-      resources.ApplyResources(this.WyyYs37QBl, "WyyYs37QBl");
-      this.WyyYs37QBl.Click += new System.EventHandler(this.IDksgmv8Cj);
-      // 
-      // dxYVgDLZbE
-      // 
-      this.dxYVgDLZbE.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.dxYVgDLZbE.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.rtkV5CwSEf,
-            this.pcGV8V3YIn,
-            this.WHfV2SuCHD,
-            this.kEZVijVHOX,
-            this.S2oVcdAXXP,
-            this.A0bVI1S7Ru,
-            this.gXiVu0myHm,
-            this.TDmV7fkxe5});
-      this.dxYVgDLZbE.ForeColor = System.Drawing.Color.White;
-      this.dxYVgDLZbE.Image = global::PLC.Dispensing.Properties.Resources.菜单;
-      this.dxYVgDLZbE.Name = "dxYVgDLZbE";
-      resources.ApplyResources(this.dxYVgDLZbE, "dxYVgDLZbE");
-      // 
-      // rtkV5CwSEf
-      // 
-      this.rtkV5CwSEf.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.rtkV5CwSEf.ForeColor = System.Drawing.Color.White;
-      this.rtkV5CwSEf.Image = global::PLC.Dispensing.Properties.Resources.移动;
-      this.rtkV5CwSEf.Name = "rtkV5CwSEf";
-      resources.ApplyResources(this.rtkV5CwSEf, "rtkV5CwSEf");
-      this.rtkV5CwSEf.Click += new System.EventHandler(this.l7As5eZf3J);
-      // 
-      // pcGV8V3YIn
-      // 
-      this.pcGV8V3YIn.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.pcGV8V3YIn.ForeColor = System.Drawing.Color.White;
-      this.pcGV8V3YIn.Image = global::PLC.Dispensing.Properties.Resources.起始点;
-      this.pcGV8V3YIn.Name = "pcGV8V3YIn";
-      resources.ApplyResources(this.pcGV8V3YIn, "pcGV8V3YIn");
-      this.pcGV8V3YIn.Click += new System.EventHandler(this.Ools8yvbJT);
-      // 
-      // WHfV2SuCHD
-      // 
-      this.WHfV2SuCHD.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.WHfV2SuCHD.ForeColor = System.Drawing.Color.White;
-      this.WHfV2SuCHD.Image = global::PLC.Dispensing.Properties.Resources.结束点;
-      this.WHfV2SuCHD.Name = "WHfV2SuCHD";
-      resources.ApplyResources(this.WHfV2SuCHD, "WHfV2SuCHD");
-      this.WHfV2SuCHD.Click += new System.EventHandler(this.hBns2fFHjg);
-      // 
-      // kEZVijVHOX
-      // 
-      this.kEZVijVHOX.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.kEZVijVHOX.ForeColor = System.Drawing.Color.White;
-      this.kEZVijVHOX.Image = global::PLC.Dispensing.Properties.Resources.直线;
-      this.kEZVijVHOX.Name = "kEZVijVHOX";
-      resources.ApplyResources(this.kEZVijVHOX, "kEZVijVHOX");
-      this.kEZVijVHOX.Click += new System.EventHandler(this.s2isinVlAr);
-      // 
-      // S2oVcdAXXP
-      // 
-      this.S2oVcdAXXP.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.S2oVcdAXXP.ForeColor = System.Drawing.Color.White;
-      this.S2oVcdAXXP.Image = global::PLC.Dispensing.Properties.Resources.转速;
-      this.S2oVcdAXXP.Name = "S2oVcdAXXP";
-      resources.ApplyResources(this.S2oVcdAXXP, "S2oVcdAXXP");
-      this.S2oVcdAXXP.Click += new System.EventHandler(this.aLKscZgTtk);
-      // 
-      // A0bVI1S7Ru
-      // 
-      this.A0bVI1S7Ru.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.A0bVI1S7Ru.ForeColor = System.Drawing.Color.White;
-      this.A0bVI1S7Ru.Image = global::PLC.Dispensing.Properties.Resources.电机;
-      this.A0bVI1S7Ru.Name = "A0bVI1S7Ru";
-      resources.ApplyResources(this.A0bVI1S7Ru, "A0bVI1S7Ru");
-      this.A0bVI1S7Ru.Click += new System.EventHandler(this.zFXsIUQu7f);
-      // 
-      // gXiVu0myHm
-      // 
-      this.gXiVu0myHm.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.gXiVu0myHm.ForeColor = System.Drawing.Color.White;
-      this.gXiVu0myHm.Image = global::PLC.Dispensing.Properties.Resources.输出信号;
-      this.gXiVu0myHm.Name = "gXiVu0myHm";
-      resources.ApplyResources(this.gXiVu0myHm, "gXiVu0myHm");
-      this.gXiVu0myHm.Click += new System.EventHandler(this.qsdsuxhLEN);
-      // 
-      // TDmV7fkxe5
-      // 
-      this.TDmV7fkxe5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.TDmV7fkxe5.ForeColor = System.Drawing.Color.White;
-      this.TDmV7fkxe5.Image = global::PLC.Dispensing.Properties.Resources.曲线;
-      this.TDmV7fkxe5.Name = "TDmV7fkxe5";
-      resources.ApplyResources(this.TDmV7fkxe5, "TDmV7fkxe5");
-      this.TDmV7fkxe5.Click += new System.EventHandler(this.NpVs7P69ME);
-      // 
-      // cYCPNOlBLo
-      // 
-      this.cYCPNOlBLo.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.cYCPNOlBLo.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.YYHP0qOq5I,
-            this.a5dPf2HNPb});
-      this.cYCPNOlBLo.ForeColor = System.Drawing.Color.White;
-      this.cYCPNOlBLo.Image = global::PLC.Dispensing.Properties.Resources.菜单;
-      this.cYCPNOlBLo.Name = "cYCPNOlBLo";
-      resources.ApplyResources(this.cYCPNOlBLo, "cYCPNOlBLo");
-      // 
-      // YYHP0qOq5I
-      // 
-      this.YYHP0qOq5I.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.YYHP0qOq5I.ForeColor = System.Drawing.Color.White;
-      this.YYHP0qOq5I.Image = global::PLC.Dispensing.Properties.Resources.点涂;
-      this.YYHP0qOq5I.Name = "YYHP0qOq5I";
-      resources.ApplyResources(this.YYHP0qOq5I, "YYHP0qOq5I");
-      this.YYHP0qOq5I.Click += new System.EventHandler(this.Y0bsNI9IBl);
-      // 
-      // a5dPf2HNPb
-      // 
-      this.a5dPf2HNPb.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.a5dPf2HNPb.ForeColor = System.Drawing.Color.White;
-      this.a5dPf2HNPb.Image = global::PLC.Dispensing.Properties.Resources.组合直线;
-      this.a5dPf2HNPb.Name = "a5dPf2HNPb";
-      resources.ApplyResources(this.a5dPf2HNPb, "a5dPf2HNPb");
-      this.a5dPf2HNPb.Click += new System.EventHandler(this.H3Ost3JR2M);
-      // 
-      // z44VNZV8ml
-      // 
-      this.z44VNZV8ml.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.z44VNZV8ml.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.F5sV00VRkp,
-            this.TxjVf1oNPD});
-      this.z44VNZV8ml.ForeColor = System.Drawing.Color.White;
-      this.z44VNZV8ml.Image = global::PLC.Dispensing.Properties.Resources.菜单;
-      this.z44VNZV8ml.Name = "z44VNZV8ml";
-      resources.ApplyResources(this.z44VNZV8ml, "z44VNZV8ml");
-      // 
-      // F5sV00VRkp
-      // 
-      this.F5sV00VRkp.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.F5sV00VRkp.ForeColor = System.Drawing.Color.White;
-      this.F5sV00VRkp.Image = global::PLC.Dispensing.Properties.Resources.驱动;
-      this.F5sV00VRkp.Name = "F5sV00VRkp";
-      resources.ApplyResources(this.F5sV00VRkp, "F5sV00VRkp");
-      this.F5sV00VRkp.Click += new System.EventHandler(this.WIEsL4fspQ);
-      // 
-      // TxjVf1oNPD
-      // 
-      this.TxjVf1oNPD.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.TxjVf1oNPD.ForeColor = System.Drawing.Color.White;
-      this.TxjVf1oNPD.Image = global::PLC.Dispensing.Properties.Resources.输出;
-      this.TxjVf1oNPD.Name = "TxjVf1oNPD";
-      resources.ApplyResources(this.TxjVf1oNPD, "TxjVf1oNPD");
-      this.TxjVf1oNPD.Click += new System.EventHandler(this.D23sqymZHk);
-      // 
-      // kgYYPRldIZ
-      // 
-      this.kgYYPRldIZ.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.kgYYPRldIZ.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.cP6YYXMypT,
-            this.GFmYQF3bnm,
-            this.xtqYT1bPNJ,
-            this.NPYYjQAHLI,
-            this.ETIYM5rN5S,
-            this.awwYUfhDw9});
-      this.kgYYPRldIZ.ForeColor = System.Drawing.Color.White;
-      this.kgYYPRldIZ.Image = global::PLC.Dispensing.Properties.Resources.菜单;
-      this.kgYYPRldIZ.Name = "kgYYPRldIZ";
-      resources.ApplyResources(this.kgYYPRldIZ, "kgYYPRldIZ");
-      // 
-      // cP6YYXMypT
-      // 
-      this.cP6YYXMypT.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.cP6YYXMypT.ForeColor = System.Drawing.Color.White;
-      this.cP6YYXMypT.Image = global::PLC.Dispensing.Properties.Resources.阵列;
-      this.cP6YYXMypT.Name = "cP6YYXMypT";
-      resources.ApplyResources(this.cP6YYXMypT, "cP6YYXMypT");
-      this.cP6YYXMypT.Click += new System.EventHandler(this.m3Vsh2vEjb);
-      // 
-      // GFmYQF3bnm
-      // 
-      this.GFmYQF3bnm.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.GFmYQF3bnm.ForeColor = System.Drawing.Color.White;
-      this.GFmYQF3bnm.Image = global::PLC.Dispensing.Properties.Resources.阵列元素;
-      this.GFmYQF3bnm.Name = "GFmYQF3bnm";
-      resources.ApplyResources(this.GFmYQF3bnm, "GFmYQF3bnm");
-      this.GFmYQF3bnm.Click += new System.EventHandler(this.MoSsOtdQxy);
-      // 
-      // xtqYT1bPNJ
-      // 
-      this.xtqYT1bPNJ.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.xtqYT1bPNJ.ForeColor = System.Drawing.Color.White;
-      this.xtqYT1bPNJ.Image = global::PLC.Dispensing.Properties.Resources.阵列结束;
-      this.xtqYT1bPNJ.Name = "xtqYT1bPNJ";
-      resources.ApplyResources(this.xtqYT1bPNJ, "xtqYT1bPNJ");
-      this.xtqYT1bPNJ.Click += new System.EventHandler(this.Jcbs3boJXH);
-      // 
-      // NPYYjQAHLI
-      // 
-      this.NPYYjQAHLI.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.NPYYjQAHLI.ForeColor = System.Drawing.Color.White;
-      this.NPYYjQAHLI.Image = global::PLC.Dispensing.Properties.Resources.子程序;
-      this.NPYYjQAHLI.Name = "NPYYjQAHLI";
-      resources.ApplyResources(this.NPYYjQAHLI, "NPYYjQAHLI");
-      this.NPYYjQAHLI.Click += new System.EventHandler(this.OAGsJXbsPe);
-      // 
-      // ETIYM5rN5S
-      // 
-      this.ETIYM5rN5S.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.ETIYM5rN5S.ForeColor = System.Drawing.Color.White;
-      this.ETIYM5rN5S.Image = global::PLC.Dispensing.Properties.Resources.子程序结束;
-      this.ETIYM5rN5S.Name = "ETIYM5rN5S";
-      resources.ApplyResources(this.ETIYM5rN5S, "ETIYM5rN5S");
-      this.ETIYM5rN5S.Click += new System.EventHandler(this.OySsarvyqF);
-      // 
-      // awwYUfhDw9
-      // 
-      this.awwYUfhDw9.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.awwYUfhDw9.ForeColor = System.Drawing.Color.White;
-      this.awwYUfhDw9.Image = global::PLC.Dispensing.Properties.Resources.调用子程序;
-      this.awwYUfhDw9.Name = "awwYUfhDw9";
-      resources.ApplyResources(this.awwYUfhDw9, "awwYUfhDw9");
-      this.awwYUfhDw9.Click += new System.EventHandler(this.oYSsowhoqw);
-      // 
-      // cjaPtshii8
-      // 
-      this.cjaPtshii8.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.cjaPtshii8.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.XxqPLyLSNJ,
-            this.E46PqdMS4A,
-            this.qYgPZM7lF0,
-            this.uGwPbxK9Qp});
-      this.cjaPtshii8.ForeColor = System.Drawing.Color.White;
-      this.cjaPtshii8.Image = global::PLC.Dispensing.Properties.Resources.菜单;
-      this.cjaPtshii8.Name = "cjaPtshii8";
-      resources.ApplyResources(this.cjaPtshii8, "cjaPtshii8");
-      // 
-      // XxqPLyLSNJ
-      // 
-      this.XxqPLyLSNJ.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.XxqPLyLSNJ.ForeColor = System.Drawing.Color.White;
-      this.XxqPLyLSNJ.Image = global::PLC.Dispensing.Properties.Resources.定位拍照;
-      this.XxqPLyLSNJ.Name = "XxqPLyLSNJ";
-      resources.ApplyResources(this.XxqPLyLSNJ, "XxqPLyLSNJ");
-      this.XxqPLyLSNJ.Click += new System.EventHandler(this.VZSsZc9C4r);
-      // 
-      // E46PqdMS4A
-      // 
-      this.E46PqdMS4A.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.E46PqdMS4A.ForeColor = System.Drawing.Color.White;
-      this.E46PqdMS4A.Image = global::PLC.Dispensing.Properties.Resources.定位计算;
-      this.E46PqdMS4A.Name = "E46PqdMS4A";
-      resources.ApplyResources(this.E46PqdMS4A, "E46PqdMS4A");
-      this.E46PqdMS4A.Click += new System.EventHandler(this.xkksbxdsun);
-      // 
-      // qYgPZM7lF0
-      // 
-      this.qYgPZM7lF0.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.qYgPZM7lF0.ForeColor = System.Drawing.Color.White;
-      this.qYgPZM7lF0.Image = global::PLC.Dispensing.Properties.Resources.视觉检测;
-      this.qYgPZM7lF0.Name = "qYgPZM7lF0";
-      resources.ApplyResources(this.qYgPZM7lF0, "qYgPZM7lF0");
-      this.qYgPZM7lF0.Click += new System.EventHandler(this.BmQseZqrjY);
-      // 
-      // uGwPbxK9Qp
-      // 
-      this.uGwPbxK9Qp.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.uGwPbxK9Qp.ForeColor = System.Drawing.Color.White;
-      this.uGwPbxK9Qp.Image = global::PLC.Dispensing.Properties.Resources.测高;
-      this.uGwPbxK9Qp.Name = "uGwPbxK9Qp";
-      resources.ApplyResources(this.uGwPbxK9Qp, "uGwPbxK9Qp");
-      this.uGwPbxK9Qp.Click += new System.EventHandler(this.Byws1Qljt5);
-      // 
-      // I7YVtbUYvA
-      // 
-      this.I7YVtbUYvA.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.I7YVtbUYvA.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.CADVLwCPxg,
-            this.pcRVqfwgki});
-      this.I7YVtbUYvA.ForeColor = System.Drawing.Color.White;
-      this.I7YVtbUYvA.Image = global::PLC.Dispensing.Properties.Resources.菜单;
-      this.I7YVtbUYvA.Name = "I7YVtbUYvA";
-      resources.ApplyResources(this.I7YVtbUYvA, "I7YVtbUYvA");
-      // 
-      // CADVLwCPxg
-      // 
-      this.CADVLwCPxg.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.CADVLwCPxg.ForeColor = System.Drawing.Color.White;
-      this.CADVLwCPxg.Image = global::PLC.Dispensing.Properties.Resources.输入等待;
-      this.CADVLwCPxg.Name = "CADVLwCPxg";
-      resources.ApplyResources(this.CADVLwCPxg, "CADVLwCPxg");
-      this.CADVLwCPxg.Click += new System.EventHandler(this.v6xsXdL6KE);
-      // 
-      // pcRVqfwgki
-      // 
-      this.pcRVqfwgki.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.pcRVqfwgki.ForeColor = System.Drawing.Color.White;
-      this.pcRVqfwgki.Image = global::PLC.Dispensing.Properties.Resources.轴状态等待;
-      this.pcRVqfwgki.Name = "pcRVqfwgki";
-      resources.ApplyResources(this.pcRVqfwgki, "pcRVqfwgki");
-      this.pcRVqfwgki.Click += new System.EventHandler(this.BTcsHM1Qi8);
-      // 
-      // UoRVZF3Ilk
-      // 
-      this.UoRVZF3Ilk.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.UoRVZF3Ilk.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.AtiVbyNrha});
-      this.UoRVZF3Ilk.ForeColor = System.Drawing.Color.White;
-      this.UoRVZF3Ilk.Image = global::PLC.Dispensing.Properties.Resources.菜单;
-      this.UoRVZF3Ilk.Name = "UoRVZF3Ilk";
-      resources.ApplyResources(this.UoRVZF3Ilk, "UoRVZF3Ilk");
-      // 
-      // AtiVbyNrha
-      // 
-      this.AtiVbyNrha.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.AtiVbyNrha.ForeColor = System.Drawing.Color.White;
-      this.AtiVbyNrha.Image = global::PLC.Dispensing.Properties.Resources.轴运行;
-      this.AtiVbyNrha.Name = "AtiVbyNrha";
-      resources.ApplyResources(this.AtiVbyNrha, "AtiVbyNrha");
-      this.AtiVbyNrha.Click += new System.EventHandler(this.fGosFakn2V);
-      // 
-      // kGtVeCHDCI
-      // 
-      this.kGtVeCHDCI.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.kGtVeCHDCI.ForeColor = System.Drawing.Color.White;
-      this.kGtVeCHDCI.Image = global::PLC.Dispensing.Properties.Resources.添加;
-      this.kGtVeCHDCI.Name = "kGtVeCHDCI";
-      resources.ApplyResources(this.kGtVeCHDCI, "kGtVeCHDCI");
-      this.kGtVeCHDCI.Click += new System.EventHandler(this.pGVpCIxT9a);
-      // 
-      // UmcV1BxsM3
-      // 
-      this.UmcV1BxsM3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.UmcV1BxsM3.ForeColor = System.Drawing.Color.White;
-      this.UmcV1BxsM3.Image = global::PLC.Dispensing.Properties.Resources.复制;
-      this.UmcV1BxsM3.Name = "UmcV1BxsM3";
-      resources.ApplyResources(this.UmcV1BxsM3, "UmcV1BxsM3");
-      this.UmcV1BxsM3.Click += new System.EventHandler(this.RSvp6547Bt);
-      // 
-      // MdvVXwEEq0
-      // 
-      this.MdvVXwEEq0.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.MdvVXwEEq0.Name = "MdvVXwEEq0";
-      resources.ApplyResources(this.MdvVXwEEq0, "MdvVXwEEq0");
-      // 
-      // n2yVHVgPe3
-      // 
-      this.n2yVHVgPe3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.n2yVHVgPe3.ForeColor = System.Drawing.Color.White;
-      this.n2yVHVgPe3.Image = global::PLC.Dispensing.Properties.Resources.启用;
-      this.n2yVHVgPe3.Name = "n2yVHVgPe3";
-      resources.ApplyResources(this.n2yVHVgPe3, "n2yVHVgPe3");
-      this.n2yVHVgPe3.Click += new System.EventHandler(this.duM6A7YKpi);
-      // 
-      // DsPVFlgZTX
-      // 
-      this.DsPVFlgZTX.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.DsPVFlgZTX.ForeColor = System.Drawing.Color.White;
-      this.DsPVFlgZTX.Image = global::PLC.Dispensing.Properties.Resources.弹出;
-      this.DsPVFlgZTX.Name = "DsPVFlgZTX";
-      resources.ApplyResources(this.DsPVFlgZTX, "DsPVFlgZTX");
-      this.DsPVFlgZTX.Click += new System.EventHandler(this.SMX6xWm9rI);
-      // 
-      // hb5Vys8dFu
-      // 
-      this.hb5Vys8dFu.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.hb5Vys8dFu.ForeColor = System.Drawing.Color.White;
-      this.hb5Vys8dFu.Image = global::PLC.Dispensing.Properties.Resources.收回;
-      this.hb5Vys8dFu.Name = "hb5Vys8dFu";
-      resources.ApplyResources(this.hb5Vys8dFu, "hb5Vys8dFu");
-      this.hb5Vys8dFu.Click += new System.EventHandler(this.JGdpRJImKR);
-      // 
-      // q4PVBtYy7m
-      // 
-      this.q4PVBtYy7m.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.q4PVBtYy7m.ForeColor = System.Drawing.Color.White;
-      this.q4PVBtYy7m.Image = global::PLC.Dispensing.Properties.Resources.搜索;
-      this.q4PVBtYy7m.Name = "q4PVBtYy7m";
-      resources.ApplyResources(this.q4PVBtYy7m, "q4PVBtYy7m");
-      this.q4PVBtYy7m.Click += new System.EventHandler(this.IiXppt5F0j);
-      // 
-      // RfwVGmsy7y
-      // 
-      this.RfwVGmsy7y.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.RfwVGmsy7y.ForeColor = System.Drawing.Color.White;
-      this.RfwVGmsy7y.Image = global::PLC.Dispensing.Properties.Resources.保存;
-      this.RfwVGmsy7y.Name = "RfwVGmsy7y";
-      resources.ApplyResources(this.RfwVGmsy7y, "RfwVGmsy7y");
-      this.RfwVGmsy7y.Click += new System.EventHandler(this.qSkpsSxWB4);
-      // 
-      // I1EV9q19bp
-      // 
-      this.I1EV9q19bp.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.I1EV9q19bp.ForeColor = System.Drawing.Color.White;
-      this.I1EV9q19bp.Image = global::PLC.Dispensing.Properties.Resources.粘贴;
-      this.I1EV9q19bp.Name = "I1EV9q19bp";
-      resources.ApplyResources(this.I1EV9q19bp, "I1EV9q19bp");
-      this.I1EV9q19bp.Click += new System.EventHandler(this.YSFpVCJJQ7);
-      // 
-      // eCpVSSkphW
-      // 
-      this.eCpVSSkphW.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.eCpVSSkphW.ForeColor = System.Drawing.Color.White;
-      this.eCpVSSkphW.Image = global::PLC.Dispensing.Properties.Resources.删除;
-      this.eCpVSSkphW.Name = "eCpVSSkphW";
-      resources.ApplyResources(this.eCpVSSkphW, "eCpVSSkphW");
-      this.eCpVSSkphW.Click += new System.EventHandler(this.of66zsmcDx);
-      // 
-      // mcxPAEVIh4
-      // 
-      this.mcxPAEVIh4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.mcxPAEVIh4.Name = "mcxPAEVIh4";
-      resources.ApplyResources(this.mcxPAEVIh4, "mcxPAEVIh4");
-      // 
-      // dVyPxRBfWN
-      // 
-      this.dVyPxRBfWN.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.dVyPxRBfWN.Image = global::PLC.Dispensing.Properties.Resources.收回;
-      this.dVyPxRBfWN.Name = "dVyPxRBfWN";
-      resources.ApplyResources(this.dVyPxRBfWN, "dVyPxRBfWN");
-      this.dVyPxRBfWN.Click += new System.EventHandler(this.XsAp4m794Z);
-      // 
-      // e7UPkvWemh
-      // 
-      this.e7UPkvWemh.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.e7UPkvWemh.Image = global::PLC.Dispensing.Properties.Resources.菜单;
-      this.e7UPkvWemh.Name = "e7UPkvWemh";
-      resources.ApplyResources(this.e7UPkvWemh, "e7UPkvWemh");
-      this.e7UPkvWemh.Click += new System.EventHandler(this.MjYphI5kYV);
-      // 
-      // oFDPzXysZ6
-      // 
-      this.oFDPzXysZ6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.oFDPzXysZ6.Name = "oFDPzXysZ6";
-      resources.ApplyResources(this.oFDPzXysZ6, "oFDPzXysZ6");
-      // 
-      // bBiPGXmiNK
-      // 
-      this.bBiPGXmiNK.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.bBiPGXmiNK.ForeColor = System.Drawing.Color.White;
-      this.bBiPGXmiNK.Image = global::PLC.Dispensing.Properties.Resources.同步运行;
-      this.bBiPGXmiNK.Name = "bBiPGXmiNK";
-      resources.ApplyResources(this.bBiPGXmiNK, "bBiPGXmiNK");
-      this.bBiPGXmiNK.Click += new System.EventHandler(this.hPOpO1FILv);
-      // 
-      // kHKVkEXvLW
-      // 
-      this.kHKVkEXvLW.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.kHKVkEXvLW.Name = "kHKVkEXvLW";
-      resources.ApplyResources(this.kHKVkEXvLW, "kHKVkEXvLW");
-      // 
-      // h7pVxS9Cme
-      // 
-      this.h7pVxS9Cme.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.h7pVxS9Cme.ForeColor = System.Drawing.Color.White;
-      this.h7pVxS9Cme.Image = global::PLC.Dispensing.Properties.Resources.播放;
-      this.h7pVxS9Cme.Name = "h7pVxS9Cme";
-      resources.ApplyResources(this.h7pVxS9Cme, "h7pVxS9Cme");
-      this.h7pVxS9Cme.Click += new System.EventHandler(this.kiapnCHam3);
-      // 
-      // zB0VAgOfnR
-      // 
-      this.zB0VAgOfnR.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.zB0VAgOfnR.Name = "zB0VAgOfnR";
-      resources.ApplyResources(this.zB0VAgOfnR, "zB0VAgOfnR");
-      // 
-      // qTcVzmVuN6
-      // 
-      this.qTcVzmVuN6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.qTcVzmVuN6.ForeColor = System.Drawing.Color.White;
-      this.qTcVzmVuN6.Image = global::PLC.Dispensing.Properties.Resources.右移;
-      this.qTcVzmVuN6.Name = "qTcVzmVuN6";
-      resources.ApplyResources(this.qTcVzmVuN6, "qTcVzmVuN6");
-      this.qTcVzmVuN6.MouseDown += new System.Windows.Forms.MouseEventHandler(this.aJ0pPaOFLh);
-      this.qTcVzmVuN6.MouseLeave += new System.EventHandler(this.TWVpQEMdew);
-      this.qTcVzmVuN6.MouseUp += new System.Windows.Forms.MouseEventHandler(this.kRTpYUgxyo);
-      // 
-      // juOYVPGegg
-      // 
-      this.juOYVPGegg.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-      this.juOYVPGegg.Checked = true;
-      this.juOYVPGegg.CheckState = System.Windows.Forms.CheckState.Checked;
-      this.juOYVPGegg.Image = global::PLC.Dispensing.Properties.Resources.参数开关;
-      this.juOYVPGegg.Name = "juOYVPGegg";
-      resources.ApplyResources(this.juOYVPGegg, "juOYVPGegg");
-      this.juOYVPGegg.Click += new System.EventHandler(this.hW36Xdv940);
-      // 
-      // NVxY4CwUm6
-      // 
-      this.NVxY4CwUm6.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("NVxY4CwUm6.ImageStream")));
-      this.NVxY4CwUm6.TransparentColor = System.Drawing.Color.Transparent;
-      this.NVxY4CwUm6.Images.SetKeyName(0, "Circle.png");
-      this.NVxY4CwUm6.Images.SetKeyName(1, "Point.png");
-      this.NVxY4CwUm6.Images.SetKeyName(2, "Shim.png");
-      this.NVxY4CwUm6.Images.SetKeyName(3, "Point.png");
-      this.NVxY4CwUm6.Images.SetKeyName(4, "Point.png");
-      this.NVxY4CwUm6.Images.SetKeyName(5, "Util.png");
-      this.NVxY4CwUm6.Images.SetKeyName(6, "Shim.png");
-      this.NVxY4CwUm6.Images.SetKeyName(7, "Util.png");
-      this.NVxY4CwUm6.Images.SetKeyName(8, "Shim.png");
-      this.NVxY4CwUm6.Images.SetKeyName(9, "Util.png");
-      this.NVxY4CwUm6.Images.SetKeyName(10, "Line.png");
-      this.NVxY4CwUm6.Images.SetKeyName(11, "Line.png");
-      this.NVxY4CwUm6.Images.SetKeyName(12, "Line.png");
-      this.NVxY4CwUm6.Images.SetKeyName(13, "Line.png");
-      this.NVxY4CwUm6.Images.SetKeyName(14, "Util.png");
-      this.NVxY4CwUm6.Images.SetKeyName(15, "Circle.png");
-      this.NVxY4CwUm6.Images.SetKeyName(16, "Util.png");
-      this.NVxY4CwUm6.Images.SetKeyName(17, "General.png");
-      this.NVxY4CwUm6.Images.SetKeyName(18, "Shim.png");
-      this.NVxY4CwUm6.Images.SetKeyName(19, "General.png");
-      this.NVxY4CwUm6.Images.SetKeyName(20, "Util.png");
-      this.NVxY4CwUm6.Images.SetKeyName(21, "Shim.png");
-      this.NVxY4CwUm6.Images.SetKeyName(22, "Util.png");
-      this.NVxY4CwUm6.Images.SetKeyName(23, "Shim.png");
-      this.NVxY4CwUm6.Images.SetKeyName(24, "Util.png");
-      this.NVxY4CwUm6.Images.SetKeyName(25, "Line.png");
-      this.NVxY4CwUm6.Images.SetKeyName(26, "Line.png");
-      this.NVxY4CwUm6.Images.SetKeyName(27, "Line.png");
-      this.NVxY4CwUm6.Images.SetKeyName(28, "Line.png");
-      this.NVxY4CwUm6.Images.SetKeyName(29, "Util.png");
-      this.NVxY4CwUm6.Images.SetKeyName(30, "Circle.png");
-      this.NVxY4CwUm6.Images.SetKeyName(31, "Point.png");
-      this.NVxY4CwUm6.Images.SetKeyName(32, "Shim.png");
-      this.NVxY4CwUm6.Images.SetKeyName(33, "Point.png");
-      this.NVxY4CwUm6.Images.SetKeyName(34, "Point.png");
-      this.NVxY4CwUm6.Images.SetKeyName(35, "Point.png");
-      this.NVxY4CwUm6.Images.SetKeyName(36, "Point.png");
+      this.treeView1.NodeValueChanged += new DisTreeListView.NodeValueChangedEventHandler(this.treeView1_SelectedIndexChanged);
+      this.treeView1.NodeSelectionChanged += new DisTreeListView.NodeSelectionChangedEventHandler(this.treeView1_SelectionChanged);
+      this.treeView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TreeView_KeyDown);
+      // 
+      // contextMenuStrip1
+      // 
+      this.contextMenuStrip1.ForeColor = System.Drawing.Color.White;
+      this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem1,
+            this.toolStripMenuItem27,
+            this.toolStripMenuItem28,
+            this.toolStripSeparator2,
+            this.toolStripMenuItem29,
+            this.toolStripMenuItem30,
+            this.toolStripMenuItem31,
+            this.toolStripMenuItem32,
+            this.toolStripMenuItem33,
+            this.toolStripMenuItem34,
+            this.toolStripMenuItem35,
+            this.toolStripSeparator11,
+            this.toolStripMenuItem49,
+            this.toolStripMenuItem48,
+            this.toolStripSeparator12,
+            this.toolStripMenuItem46,
+            this.toolStripSeparator3,
+            this.toolStripMenuItem36,
+            this.toolStripSeparator4,
+            this.toolStripMenuItem37,
+            this.toolStripMenuItem52});
+      this.contextMenuStrip1.Name = "contextMenuStrip1";
+      resources.ApplyResources(this.contextMenuStrip1, "contextMenuStrip1");
+      this.contextMenuStrip1.Opened += new System.EventHandler(this.BbE61o1H5K);
+      // 
+      // toolStripMenuItem1
+      // 
+      this.toolStripMenuItem1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem2,
+            this.toolStripMenuItem10,
+            this.toolStripMenuItem38,
+            this.toolStripMenuItem19,
+            this.toolStripMenuItem53,
+            this.toolStripMenuItem41,
+            this.toolStripMenuItem22,
+            this.toolStripMenuItem25});
+      this.toolStripMenuItem1.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem1.Image = global::PLC.Dispensing.Properties.Resources.菜单;
+      this.toolStripMenuItem1.Name = "toolStripMenuItem1";
+      resources.ApplyResources(this.toolStripMenuItem1, "toolStripMenuItem1");
+      // 
+      // toolStripMenuItem2
+      // 
+      this.toolStripMenuItem2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem3,
+            this.toolStripMenuItem4,
+            this.toolStripMenuItem5,
+            this.toolStripMenuItem6,
+            this.toolStripMenuItem7,
+            this.toolStripMenuItem8,
+            this.toolStripMenuItem9,
+            this.toolStripMenuItem60,
+            this.toolStripMenuItem61,
+            this.toolStripMenuItem50,
+            this.toolStripMenuItem47,
+            this.toolStripMenuItem51});
+      this.toolStripMenuItem2.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem2.Image = global::PLC.Dispensing.Properties.Resources.菜单;
+      this.toolStripMenuItem2.Name = "toolStripMenuItem2";
+      resources.ApplyResources(this.toolStripMenuItem2, "toolStripMenuItem2");
+      // 
+      // toolStripMenuItem3
+      // 
+      this.toolStripMenuItem3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem3.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem3.Image = global::PLC.Dispensing.Properties.Resources.初始化;
+      this.toolStripMenuItem3.Name = "toolStripMenuItem3";
+      resources.ApplyResources(this.toolStripMenuItem3, "toolStripMenuItem3");
+      this.toolStripMenuItem3.Click += new System.EventHandler(this.BtnPoint_Click);
+      // 
+      // toolStripMenuItem4
+      // 
+      this.toolStripMenuItem4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem4.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem4.Image = global::PLC.Dispensing.Properties.Resources.移动选择;
+      this.toolStripMenuItem4.Name = "toolStripMenuItem4";
+      resources.ApplyResources(this.toolStripMenuItem4, "toolStripMenuItem4");
+      this.toolStripMenuItem4.Click += new System.EventHandler(this.BtnLine_Click);
+      // 
+      // toolStripMenuItem5
+      // 
+      this.toolStripMenuItem5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem5.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem5.Image = global::PLC.Dispensing.Properties.Resources.延时;
+      this.toolStripMenuItem5.Name = "toolStripMenuItem5";
+      resources.ApplyResources(this.toolStripMenuItem5, "toolStripMenuItem5");
+      this.toolStripMenuItem5.Click += new System.EventHandler(this.BtnSL_Click);
+      // 
+      // toolStripMenuItem6
+      // 
+      this.toolStripMenuItem6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem6.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem6.Image = global::PLC.Dispensing.Properties.Resources.动作;
+      this.toolStripMenuItem6.Name = "toolStripMenuItem6";
+      resources.ApplyResources(this.toolStripMenuItem6, "toolStripMenuItem6");
+      this.toolStripMenuItem6.Click += new System.EventHandler(this.BtnSO_Click);
+      // 
+      // toolStripMenuItem7
+      // 
+      this.toolStripMenuItem7.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem7.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem7.Image = global::PLC.Dispensing.Properties.Resources.跳转;
+      this.toolStripMenuItem7.Name = "toolStripMenuItem7";
+      resources.ApplyResources(this.toolStripMenuItem7, "toolStripMenuItem7");
+      this.toolStripMenuItem7.Click += new System.EventHandler(this.BtnTriggerCCDToShoot_Click);
+      // 
+      // toolStripMenuItem8
+      // 
+      this.toolStripMenuItem8.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem8.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem8.Image = global::PLC.Dispensing.Properties.Resources.暂停;
+      this.toolStripMenuItem8.Name = "toolStripMenuItem8";
+      resources.ApplyResources(this.toolStripMenuItem8, "toolStripMenuItem8");
+      this.toolStripMenuItem8.Click += new System.EventHandler(this.BtnCloseLight_Click);
+      // 
+      // toolStripMenuItem9
+      // 
+      this.toolStripMenuItem9.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem9.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem9.Image = global::PLC.Dispensing.Properties.Resources.程序结束;
+      this.toolStripMenuItem9.Name = "toolStripMenuItem9";
+      resources.ApplyResources(this.toolStripMenuItem9, "toolStripMenuItem9");
+      this.toolStripMenuItem9.Click += new System.EventHandler(this.BtnGG_Click);
+      // 
+      // toolStripMenuItem60
+      // 
+      this.toolStripMenuItem60.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem60.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem60.Image = global::PLC.Dispensing.Properties.Resources.点涂参数;
+      this.toolStripMenuItem60.Name = "toolStripMenuItem60";
+      resources.ApplyResources(this.toolStripMenuItem60, "toolStripMenuItem60");
+      this.toolStripMenuItem60.Click += new System.EventHandler(this.BtnPNSituation_Click);
+      // 
+      // toolStripMenuItem61
+      // 
+      this.toolStripMenuItem61.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem61.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem61.Image = global::PLC.Dispensing.Properties.Resources.线段参数;
+      this.toolStripMenuItem61.Name = "toolStripMenuItem61";
+      resources.ApplyResources(this.toolStripMenuItem61, "toolStripMenuItem61");
+      this.toolStripMenuItem61.Click += new System.EventHandler(this.BtnRPMPSCSetting_Click);
+      // 
+      // toolStripMenuItem50
+      // 
+      this.toolStripMenuItem50.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem50.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem50.Image = global::PLC.Dispensing.Properties.Resources.线段速度;
+      this.toolStripMenuItem50.Name = "toolStripMenuItem50";
+      resources.ApplyResources(this.toolStripMenuItem50, "toolStripMenuItem50");
+      this.toolStripMenuItem50.Click += new System.EventHandler(this.BtnFocusRFixCenter_Click);
+      // 
+      // toolStripMenuItem47
+      // 
+      this.toolStripMenuItem47.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem47.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem47.Image = global::PLC.Dispensing.Properties.Resources.清洁;
+      this.toolStripMenuItem47.Name = "toolStripMenuItem47";
+      resources.ApplyResources(this.toolStripMenuItem47, "toolStripMenuItem47");
+      this.toolStripMenuItem47.Click += new System.EventHandler(this.BtnCalibZAReCalFixCenter_Click);
+      // 
+      // toolStripMenuItem51
+      // 
+      this.toolStripMenuItem51.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem51.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem51.Image = global::PLC.Dispensing.Properties.Resources.标签;
+      this.toolStripMenuItem51.Name = "toolStripMenuItem51";
+      resources.ApplyResources(this.toolStripMenuItem51, "toolStripMenuItem51");
+      this.toolStripMenuItem51.Click += new System.EventHandler(this.BtnPointsInOut_Click);
+      // 
+      // toolStripMenuItem10
+      // 
+      this.toolStripMenuItem10.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem10.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem11,
+            this.toolStripMenuItem12,
+            this.toolStripMenuItem13,
+            this.toolStripMenuItem14,
+            this.toolStripMenuItem15,
+            this.toolStripMenuItem16,
+            this.toolStripMenuItem17,
+            this.toolStripMenuItem18});
+      this.toolStripMenuItem10.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem10.Image = global::PLC.Dispensing.Properties.Resources.菜单;
+      this.toolStripMenuItem10.Name = "toolStripMenuItem10";
+      resources.ApplyResources(this.toolStripMenuItem10, "toolStripMenuItem10");
+      // 
+      // toolStripMenuItem11
+      // 
+      this.toolStripMenuItem11.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem11.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem11.Image = global::PLC.Dispensing.Properties.Resources.移动;
+      this.toolStripMenuItem11.Name = "toolStripMenuItem11";
+      resources.ApplyResources(this.toolStripMenuItem11, "toolStripMenuItem11");
+      this.toolStripMenuItem11.Click += new System.EventHandler(this.BtnPointCurlet_Click);
+      // 
+      // toolStripMenuItem12
+      // 
+      this.toolStripMenuItem12.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem12.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem12.Image = global::PLC.Dispensing.Properties.Resources.起始点;
+      this.toolStripMenuItem12.Name = "toolStripMenuItem12";
+      resources.ApplyResources(this.toolStripMenuItem12, "toolStripMenuItem12");
+      this.toolStripMenuItem12.Click += new System.EventHandler(this.BtnLineCurlet_Click);
+      // 
+      // toolStripMenuItem13
+      // 
+      this.toolStripMenuItem13.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem13.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem13.Image = global::PLC.Dispensing.Properties.Resources.结束点;
+      this.toolStripMenuItem13.Name = "toolStripMenuItem13";
+      resources.ApplyResources(this.toolStripMenuItem13, "toolStripMenuItem13");
+      this.toolStripMenuItem13.Click += new System.EventHandler(this.BtnArcCurlet_Click);
+      // 
+      // toolStripMenuItem14
+      // 
+      this.toolStripMenuItem14.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem14.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem14.Image = global::PLC.Dispensing.Properties.Resources.直线;
+      this.toolStripMenuItem14.Name = "toolStripMenuItem14";
+      resources.ApplyResources(this.toolStripMenuItem14, "toolStripMenuItem14");
+      this.toolStripMenuItem14.Click += new System.EventHandler(this.BtnRouterCurlet_Click);
+      // 
+      // toolStripMenuItem15
+      // 
+      this.toolStripMenuItem15.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem15.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem15.Image = global::PLC.Dispensing.Properties.Resources.转速;
+      this.toolStripMenuItem15.Name = "toolStripMenuItem15";
+      resources.ApplyResources(this.toolStripMenuItem15, "toolStripMenuItem15");
+      this.toolStripMenuItem15.Click += new System.EventHandler(this.BtnCircleCurlet_Click);
+      // 
+      // toolStripMenuItem16
+      // 
+      this.toolStripMenuItem16.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem16.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem16.Image = global::PLC.Dispensing.Properties.Resources.电机;
+      this.toolStripMenuItem16.Name = "toolStripMenuItem16";
+      resources.ApplyResources(this.toolStripMenuItem16, "toolStripMenuItem16");
+      this.toolStripMenuItem16.Click += new System.EventHandler(this.BtnSyringeStartChange_Click);
+      // 
+      // toolStripMenuItem17
+      // 
+      this.toolStripMenuItem17.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem17.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem17.Image = global::PLC.Dispensing.Properties.Resources.输出信号;
+      this.toolStripMenuItem17.Name = "toolStripMenuItem17";
+      resources.ApplyResources(this.toolStripMenuItem17, "toolStripMenuItem17");
+      this.toolStripMenuItem17.Click += new System.EventHandler(this.BtnSyringeEndChange_Click);
+      // 
+      // toolStripMenuItem18
+      // 
+      this.toolStripMenuItem18.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem18.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem18.Image = global::PLC.Dispensing.Properties.Resources.曲线;
+      this.toolStripMenuItem18.Name = "toolStripMenuItem18";
+      resources.ApplyResources(this.toolStripMenuItem18, "toolStripMenuItem18");
+      this.toolStripMenuItem18.Click += new System.EventHandler(this.BtnPNUDChange_Click);
+      // 
+      // toolStripMenuItem38
+      // 
+      this.toolStripMenuItem38.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem38.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem39,
+            this.toolStripMenuItem40});
+      this.toolStripMenuItem38.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem38.Image = global::PLC.Dispensing.Properties.Resources.菜单;
+      this.toolStripMenuItem38.Name = "toolStripMenuItem38";
+      resources.ApplyResources(this.toolStripMenuItem38, "toolStripMenuItem38");
+      // 
+      // toolStripMenuItem39
+      // 
+      this.toolStripMenuItem39.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem39.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem39.Image = global::PLC.Dispensing.Properties.Resources.点涂;
+      this.toolStripMenuItem39.Name = "toolStripMenuItem39";
+      resources.ApplyResources(this.toolStripMenuItem39, "toolStripMenuItem39");
+      this.toolStripMenuItem39.Click += new System.EventHandler(this.BtnUpFromPointGlueToLine_Click);
+      // 
+      // toolStripMenuItem40
+      // 
+      this.toolStripMenuItem40.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem40.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem40.Image = global::PLC.Dispensing.Properties.Resources.组合直线;
+      this.toolStripMenuItem40.Name = "toolStripMenuItem40";
+      resources.ApplyResources(this.toolStripMenuItem40, "toolStripMenuItem40");
+      this.toolStripMenuItem40.Click += new System.EventHandler(this.BtnUPNS_Click);
+      // 
+      // toolStripMenuItem19
+      // 
+      this.toolStripMenuItem19.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem19.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem20,
+            this.toolStripMenuItem21});
+      this.toolStripMenuItem19.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem19.Image = global::PLC.Dispensing.Properties.Resources.菜单;
+      this.toolStripMenuItem19.Name = "toolStripMenuItem19";
+      resources.ApplyResources(this.toolStripMenuItem19, "toolStripMenuItem19");
+      // 
+      // toolStripMenuItem20
+      // 
+      this.toolStripMenuItem20.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem20.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem20.Image = global::PLC.Dispensing.Properties.Resources.驱动;
+      this.toolStripMenuItem20.Name = "toolStripMenuItem20";
+      resources.ApplyResources(this.toolStripMenuItem20, "toolStripMenuItem20");
+      this.toolStripMenuItem20.Click += new System.EventHandler(this.BtnLightOn_Click);
+      // 
+      // toolStripMenuItem21
+      // 
+      this.toolStripMenuItem21.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem21.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem21.Image = global::PLC.Dispensing.Properties.Resources.输出;
+      this.toolStripMenuItem21.Name = "toolStripMenuItem21";
+      resources.ApplyResources(this.toolStripMenuItem21, "toolStripMenuItem21");
+      this.toolStripMenuItem21.Click += new System.EventHandler(this.BtnLightOff_Click);
+      // 
+      // toolStripMenuItem53
+      // 
+      this.toolStripMenuItem53.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem53.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem54,
+            this.toolStripMenuItem55,
+            this.toolStripMenuItem56,
+            this.toolStripMenuItem57,
+            this.toolStripMenuItem58,
+            this.toolStripMenuItem59});
+      this.toolStripMenuItem53.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem53.Image = global::PLC.Dispensing.Properties.Resources.菜单;
+      this.toolStripMenuItem53.Name = "toolStripMenuItem53";
+      resources.ApplyResources(this.toolStripMenuItem53, "toolStripMenuItem53");
+      // 
+      // toolStripMenuItem54
+      // 
+      this.toolStripMenuItem54.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem54.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem54.Image = global::PLC.Dispensing.Properties.Resources.阵列;
+      this.toolStripMenuItem54.Name = "toolStripMenuItem54";
+      resources.ApplyResources(this.toolStripMenuItem54, "toolStripMenuItem54");
+      this.toolStripMenuItem54.Click += new System.EventHandler(this.BtnCurCurletD_Click);
+      // 
+      // toolStripMenuItem55
+      // 
+      this.toolStripMenuItem55.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem55.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem55.Image = global::PLC.Dispensing.Properties.Resources.阵列元素;
+      this.toolStripMenuItem55.Name = "toolStripMenuItem55";
+      resources.ApplyResources(this.toolStripMenuItem55, "toolStripMenuItem55");
+      this.toolStripMenuItem55.Click += new System.EventHandler(this.BtnCurConnectIn_Click);
+      // 
+      // toolStripMenuItem56
+      // 
+      this.toolStripMenuItem56.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem56.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem56.Image = global::PLC.Dispensing.Properties.Resources.阵列结束;
+      this.toolStripMenuItem56.Name = "toolStripMenuItem56";
+      resources.ApplyResources(this.toolStripMenuItem56, "toolStripMenuItem56");
+      this.toolStripMenuItem56.Click += new System.EventHandler(this.BtnCurCurletAdd_Click);
+      // 
+      // toolStripMenuItem57
+      // 
+      this.toolStripMenuItem57.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem57.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem57.Image = global::PLC.Dispensing.Properties.Resources.子程序;
+      this.toolStripMenuItem57.Name = "toolStripMenuItem57";
+      resources.ApplyResources(this.toolStripMenuItem57, "toolStripMenuItem57");
+      this.toolStripMenuItem57.Click += new System.EventHandler(this.BtnOpenLight_Click);
+      // 
+      // toolStripMenuItem58
+      // 
+      this.toolStripMenuItem58.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem58.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem58.Image = global::PLC.Dispensing.Properties.Resources.子程序结束;
+      this.toolStripMenuItem58.Name = "toolStripMenuItem58";
+      resources.ApplyResources(this.toolStripMenuItem58, "toolStripMenuItem58");
+      this.toolStripMenuItem58.Click += new System.EventHandler(this.BtnSPC_Click);
+      // 
+      // toolStripMenuItem59
+      // 
+      this.toolStripMenuItem59.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem59.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem59.Image = global::PLC.Dispensing.Properties.Resources.调用子程序;
+      this.toolStripMenuItem59.Name = "toolStripMenuItem59";
+      resources.ApplyResources(this.toolStripMenuItem59, "toolStripMenuItem59");
+      this.toolStripMenuItem59.Click += new System.EventHandler(this.BtnClearCAM_Click);
+      // 
+      // toolStripMenuItem41
+      // 
+      this.toolStripMenuItem41.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem41.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem42,
+            this.toolStripMenuItem43,
+            this.toolStripMenuItem44,
+            this.toolStripMenuItem45});
+      this.toolStripMenuItem41.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem41.Image = global::PLC.Dispensing.Properties.Resources.菜单;
+      this.toolStripMenuItem41.Name = "toolStripMenuItem41";
+      resources.ApplyResources(this.toolStripMenuItem41, "toolStripMenuItem41");
+      // 
+      // toolStripMenuItem42
+      // 
+      this.toolStripMenuItem42.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem42.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem42.Image = global::PLC.Dispensing.Properties.Resources.定位拍照;
+      this.toolStripMenuItem42.Name = "toolStripMenuItem42";
+      resources.ApplyResources(this.toolStripMenuItem42, "toolStripMenuItem42");
+      this.toolStripMenuItem42.Click += new System.EventHandler(this.BtnEjectorTriggerOffset_Click);
+      // 
+      // toolStripMenuItem43
+      // 
+      this.toolStripMenuItem43.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem43.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem43.Image = global::PLC.Dispensing.Properties.Resources.定位计算;
+      this.toolStripMenuItem43.Name = "toolStripMenuItem43";
+      resources.ApplyResources(this.toolStripMenuItem43, "toolStripMenuItem43");
+      this.toolStripMenuItem43.Click += new System.EventHandler(this.BtnCircleSmall_Click);
+      // 
+      // toolStripMenuItem44
+      // 
+      this.toolStripMenuItem44.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem44.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem44.Image = global::PLC.Dispensing.Properties.Resources.视觉检测;
+      this.toolStripMenuItem44.Name = "toolStripMenuItem44";
+      resources.ApplyResources(this.toolStripMenuItem44, "toolStripMenuItem44");
+      this.toolStripMenuItem44.Click += new System.EventHandler(this.BtnIsAOI_Click);
+      // 
+      // toolStripMenuItem45
+      // 
+      this.toolStripMenuItem45.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem45.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem45.Image = global::PLC.Dispensing.Properties.Resources.测高;
+      this.toolStripMenuItem45.Name = "toolStripMenuItem45";
+      resources.ApplyResources(this.toolStripMenuItem45, "toolStripMenuItem45");
+      this.toolStripMenuItem45.Click += new System.EventHandler(this.BtnRectangleTrajectory_Click);
+      // 
+      // toolStripMenuItem22
+      // 
+      this.toolStripMenuItem22.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem22.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem23,
+            this.toolStripMenuItem24});
+      this.toolStripMenuItem22.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem22.Image = global::PLC.Dispensing.Properties.Resources.菜单;
+      this.toolStripMenuItem22.Name = "toolStripMenuItem22";
+      resources.ApplyResources(this.toolStripMenuItem22, "toolStripMenuItem22");
+      // 
+      // toolStripMenuItem23
+      // 
+      this.toolStripMenuItem23.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem23.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem23.Image = global::PLC.Dispensing.Properties.Resources.输入等待;
+      this.toolStripMenuItem23.Name = "toolStripMenuItem23";
+      resources.ApplyResources(this.toolStripMenuItem23, "toolStripMenuItem23");
+      this.toolStripMenuItem23.Click += new System.EventHandler(this.BtnSector_Click);
+      // 
+      // toolStripMenuItem24
+      // 
+      this.toolStripMenuItem24.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem24.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem24.Image = global::PLC.Dispensing.Properties.Resources.轴状态等待;
+      this.toolStripMenuItem24.Name = "toolStripMenuItem24";
+      resources.ApplyResources(this.toolStripMenuItem24, "toolStripMenuItem24");
+      this.toolStripMenuItem24.Click += new System.EventHandler(this.BtnCircleArrayPoint_Click);
+      // 
+      // toolStripMenuItem25
+      // 
+      this.toolStripMenuItem25.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem25.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripMenuItem26});
+      this.toolStripMenuItem25.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem25.Image = global::PLC.Dispensing.Properties.Resources.菜单;
+      this.toolStripMenuItem25.Name = "toolStripMenuItem25";
+      resources.ApplyResources(this.toolStripMenuItem25, "toolStripMenuItem25");
+      // 
+      // toolStripMenuItem26
+      // 
+      this.toolStripMenuItem26.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem26.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem26.Image = global::PLC.Dispensing.Properties.Resources.轴运行;
+      this.toolStripMenuItem26.Name = "toolStripMenuItem26";
+      resources.ApplyResources(this.toolStripMenuItem26, "toolStripMenuItem26");
+      this.toolStripMenuItem26.Click += new System.EventHandler(this.BtnSectorPoint_Click);
+      // 
+      // toolStripMenuItem27
+      // 
+      this.toolStripMenuItem27.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem27.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem27.Image = global::PLC.Dispensing.Properties.Resources.添加;
+      this.toolStripMenuItem27.Name = "toolStripMenuItem27";
+      resources.ApplyResources(this.toolStripMenuItem27, "toolStripMenuItem27");
+      this.toolStripMenuItem27.Click += new System.EventHandler(this.PointForSelected_Click);
+      // 
+      // toolStripMenuItem28
+      // 
+      this.toolStripMenuItem28.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem28.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem28.Image = global::PLC.Dispensing.Properties.Resources.复制;
+      this.toolStripMenuItem28.Name = "toolStripMenuItem28";
+      resources.ApplyResources(this.toolStripMenuItem28, "toolStripMenuItem28");
+      this.toolStripMenuItem28.Click += new System.EventHandler(this.SetRunToPointAsZero_Click);
+      // 
+      // toolStripSeparator2
+      // 
+      this.toolStripSeparator2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripSeparator2.Name = "toolStripSeparator2";
+      resources.ApplyResources(this.toolStripSeparator2, "toolStripSeparator2");
+      // 
+      // toolStripMenuItem29
+      // 
+      this.toolStripMenuItem29.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem29.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem29.Image = global::PLC.Dispensing.Properties.Resources.启用;
+      this.toolStripMenuItem29.Name = "toolStripMenuItem29";
+      resources.ApplyResources(this.toolStripMenuItem29, "toolStripMenuItem29");
+      this.toolStripMenuItem29.Click += new System.EventHandler(this.MenuItem7_Click);
+      // 
+      // toolStripMenuItem30
+      // 
+      this.toolStripMenuItem30.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem30.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem30.Image = global::PLC.Dispensing.Properties.Resources.弹出;
+      this.toolStripMenuItem30.Name = "toolStripMenuItem30";
+      resources.ApplyResources(this.toolStripMenuItem30, "toolStripMenuItem30");
+      this.toolStripMenuItem30.Click += new System.EventHandler(this.EditReadPointMenuItem_Click);
+      // 
+      // toolStripMenuItem31
+      // 
+      this.toolStripMenuItem31.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem31.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem31.Image = global::PLC.Dispensing.Properties.Resources.收回;
+      this.toolStripMenuItem31.Name = "toolStripMenuItem31";
+      resources.ApplyResources(this.toolStripMenuItem31, "toolStripMenuItem31");
+      this.toolStripMenuItem31.Click += new System.EventHandler(this.disableSelectPoint_Click);
+      // 
+      // toolStripMenuItem32
+      // 
+      this.toolStripMenuItem32.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem32.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem32.Image = global::PLC.Dispensing.Properties.Resources.搜索;
+      this.toolStripMenuItem32.Name = "toolStripMenuItem32";
+      resources.ApplyResources(this.toolStripMenuItem32, "toolStripMenuItem32");
+      this.toolStripMenuItem32.Click += new System.EventHandler(this.ZoomtoSelectedPoint_Click);
+      // 
+      // toolStripMenuItem33
+      // 
+      this.toolStripMenuItem33.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem33.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem33.Image = global::PLC.Dispensing.Properties.Resources.保存;
+      this.toolStripMenuItem33.Name = "toolStripMenuItem33";
+      resources.ApplyResources(this.toolStripMenuItem33, "toolStripMenuItem33");
+      this.toolStripMenuItem33.Click += new System.EventHandler(this.setRunToHere_Click);
+      // 
+      // toolStripMenuItem34
+      // 
+      this.toolStripMenuItem34.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem34.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem34.Image = global::PLC.Dispensing.Properties.Resources.粘贴;
+      this.toolStripMenuItem34.Name = "toolStripMenuItem34";
+      resources.ApplyResources(this.toolStripMenuItem34, "toolStripMenuItem34");
+      this.toolStripMenuItem34.Click += new System.EventHandler(this.RunFromSelected_Click);
+      // 
+      // toolStripMenuItem35
+      // 
+      this.toolStripMenuItem35.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem35.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem35.Image = global::PLC.Dispensing.Properties.Resources.删除;
+      this.toolStripMenuItem35.Name = "toolStripMenuItem35";
+      resources.ApplyResources(this.toolStripMenuItem35, "toolStripMenuItem35");
+      this.toolStripMenuItem35.Click += new System.EventHandler(this.MenuItem33_Click);
+      // 
+      // toolStripSeparator11
+      // 
+      this.toolStripSeparator11.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripSeparator11.Name = "toolStripSeparator11";
+      resources.ApplyResources(this.toolStripSeparator11, "toolStripSeparator11");
+      // 
+      // toolStripMenuItem49
+      // 
+      this.toolStripMenuItem49.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem49.Image = global::PLC.Dispensing.Properties.Resources.收回;
+      this.toolStripMenuItem49.Name = "toolStripMenuItem49";
+      resources.ApplyResources(this.toolStripMenuItem49, "toolStripMenuItem49");
+      this.toolStripMenuItem49.Click += new System.EventHandler(this.DeleteNode_Click);
+      // 
+      // toolStripMenuItem48
+      // 
+      this.toolStripMenuItem48.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem48.Image = global::PLC.Dispensing.Properties.Resources.菜单;
+      this.toolStripMenuItem48.Name = "toolStripMenuItem48";
+      resources.ApplyResources(this.toolStripMenuItem48, "toolStripMenuItem48");
+      this.toolStripMenuItem48.Click += new System.EventHandler(this.AddPositionDot_Click);
+      // 
+      // toolStripSeparator12
+      // 
+      this.toolStripSeparator12.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripSeparator12.Name = "toolStripSeparator12";
+      resources.ApplyResources(this.toolStripSeparator12, "toolStripSeparator12");
+      // 
+      // toolStripMenuItem46
+      // 
+      this.toolStripMenuItem46.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem46.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem46.Image = global::PLC.Dispensing.Properties.Resources.同步运行;
+      this.toolStripMenuItem46.Name = "toolStripMenuItem46";
+      resources.ApplyResources(this.toolStripMenuItem46, "toolStripMenuItem46");
+      this.toolStripMenuItem46.Click += new System.EventHandler(this.TeachPosition_Click);
+      // 
+      // toolStripSeparator3
+      // 
+      this.toolStripSeparator3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripSeparator3.Name = "toolStripSeparator3";
+      resources.ApplyResources(this.toolStripSeparator3, "toolStripSeparator3");
+      // 
+      // toolStripMenuItem36
+      // 
+      this.toolStripMenuItem36.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem36.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem36.Image = global::PLC.Dispensing.Properties.Resources.播放;
+      this.toolStripMenuItem36.Name = "toolStripMenuItem36";
+      resources.ApplyResources(this.toolStripMenuItem36, "toolStripMenuItem36");
+      this.toolStripMenuItem36.Click += new System.EventHandler(this.ribbonButton82_Click);
+      // 
+      // toolStripSeparator4
+      // 
+      this.toolStripSeparator4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripSeparator4.Name = "toolStripSeparator4";
+      resources.ApplyResources(this.toolStripSeparator4, "toolStripSeparator4");
+      // 
+      // toolStripMenuItem37
+      // 
+      this.toolStripMenuItem37.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem37.ForeColor = System.Drawing.Color.White;
+      this.toolStripMenuItem37.Image = global::PLC.Dispensing.Properties.Resources.右移;
+      this.toolStripMenuItem37.Name = "toolStripMenuItem37";
+      resources.ApplyResources(this.toolStripMenuItem37, "toolStripMenuItem37");
+      this.toolStripMenuItem37.MouseDown += new System.Windows.Forms.MouseEventHandler(this.richToolStripButton_rollup_MouseDown);
+      this.toolStripMenuItem37.MouseLeave += new System.EventHandler(this.ribbonButton79_Click);
+      this.toolStripMenuItem37.MouseUp += new System.Windows.Forms.MouseEventHandler(this.richToolStripButton_rollup_MouseUp);
+      // 
+      // toolStripMenuItem52
+      // 
+      this.toolStripMenuItem52.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
+      this.toolStripMenuItem52.Checked = true;
+      this.toolStripMenuItem52.CheckState = System.Windows.Forms.CheckState.Checked;
+      this.toolStripMenuItem52.Image = global::PLC.Dispensing.Properties.Resources.参数开关;
+      this.toolStripMenuItem52.Name = "toolStripMenuItem52";
+      resources.ApplyResources(this.toolStripMenuItem52, "toolStripMenuItem52");
+      this.toolStripMenuItem52.Click += new System.EventHandler(this.ShowNameToolStripMenuItem_Click);
+      // 
+      // imageList1
+      // 
+      this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+      this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
+      this.imageList1.Images.SetKeyName(0, "Circle.png");
+      this.imageList1.Images.SetKeyName(1, "Point.png");
+      this.imageList1.Images.SetKeyName(2, "Shim.png");
+      this.imageList1.Images.SetKeyName(3, "Point.png");
+      this.imageList1.Images.SetKeyName(4, "Point.png");
+      this.imageList1.Images.SetKeyName(5, "Util.png");
+      this.imageList1.Images.SetKeyName(6, "Shim.png");
+      this.imageList1.Images.SetKeyName(7, "Util.png");
+      this.imageList1.Images.SetKeyName(8, "Shim.png");
+      this.imageList1.Images.SetKeyName(9, "Util.png");
+      this.imageList1.Images.SetKeyName(10, "Line.png");
+      this.imageList1.Images.SetKeyName(11, "Line.png");
+      this.imageList1.Images.SetKeyName(12, "Line.png");
+      this.imageList1.Images.SetKeyName(13, "Line.png");
+      this.imageList1.Images.SetKeyName(14, "Util.png");
+      this.imageList1.Images.SetKeyName(15, "Circle.png");
+      this.imageList1.Images.SetKeyName(16, "Util.png");
+      this.imageList1.Images.SetKeyName(17, "General.png");
+      this.imageList1.Images.SetKeyName(18, "Shim.png");
+      this.imageList1.Images.SetKeyName(19, "General.png");
+      this.imageList1.Images.SetKeyName(20, "Util.png");
+      this.imageList1.Images.SetKeyName(21, "Shim.png");
+      this.imageList1.Images.SetKeyName(22, "Util.png");
+      this.imageList1.Images.SetKeyName(23, "Shim.png");
+      this.imageList1.Images.SetKeyName(24, "Util.png");
+      this.imageList1.Images.SetKeyName(25, "Line.png");
+      this.imageList1.Images.SetKeyName(26, "Line.png");
+      this.imageList1.Images.SetKeyName(27, "Line.png");
+      this.imageList1.Images.SetKeyName(28, "Line.png");
+      this.imageList1.Images.SetKeyName(29, "Util.png");
+      this.imageList1.Images.SetKeyName(30, "Circle.png");
+      this.imageList1.Images.SetKeyName(31, "Point.png");
+      this.imageList1.Images.SetKeyName(32, "Shim.png");
+      this.imageList1.Images.SetKeyName(33, "Point.png");
+      this.imageList1.Images.SetKeyName(34, "Point.png");
+      this.imageList1.Images.SetKeyName(35, "Point.png");
+      this.imageList1.Images.SetKeyName(36, "Point.png");
       // 
       // toolStrip5
       // 
@@ -1167,401 +1167,401 @@ namespace PLC.Dispensing
       this.toolStrip5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
       this.toolStrip5.ImageScalingSize = new System.Drawing.Size(17, 17);
       this.toolStrip5.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.XGmP3Z9lrV,
-            this.pdsPi0QHbk,
-            this.ahkPIJvgbY,
-            this.npTPcX5plT,
-            this.wg0PKlWwqu,
-            this.h0kYWhEBtT,
-            this.O5hYmEIcY0,
-            this.lhGYCvCLt1,
-            this.OucPgILGGc,
-            this.V5rY6N7r6i,
-            this.JKIPeVtwab,
-            this.H7xPrmBMrA,
-            this.xfrPvUOe67,
-            this.jwPPJedbpD,
-            this.SxtPaEylTL,
-            this.gK2PomqBuL,
-            this.mbLPlUiXpJ,
-            this.WkBPd5G8nq,
-            this.DShP8gn78B,
-            this.qmuP2PIgOU,
-            this.WFcP1mci8Q,
-            this.LjoPuCg4JF,
-            this.ANVYRdmvwI,
-            this.SorP71k06t,
-            this.zfBPXiC89E,
-            this.u2MP50UlDJ});
+            this.toolStripButton17,
+            this.toolStripButton30,
+            this.toolStripButton32,
+            this.toolStripButton31,
+            this.toolStripButton18,
+            this.toolStripButton37,
+            this.toolStripButton40,
+            this.toolStripButton38,
+            this.toolStripButton26,
+            this.toolStripButton39,
+            this.toolStripSeparator7,
+            this.toolStripButton19,
+            this.toolStripButton25,
+            this.toolStripButton20,
+            this.toolStripButton21,
+            this.toolStripButton22,
+            this.toolStripButton24,
+            this.toolStripButton23,
+            this.toolStripButton28,
+            this.toolStripButton29,
+            this.toolStripSeparator8,
+            this.toolStripButton33,
+            this.toolStripButton36,
+            this.toolStripButton34,
+            this.toolStripSeparator9,
+            this.toolStripButton27});
       this.toolStrip5.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.VerticalStackWithOverflow;
       this.toolStrip5.Name = "toolStrip5";
       // 
-      // XGmP3Z9lrV
+      // toolStripButton17
       // 
-      this.XGmP3Z9lrV.ForeColor = System.Drawing.Color.LightGray;
-      this.XGmP3Z9lrV.Image = global::PLC.Dispensing.Properties.Resources.初始化;
-      resources.ApplyResources(this.XGmP3Z9lrV, "XGmP3Z9lrV");
-      this.XGmP3Z9lrV.Name = "XGmP3Z9lrV";
-      this.XGmP3Z9lrV.Click += new System.EventHandler(this.AfRsn8rYcG);
+      this.toolStripButton17.ForeColor = System.Drawing.Color.LightGray;
+      this.toolStripButton17.Image = global::PLC.Dispensing.Properties.Resources.初始化;
+      resources.ApplyResources(this.toolStripButton17, "toolStripButton17");
+      this.toolStripButton17.Name = "toolStripButton17";
+      this.toolStripButton17.Click += new System.EventHandler(this.BtnPoint_Click);
       // 
-      // pdsPi0QHbk
+      // toolStripButton30
       // 
-      this.pdsPi0QHbk.ForeColor = System.Drawing.Color.White;
-      this.pdsPi0QHbk.Image = global::PLC.Dispensing.Properties.Resources.定位拍照;
-      resources.ApplyResources(this.pdsPi0QHbk, "pdsPi0QHbk");
-      this.pdsPi0QHbk.Name = "pdsPi0QHbk";
-      this.pdsPi0QHbk.Click += new System.EventHandler(this.VZSsZc9C4r);
+      this.toolStripButton30.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton30.Image = global::PLC.Dispensing.Properties.Resources.定位拍照;
+      resources.ApplyResources(this.toolStripButton30, "toolStripButton30");
+      this.toolStripButton30.Name = "toolStripButton30";
+      this.toolStripButton30.Click += new System.EventHandler(this.BtnEjectorTriggerOffset_Click);
       // 
-      // ahkPIJvgbY
+      // toolStripButton32
       // 
-      this.ahkPIJvgbY.ForeColor = System.Drawing.Color.White;
-      this.ahkPIJvgbY.Image = global::PLC.Dispensing.Properties.Resources.测高;
-      resources.ApplyResources(this.ahkPIJvgbY, "ahkPIJvgbY");
-      this.ahkPIJvgbY.Name = "ahkPIJvgbY";
-      this.ahkPIJvgbY.Click += new System.EventHandler(this.Byws1Qljt5);
+      this.toolStripButton32.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton32.Image = global::PLC.Dispensing.Properties.Resources.测高;
+      resources.ApplyResources(this.toolStripButton32, "toolStripButton32");
+      this.toolStripButton32.Name = "toolStripButton32";
+      this.toolStripButton32.Click += new System.EventHandler(this.BtnRectangleTrajectory_Click);
       // 
-      // npTPcX5plT
+      // toolStripButton31
       // 
-      this.npTPcX5plT.ForeColor = System.Drawing.Color.White;
-      this.npTPcX5plT.Image = global::PLC.Dispensing.Properties.Resources.定位计算;
-      resources.ApplyResources(this.npTPcX5plT, "npTPcX5plT");
-      this.npTPcX5plT.Name = "npTPcX5plT";
-      this.npTPcX5plT.Click += new System.EventHandler(this.xkksbxdsun);
+      this.toolStripButton31.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton31.Image = global::PLC.Dispensing.Properties.Resources.定位计算;
+      resources.ApplyResources(this.toolStripButton31, "toolStripButton31");
+      this.toolStripButton31.Name = "toolStripButton31";
+      this.toolStripButton31.Click += new System.EventHandler(this.BtnCircleSmall_Click);
       // 
-      // wg0PKlWwqu
+      // toolStripButton18
       // 
-      this.wg0PKlWwqu.ForeColor = System.Drawing.Color.White;
-      this.wg0PKlWwqu.Image = global::PLC.Dispensing.Properties.Resources.移动选择;
-      resources.ApplyResources(this.wg0PKlWwqu, "wg0PKlWwqu");
-      this.wg0PKlWwqu.Name = "wg0PKlWwqu";
-      this.wg0PKlWwqu.Click += new System.EventHandler(this.FSusmAHEVc);
+      this.toolStripButton18.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton18.Image = global::PLC.Dispensing.Properties.Resources.移动选择;
+      resources.ApplyResources(this.toolStripButton18, "toolStripButton18");
+      this.toolStripButton18.Name = "toolStripButton18";
+      this.toolStripButton18.Click += new System.EventHandler(this.BtnLine_Click);
       // 
-      // h0kYWhEBtT
+      // toolStripButton37
       // 
-      this.h0kYWhEBtT.ForeColor = System.Drawing.Color.White;
-      this.h0kYWhEBtT.Image = global::PLC.Dispensing.Properties.Resources.点涂参数;
-      resources.ApplyResources(this.h0kYWhEBtT, "h0kYWhEBtT");
-      this.h0kYWhEBtT.Name = "h0kYWhEBtT";
-      this.h0kYWhEBtT.Click += new System.EventHandler(this.AP4s0dLBa8);
+      this.toolStripButton37.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton37.Image = global::PLC.Dispensing.Properties.Resources.点涂参数;
+      resources.ApplyResources(this.toolStripButton37, "toolStripButton37");
+      this.toolStripButton37.Name = "toolStripButton37";
+      this.toolStripButton37.Click += new System.EventHandler(this.BtnPNSituation_Click);
       // 
-      // O5hYmEIcY0
+      // toolStripButton40
       // 
-      this.O5hYmEIcY0.ForeColor = System.Drawing.Color.White;
-      this.O5hYmEIcY0.Image = global::PLC.Dispensing.Properties.Resources.线段参数;
-      resources.ApplyResources(this.O5hYmEIcY0, "O5hYmEIcY0");
-      this.O5hYmEIcY0.Name = "O5hYmEIcY0";
-      this.O5hYmEIcY0.Click += new System.EventHandler(this.HdwsfRN1WI);
+      this.toolStripButton40.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton40.Image = global::PLC.Dispensing.Properties.Resources.线段参数;
+      resources.ApplyResources(this.toolStripButton40, "toolStripButton40");
+      this.toolStripButton40.Name = "toolStripButton40";
+      this.toolStripButton40.Click += new System.EventHandler(this.BtnRPMPSCSetting_Click);
       // 
-      // lhGYCvCLt1
+      // toolStripButton38
       // 
-      this.lhGYCvCLt1.ForeColor = System.Drawing.Color.White;
-      this.lhGYCvCLt1.Image = global::PLC.Dispensing.Properties.Resources.线段速度;
-      resources.ApplyResources(this.lhGYCvCLt1, "lhGYCvCLt1");
-      this.lhGYCvCLt1.Name = "lhGYCvCLt1";
-      this.lhGYCvCLt1.Click += new System.EventHandler(this.zbdsvUPth8);
+      this.toolStripButton38.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton38.Image = global::PLC.Dispensing.Properties.Resources.线段速度;
+      resources.ApplyResources(this.toolStripButton38, "toolStripButton38");
+      this.toolStripButton38.Name = "toolStripButton38";
+      this.toolStripButton38.Click += new System.EventHandler(this.BtnFocusRFixCenter_Click);
       // 
-      // OucPgILGGc
+      // toolStripButton26
       // 
-      this.OucPgILGGc.ForeColor = System.Drawing.Color.White;
-      this.OucPgILGGc.Image = global::PLC.Dispensing.Properties.Resources.延时;
-      resources.ApplyResources(this.OucPgILGGc, "OucPgILGGc");
-      this.OucPgILGGc.Name = "OucPgILGGc";
-      this.OucPgILGGc.Click += new System.EventHandler(this.MvJsDDrbQB);
+      this.toolStripButton26.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton26.Image = global::PLC.Dispensing.Properties.Resources.延时;
+      resources.ApplyResources(this.toolStripButton26, "toolStripButton26");
+      this.toolStripButton26.Name = "toolStripButton26";
+      this.toolStripButton26.Click += new System.EventHandler(this.BtnSL_Click);
       // 
-      // V5rY6N7r6i
+      // toolStripButton39
       // 
-      this.V5rY6N7r6i.ForeColor = System.Drawing.Color.White;
-      this.V5rY6N7r6i.Image = global::PLC.Dispensing.Properties.Resources.标签;
-      resources.ApplyResources(this.V5rY6N7r6i, "V5rY6N7r6i");
-      this.V5rY6N7r6i.Name = "V5rY6N7r6i";
-      this.V5rY6N7r6i.Click += new System.EventHandler(this.IDksgmv8Cj);
+      this.toolStripButton39.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton39.Image = global::PLC.Dispensing.Properties.Resources.标签;
+      resources.ApplyResources(this.toolStripButton39, "toolStripButton39");
+      this.toolStripButton39.Name = "toolStripButton39";
+      this.toolStripButton39.Click += new System.EventHandler(this.BtnPointsInOut_Click);
       // 
-      // JKIPeVtwab
+      // toolStripSeparator7
       // 
-      this.JKIPeVtwab.Name = "JKIPeVtwab";
-      resources.ApplyResources(this.JKIPeVtwab, "JKIPeVtwab");
+      this.toolStripSeparator7.Name = "toolStripSeparator7";
+      resources.ApplyResources(this.toolStripSeparator7, "toolStripSeparator7");
       // 
-      // H7xPrmBMrA
+      // toolStripButton19
       // 
-      this.H7xPrmBMrA.ForeColor = System.Drawing.Color.White;
-      this.H7xPrmBMrA.Image = global::PLC.Dispensing.Properties.Resources.移动;
-      resources.ApplyResources(this.H7xPrmBMrA, "H7xPrmBMrA");
-      this.H7xPrmBMrA.Name = "H7xPrmBMrA";
-      this.H7xPrmBMrA.Click += new System.EventHandler(this.l7As5eZf3J);
+      this.toolStripButton19.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton19.Image = global::PLC.Dispensing.Properties.Resources.移动;
+      resources.ApplyResources(this.toolStripButton19, "toolStripButton19");
+      this.toolStripButton19.Name = "toolStripButton19";
+      this.toolStripButton19.Click += new System.EventHandler(this.BtnPointCurlet_Click);
       // 
-      // xfrPvUOe67
+      // toolStripButton25
       // 
-      this.xfrPvUOe67.ForeColor = System.Drawing.Color.White;
-      this.xfrPvUOe67.Image = global::PLC.Dispensing.Properties.Resources.点涂;
-      resources.ApplyResources(this.xfrPvUOe67, "xfrPvUOe67");
-      this.xfrPvUOe67.Name = "xfrPvUOe67";
-      this.xfrPvUOe67.Click += new System.EventHandler(this.Y0bsNI9IBl);
+      this.toolStripButton25.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton25.Image = global::PLC.Dispensing.Properties.Resources.点涂;
+      resources.ApplyResources(this.toolStripButton25, "toolStripButton25");
+      this.toolStripButton25.Name = "toolStripButton25";
+      this.toolStripButton25.Click += new System.EventHandler(this.BtnUpFromPointGlueToLine_Click);
       // 
-      // jwPPJedbpD
+      // toolStripButton20
       // 
-      this.jwPPJedbpD.ForeColor = System.Drawing.Color.White;
-      this.jwPPJedbpD.Image = global::PLC.Dispensing.Properties.Resources.起始点;
-      resources.ApplyResources(this.jwPPJedbpD, "jwPPJedbpD");
-      this.jwPPJedbpD.Name = "jwPPJedbpD";
-      this.jwPPJedbpD.Click += new System.EventHandler(this.Ools8yvbJT);
+      this.toolStripButton20.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton20.Image = global::PLC.Dispensing.Properties.Resources.起始点;
+      resources.ApplyResources(this.toolStripButton20, "toolStripButton20");
+      this.toolStripButton20.Name = "toolStripButton20";
+      this.toolStripButton20.Click += new System.EventHandler(this.BtnLineCurlet_Click);
       // 
-      // SxtPaEylTL
+      // toolStripButton21
       // 
-      this.SxtPaEylTL.ForeColor = System.Drawing.Color.White;
-      this.SxtPaEylTL.Image = global::PLC.Dispensing.Properties.Resources.结束点;
-      resources.ApplyResources(this.SxtPaEylTL, "SxtPaEylTL");
-      this.SxtPaEylTL.Name = "SxtPaEylTL";
-      this.SxtPaEylTL.Click += new System.EventHandler(this.hBns2fFHjg);
+      this.toolStripButton21.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton21.Image = global::PLC.Dispensing.Properties.Resources.结束点;
+      resources.ApplyResources(this.toolStripButton21, "toolStripButton21");
+      this.toolStripButton21.Name = "toolStripButton21";
+      this.toolStripButton21.Click += new System.EventHandler(this.BtnArcCurlet_Click);
       // 
-      // gK2PomqBuL
+      // toolStripButton22
       // 
-      this.gK2PomqBuL.ForeColor = System.Drawing.Color.White;
-      this.gK2PomqBuL.Image = global::PLC.Dispensing.Properties.Resources.直线;
-      resources.ApplyResources(this.gK2PomqBuL, "gK2PomqBuL");
-      this.gK2PomqBuL.Name = "gK2PomqBuL";
-      this.gK2PomqBuL.Click += new System.EventHandler(this.s2isinVlAr);
+      this.toolStripButton22.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton22.Image = global::PLC.Dispensing.Properties.Resources.直线;
+      resources.ApplyResources(this.toolStripButton22, "toolStripButton22");
+      this.toolStripButton22.Name = "toolStripButton22";
+      this.toolStripButton22.Click += new System.EventHandler(this.BtnRouterCurlet_Click);
       // 
-      // mbLPlUiXpJ
+      // toolStripButton24
       // 
-      this.mbLPlUiXpJ.ForeColor = System.Drawing.Color.White;
-      this.mbLPlUiXpJ.Image = global::PLC.Dispensing.Properties.Resources.组合直线;
-      resources.ApplyResources(this.mbLPlUiXpJ, "mbLPlUiXpJ");
-      this.mbLPlUiXpJ.Name = "mbLPlUiXpJ";
-      this.mbLPlUiXpJ.Click += new System.EventHandler(this.H3Ost3JR2M);
+      this.toolStripButton24.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton24.Image = global::PLC.Dispensing.Properties.Resources.组合直线;
+      resources.ApplyResources(this.toolStripButton24, "toolStripButton24");
+      this.toolStripButton24.Name = "toolStripButton24";
+      this.toolStripButton24.Click += new System.EventHandler(this.BtnUPNS_Click);
       // 
-      // WkBPd5G8nq
+      // toolStripButton23
       // 
-      this.WkBPd5G8nq.ForeColor = System.Drawing.Color.White;
-      this.WkBPd5G8nq.Image = global::PLC.Dispensing.Properties.Resources.转速;
-      resources.ApplyResources(this.WkBPd5G8nq, "WkBPd5G8nq");
-      this.WkBPd5G8nq.Name = "WkBPd5G8nq";
-      this.WkBPd5G8nq.Click += new System.EventHandler(this.aLKscZgTtk);
+      this.toolStripButton23.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton23.Image = global::PLC.Dispensing.Properties.Resources.转速;
+      resources.ApplyResources(this.toolStripButton23, "toolStripButton23");
+      this.toolStripButton23.Name = "toolStripButton23";
+      this.toolStripButton23.Click += new System.EventHandler(this.BtnCircleCurlet_Click);
       // 
-      // DShP8gn78B
+      // toolStripButton28
       // 
-      this.DShP8gn78B.ForeColor = System.Drawing.Color.White;
-      this.DShP8gn78B.Image = global::PLC.Dispensing.Properties.Resources.电机;
-      resources.ApplyResources(this.DShP8gn78B, "DShP8gn78B");
-      this.DShP8gn78B.Name = "DShP8gn78B";
-      this.DShP8gn78B.Click += new System.EventHandler(this.zFXsIUQu7f);
+      this.toolStripButton28.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton28.Image = global::PLC.Dispensing.Properties.Resources.电机;
+      resources.ApplyResources(this.toolStripButton28, "toolStripButton28");
+      this.toolStripButton28.Name = "toolStripButton28";
+      this.toolStripButton28.Click += new System.EventHandler(this.BtnSyringeStartChange_Click);
       // 
-      // qmuP2PIgOU
+      // toolStripButton29
       // 
-      this.qmuP2PIgOU.ForeColor = System.Drawing.Color.White;
-      this.qmuP2PIgOU.Image = global::PLC.Dispensing.Properties.Resources.输出信号;
-      resources.ApplyResources(this.qmuP2PIgOU, "qmuP2PIgOU");
-      this.qmuP2PIgOU.Name = "qmuP2PIgOU";
-      this.qmuP2PIgOU.Click += new System.EventHandler(this.qsdsuxhLEN);
+      this.toolStripButton29.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton29.Image = global::PLC.Dispensing.Properties.Resources.输出信号;
+      resources.ApplyResources(this.toolStripButton29, "toolStripButton29");
+      this.toolStripButton29.Name = "toolStripButton29";
+      this.toolStripButton29.Click += new System.EventHandler(this.BtnSyringeEndChange_Click);
       // 
-      // WFcP1mci8Q
+      // toolStripSeparator8
       // 
-      this.WFcP1mci8Q.Name = "WFcP1mci8Q";
-      resources.ApplyResources(this.WFcP1mci8Q, "WFcP1mci8Q");
+      this.toolStripSeparator8.Name = "toolStripSeparator8";
+      resources.ApplyResources(this.toolStripSeparator8, "toolStripSeparator8");
       // 
-      // LjoPuCg4JF
+      // toolStripButton33
       // 
-      this.LjoPuCg4JF.ForeColor = System.Drawing.Color.White;
-      this.LjoPuCg4JF.Image = global::PLC.Dispensing.Properties.Resources.阵列;
-      resources.ApplyResources(this.LjoPuCg4JF, "LjoPuCg4JF");
-      this.LjoPuCg4JF.Name = "LjoPuCg4JF";
-      this.LjoPuCg4JF.Click += new System.EventHandler(this.m3Vsh2vEjb);
+      this.toolStripButton33.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton33.Image = global::PLC.Dispensing.Properties.Resources.阵列;
+      resources.ApplyResources(this.toolStripButton33, "toolStripButton33");
+      this.toolStripButton33.Name = "toolStripButton33";
+      this.toolStripButton33.Click += new System.EventHandler(this.BtnCurCurletD_Click);
       // 
-      // ANVYRdmvwI
+      // toolStripButton36
       // 
-      this.ANVYRdmvwI.ForeColor = System.Drawing.Color.White;
-      this.ANVYRdmvwI.Image = global::PLC.Dispensing.Properties.Resources.阵列元素;
-      resources.ApplyResources(this.ANVYRdmvwI, "ANVYRdmvwI");
-      this.ANVYRdmvwI.Name = "ANVYRdmvwI";
-      this.ANVYRdmvwI.Click += new System.EventHandler(this.MoSsOtdQxy);
+      this.toolStripButton36.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton36.Image = global::PLC.Dispensing.Properties.Resources.阵列元素;
+      resources.ApplyResources(this.toolStripButton36, "toolStripButton36");
+      this.toolStripButton36.Name = "toolStripButton36";
+      this.toolStripButton36.Click += new System.EventHandler(this.BtnCurConnectIn_Click);
       // 
-      // SorP71k06t
+      // toolStripButton34
       // 
-      this.SorP71k06t.ForeColor = System.Drawing.Color.White;
-      this.SorP71k06t.Image = global::PLC.Dispensing.Properties.Resources.阵列结束;
-      resources.ApplyResources(this.SorP71k06t, "SorP71k06t");
-      this.SorP71k06t.Name = "SorP71k06t";
-      this.SorP71k06t.Click += new System.EventHandler(this.Jcbs3boJXH);
+      this.toolStripButton34.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton34.Image = global::PLC.Dispensing.Properties.Resources.阵列结束;
+      resources.ApplyResources(this.toolStripButton34, "toolStripButton34");
+      this.toolStripButton34.Name = "toolStripButton34";
+      this.toolStripButton34.Click += new System.EventHandler(this.BtnCurCurletAdd_Click);
       // 
-      // zfBPXiC89E
+      // toolStripSeparator9
       // 
-      this.zfBPXiC89E.Name = "zfBPXiC89E";
-      resources.ApplyResources(this.zfBPXiC89E, "zfBPXiC89E");
+      this.toolStripSeparator9.Name = "toolStripSeparator9";
+      resources.ApplyResources(this.toolStripSeparator9, "toolStripSeparator9");
       // 
-      // u2MP50UlDJ
+      // toolStripButton27
       // 
-      this.u2MP50UlDJ.ForeColor = System.Drawing.Color.White;
-      this.u2MP50UlDJ.Image = global::PLC.Dispensing.Properties.Resources.驱动;
-      resources.ApplyResources(this.u2MP50UlDJ, "u2MP50UlDJ");
-      this.u2MP50UlDJ.Name = "u2MP50UlDJ";
-      this.u2MP50UlDJ.Click += new System.EventHandler(this.WIEsL4fspQ);
+      this.toolStripButton27.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton27.Image = global::PLC.Dispensing.Properties.Resources.驱动;
+      resources.ApplyResources(this.toolStripButton27, "toolStripButton27");
+      this.toolStripButton27.Name = "toolStripButton27";
+      this.toolStripButton27.Click += new System.EventHandler(this.BtnLightOn_Click);
       // 
-      // QQYVTOqcRa
+      // tableLayoutPanel1
       // 
-      resources.ApplyResources(this.QQYVTOqcRa, "QQYVTOqcRa");
-      this.QQYVTOqcRa.Controls.Add(this.kxUVjNxgRx, 0, 0);
-      this.QQYVTOqcRa.Controls.Add(this.ueeVDyanp0, 0, 1);
-      this.QQYVTOqcRa.Name = "QQYVTOqcRa";
+      resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
+      this.tableLayoutPanel1.Controls.Add(this.toolStrip1, 0, 0);
+      this.tableLayoutPanel1.Controls.Add(this.panel1, 0, 1);
+      this.tableLayoutPanel1.Name = "tableLayoutPanel1";
       // 
-      // kxUVjNxgRx
+      // toolStrip1
       // 
-      this.kxUVjNxgRx.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
-      this.kxUVjNxgRx.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.d9XVMJwYQ1,
-            this.Vr0VUpvltv,
-            this.jCQVwwcwPT,
-            this.fKoVEcfoUs,
-            this.zT6VnHt5so,
-            this.merVmjHl0m});
-      this.kxUVjNxgRx.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.HorizontalStackWithOverflow;
-      resources.ApplyResources(this.kxUVjNxgRx, "kxUVjNxgRx");
-      this.kxUVjNxgRx.Name = "kxUVjNxgRx";
-      this.kxUVjNxgRx.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
+      this.toolStrip1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
+      this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripButton1,
+            this.toolStripButton2,
+            this.toolStripButton3,
+            this.toolStripSeparator1,
+            this.showObjectButton,
+            this.toolStripButton4});
+      this.toolStrip1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.HorizontalStackWithOverflow;
+      resources.ApplyResources(this.toolStrip1, "toolStrip1");
+      this.toolStrip1.Name = "toolStrip1";
+      this.toolStrip1.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
       // 
-      // d9XVMJwYQ1
+      // toolStripButton1
       // 
-      this.d9XVMJwYQ1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.d9XVMJwYQ1.ForeColor = System.Drawing.Color.White;
-      this.d9XVMJwYQ1.Image = global::PLC.Dispensing.Properties.Resources.打开;
-      resources.ApplyResources(this.d9XVMJwYQ1, "d9XVMJwYQ1");
-      this.d9XVMJwYQ1.Name = "d9XVMJwYQ1";
-      this.d9XVMJwYQ1.Click += new System.EventHandler(this.Kpq6kDqLt4);
+      this.toolStripButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton1.ForeColor = System.Drawing.Color.White;
+      this.toolStripButton1.Image = global::PLC.Dispensing.Properties.Resources.打开;
+      resources.ApplyResources(this.toolStripButton1, "toolStripButton1");
+      this.toolStripButton1.Name = "toolStripButton1";
+      this.toolStripButton1.Click += new System.EventHandler(this.ZoomExtentsToolStripButton_Click);
       // 
-      // Vr0VUpvltv
+      // toolStripButton2
       // 
-      this.Vr0VUpvltv.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.Vr0VUpvltv.Image = global::PLC.Dispensing.Properties.Resources.新建;
-      resources.ApplyResources(this.Vr0VUpvltv, "Vr0VUpvltv");
-      this.Vr0VUpvltv.Name = "Vr0VUpvltv";
-      this.Vr0VUpvltv.Click += new System.EventHandler(this.T0O69yqEvx);
+      this.toolStripButton2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton2.Image = global::PLC.Dispensing.Properties.Resources.新建;
+      resources.ApplyResources(this.toolStripButton2, "toolStripButton2");
+      this.toolStripButton2.Name = "toolStripButton2";
+      this.toolStripButton2.Click += new System.EventHandler(this.ZoomInToolStripButton_Click);
       // 
-      // jCQVwwcwPT
+      // toolStripButton3
       // 
-      this.jCQVwwcwPT.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.jCQVwwcwPT.Image = global::PLC.Dispensing.Properties.Resources.保存文件;
-      resources.ApplyResources(this.jCQVwwcwPT, "jCQVwwcwPT");
-      this.jCQVwwcwPT.Name = "jCQVwwcwPT";
-      this.jCQVwwcwPT.Click += new System.EventHandler(this.QR86SyRhlf);
+      this.toolStripButton3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton3.Image = global::PLC.Dispensing.Properties.Resources.保存文件;
+      resources.ApplyResources(this.toolStripButton3, "toolStripButton3");
+      this.toolStripButton3.Name = "toolStripButton3";
+      this.toolStripButton3.Click += new System.EventHandler(this.ZoomOutToolStripButton_Click);
       // 
-      // fKoVEcfoUs
+      // toolStripSeparator1
       // 
-      this.fKoVEcfoUs.Name = "fKoVEcfoUs";
-      resources.ApplyResources(this.fKoVEcfoUs, "fKoVEcfoUs");
+      this.toolStripSeparator1.Name = "toolStripSeparator1";
+      resources.ApplyResources(this.toolStripSeparator1, "toolStripSeparator1");
       // 
-      // zT6VnHt5so
+      // showObjectButton
       // 
-      this.zT6VnHt5so.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.zT6VnHt5so.ForeColor = System.Drawing.Color.White;
-      this.zT6VnHt5so.Image = global::PLC.Dispensing.Properties.Resources.删除文件;
-      resources.ApplyResources(this.zT6VnHt5so, "zT6VnHt5so");
-      this.zT6VnHt5so.Name = "zT6VnHt5so";
-      this.zT6VnHt5so.Click += new System.EventHandler(this.X046HnMSOD);
+      this.showObjectButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.showObjectButton.ForeColor = System.Drawing.Color.White;
+      this.showObjectButton.Image = global::PLC.Dispensing.Properties.Resources.删除文件;
+      resources.ApplyResources(this.showObjectButton, "showObjectButton");
+      this.showObjectButton.Name = "showObjectButton";
+      this.showObjectButton.Click += new System.EventHandler(this.ShowObjectToolStripButton_Click);
       // 
-      // merVmjHl0m
+      // toolStripButton4
       // 
-      this.merVmjHl0m.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.merVmjHl0m.Image = global::PLC.Dispensing.Properties.Resources.另存为;
-      resources.ApplyResources(this.merVmjHl0m, "merVmjHl0m");
-      this.merVmjHl0m.Name = "merVmjHl0m";
-      this.merVmjHl0m.Click += new System.EventHandler(this.g6Z6Fg7FNF);
+      this.toolStripButton4.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.toolStripButton4.Image = global::PLC.Dispensing.Properties.Resources.另存为;
+      resources.ApplyResources(this.toolStripButton4, "toolStripButton4");
+      this.toolStripButton4.Name = "toolStripButton4";
+      this.toolStripButton4.Click += new System.EventHandler(this.CurveToolStripButton_Click);
       // 
-      // ueeVDyanp0
+      // panel1
       // 
-      this.ueeVDyanp0.Controls.Add(this.pJmPUcL1wa);
-      resources.ApplyResources(this.ueeVDyanp0, "ueeVDyanp0");
-      this.ueeVDyanp0.Name = "ueeVDyanp0";
+      this.panel1.Controls.Add(this.elementHost1);
+      resources.ApplyResources(this.panel1, "panel1");
+      this.panel1.Name = "panel1";
       // 
-      // pJmPUcL1wa
+      // elementHost1
       // 
-      this.pJmPUcL1wa.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
-      resources.ApplyResources(this.pJmPUcL1wa, "pJmPUcL1wa");
-      this.pJmPUcL1wa.Name = "pJmPUcL1wa";
-      this.pJmPUcL1wa.Child = null;
+      this.elementHost1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
+      resources.ApplyResources(this.elementHost1, "elementHost1");
+      this.elementHost1.Name = "elementHost1";
+      this.elementHost1.Child = null;
       // 
-      // IQHYwg4DvQ
+      // toolStripSeparator13
       // 
-      this.IQHYwg4DvQ.Name = "IQHYwg4DvQ";
-      resources.ApplyResources(this.IQHYwg4DvQ, "IQHYwg4DvQ");
+      this.toolStripSeparator13.Name = "toolStripSeparator13";
+      resources.ApplyResources(this.toolStripSeparator13, "toolStripSeparator13");
       // 
-      // bYhP467dg4
+      // statusStrip1
       // 
-      this.bYhP467dg4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
-      resources.ApplyResources(this.bYhP467dg4, "bYhP467dg4");
-      this.bYhP467dg4.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.K0XPhx5HQO,
-            this.VkuPOLXkmO,
-            this.da9YaOuNeN});
-      this.bYhP467dg4.Name = "bYhP467dg4";
+      this.statusStrip1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
+      resources.ApplyResources(this.statusStrip1, "statusStrip1");
+      this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripStatusLabel1,
+            this.toolStripStatusLabel2,
+            this.toolStripStatusLabel3});
+      this.statusStrip1.Name = "statusStrip1";
       // 
-      // K0XPhx5HQO
+      // toolStripStatusLabel1
       // 
-      this.K0XPhx5HQO.ForeColor = System.Drawing.Color.White;
-      this.K0XPhx5HQO.Name = "K0XPhx5HQO";
-      resources.ApplyResources(this.K0XPhx5HQO, "K0XPhx5HQO");
-      this.K0XPhx5HQO.DoubleClick += new System.EventHandler(this.MD2p7nwggq);
+      this.toolStripStatusLabel1.ForeColor = System.Drawing.Color.White;
+      this.toolStripStatusLabel1.Name = "toolStripStatusLabel1";
+      resources.ApplyResources(this.toolStripStatusLabel1, "toolStripStatusLabel1");
+      this.toolStripStatusLabel1.DoubleClick += new System.EventHandler(this.ExpandAll_Click);
       // 
-      // VkuPOLXkmO
+      // toolStripStatusLabel2
       // 
-      this.VkuPOLXkmO.ForeColor = System.Drawing.Color.White;
-      this.VkuPOLXkmO.Margin = new System.Windows.Forms.Padding(50, 3, 0, 2);
-      this.VkuPOLXkmO.Name = "VkuPOLXkmO";
-      resources.ApplyResources(this.VkuPOLXkmO, "VkuPOLXkmO");
+      this.toolStripStatusLabel2.ForeColor = System.Drawing.Color.White;
+      this.toolStripStatusLabel2.Margin = new System.Windows.Forms.Padding(50, 3, 0, 2);
+      this.toolStripStatusLabel2.Name = "toolStripStatusLabel2";
+      resources.ApplyResources(this.toolStripStatusLabel2, "toolStripStatusLabel2");
       // 
-      // da9YaOuNeN
+      // toolStripStatusLabel3
       // 
-      this.da9YaOuNeN.ForeColor = System.Drawing.Color.White;
-      this.da9YaOuNeN.Margin = new System.Windows.Forms.Padding(50, 3, 0, 2);
-      this.da9YaOuNeN.Name = "da9YaOuNeN";
-      resources.ApplyResources(this.da9YaOuNeN, "da9YaOuNeN");
+      this.toolStripStatusLabel3.ForeColor = System.Drawing.Color.White;
+      this.toolStripStatusLabel3.Margin = new System.Windows.Forms.Padding(50, 3, 0, 2);
+      this.toolStripStatusLabel3.Name = "toolStripStatusLabel3";
+      resources.ApplyResources(this.toolStripStatusLabel3, "toolStripStatusLabel3");
       // 
-      // N40V4o0xpk
+      // timer1
       // 
-      this.N40V4o0xpk.Tick += new System.EventHandler(this.jyCpq4I5Be);
+      this.timer1.Tick += new System.EventHandler(this.RefreshTimer_Tick);
       // 
-      // HpKVhF5UFD
+      // timer2
       // 
-      this.HpKVhF5UFD.Tick += new System.EventHandler(this.LwDp92GnUn);
+      this.timer2.Tick += new System.EventHandler(this.m_RefreshTimer_Tick);
       // 
-      // vjtPRC7788
+      // timer3
       // 
-      this.vjtPRC7788.Tick += new System.EventHandler(this.OUepSTdTHJ);
+      this.timer3.Tick += new System.EventHandler(this.m_RefreshTreeNodesTimer_Tick);
       // 
-      // oBHP9gtf58
+      // timer4
       // 
-      this.oBHP9gtf58.Interval = 50;
-      this.oBHP9gtf58.Tick += new System.EventHandler(this.TAopZo2Wo4);
+      this.timer4.Interval = 50;
+      this.timer4.Tick += new System.EventHandler(this.Timer_Tick);
       // 
       // DisEdit
       // 
       resources.ApplyResources(this, "$this");
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-      this.Controls.Add(this.bYhP467dg4);
+      this.Controls.Add(this.statusStrip1);
       this.Controls.Add(this.splitContainerEx1);
       this.DoubleBuffered = true;
       this.Name = "DisEdit";
-      this.Load += new System.EventHandler(this.YmVptmlQ4s);
-      this.Disposed += new System.EventHandler(this.FgHpuHYNhE);
+      this.Load += new System.EventHandler(this.DisEdit_Load);
+      this.Disposed += new System.EventHandler(this.CollapseAll_Click);
       this.splitContainerEx1.Panel1.ResumeLayout(false);
       this.splitContainerEx1.Panel2.ResumeLayout(false);
       ((System.ComponentModel.ISupportInitialize)(this.splitContainerEx1)).EndInit();
       this.splitContainerEx1.ResumeLayout(false);
-      this.U8HPWsH6S4.ResumeLayout(false);
-      this.U8HPWsH6S4.PerformLayout();
-      this.dWCPCXn0gP.ResumeLayout(false);
-      this.dWCPCXn0gP.PerformLayout();
-      this.gcsPwcecmO.ResumeLayout(false);
-      this.gcsPwcecmO.PerformLayout();
+      this.tableLayoutPanel2.ResumeLayout(false);
+      this.tableLayoutPanel2.PerformLayout();
+      this.toolStrip2.ResumeLayout(false);
+      this.toolStrip2.PerformLayout();
+      this.toolStrip3.ResumeLayout(false);
+      this.toolStrip3.PerformLayout();
       ((System.ComponentModel.ISupportInitialize)(this.treeView1)).EndInit();
-      this.OZ3VO558Rl.ResumeLayout(false);
+      this.contextMenuStrip1.ResumeLayout(false);
       this.toolStrip5.ResumeLayout(false);
       this.toolStrip5.PerformLayout();
-      this.QQYVTOqcRa.ResumeLayout(false);
-      this.QQYVTOqcRa.PerformLayout();
-      this.kxUVjNxgRx.ResumeLayout(false);
-      this.kxUVjNxgRx.PerformLayout();
-      this.ueeVDyanp0.ResumeLayout(false);
-      this.bYhP467dg4.ResumeLayout(false);
-      this.bYhP467dg4.PerformLayout();
+      this.tableLayoutPanel1.ResumeLayout(false);
+      this.tableLayoutPanel1.PerformLayout();
+      this.toolStrip1.ResumeLayout(false);
+      this.toolStrip1.PerformLayout();
+      this.panel1.ResumeLayout(false);
+      this.statusStrip1.ResumeLayout(false);
+      this.statusStrip1.PerformLayout();
       this.ResumeLayout(false);
       this.PerformLayout();
 

@@ -10,10 +10,6 @@ using BrightIdeasSoftware;
 using PLC.Control;
 using PLC.YKM;
 using System.Windows.Media.Media3D;
-using Garretor.Motion.TrajectoryPlanning;
-using Detecte = T3.Industry.Vision.Algorithm.FlywheelInstallation.Detecte;
-using netDxf.Entities;
-using Line = netDxf.Entities.Line;
 
 namespace PLC.Dispensing
 {
@@ -44,7 +40,7 @@ namespace PLC.Dispensing
                     // Snapshot the current locations before any value below is touched, so the
                     // saved state is the pre-batch program; moving this after the loops would
                     // capture already shifted positions.
-                    SaveOldLocs(treeView1);
+                    RecordUndo(treeView1);
 
                     // The option is read once and applies to every element type below; each type
                     // only reacts to the options its switch lists.
@@ -529,10 +525,10 @@ namespace PLC.Dispensing
                     // The log records who made the change, on which item, which option and the
                     // value, so a batch shift can be traced and reversed by hand with the opposite
                     // value.
-                    Main.Base.AddLog(string.Format("操作员{0}完成对胶点{1}的{2}批量修改,修改值:{3}", Main.Base.LoginName,LogName, option, frm.Value));
+                    Base.AddLog(string.Format("操作员{0}完成对胶点{1}的{2}批量修改,修改值:{3}", Base.LoginName,LogName, option, frm.Value));
                     // The confirmation is shown in Chinese only when that is the system language;
                     // every other setting gets the English text.
-                    if (Main.Language.SysLanguage == Main.Language.LanguageEnum.CH)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                         MessageBox.Show(this.FindForm(), "批量修改完成", "提示");
                     else
                         MessageBox.Show(this.FindForm(), "Batch modification completed", "Tip");

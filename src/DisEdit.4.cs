@@ -17,10 +17,10 @@ namespace PLC.Dispensing
             {
                 if (System.Windows.Forms.MessageBox.Show(this.FindForm(), "是否確定使用預設值還原?", "", System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
                 {
-                    // Steps 18 to 21 run in this order: WIjpJRpMhi, then bxgpKmd9Ob with the
+                    // Steps 18 to 21 run in this order: RecordUndo, then UpdateProcessByType with the
                     // current Auto_Type, then the write, then the read.
-                    WIjpJRpMhi(this.treeView1);
-                    bxgpKmd9Ob(this.treeView1, this.Auto_Type);
+                    RecordUndo(this.treeView1);
+                    UpdateProcessByType(this.treeView1, this.Auto_Type);
                     // Write the restored tree first, then read it back, so the view shows what was
                     // stored rather than the in-memory defaults.
                     Write_db();
@@ -30,8 +30,8 @@ namespace PLC.Dispensing
             }
             else if (System.Windows.Forms.MessageBox.Show(this.FindForm(), "Restore to default ?", "", System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
             {
-                WIjpJRpMhi(this.treeView1);
-                bxgpKmd9Ob(this.treeView1, this.Auto_Type);
+                RecordUndo(this.treeView1);
+                UpdateProcessByType(this.treeView1, this.Auto_Type);
                 Write_db();
                 Read_db();
                 System.Windows.Forms.MessageBox.Show(this.FindForm(), "Restore complete", "");
@@ -47,10 +47,10 @@ namespace PLC.Dispensing
             if (System.Windows.Forms.MessageBox.Show(this.FindForm(), "確定刪除?") != System.Windows.Forms.DialogResult.OK)
                 return;
             TreeListNode node = (TreeListNode)this.treeView1.SelectedObjects[0];
-            WIjpJRpMhi(this.treeView1);
-            // The node is removed from the Nodes collection reached through its cwMjOEvRIL member,
+            RecordUndo(this.treeView1);
+            // The node is removed from the Nodes collection reached through its parentNode field,
             // not from the tree control.
-            node.cwMjOEvRIL.Nodes.Remove(node);
+            node.parentNode.Nodes.Remove(node);
             // The deletion is written at once. There is no read-back, so the tree stays as edited.
             Write_db();
         }
@@ -64,7 +64,7 @@ namespace PLC.Dispensing
             if (System.Windows.Forms.MessageBox.Show(this.FindForm(), "確定新增 ? ") != System.Windows.Forms.DialogResult.OK)
                 return;
             TreeListNode node = (TreeListNode)this.treeView1.SelectedObjects[0];
-            WIjpJRpMhi(this.treeView1);
+            RecordUndo(this.treeView1);
             // The new dot gets the current child count as its index. With three children it gets 3
             // and is appended last.
             node.Nodes.Add(Dis.NewPositionDot(node.Nodes.Count));
@@ -82,12 +82,12 @@ namespace PLC.Dispensing
             // defaults moves it into a later branch, or none at all.
             if (node.Name == "ModeTable_TableX" || node.Name == "ModeTable_TableY" || node.Name == "ModeTable_TableY2" || node.Name == "ModeTable_CamPos" || node.Name == "ModeTable_CamPos_Z" || node.Name == "UVMoveTablePos" || node.Name == "UVMoveTablePos_Z" || node.Name == "UVWaitPos")
             {
-                // Every handler here that changes the tree calls WIjpJRpMhi on the tree before the
+                // Every handler here that changes the tree calls RecordUndo on the tree before the
                 // change.
-                WIjpJRpMhi(this.treeView1);
+                RecordUndo(this.treeView1);
                 switch (Dis.Mode)
                 {
-                    case PLC.DispensingEx.DispensingEx.TableMode.TableXY:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XY:
                         // A taught value is stored relative to the origin rather than as a raw
                         // axis reading. For example, axis X at 120.5 with origin X at 20.0 stores
                         // 100.5.
@@ -110,9 +110,9 @@ namespace PLC.Dispensing
                         this.treeView1.OnNodeValueChanged(node.Nodes[1]);
                         this.treeView1.OnNodeValueChanged(node.Nodes[2]);
                         break;
-                    case PLC.DispensingEx.DispensingEx.TableMode.HLM_XY:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZBC:
                         // The HLM modes take the point from Axis_to_Coord instead of subtracting
-                        // the origin from each axis. Here HLM_XY fills five children (X, Y, Z, B,
+                        // the origin from each axis. Here XYZBC fills five children (X, Y, Z, B,
                         // C), so the node needs at least five children.
                         var coordXY = Dis.Axis_to_Coord();
                         node.Nodes[0].Value = coordXY.Position.X;
@@ -127,13 +127,13 @@ namespace PLC.Dispensing
                         this.treeView1.OnNodeValueChanged(node.Nodes[3]);
                         this.treeView1.OnNodeValueChanged(node.Nodes[4]);
                         break;
-                    case PLC.DispensingEx.DispensingEx.TableMode.HLM_XYZ:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZABC:
                         var coordXYZ = Dis.Axis_to_Coord();
                         node.Nodes[0].Value = coordXYZ.Position.X;
                         node.Nodes[1].Value = coordXYZ.Position.Y;
                         node.Nodes[2].Value = coordXYZ.Position.Z;
-                        // HLM_XYZ also writes A, so nodes 3 to 5 hold A, B and C. A node under
-                        // this mode needs six children, while under HLM_XY child 3 holds B.
+                        // XYZABC also writes A, so nodes 3 to 5 hold A, B and C. A node under
+                        // this mode needs six children, while under XYZBC child 3 holds B.
                         node.Nodes[3].Value = coordXYZ.A;
                         node.Nodes[4].Value = coordXYZ.B;
                         node.Nodes[5].Value = coordXYZ.C;
@@ -149,10 +149,10 @@ namespace PLC.Dispensing
             }
             else if (node.Parent.Name == "ModeTable_TableX" || node.Name == "ProductHoldOnPos")
             {
-                WIjpJRpMhi(this.treeView1);
+                RecordUndo(this.treeView1);
                 switch (Dis.Mode)
                 {
-                    case PLC.DispensingEx.DispensingEx.TableMode.TableXY:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XY:
                         node.Nodes[0].Value = Dis.AxisX.Position - (*Dis.OriginPos).X;
                         node.Nodes[1].Value = Dis.AxisY.Position - (*Dis.OriginPos).Y;
                         this.treeView1.RefreshObjects(node.Nodes);
@@ -168,7 +168,7 @@ namespace PLC.Dispensing
                         this.treeView1.OnNodeValueChanged(node.Nodes[1]);
                         this.treeView1.OnNodeValueChanged(node.Nodes[2]);
                         break;
-                    case PLC.DispensingEx.DispensingEx.TableMode.HLM_XY:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZBC:
                         var coordXY = Dis.Axis_to_Coord();
                         // In this branch the HLM modes write only X, Y and Z, never the A, B or C
                         // angles.
@@ -180,7 +180,7 @@ namespace PLC.Dispensing
                         this.treeView1.OnNodeValueChanged(node.Nodes[1]);
                         this.treeView1.OnNodeValueChanged(node.Nodes[2]);
                         break;
-                    case PLC.DispensingEx.DispensingEx.TableMode.HLM_XYZ:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZABC:
                         var coordXYZ = Dis.Axis_to_Coord();
                         node.Nodes[0].Value = coordXYZ.Position.X;
                         node.Nodes[1].Value = coordXYZ.Position.Y;
@@ -194,10 +194,10 @@ namespace PLC.Dispensing
             }
             else if (node.Parent.Name == "ModeTable_CamPos" && node.Name == "ModeTable_TableXY")
             {
-                WIjpJRpMhi(this.treeView1);
+                RecordUndo(this.treeView1);
                 switch (Dis.Mode)
                 {
-                    case PLC.DispensingEx.DispensingEx.TableMode.TableXY:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XY:
                         node.Nodes[0].Value = Dis.AxisX.Position - (*Dis.OriginPos).X;
                         node.Nodes[1].Value = Dis.AxisY.Position - (*Dis.OriginPos).Y;
                         this.treeView1.RefreshObjects(node.Nodes);
@@ -213,7 +213,7 @@ namespace PLC.Dispensing
                         this.treeView1.OnNodeValueChanged(node.Nodes[1]);
                         this.treeView1.OnNodeValueChanged(node.Nodes[2]);
                         break;
-                    case PLC.DispensingEx.DispensingEx.TableMode.HLM_XY:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZBC:
                         var coordXY = Dis.Axis_to_Coord();
                         node.Nodes[0].Value = coordXY.Position.X;
                         node.Nodes[1].Value = coordXY.Position.Y;
@@ -223,7 +223,7 @@ namespace PLC.Dispensing
                         this.treeView1.OnNodeValueChanged(node.Nodes[1]);
                         this.treeView1.OnNodeValueChanged(node.Nodes[2]);
                         break;
-                    case PLC.DispensingEx.DispensingEx.TableMode.HLM_XYZ:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZABC:
                         var coordXYZ = Dis.Axis_to_Coord();
                         node.Nodes[0].Value = coordXYZ.Position.X;
                         node.Nodes[1].Value = coordXYZ.Position.Y;
@@ -237,10 +237,10 @@ namespace PLC.Dispensing
             }
             else if (node.Parent.Name == "ModeTable_CamPos_Z" && node.Name == "ModeTable_TableXY_Start")
             {
-                WIjpJRpMhi(this.treeView1);
+                RecordUndo(this.treeView1);
                 switch (Dis.Mode)
                 {
-                    case PLC.DispensingEx.DispensingEx.TableMode.TableXY:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XY:
                         node.Nodes[0].Value = Dis.AxisX.Position - (*Dis.OriginPos).X;
                         node.Nodes[1].Value = Dis.AxisY.Position - (*Dis.OriginPos).Y;
                         this.treeView1.RefreshObjects(node.Nodes);
@@ -256,7 +256,7 @@ namespace PLC.Dispensing
                         this.treeView1.OnNodeValueChanged(node.Nodes[0]);
                         this.treeView1.OnNodeValueChanged(node.Nodes[1]);
                         break;
-                    case PLC.DispensingEx.DispensingEx.TableMode.HLM_XY:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZBC:
                         var coordXY = Dis.Axis_to_Coord();
                         node.Nodes[0].Value = coordXY.Position.X;
                         node.Nodes[1].Value = coordXY.Position.Y;
@@ -264,7 +264,7 @@ namespace PLC.Dispensing
                         this.treeView1.OnNodeValueChanged(node.Nodes[0]);
                         this.treeView1.OnNodeValueChanged(node.Nodes[1]);
                         break;
-                    case PLC.DispensingEx.DispensingEx.TableMode.HLM_XYZ:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZABC:
                         var coordXYZ = Dis.Axis_to_Coord();
                         node.Nodes[0].Value = coordXYZ.Position.X;
                         node.Nodes[1].Value = coordXYZ.Position.Y;
@@ -276,12 +276,12 @@ namespace PLC.Dispensing
             }
             else if (node.Parent.Name == "UVMoveTablePos_LXY" && (node.Name == "UVMoveTablePos_LXY_Start" || node.Name == "UVMoveTablePos_LXY_Pos1" || node.Name == "UVMoveTablePos_LXY_Pos2"))
             {
-                WIjpJRpMhi(this.treeView1);
+                RecordUndo(this.treeView1);
                 switch (Dis.Mode)
                 {
                     // Both table modes share one case and teach X and Y relative to the origin.
                     // The two HLM modes below share the other case.
-                    case PLC.DispensingEx.DispensingEx.TableMode.TableXY:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XY:
                     case PLC.DispensingEx.DispensingEx.TableMode.XYZ:
                         node.Nodes[0].Value = Dis.AxisX.Position - (*Dis.OriginPos).X;
                         node.Nodes[1].Value = Dis.AxisY.Position - (*Dis.OriginPos).Y;
@@ -289,8 +289,8 @@ namespace PLC.Dispensing
                         this.treeView1.OnNodeValueChanged(node.Nodes[0]);
                         this.treeView1.OnNodeValueChanged(node.Nodes[1]);
                         break;
-                    case PLC.DispensingEx.DispensingEx.TableMode.HLM_XY:
-                    case PLC.DispensingEx.DispensingEx.TableMode.HLM_XYZ:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZBC:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZABC:
                         var coord = Dis.Axis_to_Coord();
                         node.Nodes[0].Value = coord.Position.X;
                         node.Nodes[1].Value = coord.Position.Y;
@@ -302,10 +302,10 @@ namespace PLC.Dispensing
             }
             else if (node.Parent.Name == "ModeTable_TableY" && node.Nodes.Count > 0)
             {
-                WIjpJRpMhi(this.treeView1);
+                RecordUndo(this.treeView1);
                 switch (Dis.Mode)
                 {
-                    case PLC.DispensingEx.DispensingEx.TableMode.TableXY:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XY:
                         node.Nodes[0].Value = Dis.AxisX.Position - (*Dis.OriginPos).X;
                         node.Nodes[1].Value = Dis.AxisY.Position - (*Dis.OriginPos).Y;
                         this.treeView1.RefreshObjects(node.Nodes);
@@ -320,8 +320,8 @@ namespace PLC.Dispensing
                         this.treeView1.OnNodeValueChanged(node.Nodes[0]);
                         this.treeView1.OnNodeValueChanged(node.Nodes[1]);
                         break;
-                    case PLC.DispensingEx.DispensingEx.TableMode.HLM_XY:
-                    case PLC.DispensingEx.DispensingEx.TableMode.HLM_XYZ:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZBC:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZABC:
                         var coord = Dis.Axis_to_Coord();
                         node.Nodes[0].Value = coord.Position.X;
                         node.Nodes[1].Value = coord.Position.Y;
@@ -357,8 +357,8 @@ namespace PLC.Dispensing
                             {
                                 // The menu is shown before its drop-down is opened, so the
                                 // drop-down opens from a visible menu.
-                                this.OZ3VO558Rl.Show();
-                                this.fw5V317GTc.ShowDropDown();
+                                this.contextMenuStrip1.Show();
+                                this.toolStripMenuItem1.ShowDropDown();
                                 break;
                             }
 
@@ -366,29 +366,29 @@ namespace PLC.Dispensing
                             {
                                 // Each shortcut runs only while its menu item is enabled, so the
                                 // keyboard follows the same availability rules as the menu.
-                                if (this.YdpPTTwTtF.Enabled)
-                                    w2Cp5VWqtk();
+                                if (this.toolStripButton11.Enabled)
+                                    CutNodes();
                                 break;
                             }
 
                         case System.Windows.Forms.Keys.C:
                             {
-                                if (this.KlLPQkCvYr.Enabled)
-                                    dCnpgTcnGx();
+                                if (this.toolStripButton10.Enabled)
+                                    BtnTreeCopy_Click();
                                 break;
                             }
 
                         case System.Windows.Forms.Keys.V:
                             {
-                                if (this.CINPj8VOqp.Enabled)
-                                    vtyp8P84i0();
+                                if (this.toolStripButton12.Enabled)
+                                    PasteAll();
                                 break;
                             }
 
                         case System.Windows.Forms.Keys.Z:
                             {
-                                if (this.RwhPMKfG9C.Enabled)
-                                    HUHpv1J3rd();
+                                if (this.toolStripButton13.Enabled)
+                                    PasteNodes();
                                 break;
                             }
 
@@ -396,15 +396,15 @@ namespace PLC.Dispensing
                             {
                                 // The U and R shortcuts pass the tree itself, while the X, C, V
                                 // and Z shortcuts take no argument.
-                                if (this.VKIPVg89DG.Enabled)
-                                    Yf8pa1ZMyl(this.treeView1);
+                                if (this.toolStripButton7.Enabled)
+                                    UndoEdit(this.treeView1);
                                 break;
                             }
 
                         case System.Windows.Forms.Keys.R:
                             {
-                                if (this.cGmPPTTGOB.Enabled)
-                                    ERupoNZeh0(this.treeView1);
+                                if (this.toolStripButton8.Enabled)
+                                    RedoEdit(this.treeView1);
                                 break;
                             }
                     }
@@ -417,23 +417,23 @@ namespace PLC.Dispensing
                     {
                         case System.Windows.Forms.Keys.Up:
                             {
-                                if (this.pS3P6r0QLq.Enabled)
-                                    bm8pclkMvH();
+                                if (this.toolStripButton5.Enabled)
+                                    BtnUp_Click();
                                 break;
                             }
 
                         case System.Windows.Forms.Keys.Down:
                             {
-                                if (this.h4NPpdWJX0.Enabled)
-                                    f91pI3mxrv();
+                                if (this.toolStripButton6.Enabled)
+                                    BtnDown_Click();
                                 break;
                             }
                     }
                 }
                 else if (i.KeyCode == System.Windows.Forms.Keys.Delete)
                 {
-                    if (this.vP1PY61GbU.Enabled)
-                        wjtp27OolZ();
+                    if (this.toolStripButton9.Enabled)
+                        DeleteStep();
                 }
             }
         }

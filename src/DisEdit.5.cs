@@ -1,6 +1,6 @@
 using PLC.Data;
-using static PLC.Data.Main;
-using static PLC.Data.Main.BaseStructure;
+using PLC.Data.Main;
+using PLC.Data.Main.BaseStructure;
 using static PLC.Data.Panle;
 using PLC.YKM;
 using System;

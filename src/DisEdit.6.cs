@@ -90,15 +90,15 @@ namespace PLC.Dispensing
 					TreeListNode node = ((global::BrightIdeasSoftware.ObjectListView)treeView1).SelectedObjects[0] as TreeListNode;
 					if (node != null)
 					{
-						if (node.Level == 3 && node.cwMjOEvRIL.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(13296))
+						if (node.Level == 3 && node.parentNode.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(13296))
 						{
 							return node.Index;
 						}
-						if (node.Level == 2 && node.cwMjOEvRIL.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(9870) && (node.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(9820) || node.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(9834)))
+						if (node.Level == 2 && node.parentNode.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(9870) && (node.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(9820) || node.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(9834)))
 						{
 							return node.Index;
 						}
-						if (node.Level == 2 && node.cwMjOEvRIL.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(12544) && node.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(13268))
+						if (node.Level == 2 && node.parentNode.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(12544) && node.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(13268))
 						{
 							return 1;
 						}
@@ -106,7 +106,7 @@ namespace PLC.Dispensing
 						{
 							return 0;
 						}
-						if (node.Level == 2 && node.cwMjOEvRIL.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(12564) && node.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(13280))
+						if (node.Level == 2 && node.parentNode.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(12564) && node.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(13280))
 						{
 							return 1;
 						}
@@ -116,7 +116,7 @@ namespace PLC.Dispensing
 						}
 						// This kind of node is counted from its ninth sibling, so index 8 maps to
 						// 0.
-						if (node.Level == 2 && node.cwMjOEvRIL.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(4316))
+						if (node.Level == 2 && node.parentNode.Name == H4goR4giS4n2OdKNTZ.oEjdprn7wu(4316))
 						{
 							return node.Index - 8;
 						}
@@ -141,7 +141,7 @@ namespace PLC.Dispensing
 				}
 				List<Dis_row> rows = Dispensing.Dis_db.Find(PLC.Data.PLC.CurrentID, Dis.GroupIndex, (int)Dis.EditNum);
 				treeView1.Nodes.Clear();
-				treeView1.Nodes.Add(new TreeListNode(PLC.Data.PLC.CurrentID.ToString(), H4goR4giS4n2OdKNTZ.oEjdprn7wu(3804) + PLC.Data.PLC.CurrentID + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3830) + Dis.GroupIndex + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3850) + Dis.EditNum + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3868), PLC.DispensingEx.DispensingEx.OperationType.Standard));
+				treeView1.Nodes.Add(new TreeListNode(PLC.Data.PLC.CurrentID.ToString(), H4goR4giS4n2OdKNTZ.oEjdprn7wu(3804) + PLC.Data.PLC.CurrentID + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3830) + Dis.GroupIndex + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3850) + Dis.EditNum + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3868), PLC.DispensingEx.DispensingEx.OperationType.None));
 				treeView1.ExpandAll();
 				if (rows.Count > 0)
 				{
@@ -162,10 +162,10 @@ namespace PLC.Dispensing
 				Dis.DYMQwQHyg2.Clear();
 				Dis.Cu9QEfHK49.Clear();
 				treeView1.Expand(treeView1.Nodes[0]);
-				cGmPPTTGOB.Enabled = Dis.Cu9QEfHK49.Count > 0;
-				VKIPVg89DG.Enabled = Dis.DYMQwQHyg2.Count > 0;
-				DsPVFlgZTX.Enabled = cGmPPTTGOB.Enabled;
-				n2yVHVgPe3.Enabled = VKIPVg89DG.Enabled;
+				toolStripButton8.Enabled = Dis.Cu9QEfHK49.Count > 0;
+				toolStripButton7.Enabled = Dis.DYMQwQHyg2.Count > 0;
+				toolStripMenuItem30.Enabled = toolStripButton8.Enabled;
+				toolStripMenuItem29.Enabled = toolStripButton7.Enabled;
 			}
 			catch (Exception ex)
 			{
@@ -351,10 +351,10 @@ namespace PLC.Dispensing
 				Dis.DYMQwQHyg2.RemoveAt(0);
 			}
 			Dis.Cu9QEfHK49.Clear();
-			cGmPPTTGOB.Enabled = Dis.Cu9QEfHK49.Count > 0;
-			VKIPVg89DG.Enabled = Dis.DYMQwQHyg2.Count > 0;
-			DsPVFlgZTX.Enabled = cGmPPTTGOB.Enabled;
-			n2yVHVgPe3.Enabled = VKIPVg89DG.Enabled;
+			toolStripButton8.Enabled = Dis.Cu9QEfHK49.Count > 0;
+			toolStripButton7.Enabled = Dis.DYMQwQHyg2.Count > 0;
+			toolStripMenuItem30.Enabled = toolStripButton8.Enabled;
+			toolStripMenuItem29.Enabled = toolStripButton7.Enabled;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -378,10 +378,10 @@ namespace PLC.Dispensing
 				Base.AddLog(Base.LoginName + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3874) + LogName + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3880) + treeView1.Nodes[0].Name);
 				treeView1.OnNodeValueChanged(null);
 			}
-			cGmPPTTGOB.Enabled = Dis.Cu9QEfHK49.Count > 0;
-			VKIPVg89DG.Enabled = Dis.DYMQwQHyg2.Count > 0;
-			DsPVFlgZTX.Enabled = cGmPPTTGOB.Enabled;
-			n2yVHVgPe3.Enabled = VKIPVg89DG.Enabled;
+			toolStripButton8.Enabled = Dis.Cu9QEfHK49.Count > 0;
+			toolStripButton7.Enabled = Dis.DYMQwQHyg2.Count > 0;
+			toolStripMenuItem30.Enabled = toolStripButton8.Enabled;
+			toolStripMenuItem29.Enabled = toolStripButton7.Enabled;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -402,10 +402,10 @@ namespace PLC.Dispensing
 				Base.AddLog(Base.LoginName + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3874) + LogName + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3902) + treeView1.Nodes[0].Name);
 				treeView1.OnNodeValueChanged(null);
 			}
-			cGmPPTTGOB.Enabled = Dis.Cu9QEfHK49.Count > 0;
-			VKIPVg89DG.Enabled = Dis.DYMQwQHyg2.Count > 0;
-			DsPVFlgZTX.Enabled = cGmPPTTGOB.Enabled;
-			n2yVHVgPe3.Enabled = VKIPVg89DG.Enabled;
+			toolStripButton8.Enabled = Dis.Cu9QEfHK49.Count > 0;
+			toolStripButton7.Enabled = Dis.DYMQwQHyg2.Count > 0;
+			toolStripMenuItem30.Enabled = toolStripButton8.Enabled;
+			toolStripMenuItem29.Enabled = toolStripButton7.Enabled;
 		}
 	}
 }

@@ -16,28 +16,28 @@ namespace PLC.Dispensing
         /// Teach coordinates are live axis positions taken relative to the work origin, read again
         /// on every access. For example, axis X at 120.5 with origin X at 20.5 gives 100.0.
         /// </summary>
-        private double TeachX => Dis.AxisX.Position - Dis.OriginPos.X;
+        private unsafe double TeachX => Dis.AxisX.Position - Dis.OriginPos->X;
 
         /// <summary>
         /// Y follows the same rule as X: axis position minus origin Y, with no other offset.
         /// </summary>
-        private double TeachY => Dis.AxisY.Position - Dis.OriginPos.Y;
+        private unsafe double TeachY => Dis.AxisY.Position - Dis.OriginPos->Y;
 
         /// <summary>
         /// Unlike X and Y, Z also subtracts CamPos_Z. For example, axis Z 50 minus origin Z 10
         /// minus CamPos_Z 5 gives 35. Every taught Z in XY/XYZ modes goes through here, so changing
         /// this offset shifts all of them.
         /// </summary>
-        private double TeachZ => Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.CamPos_Z;
+        private unsafe double TeachZ => Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.CamPos_Z;
 
         /// <summary>
         /// Appends the node as the last child of the first top-level tree node and writes one
         /// operator log line for it. Nodes[0] must exist: on an empty tree the indexer throws, so
         /// the node is never added and nothing is logged.
         /// </summary>
-        private void AddProgramNode(TreeNode node)
+        private void AddProgramNode(TreeListNode node)
         {
-            TreeNode root = treeView1.Nodes[0];
+            TreeListNode root = treeView1.Nodes[0];
             root.Nodes.Add(node);
             // The node was just appended, so its index is Count - 1. The log line reads
             // Nodes[index] rather than the argument, so it records the node as it sits in the
@@ -53,7 +53,7 @@ namespace PLC.Dispensing
         /// point-type commands, and appends it to the program. Each case returns straight after
         /// adding, so exactly one node and one log line are produced per call. For point types, the
         /// table mode chooses the source: XY and XYZ use the origin-relative Teach values, while
-        /// SixAxis and Scara take Axis_to_Coord as returned, with no origin subtraction here. Any
+        /// XYZABC and XYZBC take Axis_to_Coord as returned, with no origin subtraction here. Any
         /// other mode leaves the coordinates at whatever Init set.
         /// </summary>
         private void AddCommand(DJ_Type type)
@@ -66,9 +66,9 @@ namespace PLC.Dispensing
                         // call as written when copying a case.
                         Dispensing.DJ_Init cmd = default(Dispensing.DJ_Init);
                         cmd.Init(Dis);
-                        // PrepareTree runs before every AddProgramNode, so the tree is prepared
+                        // RecordUndo runs before every AddProgramNode, so the undo snapshot is taken
                         // before the node is appended and its index is read.
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -76,7 +76,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_SetMoveSelect cmd = default(Dispensing.DJ_SetMoveSelect);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -96,8 +96,8 @@ namespace PLC.Dispensing
                                 cmd.Y = TeachY;
                                 cmd.Z = TeachZ;
                                 break;
-                            case TableMode.SixAxis:
-                            case TableMode.Scara:
+                            case TableMode.XYZABC:
+                            case TableMode.XYZBC:
                                 // Axis_to_Coord is called once, so X, Y, Z and A, B, C all come
                                 // from the same reading.
                                 Dispensing.DJ_Position pos = Dis.Axis_to_Coord();
@@ -109,7 +109,7 @@ namespace PLC.Dispensing
                                 cmd.C = pos.C;
                                 break;
                         }
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -128,8 +128,8 @@ namespace PLC.Dispensing
                                 cmd.Y = TeachY;
                                 cmd.Z = TeachZ;
                                 break;
-                            case TableMode.SixAxis:
-                            case TableMode.Scara:
+                            case TableMode.XYZABC:
+                            case TableMode.XYZBC:
                                 Dispensing.DJ_Position pos = Dis.Axis_to_Coord();
                                 cmd.X = pos.Position.X;
                                 cmd.Y = pos.Position.Y;
@@ -139,7 +139,7 @@ namespace PLC.Dispensing
                                 cmd.C = pos.C;
                                 break;
                         }
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -147,7 +147,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_End cmd = default(Dispensing.DJ_End);
                         cmd.Init(Dis);
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -166,8 +166,8 @@ namespace PLC.Dispensing
                                 cmd.Y = TeachY;
                                 cmd.Z = TeachZ;
                                 break;
-                            case TableMode.SixAxis:
-                            case TableMode.Scara:
+                            case TableMode.XYZABC:
+                            case TableMode.XYZBC:
                                 Dispensing.DJ_Position pos = Dis.Axis_to_Coord();
                                 cmd.X = pos.Position.X;
                                 cmd.Y = pos.Position.Y;
@@ -177,7 +177,7 @@ namespace PLC.Dispensing
                                 cmd.C = pos.C;
                                 break;
                         }
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -203,8 +203,8 @@ namespace PLC.Dispensing
                                 point.Y = TeachY;
                                 point.Z = TeachZ;
                                 break;
-                            case TableMode.SixAxis:
-                            case TableMode.Scara:
+                            case TableMode.XYZABC:
+                            case TableMode.XYZBC:
                                 Dispensing.DJ_Position pos = Dis.Axis_to_Coord();
                                 point.X = pos.Position.X;
                                 point.Y = pos.Position.Y;
@@ -217,7 +217,7 @@ namespace PLC.Dispensing
                         // This write-back puts the edited local into the list. Removing it would
                         // leave the default point in the command.
                         cmd.Position[0] = point;
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -248,8 +248,8 @@ namespace PLC.Dispensing
                                 end.Y = start.Y;
                                 end.Z = start.Z;
                                 break;
-                            case TableMode.SixAxis:
-                            case TableMode.Scara:
+                            case TableMode.XYZABC:
+                            case TableMode.XYZBC:
                                 // In this mode only X, Y and Z of the converted pose are used. A,
                                 // B and C are not written into start or end.
                                 Dispensing.DJ_Position pos = Dis.Axis_to_Coord();
@@ -265,14 +265,14 @@ namespace PLC.Dispensing
                         // the Init values.
                         cmd.Start = start;
                         cmd.End = end;
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
                 case DJ_Type.Dot:
                     {
                         Dispensing.DJ_Dot cmd = default(Dispensing.DJ_Dot);
-                        // Dot initialises from Dis, and in SixAxis/Scara mode it copies only X, Y
+                        // Dot initialises from Dis, and in XYZABC/XYZBC mode it copies only X, Y
                         // and Z. Its A, B and C keep their Init values.
                         cmd.Init(Dis);
                         switch (Dis.Mode)
@@ -286,15 +286,15 @@ namespace PLC.Dispensing
                                 cmd.Y = TeachY;
                                 cmd.Z = TeachZ;
                                 break;
-                            case TableMode.SixAxis:
-                            case TableMode.Scara:
+                            case TableMode.XYZABC:
+                            case TableMode.XYZBC:
                                 Dispensing.DJ_Position pos = Dis.Axis_to_Coord();
                                 cmd.X = pos.Position.X;
                                 cmd.Y = pos.Position.Y;
                                 cmd.Z = pos.Position.Z;
                                 break;
                         }
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -302,7 +302,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_Delay cmd = default(Dispensing.DJ_Delay);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -310,7 +310,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_Actuate cmd = default(Dispensing.DJ_Actuate);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -318,7 +318,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_Out cmd = default(Dispensing.DJ_Out);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -326,7 +326,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_In cmd = default(Dispensing.DJ_In);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -334,7 +334,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_AxisWait cmd = default(Dispensing.DJ_AxisWait);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -353,8 +353,8 @@ namespace PLC.Dispensing
                                 cmd.Y = TeachY;
                                 cmd.Z = TeachZ;
                                 break;
-                            case TableMode.SixAxis:
-                            case TableMode.Scara:
+                            case TableMode.XYZABC:
+                            case TableMode.XYZBC:
                                 Dispensing.DJ_Position pos = Dis.Axis_to_Coord();
                                 cmd.X = pos.Position.X;
                                 cmd.Y = pos.Position.Y;
@@ -364,7 +364,7 @@ namespace PLC.Dispensing
                                 cmd.C = pos.C;
                                 break;
                         }
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -383,8 +383,8 @@ namespace PLC.Dispensing
                                 cmd.Y = TeachY;
                                 cmd.Z = TeachZ;
                                 break;
-                            case TableMode.SixAxis:
-                            case TableMode.Scara:
+                            case TableMode.XYZABC:
+                            case TableMode.XYZBC:
                                 Dispensing.DJ_Position pos = Dis.Axis_to_Coord();
                                 cmd.X = pos.Position.X;
                                 cmd.Y = pos.Position.Y;
@@ -394,7 +394,7 @@ namespace PLC.Dispensing
                                 cmd.C = pos.C;
                                 break;
                         }
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -417,8 +417,8 @@ namespace PLC.Dispensing
                                 point.Y = TeachY;
                                 point.Z = TeachZ;
                                 break;
-                            case TableMode.SixAxis:
-                            case TableMode.Scara:
+                            case TableMode.XYZABC:
+                            case TableMode.XYZBC:
                                 Dispensing.DJ_Position pos = Dis.Axis_to_Coord();
                                 point.X = pos.Position.X;
                                 point.Y = pos.Position.Y;
@@ -430,7 +430,7 @@ namespace PLC.Dispensing
                         }
                         // Stores the edited point back into the list, as for Lines.
                         cmd.Position[0] = point;
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -438,7 +438,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_AxisRun cmd = default(Dispensing.DJ_AxisRun);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -459,8 +459,8 @@ namespace PLC.Dispensing
                                 cmd.Y = TeachY;
                                 cmd.Z = TeachZ;
                                 break;
-                            case TableMode.SixAxis:
-                            case TableMode.Scara:
+                            case TableMode.XYZABC:
+                            case TableMode.XYZBC:
                                 Dispensing.DJ_Position pos = Dis.Axis_to_Coord();
                                 cmd.X = pos.Position.X;
                                 cmd.Y = pos.Position.Y;
@@ -470,7 +470,7 @@ namespace PLC.Dispensing
                                 cmd.C = pos.C;
                                 break;
                         }
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -478,7 +478,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_Calculate cmd = default(Dispensing.DJ_Calculate);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -497,8 +497,8 @@ namespace PLC.Dispensing
                                 cmd.Y = TeachY;
                                 cmd.Z = TeachZ;
                                 break;
-                            case TableMode.SixAxis:
-                            case TableMode.Scara:
+                            case TableMode.XYZABC:
+                            case TableMode.XYZBC:
                                 Dispensing.DJ_Position pos = Dis.Axis_to_Coord();
                                 cmd.X = pos.Position.X;
                                 cmd.Y = pos.Position.Y;
@@ -508,7 +508,7 @@ namespace PLC.Dispensing
                                 cmd.C = pos.C;
                                 break;
                         }
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -527,8 +527,8 @@ namespace PLC.Dispensing
                                 cmd.Y = TeachY;
                                 cmd.Z = TeachZ;
                                 break;
-                            case TableMode.SixAxis:
-                            case TableMode.Scara:
+                            case TableMode.XYZABC:
+                            case TableMode.XYZBC:
                                 Dispensing.DJ_Position pos = Dis.Axis_to_Coord();
                                 cmd.X = pos.Position.X;
                                 cmd.Y = pos.Position.Y;
@@ -538,7 +538,7 @@ namespace PLC.Dispensing
                                 cmd.C = pos.C;
                                 break;
                         }
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -546,7 +546,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_Action cmd = default(Dispensing.DJ_Action);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -554,7 +554,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_Array cmd = default(Dispensing.DJ_Array);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -562,7 +562,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_ArrayFollow cmd = default(Dispensing.DJ_ArrayFollow);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -570,7 +570,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_ArrayEnd cmd = default(Dispensing.DJ_ArrayEnd);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -578,7 +578,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_Goto cmd = default(Dispensing.DJ_Goto);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -586,7 +586,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_Pause cmd = default(Dispensing.DJ_Pause);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -594,7 +594,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_Sub cmd = default(Dispensing.DJ_Sub);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -602,7 +602,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_SubEnd cmd = default(Dispensing.DJ_SubEnd);
                         // SubEnd has no Init call here and is added with its default field values.
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -610,7 +610,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_CallSub cmd = default(Dispensing.DJ_CallSub);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -618,7 +618,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_ProEnd cmd = default(Dispensing.DJ_ProEnd);
                         // ProEnd has no Init call either and is added in its default state.
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -626,7 +626,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_Clear cmd = default(Dispensing.DJ_Clear);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -636,7 +636,7 @@ namespace PLC.Dispensing
                         // DotParameter takes Dis in Init, while LineParameter below takes no
                         // argument.
                         cmd.Init(Dis);
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -644,7 +644,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_LineParameter cmd = default(Dispensing.DJ_LineParameter);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -652,7 +652,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_LineSpeed cmd = default(Dispensing.DJ_LineSpeed);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }
@@ -660,7 +660,7 @@ namespace PLC.Dispensing
                     {
                         Dispensing.DJ_Label cmd = default(Dispensing.DJ_Label);
                         cmd.Init();
-                        PrepareTree(treeView1);
+                        RecordUndo(treeView1);
                         AddProgramNode(cmd.ToNode(Dis));
                         return;
                     }

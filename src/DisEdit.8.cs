@@ -18,7 +18,7 @@ namespace PLC.Dispensing
             if (TreeViewCopy.Count > 0 && SelectionPosition >= 0)
             {
                 // Undo state is stored before the tree changes so the paste can be reverted.
-                StoreUndo(treeView1);
+                RecordUndo(treeView1);
                 // Inserts after the selected step: with SelectionPosition 2 and three copied
                 // nodes, they become steps 3, 4 and 5.
                 treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1,TreeViewCopy.ToArray());
@@ -57,10 +57,10 @@ namespace PLC.Dispensing
                     }
                     TreeViewCopy.Add(aa);
                 }
-                BtnPasteInsert.Enabled = true;
-                BtnPasteAll.Enabled = true;
-                MenuPaste.Enabled = true;
-                BtnPaste.Enabled = true;
+                toolStripButton13.Enabled = true;
+                toolStripButton12.Enabled = true;
+                toolStripMenuItem34.Enabled = true;
+                toolStripMenuItem35.Enabled = true;
             }
         }
 
@@ -76,7 +76,7 @@ namespace PLC.Dispensing
                     {
                         // Undo is stored before the log and before removal, so undo restores the
                         // removed steps.
-                        StoreUndo(treeView1);
+                        RecordUndo(treeView1);
                         // The log is written before removal, while the node at SelectionPosition
                         // still exists.
                         Base.AddLog(Base.LoginName + "在" + LogName + "模块,在第" + SelectionPosition.ToString() + "步,粘贴覆盖" + treeView1.Nodes[0].Name + ',' + treeView1.Nodes[0].Nodes[SelectionPosition].Name);//操作记录
@@ -110,10 +110,10 @@ namespace PLC.Dispensing
                         }
                         // Paste controls are enabled only once the list has content from a copy or
                         // cut.
-                        BtnPasteInsert.Enabled = true;
-                        BtnPasteAll.Enabled = true;
-                        MenuPaste.Enabled = true;
-                        BtnPaste.Enabled = true;
+                        toolStripButton13.Enabled = true;
+                        toolStripButton12.Enabled = true;
+                        toolStripMenuItem34.Enabled = true;
+                        toolStripMenuItem35.Enabled = true;
                     }
                 }
             }
@@ -123,7 +123,7 @@ namespace PLC.Dispensing
                 {//确认剪切
                     if (treeView1.SelectedNodes.Count > 0)
                     {
-                        StoreUndo(treeView1);
+                        RecordUndo(treeView1);
                         Base.AddLog(Base.LoginName + "在" + LogName + "模块,在第" + SelectionPosition.ToString() + "步,粘贴覆盖" + treeView1.Nodes[0].Name + ',' + treeView1.Nodes[0].Nodes[SelectionPosition].Name);//操作记录
                         TreeViewCopy.Clear();
                         // Unlike the English branch, no Clone is made here; the same node
@@ -150,10 +150,10 @@ namespace PLC.Dispensing
                         {//清除源数据
                             treeView1.Nodes[0].Nodes.Remove(bb);
                         }
-                        BtnPasteInsert.Enabled = true;
-                        BtnPasteAll.Enabled = true;
-                        MenuPaste.Enabled = true;
-                        BtnPaste.Enabled = true;
+                        toolStripButton13.Enabled = true;
+                        toolStripButton12.Enabled = true;
+                        toolStripMenuItem34.Enabled = true;
+                        toolStripMenuItem35.Enabled = true;
                     }
                 }
             }
@@ -170,7 +170,7 @@ namespace PLC.Dispensing
             }
             if (SelectionPosition >= 0)
             {
-                StoreUndo(treeView1);
+                RecordUndo(treeView1);
                 // The index is saved before removal because removal and insertion shift the nodes.
                 int aa = SelectionPosition;
                 // The selected step is replaced: it is removed and the copied nodes take its
@@ -184,7 +184,7 @@ namespace PLC.Dispensing
             else
             {
                 // With no step selected, the copied nodes are appended at the end of the program.
-                StoreUndo(treeView1);
+                RecordUndo(treeView1);
                 treeView1.Nodes[0].Nodes.AddRange(TreeViewCopy.ToArray());//插入复制的数据到末尾
                 // The logged step index is the last node after appending, so with 5 steps and 2
                 // pasted, step 6 is logged.
@@ -217,7 +217,7 @@ namespace PLC.Dispensing
             // undo history alone.
             if (treeView1.SelectedNodes.Count > 0)
             {
-                StoreUndo(treeView1);
+                RecordUndo(treeView1);
                 foreach (TreeListNode aa in treeView1.SelectedNodes)
                 {
                     // The index is logged before each removal, so it is the position at the time
@@ -249,7 +249,7 @@ namespace PLC.Dispensing
             // An empty program is not cleared or logged and stores no undo state.
             if (treeView1.Nodes[0].Nodes.Count > 0)
             {
-                StoreUndo(treeView1);
+                RecordUndo(treeView1);
                 treeView1.Nodes[0].Nodes.Clear();
                 Base.AddLog(Base.LoginName + "在" + LogName + "模块,删除" + treeView1.Nodes[0].Name);
             }
@@ -268,7 +268,7 @@ namespace PLC.Dispensing
             if (treeView1.SelectedNodes[0].Level != 1) { return; }//不是第二级
             if (SelectionPosition <= 0) { return; }//是第一步
             // Undo is stored once all checks pass, before the swap.
-            StoreUndo(treeView1);
+            RecordUndo(treeView1);
             //交换
             TreeListNode selectNode1 = treeView1.SelectedNodes[0];
             TreeListNode prenode = selectNode1.PrevNode;
@@ -293,7 +293,7 @@ namespace PLC.Dispensing
             if (treeView1.SelectedNodes[0].Level != 1) { return; }//不是第二级
             if (SelectionPosition >= treeView1.Nodes[0].Nodes.Count - 1) { return; }//是最后一步
             if (SelectionPosition < 0) { return; }//没有选中
-            StoreUndo(treeView1);
+            RecordUndo(treeView1);
             //交换
             TreeListNode SelectNode1 = treeView1.SelectedNodes[0];
             TreeListNode NextNode = SelectNode1.NextNode;
@@ -309,7 +309,7 @@ namespace PLC.Dispensing
         #endregion
 
         /// <summary>
-        /// Clears ToFineZoom; EditNum_SelectedIndexChanged sets it back to true after the 3D view
+        /// Clears ToFineZoom; InitView sets it back to true after the 3D view
         /// is shown.
         /// </summary>
         private void CollapseAll_Click(object e, EventArgs i)
@@ -319,7 +319,7 @@ namespace PLC.Dispensing
 
         private void ExpandAll_Click(object e, EventArgs i)
         {
-            Show3DView(View3D1);//显示3D画面
+            RedrawProgram(View3D1);//显示3D画面
         }
 
         /// <summary>
@@ -368,216 +368,216 @@ namespace PLC.Dispensing
             {
                 switch (EditStr[i])
                 {
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Fixture:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Init:
                         {
-                            BtnFixture.Visible = true;
-                            MenuFixture.Visible = true;
+                            toolStripButton17.Visible = true;
+                            toolStripMenuItem3.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Mark:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.SetMoveSelect:
                         {
-                            BtnMark.Visible = true;
-                            MenuMark.Visible = true;
+                            toolStripButton18.Visible = true;
+                            toolStripMenuItem4.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.PCB:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Move:
                         {
-                            BtnPCB.Visible = true;
-                            MenuPCB.Visible = true;
+                            toolStripButton19.Visible = true;
+                            toolStripMenuItem11.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Fiducial:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Start:
                         {
-                            BtnFiducial.Visible = true;
-                            MenuFiducial.Visible = true;
+                            toolStripButton20.Visible = true;
+                            toolStripMenuItem12.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Volue:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.End:
                         {
-                            BtnVolue.Visible = true;
-                            MenuVolue.Visible = true;
+                            toolStripButton21.Visible = true;
+                            toolStripMenuItem13.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Glue:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Line:
                         {
-                            BtnGlue.Visible = true;
-                            MenuGlue.Visible = true;
+                            toolStripButton22.Visible = true;
+                            toolStripMenuItem14.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.OffSet:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Lines:
                         {
-                            BtnOffSet.Visible = true;
-                            MenuOffSet.Visible = true;
+                            toolStripButton23.Visible = true;
+                            toolStripMenuItem15.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Wipe:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.GroupLine:
                         {
-                            BtnWipe.Visible = true;
-                            MenuWipe.Visible = true;
+                            toolStripButton24.Visible = true;
+                            toolStripMenuItem40.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Stick:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Dot:
                         {
-                            BtnStick.Visible = true;
-                            MenuStick.Visible = true;
+                            toolStripButton25.Visible = true;
+                            toolStripMenuItem39.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Jump:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Delay:
                         {
-                            BtnJump.Visible = true;
-                            MenuJump.Visible = true;
+                            toolStripButton26.Visible = true;
+                            toolStripMenuItem5.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Vavle:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Actuate:
                         {
                             // Valve, output, input, extra axis, AOI, cylinder and FIFO steps are
                             // offered only when the machine has at least one of that item.
-                            BtnValve.Visible = Dis.Valve.Count > 0;
-                            MenuValve.Visible = Dis.Valve.Count > 0;
+                            toolStripButton27.Visible = Dis.Valve.Count > 0;
+                            toolStripMenuItem20.Visible = Dis.Valve.Count > 0;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.DoutY:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Out:
                         {
-                            BtnDoutY.Visible = Dis.YOut.Count > 0;
+                            toolStripMenuItem21.Visible = Dis.YOut.Count > 0;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.DinX:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.In:
                         {
-                            BtnDinX.Visible = Dis.XIn.Count > 0;
+                            toolStripMenuItem23.Visible = Dis.XIn.Count > 0;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.AxisExt:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.AxisWait:
                         {
-                            BtnAxisExt.Visible = Dis.AxisExt.Count > 0;
+                            toolStripMenuItem24.Visible = Dis.AxisExt.Count > 0;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.InFunc:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Arc_Pass:
                         {
-                            BtnInFunc.Visible = true;
-                            MenuInFunc.Visible = true;
+                            toolStripButton28.Visible = true;
+                            toolStripMenuItem16.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.LoopStart:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Arc_Cen:
                         {
-                            BtnLoopStart.Visible = true;
-                            MenuLoopStart.Visible = true;
+                            toolStripButton29.Visible = true;
+                            toolStripMenuItem17.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.CheckTire:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Curve:
                         {
-                            // The tire check is offered only in Tire table mode.
-                            BtnCheckTire.Visible = Dis.Mode == PLC.DispensingEx.DispensingEx.TableMode.Tire;
+                            // The tire check is offered only in XYZB table mode.
+                            toolStripMenuItem18.Visible = Dis.Mode == PLC.DispensingEx.DispensingEx.TableMode.XYZB;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.AoiCheck:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.AxisRun:
                         {
-                            BtnAoiCheck.Visible = Dis.AxisExt.Count > 0;
+                            toolStripMenuItem26.Visible = Dis.AxisExt.Count > 0;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.AccDec:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Vision:
                         {
-                            BtnAccDec.Visible = true;
-                            MenuAccDec.Visible = true;
+                            toolStripButton30.Visible = true;
+                            toolStripMenuItem42.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Drain:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Calculate:
                         {
-                            BtnDrain.Visible = true;
-                            MenuDrain.Visible = true;
+                            toolStripButton31.Visible = true;
+                            toolStripMenuItem43.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.CylinderControl:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.AOI:
                         {
-                            BtnCylinderControl.Visible = Dis.AOI.Count > 0;
+                            toolStripMenuItem44.Visible = Dis.AOI.Count > 0;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Rinse:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Altimetry:
                         {
-                            BtnRinse.Visible = true;
-                            MenuRinse.Visible = true;
+                            toolStripButton32.Visible = true;
+                            toolStripMenuItem45.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.SoftFIFO:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Action:
                         {
-                            BtnSoftFIFO.Visible = Dis.Action.Count > 0;
+                            toolStripMenuItem6.Visible = Dis.Action.Count > 0;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.WaikSubnode:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Array:
                         {
-                            BtnWaikSubnode.Visible = true;
-                            MenuWaikSubnode.Visible = true;
+                            toolStripButton33.Visible = true;
+                            toolStripMenuItem54.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Support:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.ArrayFollow:
                         {
-                            BtnSupport.Visible = true;
-                            MenuSupport.Visible = true;
+                            toolStripButton36.Visible = true;
+                            toolStripMenuItem55.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Gummed:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.ArrayEnd:
                         {
 
-                            BtnGummed.Visible = true;
-                            MenuGummed.Visible = true;
+                            toolStripButton34.Visible = true;
+                            toolStripMenuItem56.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Cut:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Goto:
                         {
-                            BtnCut.Visible = true;
+                            toolStripMenuItem7.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.AlCut:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Pause:
                         {
-                            BtnAlCut.Visible = true;
+                            toolStripMenuItem8.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.EditGlue:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Sub:
                         {
-                            BtnEditGlue.Visible = true;
+                            toolStripMenuItem57.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.PPBody:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.SubEnd:
                         {
-                            BtnPPBody.Visible = true;
+                            toolStripMenuItem58.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.TriggerPoint:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.CallSub:
                         {
-                            BtnTriggerPoint.Visible = true;
+                            toolStripMenuItem59.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.FpcClean:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.ProEnd:
                         {
-                            BtnFpcClean.Visible = true;
+                            toolStripMenuItem9.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.PushPin:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Clear:
                         {
-                            BtnPushPin.Visible = true;
+                            toolStripMenuItem47.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Material:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.DotParameter:
                         {
-                            BtnMaterial.Visible = true;
-                            MenuMaterial.Visible = true;
+                            toolStripButton37.Visible = true;
+                            toolStripMenuItem60.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Adhesives:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.LineParameter:
                         {
-                            BtnAdhesives.Visible = true;
-                            MenuAdhesives.Visible = true;
+                            toolStripButton40.Visible = true;
+                            toolStripMenuItem61.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Powder:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.LineSpeed:
                         {
-                            BtnPowder.Visible = true;
-                            MenuPowder.Visible = true;
+                            toolStripButton38.Visible = true;
+                            toolStripMenuItem50.Visible = true;
                         }
                         break;
-                    case PLC.DispensingEx.DispensingEx.DJ_Type.Alignment:
+                    case PLC.DispensingEx.DispensingEx.DJ_Type.Label:
                         {
-                            BtnAlignment.Visible = true;
-                            MenuAlignment.Visible = true;
+                            toolStripButton39.Visible = true;
+                            toolStripMenuItem51.Visible = true;
                         }
                         break;
                     default:
@@ -591,7 +591,7 @@ namespace PLC.Dispensing
         /// Binds the tree to Dis, sets up the 3D view, fills the lists and hooks events. Nothing
         /// runs in the designer.
         /// </summary>
-        private void EditNum_SelectedIndexChanged(object e, EventArgs i)
+        private void InitView()
         {
             if (DesignMode)
             {
@@ -599,11 +599,11 @@ namespace PLC.Dispensing
             }
             // The tree and Dis point at each other so that saves and edits go through the same
             // object.
-            treeView1.SaveObj = Dis;
+            treeView1.DisEX = Dis;
             Dis.TreeView = treeView1;
             LogName = TextResource.Get(4668) + Dis.GroupIndex.ToString();
-            Vision.TransformPoint.C_ShowCorrection = -90;
-            Vision.TransformPoint.C_ShowReverse = true;
+            global::Vision.TransformPoint.C_ShowCorrection = -90;
+            global::Vision.TransformPoint.C_ShowReverse = true;
             View3D1.Viewport3D.Background = new SolidColorBrush(Color.FromRgb(40, 40, 40));//视图背景颜色
             // Each model is added only once so that repeated calls do not list it twice.
             if (Model != null)
@@ -632,68 +632,68 @@ namespace PLC.Dispensing
             ShowFunctionBlocks();
             // Rotation is allowed only in the two tire modes; other modes leave CanRotate as it
             // was.
-            if (Dis.Mode == PLC.DispensingEx.DispensingEx.TableMode.Tire || Dis.Mode == PLC.DispensingEx.DispensingEx.TableMode.TireEx)
+            if (Dis.Mode == PLC.DispensingEx.DispensingEx.TableMode.XYZB || Dis.Mode == PLC.DispensingEx.DispensingEx.TableMode.XYZC)
             {
                 View3D1.CanRotate = true;
             }
             ToFineZoom = false;
             // Paste and undo/redo start disabled because the clipboard list and undo history have
             // nothing to use yet.
-            BtnPasteInsert.Enabled = false;
-            BtnPasteAll.Enabled = false;
-            MenuPaste.Enabled = false;
-            BtnPaste.Enabled = false;
-            BtnUndo.Enabled = false;
-            BtnRedo.Enabled = false;
+            toolStripButton13.Enabled = false;
+            toolStripButton12.Enabled = false;
+            toolStripMenuItem34.Enabled = false;
+            toolStripMenuItem35.Enabled = false;
+            toolStripButton7.Enabled = false;
+            toolStripButton8.Enabled = false;
             if (CopyStr.Count > 0)
             {
-                LabCopy.Visible = true;
-                CbCopy.Visible = true;
-                CbCopy.Items.Clear();
+                toolStripButton44.Visible = true;
+                toolStripComboBox3.Visible = true;
+                toolStripComboBox3.Items.Clear();
                 for (int j = 0; j < CopyStr.Count; j++)
                 {
-                    CbCopy.Items.Add(TextResource.Get(4678) + CopyStr[j].ToString() + TextResource.Get(4690));
+                    toolStripComboBox3.Items.Add(TextResource.Get(4678) + CopyStr[j].ToString() + TextResource.Get(4690));
                 }
                 // Selects the first entry so that the combo box never shows an empty selection
                 // while it has items.
-                CbCopy.SelectedIndex = 0;
+                toolStripComboBox3.SelectedIndex = 0;
             }
             else
             {
-                LabCopy.Visible = false;
-                CbCopy.Visible = false;
+                toolStripButton44.Visible = false;
+                toolStripComboBox3.Visible = false;
             }
 
-            cbMoveDir.Items.Clear();
+            toolStripComboBox1.Items.Clear();
             //根据系统语言显示
             if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.English)
             {//English
                 for (int j = 0; j < Dis.MoveOffset.Count; j++)
                 {
-                    cbMoveDir.Items.Add(Dis.MoveOffset.StrE[j]);
+                    toolStripComboBox1.Items.Add(Dis.MoveOffset.StrE[j]);
                 }
             }
             else
             {
                 for (int j = 0; j < Dis.MoveOffset.Count; j++)
                 {
-                    cbMoveDir.Items.Add(Dis.MoveOffset.Str[j]);
+                    toolStripComboBox1.Items.Add(Dis.MoveOffset.Str[j]);
                 }
             }
             // Index 0 assumes that MoveOffset has at least one entry; an empty list would throw
             // here.
-            cbMoveDir.SelectedIndex = 0;
+            toolStripComboBox1.SelectedIndex = 0;
 
-            cbSubNo.Items.Clear();
+            toolStripComboBox2.Items.Clear();
             for (int j = 0; j < Dis.SubNo; j++)
             {
-                cbSubNo.Items.Add(TextResource.Get(7792) + j.ToString());
+                toolStripComboBox2.Items.Add(TextResource.Get(7792) + j.ToString());
             }
             // EditNum must be below SubNo, or setting the index throws.
-            cbSubNo.SelectedIndex = (int)Dis.EditNum;
+            toolStripComboBox2.SelectedIndex = (int)Dis.EditNum;
             ShowObjectEx();//显示机台模型
             View3D1.Overlays.Default.Clear();//更新画面
-            Show3DView(View3D1);//显示3D画面
+            RedrawProgram(View3D1);//显示3D画面
             // ToFineZoom is set only after the first 3D render, so zooming starts after the view
             // exists.
             ToFineZoom = true;//开始显示3D画面
@@ -705,38 +705,38 @@ namespace PLC.Dispensing
             Dis.RunStop += new Dispensing.RunStopEventHandler(Dis_RunStop);
             Dis.MarkChange += new Dispensing.MarkChangeEventHandler(Dis_MarkChange);
             PLC.Control.Main.Language.FormLanguageChange += new PLC.Control.Main.Language.FormLanguageChangeEventHandler(Language_FormLanguageChange);
-            View3D1.RoiChanged += new Vision.View3D.RoiChangedEventHandler(View3D1_RoiChanged);
-            View3D1.MouseDown += new MouseButtonEventHandler(View3D1_MouseDown);
-            View3D1.MouseUp += new MouseButtonEventHandler(View3D1_MouseUp);
-            View3D1.LostFocus += new System.Windows.RoutedEventHandler(View3D1_LostFocus);
+            View3D1.RoiChanged += new global::Vision.View3D.RoiChangedEventHandler(DrawTempX_ContoursChanged);
+            View3D1.MouseDown += new MouseButtonEventHandler(View3D1_OnMouseDown);
+            View3D1.MouseUp += new MouseButtonEventHandler(View3D1_OnMouseButtonUp);
+            View3D1.LostFocus += new System.Windows.RoutedEventHandler(View3D1_OnMouseUp);
             // The refresh timer starts last, after the tree, lists and handlers are ready.
-            TimerRefresh.Start();
+            timer1.Start();
         }
 
         private void Language_FormLanguageChange(PLC.Control.Main.Language.LanguageEnum NowLanguage, PLC.Control.Main.Language.LanguageEnum OldLanguage)
         {
             // The selected direction is kept by index, so it remains correct after the list is
             // refilled in the new language, as long as the count is unchanged.
-            int i = cbMoveDir.SelectedIndex;//保存
-            cbMoveDir.Items.Clear();
+            int i = toolStripComboBox1.SelectedIndex;//保存
+            toolStripComboBox1.Items.Clear();
             //根据系统语言显示
             if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.English)
             {//English
                 for (int j = 0; j < Dis.MoveOffset.Count; j++)
                 {
-                    cbMoveDir.Items.Add(Dis.MoveOffset.StrE[j]);
+                    toolStripComboBox1.Items.Add(Dis.MoveOffset.StrE[j]);
                 }
             }
             else
             {
                 for (int j = 0; j < Dis.MoveOffset.Count; j++)
                 {
-                    cbMoveDir.Items.Add(Dis.MoveOffset.Str[j]);
+                    toolStripComboBox1.Items.Add(Dis.MoveOffset.Str[j]);
                 }
             }
             // Refilling resets the selection to -1; restoring the saved index keeps the operator's
             // choice.
-            cbMoveDir.SelectedIndex = i;//恢复
+            toolStripComboBox1.SelectedIndex = i;//恢复
         }
     }
 }

@@ -10,7 +10,7 @@ using BrightIdeasSoftware;
 using PLC.Control;
 using PLC.Data;
 using PLC.DispensingEx;
-using PLC.Vision;
+using Vision;
 using Point3D = System.Windows.Media.Media3D.Point3D;
 
 namespace PLC.Dispensing
@@ -27,7 +27,7 @@ namespace PLC.Dispensing
             // The timer is stopped during the refresh and restarted at the end, so a slow tick
             // cannot overlap the next one. An exception thrown before the restart leaves the timer
             // stopped.
-            refreshTimer.Stop();
+            timer1.Stop();
             //生产模式下才使用追溯
             if (Auto_Type != 0)
             {
@@ -45,7 +45,7 @@ namespace PLC.Dispensing
             insertSeparator.Visible = insertButton.Visible;
             removeButton.Visible = userAllowed && manual && !Dis.Busy;
             removeSeparator.Visible = removeButton.Visible;
-            treeContextMenu.Enabled = userAllowed;
+            contextMenuStrip1.Enabled = userAllowed;
             // Paste also requires a non-empty clipboard. Parameter paste additionally needs
             // exactly one target node.
             pasteButton.Enabled = userAllowed && manual && !Dis.Busy && CopyStr.Count > 0;
@@ -54,7 +54,7 @@ namespace PLC.Dispensing
             pasteParamMenuItem.Enabled = pasteParamButton.Enabled && treeView1.SelectedNodes.Count == 1;
             pasteParamToolItem.Enabled = pasteParamButton.Enabled && treeView1.SelectedNodes.Count == 1;
             pasteParamContextItem.Enabled = pasteParamButton.Enabled && treeView1.SelectedNodes.Count == 1;
-            viewHost.Enabled = userAllowed;
+            elementHost1.Enabled = userAllowed;
             programComboBox.Enabled = userAllowed;
             groupComboBox.Enabled = userAllowed && manual && !Dis.Busy;
             newProgramButton.Enabled = programComboBox.Enabled && manual && !Dis.Busy;
@@ -66,17 +66,17 @@ namespace PLC.Dispensing
             // first, so an empty tree never indexes Nodes[0].
             runAllButton.Enabled = treeView1.Nodes.Count > 0 && treeView1.Nodes[0].Nodes.Count > 0 && manual && !Dis.Busy;
             bool enabled = programComboBox.Enabled && manual && !Dis.Busy && treeView1.SelectedNodes.Count > 0;
-            deleteNodeButton.Enabled = enabled;
-            moveUpButton.Enabled = enabled && treeView1.SelectedNodes.Count == 1;
-            moveDownButton.Enabled = enabled && treeView1.SelectedNodes.Count == 1;
-            copyButton.Enabled = enabled;
-            cutButton.Enabled = enabled;
+            toolStripButton9.Enabled = enabled;
+            toolStripButton5.Enabled = enabled && treeView1.SelectedNodes.Count == 1;
+            toolStripButton6.Enabled = enabled && treeView1.SelectedNodes.Count == 1;
+            toolStripButton10.Enabled = enabled;
+            toolStripButton11.Enabled = enabled;
             // This overrides the export state set earlier. The effective rule therefore also
             // requires at least one selected node through the enabled flag.
             exportMenuItem.Enabled = enabled && treeView1.SelectedNodes.Count == 1;
-            deleteMenuItem.Enabled = enabled;
-            copyMenuItem.Enabled = enabled;
-            cutMenuItem.Enabled = enabled;
+            toolStripMenuItem31.Enabled = enabled;
+            toolStripMenuItem32.Enabled = enabled;
+            toolStripMenuItem33.Enabled = enabled;
             enableMenuItem.Enabled = enabled;
             disableMenuItem.Enabled = enabled;
             BrightIdeasSoftware.ObjectListView listView = treeView1;
@@ -85,7 +85,7 @@ namespace PLC.Dispensing
             // level-3 child of a Z-dispensing owner, and only when its parent has more than one
             // child.
             splitZMenuItem.Visible = listView.SelectedObjects.Count == 1 && (listView.SelectedObjects[0] as TreeListNode).Level == 2 && (listView.SelectedObjects[0] as TreeListNode).OperType == PLC.DispensingEx.DispensingEx.OperationType.Z_dispensing;
-            mergeZMenuItem.Visible = listView.SelectedObjects.Count == 1 && (listView.SelectedObjects[0] as TreeListNode).Level == 3 && (listView.SelectedObjects[0] as TreeListNode).OwnerNode.OperType == PLC.DispensingEx.DispensingEx.OperationType.Z_dispensing && (listView.SelectedObjects[0] as TreeListNode).Parent.Nodes.Count > 1;
+            mergeZMenuItem.Visible = listView.SelectedObjects.Count == 1 && (listView.SelectedObjects[0] as TreeListNode).Level == 3 && (listView.SelectedObjects[0] as TreeListNode).Parent.OperType == PLC.DispensingEx.DispensingEx.OperationType.Z_dispensing && (listView.SelectedObjects[0] as TreeListNode).Parent.Nodes.Count > 1;
             zSeparator.Visible = splitZMenuItem.Visible | mergeZMenuItem.Visible;
             dispenseTestMenuItem.Visible = listView.SelectedObjects.Count == 1 && (listView.SelectedObjects[0] as TreeListNode).OperType == PLC.DispensingEx.DispensingEx.OperationType.DispensingTest;
             // The dispensing test is shown for a test step but can only be run after homing, in
@@ -147,8 +147,8 @@ namespace PLC.Dispensing
             {
                 switch (Dis.Mode)
                 {
-                    case PLC.DispensingEx.DispensingEx.TableMode.YK_Mode:
-                    case PLC.DispensingEx.DispensingEx.TableMode.UVW_Mode:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZBC:
+                    case PLC.DispensingEx.DispensingEx.TableMode.XYZABC:
                     {
                         dynamic coord = Dis.Axis_to_Coord();
                         Point3D point3D = new Point3D(coord.Position.X - Dis.MoveOffset.X[Dis.MoveParam.MoveSelect], coord.Position.Y - Dis.MoveOffset.Y[Dis.MoveParam.MoveSelect], coord.Position.Z - Dis.MoveOffset.Z[Dis.MoveParam.MoveSelect]);
@@ -238,7 +238,7 @@ namespace PLC.Dispensing
                 // re-added here, so the follow branch then skips it because of the Contains check.
                 View3D1.Viewport3D.Children.Remove(NeedleModel);
             }
-            refreshTimer.Start();
+            timer1.Start();
         }
 
     }

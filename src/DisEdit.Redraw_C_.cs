@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
+using Garretor.Motion;
 using global::Vision;
 using XYZABCPosition = global::PLC.Data.Main.BaseStructure.XYZABCPosition;
 using XYZPosition = global::PLC.Data.Main.BaseStructure.XYZPosition;
@@ -47,16 +48,16 @@ namespace PLC.Dispensing
 				}
 				// Nothing is drawn unless the check passes; otherwise the status label shows the
 				// check's message in red.
-				if (CheckProgram(Draw: false, ref programItems, ref errorMessage))
+				if (Demonstration(en: false, ref programItems, ref errorMessage))
 				{
-					lblStatus.ForeColor = System.Drawing.Color.White;
-					if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.CHINESE)
+					toolStripStatusLabel1.ForeColor = System.Drawing.Color.White;
+					if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
 					{
-						lblStatus.Text = StringTable.Get(13512);
+						toolStripStatusLabel1.Text = StringTable.Get(13512);
 					}
 					else
 					{
-						lblStatus.Text = StringTable.Get(13532);
+						toolStripStatusLabel1.Text = StringTable.Get(13532);
 					}
 					// index is changed inside the loop by arrays, jumps and subroutines. Each of
 					// those stores the target minus one, because the loop's own increment moves to
@@ -986,15 +987,15 @@ namespace PLC.Dispensing
 						// warning in yellow.
 						if (drawCount >= 400)
 						{
-							if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.CHINESE)
+							if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
 							{
-								lblStatus.Text = StringTable.Get(13542);
+								toolStripStatusLabel1.Text = StringTable.Get(13542);
 							}
 							else
 							{
-								lblStatus.Text = StringTable.Get(13712);
+								toolStripStatusLabel1.Text = StringTable.Get(13712);
 							}
-							lblStatus.ForeColor = System.Drawing.Color.Yellow;
+							toolStripStatusLabel1.ForeColor = System.Drawing.Color.Yellow;
 							break;
 						}
 					}
@@ -1079,8 +1080,8 @@ namespace PLC.Dispensing
 				}
 				else
 				{
-					lblStatus.Text = errorMessage;
-					lblStatus.ForeColor = System.Drawing.Color.Red;
+					toolStripStatusLabel1.Text = errorMessage;
+					toolStripStatusLabel1.ForeColor = System.Drawing.Color.Red;
 				}
 			}
 			catch (Exception ex)

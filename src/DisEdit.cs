@@ -6,13 +6,15 @@ using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
+using EHelper;
 using HelixToolkit.Wpf;
 using PLC.Control.Control;
 using PLC.Control.Main;
 using PLC.Data;
 using PLC.Data.Main;
-using PLC.Data.PLC;
-using Vision;
+using BaseStructure = PLC.Data.Main.BaseStructure;
+using static PLC.Data.PLC;
+using global::Vision;
 using YKCat2;
 using static PLC.DispensingEx.DispensingEx;
 
@@ -54,9 +56,9 @@ public partial class DisEdit : UserControl
 
     public Work AutoWork;
 
-    private List<TreeListNode> nodeList = new List<TreeListNode>();
+    private List<TreeListNode> TreeViewCopy = new List<TreeListNode>();
 
-    private bool flag1;
+    private bool ToFineZoom;
 
     private bool flag2;
 
@@ -76,7 +78,7 @@ public partial class DisEdit : UserControl
 
     private readonly List<Dispensing.DJ_Sub> subList = new List<Dispensing.DJ_Sub>();
 
-    private object[] copyObjects = new object[ 0];
+    private object[] programItems = new object[ 0];
 
     private IContainer components;
 
@@ -382,8 +384,8 @@ public partial class DisEdit : UserControl
         objectVisual = new ModelVisual3D();
         CopyStr = new List<uint>();
         treeView1.DisEdit = this;
-        treeView1.NodeAdd += TreeView1_NodeAdd;
-        treeView1.NodeRemove += TreeView1_NodeRemove;
+        treeView1.NodeAdd += treeView1_NodeSelected;
+        treeView1.NodeRemove += treeView1_ItemChecked;
         toolStrip1.Renderer = new CustomProfessionalRenderer();
         toolStrip3.Renderer = new CustomProfessionalRenderer();
         toolStrip2.Renderer = new CustomProfessionalRenderer();
@@ -443,8 +445,8 @@ public partial class DisEdit : UserControl
         {
             switch (Dis.Mode)
             {
-                case TableMode.Trajectory:
-                case TableMode.QuasiTrajectory:
+                case TableMode.XYZBC:
+                case TableMode.XYZABC:
                     return true;
             }
 
@@ -467,7 +469,7 @@ public partial class DisEdit : UserControl
                 showObjectButton.Checked = ShowObject;
                 if (showObjectButton.Checked)
                 {
-                    if (Language.SysLanguage == Language.LanguageEnum.SimpleChinese)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                     {
                         showObjectButton.ToolTipText = "隐藏显示Panel范围及线束";
                     }
@@ -476,7 +478,7 @@ public partial class DisEdit : UserControl
                         showObjectButton.ToolTipText = "Hide display panel range and harness";
                     }
                 }
-                else if (Language.SysLanguage == Language.LanguageEnum.SimpleChinese)
+                else if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
                     showObjectButton.ToolTipText = "显示Panel范围及线束";
                 }
@@ -515,10 +517,10 @@ public partial class DisEdit : UserControl
             // two layers together, xSet is zero or negative, and the fill slabs that use it are
             // skipped below.
             double xSet = (Panle.Thickness - Panle.UpThickness - Panle.DownThickness) / 2.0;
-            // The old children are removed from the view and cleared before new ones are built.
+            // The old children are taken off the transparent list and cleared before new ones are built.
             // Each call therefore rebuilds the whole panel from the current Panle values and jz
             // offset instead of stacking a second copy.
-            RemoveModel(objectVisual);
+            RemoveTransparentModel(objectVisual);
             objectVisual.Children.Clear();
             // Top layer, drawn at negative Z above the base plane. It is shifted by -jz so the
             // panel lines up with the needle coordinates. It is inset by the ITO margins on each
@@ -662,9 +664,9 @@ public partial class DisEdit : UserControl
                 objectVisual.Children.Add(rectangleContour3D);
             }
 
-            // Runs after every child is added, so that the translation covers the complete rebuilt
-            // set.
-            Recreat2Translate(objectVisual);
+            // Runs after every child is added, so that the transparent list covers the complete
+            // rebuilt set.
+            AddTransparentModel(objectVisual);
         }
         else if (View3D1.Overlays["Base"].Contains(objectVisual))
         {

@@ -14,9 +14,9 @@ namespace PLC.Dispensing;
 public partial class DisEdit : UserControl
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void m_SelectedPointsVisual()
+    private unsafe void m_SelectedPointsVisual()
     {
-        GkmVC67EQQ = false;
+        flag4 = false;
         if (ShowRunLines)
         {
             // The unsigned cast makes this true only for Mode 5 or 6; any lower value wraps to a
@@ -27,14 +27,14 @@ public partial class DisEdit : UserControl
                 // has the selected move offset subtracted, so X = 10 with offset 2 plots at 8.
                 dynamic pos = Dis.Axis_to_Coord();
                 Point3D point3D = new Point3D(pos.Position.X - Dis.MoveOffset.X[Dis.F6pQYrn2UX.MoveSelect], pos.Position.Y - Dis.MoveOffset.Y[Dis.F6pQYrn2UX.MoveSelect], pos.Position.Z - Dis.MoveOffset.Z[Dis.F6pQYrn2UX.MoveSelect]);
-                SJaV6Hblfx.Points.Add(point3D);
+                pointsVisual.Points.Add(point3D);
             }
             else
             {
                 // Other modes build the point from raw axis positions minus origin and selected
                 // offset; Z also subtracts CamPos_Z.
-                Point3D point3D2 = new Point3D(Dis.AxisX.Position - Dis.OriginPos.X - Dis.MoveOffset.X[Dis.F6pQYrn2UX.MoveSelect], Dis.AxisY.Position - Dis.OriginPos.Y - Dis.MoveOffset.Y[Dis.F6pQYrn2UX.MoveSelect], Dis.AxisZ.Position - Dis.OriginPos.Z - Dis.MoveOffset.Z[Dis.F6pQYrn2UX.MoveSelect] - Dis.CamPos_Z);
-                SJaV6Hblfx.Points.Add(point3D2);
+                Point3D point3D2 = new Point3D(Dis.AxisX.Position - Dis.OriginPos->X - Dis.MoveOffset.X[Dis.F6pQYrn2UX.MoveSelect], Dis.AxisY.Position - Dis.OriginPos->Y - Dis.MoveOffset.Y[Dis.F6pQYrn2UX.MoveSelect], Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.MoveOffset.Z[Dis.F6pQYrn2UX.MoveSelect] - Dis.CamPos_Z);
+                pointsVisual.Points.Add(point3D2);
             }
         }
     }
@@ -56,8 +56,8 @@ public partial class DisEdit : UserControl
     private void m_RefreshTimer_Tick(object? sender, EventArgs e)
     {
         // Stopping first makes each tick run once, until a tree event restarts the timer.
-        HpKVhF5UFD.Stop();
-        if (YPSsAG2VAA)
+        timer2.Stop();
+        if (ToFineZoom)
         {
             for (int i = 0; i < treeView1.Nodes[0].Nodes.Count; i++)
             {
@@ -69,20 +69,20 @@ public partial class DisEdit : UserControl
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void m_RefreshTreeNodesTimer_Tick(object? sender, EventArgs e)
     {
-        vjtPRC7788.Stop();
-        U9IsP2Ewuf();
+        timer3.Stop();
+        DisResultUpData();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void treeView1_SelectedIndexChanged(object? sender, TreeListNode e)
     {
-        if (YPSsAG2VAA)
+        if (ToFineZoom)
         {
             AddPoint(null, SelectionPosition);
             // Stop then Start restarts the countdown, so a burst of selection events leads to a
             // single refresh once they pause.
-            HpKVhF5UFD.Stop();
-            HpKVhF5UFD.Start();
+            timer2.Stop();
+            timer2.Start();
         }
     }
 
@@ -93,11 +93,11 @@ public partial class DisEdit : UserControl
         {
             ShowOrHide(e);
         }
-        if (YPSsAG2VAA)
+        if (ToFineZoom)
         {
             AddPoint(null, SelectionPosition);
-            HpKVhF5UFD.Stop();
-            HpKVhF5UFD.Start();
+            timer2.Stop();
+            timer2.Start();
         }
     }
 
@@ -167,18 +167,18 @@ public partial class DisEdit : UserControl
     private void treeView1_NodeSelected(object? sender, TreeListNode e)
     {
         ((ObjectListView)treeView1).SelectObjects(new TreeListNode[] { e });
-        if (YPSsAG2VAA)
+        if (ToFineZoom)
         {
             AddPoint(null, SelectionPosition);
-            HpKVhF5UFD.Stop();
-            HpKVhF5UFD.Start();
+            timer2.Stop();
+            timer2.Start();
         }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void m_RefreshTreeNodes()
     {
-        HpKVhF5UFD.Stop();
+        timer2.Stop();
         // Both counts are checked so the [0] indexing below cannot run on an empty tree or empty
         // selection.
         if (treeView1.Nodes[0].Nodes.Count > 0 && treeView1.SelectedNodes.Count > 0)
@@ -187,7 +187,7 @@ public partial class DisEdit : UserControl
             AddPoint(geoObject, treeView1.SelectedNodes[0].Index);
         }
         // The view is redrawn after the selected point is added, and data is written last.
-        FF8sUojU1M(View3D1);
+        RedrawProgram(View3D1);
         Write_db();
     }
 
@@ -198,19 +198,19 @@ public partial class DisEdit : UserControl
         Position = SelectionPosition;
         try
         {
-            if (YPSsAG2VAA)
+            if (ToFineZoom)
             {
                 // A negative SelectionPosition means nothing is selected, so only the cleared
                 // preview and a null point are drawn.
                 if (treeView1.Nodes[0].Nodes.Count > 0 && SelectionPosition >= 0)
                 {
                     object geoObject = Dispensing.GetObject(treeView1.Nodes[0].Nodes[SelectionPosition], Dis);
-                    zEYsw7BjR7(View3D1);
+                    NChoiceRefresh(View3D1);
                     AddPoint(geoObject, SelectionPosition);
                 }
                 else
                 {
-                    zEYsw7BjR7(View3D1);
+                    NChoiceRefresh(View3D1);
                     AddPoint(null, SelectionPosition);
                 }
             }
@@ -225,7 +225,7 @@ public partial class DisEdit : UserControl
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void flFPFBSaLV_SelectedIndexChanged(object? sender, EventArgs e)
     {
-        Dis.Go_MoveOffsetSelect = flFPFBSaLV.SelectedIndex;
+        Dis.Go_MoveOffsetSelect = toolStripComboBox1.SelectedIndex;
         TableMode mode = Dis.Mode;
         // The unsigned cast makes this true for every mode except 0 and 1, so only those two skip
         // the axis offset update and preview redraw.
@@ -242,7 +242,7 @@ public partial class DisEdit : UserControl
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private Garretor.Motion.TrajectoryPlanning.XYZABC aij_to_xyzabc(Dispensing.DJ_Position posi)
+    private Garretor.Motion.TrajectoryPlanning.XYZABC ToXYZABC(Dispensing.DJ_Position posi)
     {
         Garretor.Motion.TrajectoryPlanning.XYZABC result = default(Garretor.Motion.TrajectoryPlanning.XYZABC);
         TableMode mode = Dis.Mode;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PLC.Data.Main;
+using BaseStructure = PLC.Data.Main.BaseStructure;
 using PLC.Control.Main;
 using System.Linq;
 using System.Windows.Forms;
@@ -27,7 +28,7 @@ namespace PLC.Dispensing
             {
                 if (treeView1.Nodes.Count == 0 || treeView1.Nodes[0].Nodes.Count == 0)
                 {
-                    if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                    if (Language.SysLanguage == Language.LanguageEnum.TW)
                         throw new ArgumentException("無原點資料\r\n");
                     else
                         throw new ArgumentException("无原点资料\r\n");
@@ -39,7 +40,7 @@ namespace PLC.Dispensing
                 {
                     if (I == 0 && !(js[I] is DJ_Init))
                     {
-                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                             throw new ArgumentException("檢查點膠程序失敗 起始點已非為起始指令 行數:" + I.ToString() + "");
                         else
                             throw new ArgumentException("检查点胶程序失败 起始点已非为起始指令 行数:" + I.ToString() + "");
@@ -48,7 +49,7 @@ namespace PLC.Dispensing
                     {
                         if (I > 0)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 流程指令起使重複定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 流程指令起使重複定義 行数:" + I.ToString() + "");
@@ -68,7 +69,7 @@ namespace PLC.Dispensing
                                 {
                                     if (ArrayEnds[i].Num == je1.Num)
                                     {
-                                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                                             throw new ArgumentException("檢查點膠程序失敗 陣列結束指令Num重複定義 行數:" + I2.ToString() + "");
                                         else
                                             throw new ArgumentException("检查点胶程序失败 陣阵列结束指令Num重複定義 行数:" + I2.ToString() + "");
@@ -90,7 +91,7 @@ namespace PLC.Dispensing
                                 {
                                     if (Arrays[i].Num == je1.Num)
                                     {
-                                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                                             throw new ArgumentException("檢查點膠程序失敗 陣列開始指令Num重複定義 行數:" + I2.ToString() + "");
                                         else
                                             throw new ArgumentException("检查点胶程序失败 阵列开始指令Num重複定義 行数:" + I2.ToString() + "");
@@ -99,7 +100,7 @@ namespace PLC.Dispensing
 
                                 if (Arrays.Count >= ArrayEnds.Count)
                                 {
-                                    if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                    if (Language.SysLanguage == Language.LanguageEnum.TW)
                                         throw new ArgumentException("檢查點膠程序失敗 陣列結束指令Num未定義或不足 行數:" + I2.ToString() + "");
                                     else
                                         throw new ArgumentException("检查点胶程序失败 阵列结束指令Num未定义或不足 行数:" + I2.ToString() + "");
@@ -115,7 +116,7 @@ namespace PLC.Dispensing
                                         }
                                         if (i == ArrayEnds.Count - 1)
                                         {
-                                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                                 throw new ArgumentException("檢查點膠程序失敗 無結束陣列指令Num配合 行數:" + I2.ToString() + "");
                                             else
                                                 throw new ArgumentException("检查点胶程序失败 无结束阵列指令Num配合 行数:" + I2.ToString() + "");
@@ -124,7 +125,7 @@ namespace PLC.Dispensing
                                 }
                                 else
                                 {
-                                    if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                    if (Language.SysLanguage == Language.LanguageEnum.TW)
                                         throw new ArgumentException("檢查點膠程序失敗 無結束陣列指令Num配合 行數:" + I2.ToString() + "");
                                     else
                                         throw new ArgumentException("检查点胶程序失败 无结束阵列指令Num配合 行数:" + I2.ToString() + "");
@@ -137,7 +138,7 @@ namespace PLC.Dispensing
                                 je1.Z_Count--;
                                 if (je1.ENDIndex < je1.BeginIndex)
                                 {
-                                    if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                    if (Language.SysLanguage == Language.LanguageEnum.TW)
                                         throw new ArgumentException("檢查點膠程序失敗 陣列結束指令Num指向錯誤,請確認陣列開始與結束指令位置Num是否正確 行數:" + I2.ToString() + "");
                                     else
                                         throw new ArgumentException("检查点胶程序失败 阵列结束指令Num指向错误,请确认阵列开始与结束指令位置Num是否正确 行数:" + I2.ToString() + "");
@@ -155,7 +156,7 @@ namespace PLC.Dispensing
                                     {
                                         if (Arrays[i].Num == je1.Num)
                                         {
-                                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                                 throw new ArgumentException("檢查點膠程序失敗 陣列開始指令Num重複定義 行數:" + I2.ToString() + "");
                                             else
                                                 throw new ArgumentException("检查点胶程序失败 阵列开始指令Num重複定義 行数:" + I2.ToString() + "");
@@ -164,7 +165,7 @@ namespace PLC.Dispensing
 
                                     if (Arrays.Count >= ArrayEnds.Count)
                                     {
-                                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                                             throw new ArgumentException("檢查點膠程序失敗 陣列結束指令Num未定義或不足 行數:" + I2.ToString() + "");
                                         else
                                             throw new ArgumentException("检查点胶程序失败 阵列结束指令Num未定义或不足 行数:" + I2.ToString() + "");
@@ -180,7 +181,7 @@ namespace PLC.Dispensing
                                             }
                                             if (i == ArrayEnds.Count - 1)
                                             {
-                                                if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                                if (Language.SysLanguage == Language.LanguageEnum.TW)
                                                     throw new ArgumentException("檢查點膠程序失敗 無結束陣列指令Num配合 行數:" + I2.ToString() + "");
                                                 else
                                                     throw new ArgumentException("检查点胶程序失败 无结束阵列指令Num配合 行数:" + I2.ToString() + "");
@@ -189,7 +190,7 @@ namespace PLC.Dispensing
                                     }
                                     else
                                     {
-                                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                                             throw new ArgumentException("檢查點膠程序失敗 無結束陣列指令Num配合 行數:" + I2.ToString() + "");
                                         else
                                             throw new ArgumentException("检查点胶程序失败 无结束阵列指令Num配合 行数:" + I2.ToString() + "");
@@ -199,7 +200,7 @@ namespace PLC.Dispensing
                                     je1.FLW_BeginIndex = I2;
                                     if (je1.FLW_EndIndex < je1.FLW_BeginIndex)
                                     {
-                                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                                             throw new ArgumentException("檢查點膠程序失敗 陣列結束指令Num指向錯誤,請確認陣列開始與結束指令位置Num是否正確 行數:" + I2.ToString() + "");
                                         else
                                             throw new ArgumentException("检查点胶程序失败 阵列结束指令Num指向错误,请确认阵列开始与结束指令位置Num是否正确 行数:" + I2.ToString() + "");
@@ -213,7 +214,7 @@ namespace PLC.Dispensing
                         }
                         if (Arrays.Count != ArrayEnds.Count)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗陣列開始與陣列結束指令數不對稱");
                             else
                                 throw new ArgumentException("检查点胶程序失败陣阵列开始与陣列结束指令数不对称");
@@ -232,7 +233,7 @@ namespace PLC.Dispensing
                                             { }
                                             else
                                             {
-                                                if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                                if (Language.SysLanguage == Language.LanguageEnum.TW)
                                                     throw new ArgumentException("陣列交錯無效 陣列開始行數:" + Arrays[i].BeginIndex.ToString() + " 陣列結束行數:" + Arrays[i].ENDIndex.ToString() + "");
                                                 else
                                                     throw new ArgumentException("阵列交错无效 阵列开始行数:" + Arrays[i].BeginIndex.ToString() + " 阵列结束行数:" + Arrays[i].ENDIndex.ToString() + "");
@@ -245,7 +246,7 @@ namespace PLC.Dispensing
                                             { }
                                             else
                                             {
-                                                if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                                if (Language.SysLanguage == Language.LanguageEnum.TW)
                                                     throw new ArgumentException("陣列交錯無效 陣列開始行數:" + Arrays[i].BeginIndex.ToString() + " 陣列結束行數:" + Arrays[i].ENDIndex.ToString() + "");
                                                 else
                                                     throw new ArgumentException("阵列交错无效 阵列开始行数:" + Arrays[i].BeginIndex.ToString() + " 阵列结束行数:" + Arrays[i].ENDIndex.ToString() + "");
@@ -263,7 +264,7 @@ namespace PLC.Dispensing
                                             { }
                                             else
                                             {
-                                                if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                                if (Language.SysLanguage == Language.LanguageEnum.TW)
                                                     throw new ArgumentException("陣列交錯無效 陣列開始行數:" + Arrays[i].BeginIndex.ToString() + " 陣列結束行數:" + Arrays[i].ENDIndex.ToString() + "");
                                                 else
                                                     throw new ArgumentException("阵列交错无效 阵列开始行数:" + Arrays[i].BeginIndex.ToString() + " 阵列结束行数:" + Arrays[i].ENDIndex.ToString() + "");
@@ -275,7 +276,7 @@ namespace PLC.Dispensing
                                             { }
                                             else
                                             {
-                                                if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                                if (Language.SysLanguage == Language.LanguageEnum.TW)
                                                     throw new ArgumentException("陣列交錯無效 陣列開始行數:" + Arrays[i].BeginIndex.ToString() + " 陣列結束行數:" + Arrays[i].ENDIndex.ToString() + "");
                                                 else
                                                     throw new ArgumentException("阵列交错无效 阵列开始行数:" + Arrays[i].BeginIndex.ToString() + " 阵列结束行数:" + Arrays[i].ENDIndex.ToString() + "");
@@ -287,8 +288,8 @@ namespace PLC.Dispensing
                         }
 
                         //收集子宣告
-                        SubEndList.Clear();
-                        SubList.Clear();
+                        SubEnds.Clear();
+                        Subs.Clear();
                         Project_EndPt = 0;
                         isSub = false;
 
@@ -320,14 +321,14 @@ namespace PLC.Dispensing
                                 var je1 = (DJ_Sub)j2;
                                 if (I2 <= Project_EndPt)
                                 {
-                                    if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                    if (Language.SysLanguage == Language.LanguageEnum.TW)
                                         throw new ArgumentException("檢查點膠程序失敗 Sub指令必須定義在ProEnd指令之後 行數:" + I2.ToString() + "");
                                     else
                                         throw new ArgumentException("检查点胶程序失败 Sub指令必须定义在ProEnd指令之後 行数:" + I2.ToString() + "");
                                 }
                                 if (isSub)
                                 {
-                                    if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                    if (Language.SysLanguage == Language.LanguageEnum.TW)
                                         throw new ArgumentException("檢查點膠程序失敗 Sub指令定義有誤 行數:" + I2.ToString() + "");
                                     else
                                         throw new ArgumentException("检查点胶程序失败 Sub指令定义有誤 行数:" + I2.ToString() + "");
@@ -337,7 +338,7 @@ namespace PLC.Dispensing
                                 {
                                     if (Subs[i].Num == je1.Num)
                                     {
-                                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                                             throw new ArgumentException("檢查點膠程序失敗 Sub指令Num重複定義 行數:" + I2.ToString() + "");
                                         else
                                             throw new ArgumentException("检查点胶程序失败 Sub指令Num重複定義 行数:" + I2.ToString() + "");
@@ -345,7 +346,7 @@ namespace PLC.Dispensing
                                 }
                                 if (Subs.Count >= SubEnds.Count)
                                 {
-                                    if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                    if (Language.SysLanguage == Language.LanguageEnum.TW)
                                         throw new ArgumentException("檢查點膠程序失敗 Sub指令沒有結束結尾對稱 行數:" + I2.ToString() + "");
                                     else
                                         throw new ArgumentException("检查点胶程序失败 Sub指令没有结束结尾对称 行数:" + I2.ToString() + "");
@@ -365,7 +366,7 @@ namespace PLC.Dispensing
                                         isSub = false;
                                     else
                                     {
-                                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                                             throw new ArgumentException("檢查點膠程序失敗 SubEnd指令定義有誤 行數:" + I2.ToString() + "");
                                         else
                                             throw new ArgumentException("检查点胶程序失败 SubEnd指令定义有誤 行数:" + I2.ToString() + "");
@@ -382,14 +383,14 @@ namespace PLC.Dispensing
                                 var je1 = (DJ_CallSub)js[I3];
                                 if (Subs.FindAll(p => p.Num == je1.SubNum).Count == 0)
                                 {
-                                    if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                    if (Language.SysLanguage == Language.LanguageEnum.TW)
                                         throw new ArgumentException("檢查點膠程序失敗 無此指定Sub副程式Num宣告 行數:" + I3.ToString() + "");
                                     else
                                         throw new ArgumentException("检查点胶程序失败 无此指定Sub副程式Num宣告 行数:" + I3.ToString() + "");
                                 }
                                 if (Subs.FindAll(p => p.SubEndNum == je1.SubNum).Count > 0)
                                 {
-                                    if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                                    if (Language.SysLanguage == Language.LanguageEnum.TW)
                                         throw new ArgumentException("檢查點膠程序失敗 不可呼叫結束Num指令 行數:" + I3.ToString() + "");
                                     else
                                         throw new ArgumentException("检查点胶程序失败 不可呼叫结束Num指令 行数:" + I3.ToString() + "");
@@ -399,7 +400,7 @@ namespace PLC.Dispensing
                         }
                         if (isSub)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 Sub指令有未完成結尾");
                             else
                                 throw new ArgumentException("检查点胶程序失败 Sub指令有未完成结尾");
@@ -411,7 +412,7 @@ namespace PLC.Dispensing
                     {
                         if (isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 不允許在開始及結束中間段定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 不允许在开始及结束中間段定義 行数:" + I.ToString() + "");
@@ -421,7 +422,7 @@ namespace PLC.Dispensing
                     {
                         if (isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 不允許在開始及結束中間段定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 不允许在开始及结束中間段定義 行数:" + I.ToString() + "");
@@ -432,7 +433,7 @@ namespace PLC.Dispensing
                         var je1 = (DJ_Start)js[I];
                         if (isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 開始指令不可以在程序重複 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 开始指令不可以在程序重複 行数:" + I.ToString() + "");
@@ -452,14 +453,14 @@ namespace PLC.Dispensing
                         var je1 = (DJ_Line)js[I];
                         if (!isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗  開始指令之前不可以定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败  开始指令之前不可以定義 行数:" + I.ToString() + "");
                         }
                         if (I + 2 > js.Length)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 結束指令之後還有未知定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 结束指令之後还有未知定義 行数:" + I.ToString() + "");
@@ -473,14 +474,14 @@ namespace PLC.Dispensing
                         var je1 = (DJ_Lines)js[I];
                         if (!isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗  開始指令之前不可以定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败  开始指令之前不可以定義 行数:" + I.ToString() + "");
                         }
                         if (I + 2 > js.Length)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 結束指令之後還有未知定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 结束指令之後还有未知定義 行数:" + I.ToString() + "");
@@ -497,14 +498,14 @@ namespace PLC.Dispensing
                         var je1 = (DJ_GroupLine)js[I];
                         if (!isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗  開始指令之前不可以定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败  开始指令之前不可以定義 行数:" + I.ToString() + "");
                         }
                         if (I + 2 > js.Length)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 結束指令之後還有未知定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 结束指令之後还有未知定義 行数:" + I.ToString() + "");
@@ -517,7 +518,7 @@ namespace PLC.Dispensing
                     {
                         if (isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗  不允許在開始及結束中間段定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败  不允许在开始及结束中間段定義 行数:" + I.ToString() + "");
@@ -527,7 +528,7 @@ namespace PLC.Dispensing
                     {
                         if (isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗  不允許在開始及結束中間段定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败  不允许在开始及结束中間段定義 行数:" + I.ToString() + "");
@@ -538,14 +539,14 @@ namespace PLC.Dispensing
                         var je1 = (DJ_Arc_Pass)js[I];
                         if (!isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 開始指令之前不可以定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 開始指令之前不可以定義 行数:" + I.ToString() + "");
                         }
                         if (I + 2 > js.Length)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 結束指令之後還有未知定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 结束指令之後还有未知定義 行数:" + I.ToString() + "");
@@ -566,14 +567,14 @@ namespace PLC.Dispensing
                         var je1 = (DJ_Arc_Cen)js[I];
                         if (!isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 開始指令之前不可以定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 開始指令之前不可以定義 行数:" + I.ToString() + "");
                         }
                         if (I + 2 > js.Length)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 結束指令之後還有未知定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失将 結束指令之後还有未知定義 行数:" + I.ToString() + "");
@@ -586,14 +587,14 @@ namespace PLC.Dispensing
                         var je1 = (DJ_Curve)js[I];
                         if (!isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 開始指令之前不可以定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 開始指令之前不可以定義 行数:" + I.ToString() + "");
                         }
                         if (I + 2 > js.Length)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 結束指令之後還有未知定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 結束指令之後还有未知定義 行数:" + I.ToString() + "");
@@ -609,7 +610,7 @@ namespace PLC.Dispensing
                     {
                         if (Dis.AxisExt.Count == 0)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 程序無Z軸定義,用不到輔助軸指令 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 程序无Z轴定义,用不到辅助轴指令 行数:" + I.ToString() + "");
@@ -619,7 +620,7 @@ namespace PLC.Dispensing
                     {
                         if (isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 不允許在開始及結束中間段定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 不允许在开始及结束中間段定義 行数:" + I.ToString() + "");
@@ -629,7 +630,7 @@ namespace PLC.Dispensing
                     {
                         if (isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 不允許在開始及結束中間段定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 不允许在开始及结束中間段定義 行数:" + I.ToString() + "");
@@ -639,7 +640,7 @@ namespace PLC.Dispensing
                     {
                         if (isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 不允許在開始及結束中間段定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 不允许在开始及结束中間段定義 行数:" + I.ToString() + "");
@@ -649,7 +650,7 @@ namespace PLC.Dispensing
                     {
                         if (isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 不允許在開始及結束中間段定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 不允许在开始及结束中間段定義 行数:" + I.ToString() + "");
@@ -659,7 +660,7 @@ namespace PLC.Dispensing
                     {
                         if (isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 不允許在開始及結束中間段定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 不允许在开始及结束中間段定義 行数:" + I.ToString() + "");
@@ -667,7 +668,7 @@ namespace PLC.Dispensing
                     }
                     else if (js[I] is DJ_Array)
                     {
-                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                         {
                             if (isPoint)
                             {
@@ -792,7 +793,7 @@ namespace PLC.Dispensing
                     }
                     else if (js[I] is DJ_ArrayFollow)
                     {
-                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                         {
                             if (isPoint)
                             {
@@ -917,7 +918,7 @@ namespace PLC.Dispensing
                     }
                     else if (js[I] is DJ_ArrayEnd)
                     {
-                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                         {
                             if (isPoint)
                             {
@@ -1044,14 +1045,14 @@ namespace PLC.Dispensing
                         var je1 = (DJ_Goto)js[I];
                         if (isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 不允許在開始及結束中間段定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 不允许在开始及结束中間段定義 行数:" + I.ToString() + "");
                         }
                         if (je1.Goto <= I)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 不允許往往回定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 不允许往往回定義 行数:" + I.ToString() + "");
@@ -1061,7 +1062,7 @@ namespace PLC.Dispensing
                     else if (js[I] is DJ_Sub)
                     {
                         var je1 = (DJ_Sub)js[I];
-                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                         {
                             if (!isSub)
                             {
@@ -1196,7 +1197,7 @@ namespace PLC.Dispensing
                     }
                     else if (js[I] is DJ_SubEnd)
                     {
-                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                         {
                             if (isPoint)
                             {
@@ -1321,7 +1322,7 @@ namespace PLC.Dispensing
                     else if (js[I] is DJ_CallSub)
                     {
                         var je1 = (DJ_CallSub)js[I];
-                        if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                        if (Language.SysLanguage == Language.LanguageEnum.TW)
                         {
                             if (isPoint)
                             {
@@ -1452,7 +1453,7 @@ namespace PLC.Dispensing
                     {
                         if (isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 不允許在開始及結束中間段定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 不允许在开始及结束中間段定義 行数:" + I.ToString() + "");
@@ -1463,7 +1464,7 @@ namespace PLC.Dispensing
                     {
                         if (isPoint)
                         {
-                            if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                            if (Language.SysLanguage == Language.LanguageEnum.TW)
                                 throw new ArgumentException("檢查點膠程序失敗 不允許在開始及結束中間段定義 行數:" + I.ToString() + "");
                             else
                                 throw new ArgumentException("检查点胶程序失败 不允許在開始及結束中間段定義 行数:" + I.ToString() + "");
@@ -1472,7 +1473,7 @@ namespace PLC.Dispensing
                 }
                 if (isPoint)
                 {
-                    if (Language.SysLanguage == Language.LanguageEnum.依語系_TW)
+                    if (Language.SysLanguage == Language.LanguageEnum.TW)
                         throw new ArgumentException("檢查點膠程序失敗 程序最後未結束或缺少程序結束指令 行數:" + (js.Length - 1).ToString() + "");
                     else
                         throw new ArgumentException("检查点胶程序失败 程序最後未結束或缺少程序結束指令 行数:" + (js.Length - 1).ToString() + "");

@@ -8,7 +8,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
-using Kintai.Motion.TrajectoryPlanning;
+using static Garretor.Motion.TrajectoryPlanning;
 using PLC.Control.Main;
 using PLC.Control.Forms;
 using PLC.Data;
@@ -84,7 +84,7 @@ public class DisTreeListView : TreeListView
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void UpdateNode(TreeListNode ln)
 	{
-		ln.Tree = this;
+		ln.treeView = this;
 		if (NoShowLevel == ln.Level && NoShowLevel >= 0)
 		{
 			ln.No = ln.Index.ToString();
@@ -259,7 +259,7 @@ public class DisTreeListView : TreeListView
 		// itself is never displayed.
 		Root = new TreeListNode("Root", "Root", default(DispensingEx.OperationType))
 		{
-			Tree = this
+			treeView = this
 		};
 		RefreshRoots();
 		ColumnClick += DisTreeListView_ColumnClick;
@@ -548,7 +548,7 @@ public class DisTreeListView : TreeListView
 		// still happens for them, because it runs before this check.
 		if ((int)global::PLC.Data.PLC.User < (int)DisEdit.UserDJ)
 		{
-			if (Language.SysLanguage == Language.LanguageEnum.En)
+			if (Language.SysLanguage == Language.LanguageEnum.English)
 			{
 				MessageBox.Show(StringTable.Get(7894), StringTable.Get(4214));
 			}
@@ -725,7 +725,7 @@ public class DisTreeListView : TreeListView
 			Base.TypePad.InputControl = this;
 			Base.TypePad.InputControlOffset = e.Item.Bounds.Location;
 			Base.TypePad.CauseEN = Base.CauseEN;
-			if (Language.SysLanguage == Language.LanguageEnum.En)
+			if (Language.SysLanguage == Language.LanguageEnum.English)
 			{
 				Base.TypePad.SetItems(treeListNode.EnumtermEn, treeListNode.EnumtermEn[(int)treeListNode.Value]);
 			}
@@ -743,7 +743,7 @@ public class DisTreeListView : TreeListView
 			// old and new choices. Array.IndexOf returns -1 if the returned string is not in the
 			// active list.
 			string text4;
-			if (Language.SysLanguage == Language.LanguageEnum.En)
+			if (Language.SysLanguage == Language.LanguageEnum.English)
 			{
 				text4 = treeListNode.EnumtermEn[(int)treeListNode.Value];
 				treeListNode.Value = Array.IndexOf(treeListNode.EnumtermEn, Base.TypePad.ReturnString);
@@ -780,7 +780,7 @@ public class DisTreeListView : TreeListView
 			else if (MatchesAny(returnString, 8358, 8406))
 			{
 				SetPreviousNodeLimit(treeListNode, 1000.0, StringTable.Get(1094));
-				if (Language.SysLanguage == Language.LanguageEnum.En)
+				if (Language.SysLanguage == Language.LanguageEnum.English)
 				{
 					treeListNode.Nodes.Add(new TreeListNode(StringTable.Get(8432), StringTable.Get(8432), 0u, 0, 10000.0, 0.0, ""));
 					treeListNode.Nodes.Add(new TreeListNode(StringTable.Get(8446), StringTable.Get(8446), 0.0, 3, 100.0, 0.0, StringTable.Get(1094)));
@@ -821,7 +821,7 @@ public class DisTreeListView : TreeListView
 			treeListNode.Parent.Nodes[treeListNode.Index + 1].Value = EnableSelectForm.enableSelect1.DJArray.Offset;
 			RefreshObject(treeListNode.Parent.Nodes[treeListNode.Index + 1]);
 			enableText = BuildLogPath(treeListNode, enableText);
-			if (Language.SysLanguage == Language.LanguageEnum.En)
+			if (Language.SysLanguage == Language.LanguageEnum.English)
 			{
 				Base.AddLog(Base.LoginName + StringTable.Get(3874) + LogName + StringTable.Get(3874) + enableText + StringTable.Get(37542));
 			}
@@ -850,7 +850,7 @@ public class DisTreeListView : TreeListView
 			treeListNode.Value = dJArray.Offset;
 			RefreshObject(treeListNode);
 			offsetText = BuildLogPath(treeListNode, offsetText);
-			if (Language.SysLanguage == Language.LanguageEnum.En)
+			if (Language.SysLanguage == Language.LanguageEnum.English)
 			{
 				Base.AddLog(Base.LoginName + StringTable.Get(3874) + LogName + StringTable.Get(3874) + offsetText + StringTable.Get(37618));
 			}

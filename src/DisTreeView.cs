@@ -219,7 +219,7 @@ namespace PLC.Dispensing
                                             // they are edited, so double-clicking one before that
                                             // makes the numeric branch fail to parse.
                                             e.Node.Nodes.Clear();
-                                            if (Language.SysLanguage == Language.LanguageEnum.CN)
+                                            if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                                             {
                                                 // Name keeps the same key in both languages, and
                                                 // only Text is localized, so the log path and any

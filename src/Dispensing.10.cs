@@ -1,11 +1,13 @@
+using PLC.Control.Main;
 namespace PLC.Dispensing
 {
     using BrightIdeasSoftware;
-    using Garretor.Motion.TrajectoryPlanning;
+    using static Garretor.Motion.TrajectoryPlanning;
     using PLC.Control;
     using PLC.Control.Forms;
     using PLC.Data;
     using PLC.Data.Main;
+    using BaseStructure = PLC.Data.Main.BaseStructure;
     using PLC.DispensingEx;
     using System;
     using System.Runtime.CompilerServices;
@@ -18,7 +20,7 @@ namespace PLC.Dispensing
         public partial struct DJ_Start
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public bool ToObj(Control.TreeListView.TreeListNode Node, Dispensing Dis)
+            public bool ToObj(TreeListNode Node, Dispensing Dis)
             {
                 // This only accepts the start-point heading, and only with children. Otherwise it
                 // returns false and leaves the struct untouched.
@@ -28,7 +30,7 @@ namespace PLC.Dispensing
                     // position and a delay of 50. Children are matched by internal name, not by
                     // order.
                     this.Init();
-                    foreach (Control.TreeListView.TreeListNode node in Node.Nodes)
+                    foreach (TreeListNode node in Node.Nodes)
                     {
                         switch (node.Name)
                         {
@@ -48,21 +50,21 @@ namespace PLC.Dispensing
                                 // A is read only on six-axis tables, and B/C on five- or six-axis
                                 // ones. On other tables these values stay at the zero from Init
                                 // even if stale rows exist.
-                                if (Dis.Mode == TableMode.六轴)
+                                if (Dis.Mode == TableMode.XYZABC)
                                 {
                                     this.A = (double)node.Value;
                                 }
                                 break;
 
                             case "B":
-                                if (Dis.Mode >= TableMode.五轴)
+                                if (Dis.Mode >= TableMode.XYZBC)
                                 {
                                     this.B = (double)node.Value;
                                 }
                                 break;
 
                             case "C":
-                                if (Dis.Mode >= TableMode.五轴)
+                                if (Dis.Mode >= TableMode.XYZBC)
                                 {
                                     this.C = (double)node.Value;
                                 }
@@ -75,7 +77,7 @@ namespace PLC.Dispensing
                                 break;
                         }
                     }
-                    if (Main.Language.SysLanguage == Main.Language.LanguageEnum.CHN)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                     {
                         Node.Text = string.Format("起点位置({0},{1},{2})", Math.Round(this.X, 3), Math.Round(this.Y, 3), Math.Round(this.Z, 3));
                     }
@@ -89,60 +91,60 @@ namespace PLC.Dispensing
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public Control.TreeListView.TreeListNode ToNode(Dispensing Dis)
+            public TreeListNode ToNode(Dispensing Dis)
             {
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.CHN)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
                     // The heading text shows X/Y/Z rounded to 3 decimals. ToObj rebuilds the same
                     // text after edits.
-                    Control.TreeListView.TreeListNode node = new Control.TreeListView.TreeListNode("起点位置", string.Format("起点位置({0},{1},{2})", Math.Round(this.X, 3), Math.Round(this.Y, 3), Math.Round(this.Z, 3)), OperationType.SHeading);
+                    TreeListNode node = new TreeListNode("起点位置", string.Format("起点位置({0},{1},{2})", Math.Round(this.X, 3), Math.Round(this.Y, 3), Math.Round(this.Z, 3)), OperationType.Command);
                     // Child order is X, Y, Z, then the mode's angle rows, then the delay.
                     // NodePositionUpdate reads the rows by index, so it depends on this order.
-                    node.Nodes.Add(new Control.TreeListView.TreeListNode("X位置", "X位置", this.X, 3, Dis.X_Max, Dis.X_Min, "None"));
-                    node.Nodes.Add(new Control.TreeListView.TreeListNode("Y位置", "Y位置", this.Y, 3, Dis.Y_Max, Dis.Y_Min, "None"));
-                    node.Nodes.Add(new Control.TreeListView.TreeListNode("Z位置", "Z位置", this.Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, "None"));
+                    node.Nodes.Add(new TreeListNode("X位置", "X位置", this.X, 3, Dis.X_Max, Dis.X_Min, "None"));
+                    node.Nodes.Add(new TreeListNode("Y位置", "Y位置", this.Y, 3, Dis.Y_Max, Dis.Y_Min, "None"));
+                    node.Nodes.Add(new TreeListNode("Z位置", "Z位置", this.Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, "None"));
                     switch (Dis.Mode)
                     {
-                        case TableMode.五轴:
+                        case TableMode.XYZBC:
                             // Angle rows are created as read-only. C is limited to 0–360 and not
                             // to table limits.
-                            node.Nodes.Add(new Control.TreeListView.TreeListNode("B", "B", this.B, 3, Dis.B_Max, Dis.B_Min, "ReadOnly"));
-                            node.Nodes.Add(new Control.TreeListView.TreeListNode("C", "C", this.C, 3, 360.0, 0.0, "ReadOnly"));
+                            node.Nodes.Add(new TreeListNode("B", "B", this.B, 3, Dis.B_Max, Dis.B_Min, "ReadOnly"));
+                            node.Nodes.Add(new TreeListNode("C", "C", this.C, 3, 360.0, 0.0, "ReadOnly"));
                             break;
 
-                        case TableMode.六轴:
-                            node.Nodes.Add(new Control.TreeListView.TreeListNode("A", "A", this.A, 3, Dis.A_Max, Dis.A_Min, "ReadOnly"));
-                            node.Nodes.Add(new Control.TreeListView.TreeListNode("B", "B", this.B, 3, Dis.B_Max, Dis.B_Min, "ReadOnly"));
-                            node.Nodes.Add(new Control.TreeListView.TreeListNode("C", "C", this.C, 3, 360.0, 0.0, "ReadOnly"));
+                        case TableMode.XYZABC:
+                            node.Nodes.Add(new TreeListNode("A", "A", this.A, 3, Dis.A_Max, Dis.A_Min, "ReadOnly"));
+                            node.Nodes.Add(new TreeListNode("B", "B", this.B, 3, Dis.B_Max, Dis.B_Min, "ReadOnly"));
+                            node.Nodes.Add(new TreeListNode("C", "C", this.C, 3, 360.0, 0.0, "ReadOnly"));
                             break;
                     }
                     // The delay is an integer with 0 decimals, limited to 0–100000.
-                    node.Nodes.Add(new Control.TreeListView.TreeListNode("运行延时", "运行延时", this.Delay, 0, 100000.0, 0.0, "DelayEvent"));
+                    node.Nodes.Add(new TreeListNode("运行延时", "运行延时", this.Delay, 0, 100000.0, 0.0, "DelayEvent"));
                     return node;
                 }
-                Control.TreeListView.TreeListNode node2 = new Control.TreeListView.TreeListNode("起点位置", string.Format("Start({0},{1},{2})", Math.Round(this.X, 3), Math.Round(this.Y, 3), Math.Round(this.Z, 3)), OperationType.SHeading);
-                node2.Nodes.Add(new Control.TreeListView.TreeListNode("X位置", "X位置", this.X, 3, Dis.X_Max, Dis.X_Min, "None"));
-                node2.Nodes.Add(new Control.TreeListView.TreeListNode("Y位置", "Y位置", this.Y, 3, Dis.Y_Max, Dis.Y_Min, "None"));
-                node2.Nodes.Add(new Control.TreeListView.TreeListNode("Z位置", "Z位置", this.Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, "None"));
+                TreeListNode node2 = new TreeListNode("起点位置", string.Format("Start({0},{1},{2})", Math.Round(this.X, 3), Math.Round(this.Y, 3), Math.Round(this.Z, 3)), OperationType.Command);
+                node2.Nodes.Add(new TreeListNode("X位置", "X位置", this.X, 3, Dis.X_Max, Dis.X_Min, "None"));
+                node2.Nodes.Add(new TreeListNode("Y位置", "Y位置", this.Y, 3, Dis.Y_Max, Dis.Y_Min, "None"));
+                node2.Nodes.Add(new TreeListNode("Z位置", "Z位置", this.Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, "None"));
                 switch (Dis.Mode)
                 {
-                    case TableMode.五轴:
-                        node2.Nodes.Add(new Control.TreeListView.TreeListNode("B", "B", this.B, 3, Dis.B_Max, Dis.B_Min, "ReadOnly"));
-                        node2.Nodes.Add(new Control.TreeListView.TreeListNode("C", "C", this.C, 3, 360.0, 0.0, "ReadOnly"));
+                    case TableMode.XYZBC:
+                        node2.Nodes.Add(new TreeListNode("B", "B", this.B, 3, Dis.B_Max, Dis.B_Min, "ReadOnly"));
+                        node2.Nodes.Add(new TreeListNode("C", "C", this.C, 3, 360.0, 0.0, "ReadOnly"));
                         break;
 
-                    case TableMode.六轴:
-                        node2.Nodes.Add(new Control.TreeListView.TreeListNode("A", "A", this.A, 3, Dis.A_Max, Dis.A_Min, "ReadOnly"));
-                        node2.Nodes.Add(new Control.TreeListView.TreeListNode("B", "B", this.B, 3, Dis.B_Max, Dis.B_Min, "ReadOnly"));
-                        node2.Nodes.Add(new Control.TreeListView.TreeListNode("C", "C", this.C, 3, 360.0, 0.0, "ReadOnly"));
+                    case TableMode.XYZABC:
+                        node2.Nodes.Add(new TreeListNode("A", "A", this.A, 3, Dis.A_Max, Dis.A_Min, "ReadOnly"));
+                        node2.Nodes.Add(new TreeListNode("B", "B", this.B, 3, Dis.B_Max, Dis.B_Min, "ReadOnly"));
+                        node2.Nodes.Add(new TreeListNode("C", "C", this.C, 3, 360.0, 0.0, "ReadOnly"));
                         break;
                 }
-                node2.Nodes.Add(new Control.TreeListView.TreeListNode("运行延时", "Delay", this.Delay, 0, 100000.0, 0.0, "DelayEvent"));
+                node2.Nodes.Add(new TreeListNode("运行延时", "Delay", this.Delay, 0, 100000.0, 0.0, "DelayEvent"));
                 return node2;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void NodePositionUpdate(Control.TreeListView.TreeListNode Node, Dispensing Dis)
+            public void NodePositionUpdate(TreeListNode Node, Dispensing Dis)
             {
                 // Each axis is clamped into the limits stored on its row, then written back to
                 // that row. Rows are found by index: 0–2 are XYZ, 3–4 are B/C on five-axis tables,
@@ -176,7 +178,7 @@ namespace PLC.Dispensing
                 Node.Nodes[2].Value = this.Z;
                 switch (Dis.Mode)
                 {
-                    case TableMode.五轴:
+                    case TableMode.XYZBC:
                         if (this.B > Node.Nodes[3].Maximum)
                         {
                             this.B = Node.Nodes[3].Maximum;
@@ -190,7 +192,7 @@ namespace PLC.Dispensing
                         Node.Nodes[4].Value = this.C;
                         break;
 
-                    case TableMode.六轴:
+                    case TableMode.XYZABC:
                         if (this.A > Node.Nodes[3].Maximum)
                         {
                             this.A = Node.Nodes[3].Maximum;
@@ -214,9 +216,9 @@ namespace PLC.Dispensing
                 }
                 // The row is redrawn only when the node is attached to a view, so detached nodes
                 // can be updated as well.
-                if (Node.TreeListView != null)
+                if (Node.TreeView != null)
                 {
-                    ((ObjectListView)Node.TreeListView).RefreshObject(Node);
+                    ((ObjectListView)Node.TreeView).RefreshObject(Node);
                 }
             }
 
@@ -253,8 +255,8 @@ namespace PLC.Dispensing
                 // Pos receives the working position after applying the CCD position to offPos.
                 // Every queued move below is built from Pos, not from the raw X/Y/Z.
                 Calculate.OperationPos(offPos, *Dis.CCD_Pos, ref Pos, new BaseStructure.XYPosition());
-                Dis.RunPos.Type = DJ_Type.LINE;
-                if ((Dis.Mode == TableMode.五轴) || (Dis.Mode == TableMode.六轴))
+                Dis.RunPos.Type = DJ_Type.Start;
+                if ((Dis.Mode == TableMode.XYZBC) || (Dis.Mode == TableMode.XYZABC))
                 {
                     XYZABC xyzabc2 = new XYZABC();
                     // This is the current start dot in axis coordinates. Only its Z is used: the
@@ -293,7 +295,7 @@ namespace PLC.Dispensing
                 }
                 else
                 {
-                    position.Type = DJ_Type.LINE;
+                    position.Type = DJ_Type.Start;
                     position.Position.X = Pos.X;
                     position.Position.Y = Pos.Y;
                     // This is the first move, at the previous point's Z. When the start dot used a
@@ -313,7 +315,7 @@ namespace PLC.Dispensing
                     // heights are measured against it.
                     position.MoveSelect = Dis.MoveOffset.Num;
                     Dis.Conti_Line(position, false, (uint) i);
-                    Dis.RunPos.Type = DJ_Type.LINE;
+                    Dis.RunPos.Type = DJ_Type.Start;
                     Dis.RunPos.Position.X = Pos.X;
                     Dis.RunPos.Position.Y = Pos.Y;
                     // If RunPos already uses the start dot's offset, Position.Z keeps its previous
@@ -355,14 +357,14 @@ namespace PLC.Dispensing
             public int Up_Delay;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public bool ToObj(Control.TreeListView.TreeListNode Node, Dispensing Dis)
+            public bool ToObj(TreeListNode Node, Dispensing Dis)
             {
                 // This only accepts the end-point heading with children. Init(Dis) supplies
                 // defaults for any missing rows.
                 if ((Node.Name == "结束位置") && (Node.Nodes.Count > 0))
                 {
                     this.Init(Dis);
-                    foreach (Control.TreeListView.TreeListNode node in Node.Nodes)
+                    foreach (TreeListNode node in Node.Nodes)
                     {
                         switch (node.Name)
                         {
@@ -383,7 +385,7 @@ namespace PLC.Dispensing
                                 break;
                         }
                     }
-                    if (Main.Language.SysLanguage == Main.Language.LanguageEnum.CHN)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                     {
                         // Unlike ToNode, this heading text is not rounded.
                         Node.Text = string.Format("结束位置(Z{0})", this.WaitPosZ);
@@ -398,25 +400,25 @@ namespace PLC.Dispensing
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public Control.TreeListView.TreeListNode ToNode(Dispensing Dis)
+            public TreeListNode ToNode(Dispensing Dis)
             {
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.CHN)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
-                    return new Control.TreeListView.TreeListNode("结束位置", string.Format("结束位置(Z{0})", Math.Round(this.WaitPosZ, 3)), OperationType.Zheng) { 
+                    return new TreeListNode("结束位置", string.Format("结束位置(Z{0})", Math.Round(this.WaitPosZ, 3)), OperationType.Command) { 
                         Nodes = { 
-                            new Control.TreeListView.TreeListNode("等待高(Abs)", "等待高(Abs)", this.WaitPosZ, 3, Dis.Z_MaxEnd, Dis.Z_MinEnd, "None"), 
-                            new Control.TreeListView.TreeListNode("开始减速", "开始减速", this.Slow, 2, 100.0, 0.01, "ZSlow"), 
-                            new Control.TreeListView.TreeListNode("减速比例", "减速比例", this.Slow_L, 3, 50.0, 0.0, "None"), 
-                            new Control.TreeListView.TreeListNode("等待延时", "等待延时", this.Up_Delay, 0, 100000.0, 0.0, "DelayEvent")
+                            new TreeListNode("等待高(Abs)", "等待高(Abs)", this.WaitPosZ, 3, Dis.Z_MaxEnd, Dis.Z_MinEnd, "None"), 
+                            new TreeListNode("开始减速", "开始减速", this.Slow, 2, 100.0, 0.01, "ZSlow"), 
+                            new TreeListNode("减速比例", "减速比例", this.Slow_L, 3, 50.0, 0.0, "None"), 
+                            new TreeListNode("等待延时", "等待延时", this.Up_Delay, 0, 100000.0, 0.0, "DelayEvent")
                          }
                     };
                 }
-                return new Control.TreeListView.TreeListNode("结束位置", string.Format("End(Z{0})", Math.Round(this.WaitPosZ, 3)), OperationType.Zheng) { 
+                return new TreeListNode("结束位置", string.Format("End(Z{0})", Math.Round(this.WaitPosZ, 3)), OperationType.Command) { 
                     Nodes = { 
-                        new Control.TreeListView.TreeListNode("等待高(Abs)", "Wait Hight（Abs）", this.WaitPosZ, 3, Dis.Z_MaxEnd, Dis.Z_MinEnd, "None"), 
-                        new Control.TreeListView.TreeListNode("开始减速", "Slow Point", this.Slow, 2, 100.0, 0.01, "ZSlow"), 
-                        new Control.TreeListView.TreeListNode("减速比例", "Slow Ratio", this.Slow_L, 3, 50.0, 0.0, "None"), 
-                        new Control.TreeListView.TreeListNode("等待延时", "Delay", this.Up_Delay, 0, 100000.0, 0.0, "DelayEvent")
+                        new TreeListNode("等待高(Abs)", "Wait Hight（Abs）", this.WaitPosZ, 3, Dis.Z_MaxEnd, Dis.Z_MinEnd, "None"), 
+                        new TreeListNode("开始减速", "Slow Point", this.Slow, 2, 100.0, 0.01, "ZSlow"), 
+                        new TreeListNode("减速比例", "Slow Ratio", this.Slow_L, 3, 50.0, 0.0, "None"), 
+                        new TreeListNode("等待延时", "Delay", this.Up_Delay, 0, 100000.0, 0.0, "DelayEvent")
                      }
                 };
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using PlaneAlogrithm;
 
 namespace PLC.Dispensing
 {
@@ -16,7 +17,7 @@ namespace PLC.Dispensing
                 // the end point rather than trailing along the backtrack; the (uint)i index ties
                 // every queued step to the same buffer slot.
                 if (Dis.ValveEN) Dis.Output_Valve(0, -1, (uint)i);
-                Dis.Single.Type = DJ_Type.直线;
+                Dis.Single.Type = DJ_Type.End;
                 Dis.Single.Position.X = Dis.StartDot.Position.X;
                 Dis.Single.Position.Y = Dis.StartDot.Position.Y;
                 Dis.Single.Position.Z = Dis.StartDot.Position.Z;
@@ -30,7 +31,7 @@ namespace PLC.Dispensing
                 var P2 = new List<Trajectory.XYZABC>();
                 // When no end object is set, P1 and P2 stay empty and the default branch skips the
                 // backtrack entirely, going straight to the lift.
-                if (Dis.CalculatePoint.Type != EndObj_Type.Null)
+                if (Dis.CalculatePoint.Type != EndObj_Type.None)
                 {
                     for (var k = 0; k < Dis.CalculatePoint.ObjPoint.Count; k++)
                         P1.Add(new Trajectory.XYZABC
@@ -46,7 +47,7 @@ namespace PLC.Dispensing
                     // point, raised by BacktrackGap; in the default branch this becomes one
                     // straight move. Example: end Z 12.0 and gap 0.5 give Z 11.5, because smaller
                     // Z is higher in this frame, as the later Z -= Slow_L lift shows.
-                    if (Dis.DJINIT.BacktrackType != Trajectory.BacktrackType.无)
+                    if (Dis.DJINIT.BacktrackType != Trajectory.BacktrackType.None)
                         switch (Dis.CalculatePoint.Type)
                         {
                             case EndObj_Type.Line:
@@ -105,8 +106,8 @@ namespace PLC.Dispensing
                 // computed by the planner instead of a plain Z offset.
                 switch (Dis.Mode)
                 {
-                    case TableMode.X轴_Y轴_Z轴_B轴:
-                    case TableMode.组合工作台:
+                    case TableMode.XYZBC:
+                    case TableMode.XYZABC:
                         {
                             var xyz1 = new Garretor.Motion.TrajectoryPlanning.XYZABC();
                             xyz1.X = Dis.StartDot.Position.X;
@@ -124,7 +125,7 @@ namespace PLC.Dispensing
                             if (Slow_L > 0)
                             {
                                 var xyz2 = Garretor.Motion.TrajectoryPlanning.AxisZ_Raise(Dis.GroupIndex, xyz1, Slow_L);
-                                Dis.Single.Type = DJ_Type.直线;
+                                Dis.Single.Type = DJ_Type.End;
                                 Dis.Single.Position.X = xyz2.X;
                                 Dis.Single.Position.Y = -xyz2.Y;
                                 Dis.Single.Position.Z = -xyz2.Z;
@@ -178,7 +179,7 @@ namespace PLC.Dispensing
                             // sequence stays open so the lift that follows blends in.
                             if (P2.Count == 1)
                             {
-                                Dis.Single.Type = DJ_Type.直线;
+                                Dis.Single.Type = DJ_Type.End;
                                 Dis.Single.Position.X = P2[0].X;
                                 Dis.Single.Position.Y = P2[0].Y;
                                 Dis.Single.Position.Z = P2[0].Z;
@@ -194,7 +195,7 @@ namespace PLC.Dispensing
                                     case EndObj_Type.Curve:
                                         for (var k = 0; k < P2.Count; k++)
                                         {
-                                            Dis.Single.Type = DJ_Type.直线;
+                                            Dis.Single.Type = DJ_Type.End;
                                             Dis.Single.Position.X = P2[k].X;
                                             Dis.Single.Position.Y = P2[k].Y;
                                             Dis.Single.Position.Z = P2[k].Z;
@@ -218,7 +219,7 @@ namespace PLC.Dispensing
                                         // third are ignored.
                                         if (P2.Count > 2)
                                         {
-                                            Dis.Single.Type = DJ_Type.直线;
+                                            Dis.Single.Type = DJ_Type.End;
                                             Dis.Single.Position.X = P2[0].X;
                                             Dis.Single.Position.Y = P2[0].Y;
                                             Dis.Single.Position.Z = P2[0].Z;
@@ -270,7 +271,7 @@ namespace PLC.Dispensing
                                 {
                                     #region Z轴慢速抬升
 
-                                    Dis.Single.Type = DJ_Type.直线;
+                                    Dis.Single.Type = DJ_Type.End;
                                     // Subtracting raises the head, because smaller Z is higher in
                                     // this frame.
                                     Dis.Single.Position.Z -= Slow_L;
@@ -362,15 +363,15 @@ namespace PLC.Dispensing
                                 // A is read only on the combined table, and B and C only from the
                                 // B-axis mode upward. This relies on the declared order of
                                 // TableMode, so reordering that enum changes which angles load.
-                                if (Dis.Mode == TableMode.组合工作台) A = (double)node.Value;
+                                if (Dis.Mode == TableMode.XYZABC) A = (double)node.Value;
                                 break;
 
                             case "指令_参数_位置B":
-                                if (Dis.Mode >= TableMode.X轴_Y轴_Z轴_B轴) B = (double)node.Value;
+                                if (Dis.Mode >= TableMode.XYZBC) B = (double)node.Value;
                                 break;
 
                             case "指令_参数_位置C":
-                                if (Dis.Mode >= TableMode.X轴_Y轴_Z轴_B轴) C = (double)node.Value;
+                                if (Dis.Mode >= TableMode.XYZBC) C = (double)node.Value;
                                 break;
 
                             case "指令_参数_速度":
@@ -388,7 +389,7 @@ namespace PLC.Dispensing
 
                     // The summary text is rebuilt after parsing so the node label matches the
                     // edited coordinates shown in ToNode.
-                    if (Control.Main.Language.SysLanguage == Control.Main.Language.LanguageEnum.CH)
+                    if (Control.Main.Language.SysLanguage == Control.Main.Language.LanguageEnum.Chinese)
                         Node.Text = string.Format("点位 [X:{0:0.000} Y:{1:0.000} Z:{2:0.000}]",
                             Math.Round(X, 3), Math.Round(Y, 3),
                             Math.Round(Z, 3));
@@ -404,12 +405,12 @@ namespace PLC.Dispensing
             [MethodImpl(MethodImplOptions.NoInlining)]
             public TreeListNode ToNode(Dispensing Dis)
             {
-                if (Control.Main.Language.SysLanguage == Control.Main.Language.LanguageEnum.CH)
+                if (Control.Main.Language.SysLanguage == Control.Main.Language.LanguageEnum.Chinese)
                 {
                     var Obj = new TreeListNode("指令_点位",
                         string.Format("点位 [X:{0:0.000} Y:{1:0.000} Z:{2:0.000}]",
                             Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)),
-                        OperationType.点胶指令示教);
+                        OperationType.Command);
                     // The arguments after the value are decimals, max, min and unit. Z takes its
                     // limits from the Dis distance limits rather than from an axis Max/Min pair.
                     Obj.Nodes.Add(new TreeListNode("指令_参数_位置X", "指令_参数_位置X", X, 3, Dis.X_Max, Dis.X_Min, "mm"));
@@ -417,12 +418,12 @@ namespace PLC.Dispensing
                     Obj.Nodes.Add(new TreeListNode("指令_参数_位置Z", "指令_参数_位置Z", Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, "mm"));
                     switch (Dis.Mode)
                     {
-                        case TableMode.X轴_Y轴_Z轴_B轴:
+                        case TableMode.XYZBC:
                             Obj.Nodes.Add(new TreeListNode("指令_参数_位置B", "指令_参数_位置B", B, 3, Dis.B_Max, Dis.B_Min, "°"));
                             // C is limited to 0 to 360 degrees instead of machine limits.
                             Obj.Nodes.Add(new TreeListNode("指令_参数_位置C", "指令_参数_位置C", C, 3, 360, 0, "°"));
                             break;
-                        case TableMode.组合工作台:
+                        case TableMode.XYZABC:
                             Obj.Nodes.Add(new TreeListNode("指令_参数_位置A", "指令_参数_位置A", A, 3, Dis.A_Max, Dis.A_Min, "°"));
                             Obj.Nodes.Add(new TreeListNode("指令_参数_位置B", "指令_参数_位置B", B, 3, Dis.B_Max, Dis.B_Min, "°"));
                             Obj.Nodes.Add(new TreeListNode("指令_参数_位置C", "指令_参数_位置C", C, 3, 360, 0, "°"));
@@ -442,7 +443,7 @@ namespace PLC.Dispensing
                         string.Format(
                             "Point  [X:{0:0.000}" + "  Y:{1:0.000}" + "  Z:{2:0.000}" +
                             "]", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)),
-                        OperationType.点胶指令示教);
+                        OperationType.Command);
 
                     Obj.Nodes.Add(new TreeListNode("指令_参数_位置X", "指令_参数_位置X", X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                     Obj.Nodes.Add(new TreeListNode("指令_参数_位置Y", "指令_参数_位置Y", Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
@@ -450,11 +451,11 @@ namespace PLC.Dispensing
 
                     switch (Dis.Mode)
                     {
-                        case TableMode.X轴_Y轴_Z轴_B轴:
+                        case TableMode.XYZBC:
                             Obj.Nodes.Add(new TreeListNode("指令_参数_位置B", "指令_参数_位置B", B, 3, Dis.B_Max, Dis.B_Min, "°"));
                             Obj.Nodes.Add(new TreeListNode("指令_参数_位置C", "指令_参数_位置C", C, 3, 360, 0, "°"));
                             break;
-                        case TableMode.组合工作台:
+                        case TableMode.XYZABC:
                             Obj.Nodes.Add(new TreeListNode("指令_参数_位置A", "指令_参数_位置A", A, 3, Dis.A_Max, Dis.A_Min, "°"));
                             Obj.Nodes.Add(new TreeListNode("指令_参数_位置B", "指令_参数_位置B", B, 3, Dis.B_Max, Dis.B_Min, "°"));
                             Obj.Nodes.Add(new TreeListNode("指令_参数_位置C", "指令_参数_位置C", C, 3, 360, 0, "°"));

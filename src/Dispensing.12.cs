@@ -1,22 +1,16 @@
 using BrightIdeasSoftware;
 using PLC.Control.Main;
 using PLC.Data.Main;
-using PLC.Data.Model;
 using PLC.DispensingEx;
-using static PLC.Data.Main.BaseStructure;
-using static PLC.Data.Model.MachineModel;
+using PLC.Data.Main.BaseStructure;
 using static System.Windows.Forms.DataFormats;
-using static Vision.Object3D.PenBase;
 
 
-using netDxf.Entities;
 using System;
 using System.Security.Authentication;
 using System.Windows.Media.Media3D;
 using Vision;
 using PLC.Data;
-using Vision.Object3D;
-using static MotionCore.Base.MotionAPI.MotionAPI;
 
 namespace PLC.Dispensing
 {
@@ -120,7 +114,7 @@ namespace PLC.Dispensing
                     // Node.Nodes[0] and Node.Nodes[1] are taken to be the start and end groups.
                     // That holds only for nodes built by ToNode, which adds them first and second.
                     // A list with a single child throws here.
-                    if (Language.SysLanguage == Language.LanguageEnum.en)
+                    if (Language.SysLanguage == Language.LanguageEnum.English)
                     {
                         // Labels are rounded to 3 decimals only for display; the stored Start and
                         // End keep full precision. For example, 12.34567 shows as 12.346.
@@ -169,16 +163,16 @@ namespace PLC.Dispensing
                 MotionLine.Children.Add(new LineContour3D());
                 MotionLine.Children.Add(new LineContour3D());
                 // 如果是英文
-                if (Language.SysLanguage == Language.LanguageEnum.en)
+                if (Language.SysLanguage == Language.LanguageEnum.English)
                 {
                     #region 动作轨迹
                     // The Name strings are the keys that ToObj matches on. Both language branches
                     // use the same keys and change only the display text, so a tree saved in one
                     // language reads back in the other.
-                    TreeListNode Node = new TreeListNode("Dispensing.cs[321]:直线", $"Line(START X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)};END X:{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.基本指令);
+                    TreeListNode Node = new TreeListNode("Dispensing.cs[321]:直线", $"Line(START X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)};END X:{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.Command);
                     #region 开始坐标
                     // 创建<开始点>节点
-                    TreeListNode Node_Start = new TreeListNode("Dispensing.cs[331]:动作序号", $"START:(X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)})", OperationType.Command);
+                    TreeListNode Node_Start = new TreeListNode("Dispensing.cs[331]:动作序号", $"START:(X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)})", OperationType.Position);
                     // 创建子节点——X
                     Node_Start.Nodes.Add(new TreeListNode("X", "X", Start.X, 3, Dis.X_Max, Dis.X_Min, "位置"));
                     // 创建子节点——Y
@@ -190,7 +184,7 @@ namespace PLC.Dispensing
                     #endregion
                     #region 结束坐标
                     // 创建<结束点>节点
-                    TreeListNode Node_End = new TreeListNode("Dispensing.cs[356],宽度", $"END:(X{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.Command);
+                    TreeListNode Node_End = new TreeListNode("Dispensing.cs[356],宽度", $"END:(X{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.Position);
                     // 创建子节点——X
                     Node_End.Nodes.Add(new TreeListNode("X", "X", End.X, 3, Dis.X_Max, Dis.X_Min, "位置"));
                     // 创建子节点——Y
@@ -224,10 +218,10 @@ namespace PLC.Dispensing
                 else
                 {
                     #region 动作轨迹
-                    TreeListNode Node = new TreeListNode("Dispensing.cs[321]:直线", $"直线(开始 X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)};终止 X:{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.基本指令);
+                    TreeListNode Node = new TreeListNode("Dispensing.cs[321]:直线", $"直线(开始 X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)};终止 X:{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.Command);
                     #region 开始坐标
                     // 创建<开始点>节点
-                    TreeListNode Node_Start = new TreeListNode("Dispensing.cs[331]:动作序号", $"开始点: (X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)})", OperationType.Command);
+                    TreeListNode Node_Start = new TreeListNode("Dispensing.cs[331]:动作序号", $"开始点: (X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)})", OperationType.Position);
                     // 创建子节点——X
                     Node_Start.Nodes.Add(new TreeListNode("X", "X", Start.X, 3, Dis.X_Max, Dis.X_Min, "位置"));
                     // 创建子节点——Y
@@ -239,7 +233,7 @@ namespace PLC.Dispensing
                     #endregion
                     #region 结束坐标
                     // 创建<结束点>节点
-                    TreeListNode Node_End = new TreeListNode("Dispensing.cs[356],宽度", $"结束点: (X{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.Command);
+                    TreeListNode Node_End = new TreeListNode("Dispensing.cs[356],宽度", $"结束点: (X{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.Position);
                     // 创建子节点——X
                     Node_End.Nodes.Add(new TreeListNode("X", "X", End.X, 3, Dis.X_Max, Dis.X_Min, "位置"));
                     // 创建子节点——Y
@@ -322,7 +316,7 @@ namespace PLC.Dispensing
 				Node.Nodes[1].Nodes[2].Value = End.Z;
 
 				// 属性界面刷新
-				Node.mTreeListView?.RefreshObject(Node);
+				Node.TreeView?.RefreshObject(Node);
 			}
 			/// <summary>
 			/// 直线参数初始化

@@ -1,7 +1,5 @@
 using PLC.Control.Main;
 using BrightIdeasSoftware;
-using Garretor.Motion.TrajectoryPlanning;
-using netDxf.Entities;
 using HelixToolkit.Wpf;
 
 
@@ -9,7 +7,6 @@ using HelixToolkit.Wpf;
 using PLC.Data.Main;
 using PLC.Data.Main.BaseStructure;
 
-using PLC.Data.Model;
 using PLC.DispensingEx;
 using PLC.YKM;
 using System;
@@ -19,9 +16,7 @@ using System.Runtime.Remoting.Contexts;
 using System.Windows.Forms;
 using System.Windows.Media.Media3D;
 using YKCat2;
-using static PLC.Data.Main.Dispensing.Dispensing;
 using Image = System.Drawing.Image;
-using Line = Garretor.DXFParser.Line;
 using Point = System.Drawing.Point;
 
 namespace PLC.Dispensing
@@ -32,7 +27,7 @@ namespace PLC.Dispensing
         #region Dispsensing Pos
         public partial struct DJ_GroupLine
         {
-            internal void Run(int i, Dispensing Dis)
+            internal unsafe void Run(int i, Dispensing Dis)
             {
                 XYZPosition start = new XYZPosition();
                 XYZPosition end = new XYZPosition();
@@ -98,7 +93,7 @@ namespace PLC.Dispensing
                                 if (Dis.Valve[j] is YK_Y tempDO)
                                 {
                                     _Do.cmp_mode = YKM_CrdCmpareMode.TimeOnAndDist_RateDo;
-                                    _Do.out_mode = YKM_CrdDoMode.SetDO;
+                                    _Do.out_mode = YKM_CrdDoMode.DO_OUTPUT;
                                     _Do.byte_index = (uint)tempDO.ActualAddr.CH;
                                     _Do.bit_offset = (uint)tempDO.ActualAddr.No;
                                     _Do.value = 1;
@@ -131,7 +126,7 @@ namespace PLC.Dispensing
                             if (Dis.Valve[ActuateNum] is YK_Y tempDO)
                             {
                                 _Do.cmp_mode = YKM_CrdCmpareMode.TimeOnAndDist_RateDo;
-                                _Do.out_mode = YKM_CrdDoMode.SetDO;
+                                _Do.out_mode = YKM_CrdDoMode.DO_OUTPUT;
                                 _Do.byte_index = (uint)tempDO.ActualAddr.CH;
                                 _Do.bit_offset = (uint)tempDO.ActualAddr.No;
                                 _Do.value = 1;
@@ -231,21 +226,21 @@ namespace PLC.Dispensing
                                 this.Z = (double)Tempnode.Value;
                                 break;
                             case "A":
-                                // A is read only in _6X_3R mode, while B and C are read for _5Y
+                                // A is read only in XYZABC mode, while B and C are read for XYZBC
                                 // and any mode after it in the enum.
-                                if (Dis.Mode == TableMode._6X_3R)
+                                if (Dis.Mode == TableMode.XYZABC)
                                 {
                                     this.A = (double)Tempnode.Value;
                                 }
                                 break;
                             case "B":
-                                if (Dis.Mode >= TableMode._5Y)
+                                if (Dis.Mode >= TableMode.XYZBC)
                                 {
                                     this.B = (double)Tempnode.Value;
                                 }
                                 break;
                             case "C":
-                                if (Dis.Mode >= TableMode._5Y)
+                                if (Dis.Mode >= TableMode.XYZBC)
                                 {
                                     this.C = (double)Tempnode.Value;
                                 }
@@ -262,7 +257,7 @@ namespace PLC.Dispensing
                         }
                     }
 
-                    if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.CHINESE_S)
+                    if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
                     {
                         Node.Text = String.Format("滴胶[点] X:{0},Y:{1},Z:{2}", Math.Round(this.X, 3), Math.Round(this.Y, 3), Math.Round(this.Z, 3));
                     }
@@ -284,9 +279,9 @@ namespace PLC.Dispensing
             */
             public TreeListNode ToNode(Dispensing Dis)
             {
-                if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.CHINESE_S)
+                if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
                 {
-                    TreeListNode Node = new TreeListNode("DJ_Dot", String.Format("滴胶[点] X:{0},Y:{1},Z:{2}", Math.Round(this.X, 3), Math.Round(this.Y, 3), Math.Round(this.Z, 3)), OperationType.DJ_Dot);
+                    TreeListNode Node = new TreeListNode("DJ_Dot", String.Format("滴胶[点] X:{0},Y:{1},Z:{2}", Math.Round(this.X, 3), Math.Round(this.Y, 3), Math.Round(this.Z, 3)), OperationType.Command);
 
                     // Child order X, Y, Z, then the rotary axes by mode, must match the fixed
                     // indices used in NodePositionUpdate.
@@ -296,13 +291,13 @@ namespace PLC.Dispensing
 
                     switch (Dis.Mode)
                     {
-                        case TableMode._5Y:
+                        case TableMode.XYZBC:
                             Node.Nodes.Add(new TreeListNode("B", "B", this.B, 3, Dis.B_Max, Dis.B_Min, "(°)"));
                             // C always has a 0 to 360 degree range instead of configured axis
                             // limits.
                             Node.Nodes.Add(new TreeListNode("C", "C", this.C, 3, 360, 0, "(°)"));
                             break;
-                        case TableMode._6X_3R:
+                        case TableMode.XYZABC:
                             Node.Nodes.Add(new TreeListNode("A", "A", this.A, 3, Dis.A_Max, Dis.A_Min, "(°)"));
                             Node.Nodes.Add(new TreeListNode("B", "B", this.B, 3, Dis.B_Max, Dis.B_Min, "(°)"));
                             Node.Nodes.Add(new TreeListNode("C", "C", this.C, 3, 360, 0, "(°)"));
@@ -317,7 +312,7 @@ namespace PLC.Dispensing
                 }
                 else
                 {
-                    TreeListNode Node = new TreeListNode("DJ_Dot", String.Format("DJ[点] X:{0},Y:{1},Z:{2}", Math.Round(this.X, 3), Math.Round(this.Y, 3), Math.Round(this.Z, 3)), OperationType.DJ_Dot);
+                    TreeListNode Node = new TreeListNode("DJ_Dot", String.Format("DJ[点] X:{0},Y:{1},Z:{2}", Math.Round(this.X, 3), Math.Round(this.Y, 3), Math.Round(this.Z, 3)), OperationType.Command);
 
                     Node.Nodes.Add(new TreeListNode("X", "X", this.X, 3, Dis.X_Max, Dis.X_Min, "(mm)"));
                     Node.Nodes.Add(new TreeListNode("Y", "Y", this.Y, 3, Dis.Y_Max, Dis.Y_Min, "(mm)"));
@@ -325,11 +320,11 @@ namespace PLC.Dispensing
 
                     switch (Dis.Mode)
                     {
-                        case TableMode._5Y:
+                        case TableMode.XYZBC:
                             Node.Nodes.Add(new TreeListNode("B", "B", this.B, 3, Dis.B_Max, Dis.B_Min, "(°)"));
                             Node.Nodes.Add(new TreeListNode("C", "C", this.C, 3, 360, 0, "(°)"));
                             break;
-                        case TableMode._6X_3R:
+                        case TableMode.XYZABC:
                             Node.Nodes.Add(new TreeListNode("A", "A", this.A, 3, Dis.A_Max, Dis.A_Min, "(°)"));
                             Node.Nodes.Add(new TreeListNode("B", "B", this.B, 3, Dis.B_Max, Dis.B_Min, "(°)"));
                             Node.Nodes.Add(new TreeListNode("C", "C", this.C, 3, 360, 0, "(°)"));
@@ -363,14 +358,14 @@ namespace PLC.Dispensing
                 Node.Nodes[2].Value = this.Z;
                 switch (Dis.Mode)
                 {
-                    case TableMode._5Y:
-                        // In _5Y mode B sits at index 3 and C at 4; C is written without clamping.
+                    case TableMode.XYZBC:
+                        // In XYZBC mode B sits at index 3 and C at 4; C is written without clamping.
                         if (this.B > Node.Nodes[3].Maximum) { this.B = Node.Nodes[3].Maximum; } else if (this.B < Node.Nodes[3].Minimum) { this.B = Node.Nodes[3].Minimum; }
                         Node.Nodes[3].Value = this.B;
                         Node.Nodes[4].Value = this.C;
                         break;
-                    case TableMode._6X_3R:
-                        // In _6X_3R mode A, B and C sit at indices 3 to 5, so the index set
+                    case TableMode.XYZABC:
+                        // In XYZABC mode A, B and C sit at indices 3 to 5, so the index set
                         // depends on Mode matching the one used in ToNode.
                         if (this.A > Node.Nodes[3].Maximum) { this.A = Node.Nodes[3].Maximum; } else if (this.A < Node.Nodes[3].Minimum) { this.A = Node.Nodes[3].Minimum; }
                         Node.Nodes[3].Value = this.A;
@@ -383,7 +378,7 @@ namespace PLC.Dispensing
                 }
 
                 // The list view is refreshed only when the node is attached to one.
-                Node.ObjLis?.RefreshObject(Node);
+                Node.TreeView?.RefreshObject(Node);
             }
 
             public void Init(Dispensing Dis)

@@ -1,7 +1,4 @@
-using Garretor.DXFParser;
-using Garretor.Motion.TrajectoryPlanning;
 using LZ2IU5zq6KbxOHu7ZY;
-using netDxf.Entities;
 using PLC.Control;
 using PLC.Control.Main;
 using PLC.Data;
@@ -18,7 +15,7 @@ namespace PLC.Dispensing
     /// <summary>
     /// 点胶模块逻辑。
     /// </summary>
-    public partial class Dispensing : DispensingEx
+    public partial class Dispensing : DispensingEx.DispensingEx
     {
 
 
@@ -120,7 +117,7 @@ namespace PLC.Dispensing
             {
                 if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.English)
                 {
-                    TreeListNode r = new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9924), string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48794), Num), (int)OperationType.Item);
+                    TreeListNode r = new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9924), string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48794), Num), (int)OperationType.Command);
                     // The upper bound comes from YOut.Count - 1, so the editor range follows the
                     // outputs that are configured.
                     r.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714), Num, 0, Dis.YOut.Count - 1, -1.0, ""));
@@ -171,7 +168,7 @@ namespace PLC.Dispensing
                 {
                     // This branch follows the English branch step for step and uses different
                     // display strings only. Keep the two branches in step when adding a field.
-                    TreeListNode r = new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9924), string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48824), Num), (int)OperationType.Item);
+                    TreeListNode r = new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9924), string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48824), Num), (int)OperationType.Command);
                     r.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45824), Num, 0, Dis.YOut.Count - 1, -1.0, ""));
                     r.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48780), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48850), State));
                     r.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48644), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48756), LineCount, 0,
@@ -281,7 +278,7 @@ namespace PLC.Dispensing
             {
                 if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.English)
                 {
-                    return new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9934), string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48858), Num), (int)OperationType.Item)
+                    return new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9934), string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48858), Num), (int)OperationType.Command)
                     {
                         // Num is bounded by XIn.Count - 1, the inputs that are configured, not the
                         // outputs.
@@ -290,7 +287,7 @@ namespace PLC.Dispensing
                 }
                 else
                 {
-                    return new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9934), string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48886), Num), (int)OperationType.Item)
+                    return new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9934), string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48886), Num), (int)OperationType.Command)
                     {
                         Nodes = { new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45824), Num, 0, Dis.XIn.Count - 1, -1.0, ""), new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45692), (int)Mode, YKM_TrigModeStr, Control.Utility.Utility.ToArray<YKM_TrigMode>()) }
                     };
@@ -376,7 +373,7 @@ namespace PLC.Dispensing
                 if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.English)
                 {
                     // The header text is fixed. It does not include AxisNum.
-                    return new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(32238), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49050), (int)OperationType.Item)
+                    return new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(32238), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49050), (int)OperationType.Command)
                     {
                         Nodes = {
                             new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48970), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48970), AxisNum, 0, Dis.AxisExt.Count - 1, -1.0, ""),
@@ -388,7 +385,7 @@ namespace PLC.Dispensing
                 }
                 else
                 {
-                    return new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(32238), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49076), (int)OperationType.Item)
+                    return new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(32238), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49076), (int)OperationType.Command)
                     {
                         Nodes = {
                             new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48970), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49090), AxisNum, 0, Dis.AxisExt.Count - 1, -1.0, ""),

@@ -71,7 +71,7 @@ namespace PLC.Dispensing
                         }
                         // The display text is rebuilt from the loaded Num in the current system
                         // language.
-                        if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                        if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                         {
                             Node.Text = string.Format("多阵列跟随<{0}> 专属执行阵列", Num);
                         }
@@ -92,11 +92,11 @@ namespace PLC.Dispensing
             /// <returns>设置节点</returns>
             public TreeListNode ToNode(Dispensing Dis)
             {
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
                     // Children are limited to 0–99 for array numbers and 0–1000000 us for delays.
                     // ToObj reads them back by their names, not their display text.
-                    return new TreeListNode("多阵列跟随", string.Format("多阵列跟随<{0}> 专属执行阵列", Num), OperationType.Parament)
+                    return new TreeListNode("多阵列跟随", string.Format("多阵列跟随<{0}> 专属执行阵列", Num), OperationType.Command)
                     {
                         Nodes =
                     {
@@ -109,7 +109,7 @@ namespace PLC.Dispensing
                 }
                 else
                 {
-                    return new TreeListNode("多阵列跟随", string.Format("Multi-array Following<{0}> Exclusive Execution Array", Num), OperationType.Parament)
+                    return new TreeListNode("多阵列跟随", string.Format("Multi-array Following<{0}> Exclusive Execution Array", Num), OperationType.Command)
                     {
                         Nodes =
                     {
@@ -395,7 +395,7 @@ namespace PLC.Dispensing
                         }
                     }
 
-                    if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                     {
                         Node.Text = string.Format("多阵列结束<{0}> 仅执行自己的阵列直到完成,跳过原来对应的普通指令", Num);
                     }
@@ -415,9 +415,9 @@ namespace PLC.Dispensing
             /// <returns>设置节点</returns>
             public TreeListNode ToNode(Dispensing Dis)
             {
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
-                    return new TreeListNode("多阵列结束", string.Format("多阵列结束<{0}> 仅执行自己的阵列直到完成,跳过原来对应的普通指令", Num), OperationType.Parament)
+                    return new TreeListNode("多阵列结束", string.Format("多阵列结束<{0}> 仅执行自己的阵列直到完成,跳过原来对应的普通指令", Num), OperationType.Command)
                     {
                         Nodes =
                     {
@@ -427,7 +427,7 @@ namespace PLC.Dispensing
                 }
                 else
                 {
-                    return new TreeListNode("多阵列结束", string.Format("Multi-array end<{0}> Only executes its own array until completion and skips the original corresponding normal instructions", Num), OperationType.Parament)
+                    return new TreeListNode("多阵列结束", string.Format("Multi-array end<{0}> Only executes its own array until completion and skips the original corresponding normal instructions", Num), OperationType.Command)
                     {
                         Nodes =
                     {
@@ -624,7 +624,7 @@ namespace PLC.Dispensing
                                 break;
                         }
                     }
-                    if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                     {
                         Node.Text = string.Format("跳转 --> {0}", Goto);
                     }
@@ -644,11 +644,11 @@ namespace PLC.Dispensing
             /// <returns>设置节点</returns>
             public TreeListNode ToNode(Dispensing Dis)
             {
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
                     // The child node's name, "GOTO", is what ToObj matches on. Only its display
                     // text changes with language.
-                    return new TreeListNode("GOTO", string.Format("跳转 --> {0}", Goto), OperationType.Parament)
+                    return new TreeListNode("GOTO", string.Format("跳转 --> {0}", Goto), OperationType.Command)
                     {
                         Nodes =
                     {
@@ -659,7 +659,7 @@ namespace PLC.Dispensing
                 else
                 {
 
-                    return new TreeListNode("GOTO", string.Format("Jump --> {0}", Goto), OperationType.Parament)
+                    return new TreeListNode("GOTO", string.Format("Jump --> {0}", Goto), OperationType.Command)
                     {
                         Nodes =
                     {
@@ -734,7 +734,7 @@ namespace PLC.Dispensing
             /// <returns>设置节点</returns>
             public TreeListNode ToNode(Dispensing Dis)
             {
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
                     // The enable flag is stored as the node's own value, with no child nodes,
                     // which is why ToObj reads Node.Value directly.
@@ -770,7 +770,7 @@ namespace PLC.Dispensing
                     {
                         System.Threading.Thread.Sleep(1);
                     }
-                    if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                     {
                         // MessageBox.Show is modal and blocks the thread running the program until
                         // the operator closes it.
@@ -827,7 +827,7 @@ namespace PLC.Dispensing
                                 break;
                         }
                     }
-                    if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                     {
                         Node.Text = string.Format("子<[{0}]> 今后视为一个子程序段", Num);
                     }
@@ -847,9 +847,9 @@ namespace PLC.Dispensing
             /// <returns>设置节点</returns>
             public TreeListNode ToNode(Dispensing Dis)
             {
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
-                    return new TreeListNode("子", string.Format("子<[{0}]> 今后视为一个子程序段", Num), OperationType.Parament)
+                    return new TreeListNode("子", string.Format("子<[{0}]> 今后视为一个子程序段", Num), OperationType.Command)
                     {
                         Nodes =
                     {
@@ -859,7 +859,7 @@ namespace PLC.Dispensing
                 }
                 else
                 {
-                    return new TreeListNode("子", string.Format("子<[{0}]> From now on, it will be regarded as a subroutine", Num), OperationType.Parament)
+                    return new TreeListNode("子", string.Format("子<[{0}]> From now on, it will be regarded as a subroutine", Num), OperationType.Command)
                     {
                         Nodes =
                     {

@@ -9,7 +9,7 @@ using Timer = System.Windows.Forms.Timer;
 using System.Runtime.CompilerServices;
 using PLC.YKM;
 using PLC.DispensingEx;
-using PLC.Control;
+using PLC.Control.Main;
 namespace PLC.Dispensing
 {
 	public partial class Dispensing:PLC.DispensingEx.DispensingEx
@@ -135,7 +135,7 @@ namespace PLC.Dispensing
             [MethodImpl(MethodImplOptions.NoInlining)]
             public TreeListNode ToNode(Dispensing Dis)
             {//树形式参数
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
                     // Node names here are the keys a reader of this tree must match. Only the
                     // visible texts are translated.
@@ -218,7 +218,7 @@ namespace PLC.Dispensing
                     }
                     // Rewrites the caption from the parsed value so the tree shows the edit, using
                     // the same format as ToNode. For example, 12.5 gives "Flow(12.5)mm/s".
-                    if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                     {
                         Node.Text = string.Format("流速({0})mm/s", LineSpeed);
                     }
@@ -240,7 +240,7 @@ namespace PLC.Dispensing
             public TreeListNode ToNode(Dispensing Dis)
             {     //树形式参数
 
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
                     // The node name "LineSpeed" and child name "Speed" are the keys ToObj searches
                     // for. Renaming one side breaks reading the step back.
@@ -321,7 +321,7 @@ namespace PLC.Dispensing
                     }
                     // The caption prefix follows the system language, but the stored Text is the
                     // same in both.
-                    if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                     {
                         Node.Text = "标签:" + this.Text;
                     }
@@ -343,7 +343,7 @@ namespace PLC.Dispensing
             public void Init()
             {
                 // Both language branches assign the same default text.
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
                     Text = "DJ_Label";
                 }
@@ -360,7 +360,7 @@ namespace PLC.Dispensing
                 // and child node never carry null.
                 if (this.Text == null)
                 {
-                    if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                     {
                         Text = "DJ_Label";
                     }
@@ -370,7 +370,7 @@ namespace PLC.Dispensing
                     }
 
                 }
-                if (Main.Language.SysLanguage == Main.Language.LanguageEnum.中文)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
                     return new TreeListNode("DJ_Label", "标签:" + this.Text, OperationType.None)
                     {

@@ -18,7 +18,7 @@ namespace PLC.Dispensing
         public TreeListNode NewPositionDot(int i)
         {
             //填充表格内属性
-            var dot = new TreeListNode(i.ToString(),i.ToString(),OperationType.groupPositonDot);
+            var dot = new TreeListNode(i.ToString(),i.ToString(),OperationType.Position);
             //填充并生成下拉选项
             dot.Nodes.Add(new TreeListNode("X","X",0.0, 3, X_Max, X_Min, "mm"));
             dot.Nodes.Add(new TreeListNode("Y", "Y", 0.0, 3, Y_Max, Y_Min, "mm"));
@@ -27,12 +27,12 @@ namespace PLC.Dispensing
             // Other modes keep only X, Y and Z.
             switch (Mode)
             {
-                case TableMode.XYZBU:
+                case TableMode.XYZBC:
                     dot.Nodes.Add(new TreeListNode("B", "B", 0.0, 3, B_Max, B_Min, "°"));
                     // U always gets a fixed 0 to 360 range instead of configured limits.
                     dot.Nodes.Add(new TreeListNode("U", "U", 0.0, 3, 360, 0, "°"));
                     break;
-                case TableMode.XYZAU:
+                case TableMode.XYZABC:
                     dot.Nodes.Add(new TreeListNode("A", "A", 0.0, 3, A_Max, A_Min, "°"));
                     dot.Nodes.Add(new TreeListNode("B", "B", 0.0, 3, B_Max, B_Min, "°"));
                     dot.Nodes.Add(new TreeListNode("U", "U", 0.0, 3, 360, 0, "°"));
@@ -83,7 +83,7 @@ namespace PLC.Dispensing
                    GroupPositionY = AxisY.Position;
                    GroupPositionZ = AxisZ.Position;
                    break;
-                case TableMode.XYZBU:
+                case TableMode.XYZBC:
                     // Five-axis modes convert axis positions to coordinates before display.
                     DJ_Position backxyzbu = Axis_to_Coord();
                     GroupPositionX = backxyzbu.Position.X;
@@ -92,7 +92,7 @@ namespace PLC.Dispensing
                     GroupPositionB = backxyzbu.B;
                     GroupPositionC = backxyzbu.C;
                     break;
-                case TableMode.XYZAU:
+                case TableMode.XYZABC:
                     DJ_Position backxyzau = Axis_to_Coord();
                     GroupPositionX = backxyzau.Position.X;
                     GroupPositionY = backxyzau.Position.Y;

@@ -526,107 +526,107 @@ public partial class Dispensing : DispensingEx.DispensingEx
 	{
 		if (obj is DJ_Init)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.初始化;
+			return DispensingEx.DispensingEx.DJ_Type.Init;
 		}
 		if (obj is DJ_SetMoveSelect)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.清除MARK标记;
+			return DispensingEx.DispensingEx.DJ_Type.SetMoveSelect;
 		}
 		if (obj is DJ_Move)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.移动;
+			return DispensingEx.DispensingEx.DJ_Type.Move;
 		}
 		if (obj is DJ_Start)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.起始段;
+			return DispensingEx.DispensingEx.DJ_Type.Start;
 		}
 		if (obj is DJ_End)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.结束段;
+			return DispensingEx.DispensingEx.DJ_Type.End;
 		}
 		if (obj is DJ_Line)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.直线;
+			return DispensingEx.DispensingEx.DJ_Type.Line;
 		}
 		if (obj is DJ_Lines)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.多点走线;
+			return DispensingEx.DispensingEx.DJ_Type.Lines;
 		}
 		if (obj is DJ_GroupLine)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.群点走线;
+			return DispensingEx.DispensingEx.DJ_Type.GroupLine;
 		}
 		if (obj is DJ_Dot)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.点胶;
+			return DispensingEx.DispensingEx.DJ_Type.Dot;
 		}
 		if (obj is DJ_Delay)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.等待;
+			return DispensingEx.DispensingEx.DJ_Type.Delay;
 		}
 		if (obj is DJ_Actuate)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.开关控制;
+			return DispensingEx.DispensingEx.DJ_Type.Actuate;
 		}
 		if (obj is DJ_Out)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.Out输出;
+			return DispensingEx.DispensingEx.DJ_Type.Out;
 		}
 		if (obj is DJ_In)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.In输入;
+			return DispensingEx.DispensingEx.DJ_Type.In;
 		}
 		if (obj is DJ_AxisWait)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.轴等待;
+			return DispensingEx.DispensingEx.DJ_Type.AxisWait;
 		}
 		if (obj is DJ_Arc_Pass)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.圆弧通过;
+			return DispensingEx.DispensingEx.DJ_Type.Arc_Pass;
 		}
 		if (obj is DJ_Arc_Cen)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.圆弧标准;
+			return DispensingEx.DispensingEx.DJ_Type.Arc_Cen;
 		}
 		if (obj is DJ_Curve)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.无插补点线;
+			return DispensingEx.DispensingEx.DJ_Type.Curve;
 		}
 		if (obj is DJ_AxisRun)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.轴运动;
+			return DispensingEx.DispensingEx.DJ_Type.AxisRun;
 		}
 		if (obj is DJ_Vision)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.视觉定位;
+			return DispensingEx.DispensingEx.DJ_Type.Vision;
 		}
 		if (obj is DJ_Calculate)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.计算;
+			return DispensingEx.DispensingEx.DJ_Type.Calculate;
 		}
 		if (obj is DJ_AOI)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.检测;
+			return DispensingEx.DispensingEx.DJ_Type.AOI;
 		}
 		if (obj is DJ_Altimetry)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.Z高调整;
+			return DispensingEx.DispensingEx.DJ_Type.Altimetry;
 		}
 		if (obj is DJ_Action)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.动作管理;
+			return DispensingEx.DispensingEx.DJ_Type.Action;
 		}
 		if (obj is DJ_Array)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.阵列开始;
+			return DispensingEx.DispensingEx.DJ_Type.Array;
 		}
 		if (obj is DJ_ArrayFollow)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.阵列跟随;
+			return DispensingEx.DispensingEx.DJ_Type.ArrayFollow;
 		}
 		if (obj is DJ_ArrayEnd)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.阵列结束;
+			return DispensingEx.DispensingEx.DJ_Type.ArrayEnd;
 		}
 		if (obj is DJ_Goto)
 		{
@@ -634,45 +634,45 @@ public partial class Dispensing : DispensingEx.DispensingEx
 		}
 		if (obj is DJ_Pause)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.暂停程序;
+			return DispensingEx.DispensingEx.DJ_Type.Pause;
 		}
 		if (obj is DJ_Sub)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.条件_Sub;
+			return DispensingEx.DispensingEx.DJ_Type.Sub;
 		}
 		if (obj is DJ_SubEnd)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.Sub_End;
+			return DispensingEx.DispensingEx.DJ_Type.SubEnd;
 		}
 		if (obj is DJ_CallSub)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.Call_Sub;
+			return DispensingEx.DispensingEx.DJ_Type.CallSub;
 		}
 		if (obj is DJ_ProEnd)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.程式结束;
+			return DispensingEx.DispensingEx.DJ_Type.ProEnd;
 		}
 		if (obj is DJ_Clear)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.清除;
+			return DispensingEx.DispensingEx.DJ_Type.Clear;
 		}
 		if (obj is DJ_LineSpeed)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.点胶参数;
+			return DispensingEx.DispensingEx.DJ_Type.LineSpeed;
 		}
 		if (obj is DJ_DotParameter)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.出点参数;
+			return DispensingEx.DispensingEx.DJ_Type.DotParameter;
 		}
 		if (obj is DJ_LineParameter)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.线参数;
+			return DispensingEx.DispensingEx.DJ_Type.LineParameter;
 		}
 		if (obj is DJ_Label)
 		{
-			return DispensingEx.DispensingEx.DJ_Type.标签;
+			return DispensingEx.DispensingEx.DJ_Type.Label;
 		}
-		return DispensingEx.DispensingEx.DJ_Type.错误;
+		return DispensingEx.DispensingEx.DJ_Type.None;
 	}
 
 	/// <summary>

@@ -140,8 +140,8 @@ namespace PLC.Dispensing
             // Any other mode returns true without doing anything.
             switch (base.Mode)
             {
-                case TableMode.Five:
-                case TableMode.Five_CAL:
+                case TableMode.XYZBC:
+                case TableMode.XYZABC:
                     {
                         KT_RetCode kT_RetCode = SetStructDataAfterCameraChanged(GroupIndex, CalibrationPath + LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(32418) + GroupIndex, NpiontsDot, out UjdQRuqHKT);
                         if (kT_RetCode != KT_RetCode.KT_RET_OK)
@@ -201,10 +201,10 @@ namespace PLC.Dispensing
             switch (base.Mode)
             {
                 // Modes 2 and 3 also use the five-axis group.
-                case (TableMode)2:
-                case (TableMode)3:
-                case TableMode.Five:
-                case TableMode.Five_CAL:
+                case TableMode.XYZB:
+                case TableMode.XYZC:
+                case TableMode.XYZBC:
+                case TableMode.XYZABC:
                     YKCat2.RetCode retCode = FiveAxisLib.ProConEx.YKM_DeInitGroup(dispensing.GroupIndex);
                     PLC.Data.PLC.ErrProcess(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(32542), retCode);
                     break;
@@ -216,10 +216,10 @@ namespace PLC.Dispensing
         {
             switch (base.Mode)
             {
-                case (TableMode)2:
-                case (TableMode)3:
-                case TableMode.Five:
-                case TableMode.Five_CAL:
+                case TableMode.XYZB:
+                case TableMode.XYZC:
+                case TableMode.XYZBC:
+                case TableMode.XYZABC:
                     // The profile is set before the group is initialised.
                     YKCat2.RetCode retCode = FiveAxisLib.ProConEx.YKM_SetGroupProfile(dispensing.GroupIndex, dispensing.FiveProfile);
                     PLC.Data.PLC.ErrProcess(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(32576), retCode);
@@ -252,8 +252,8 @@ namespace PLC.Dispensing
 
                 switch (base.Mode)
                 {
-                    case TableMode.Five:
-                    case TableMode.Five_CAL:
+                    case TableMode.XYZBC:
+                    case TableMode.XYZABC:
                         // A failed setup returns before warnings are cleared and before the task
                         // starts.
                         if (!Set_Inv())
@@ -265,12 +265,12 @@ namespace PLC.Dispensing
                 }
 
                 YKCat2.RetCode retCode;
-                // Three and Four clear warnings through YKCat2.ProCon. Every other mode uses
+                // XY and XYZ clear warnings through YKCat2.ProCon. Every other mode uses
                 // FiveAxisLib.
                 switch (base.Mode)
                 {
-                case TableMode.Three:
-                case TableMode.Four:
+                case TableMode.XY:
+                case TableMode.XYZ:
                     retCode = YKCat2.ProCon.YKM_ClearGroupWarn(GroupIndex);
                     PLC.Data.PLC.ErrProcess(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(32652), retCode);
                     break;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PLC.Data.PLC;
+using static PLC.Data.PLC;
 using System.IO;
 using PLC.YKM;
 using System.Windows.Forms;
@@ -60,7 +60,7 @@ namespace PLC.Dispensing
                                 IsEn = this.AxisX.INP && this.AxisY.INP;
                             }
                             break;
-                        case TableMode.Z:
+                        case TableMode.XYZ:
                             if(this.AxisC!=null)
                             {
                                 IsEn = this.AxisX.INP && this.AxisY.INP && this.AxisZ.INP && this.AxisC.INP;
@@ -70,11 +70,11 @@ namespace PLC.Dispensing
                                 IsEn = this.AxisX.INP && this.AxisY.INP && this.AxisZ.INP;
                             }
                             break;
-                        case TableMode.ZB:
-                        case TableMode.ZC:
+                        case TableMode.XYZB:
+                        case TableMode.XYZC:
                             IsEn = this.AxisX.INP && this.AxisY.INP && this.AxisZ.INP && this.AxisC.INP;
                             break;
-                        case TableMode.ZBC:
+                        case TableMode.XYZBC:
                             IsEn = this.AxisX.INP && this.AxisY.INP && this.AxisZ.INP && this.AxisC.INP && this.AxisB.INP;
                             break;
                         default:
@@ -960,11 +960,11 @@ namespace PLC.Dispensing
                             GetState();
                             switch (this.Mode)
                             {
-                                case TableMode.ZB:
-                                case TableMode.ZC:
-                                case TableMode.ZBC:
-                                case TableMode.ZR:
-                                    // In the ZB, ZC, ZBC and ZR modes, the commands waiting in the
+                                case TableMode.XYZB:
+                                case TableMode.XYZC:
+                                case TableMode.XYZBC:
+                                case TableMode.XYZABC:
+                                    // In the XYZB, XYZC, XYZBC and XYZABC modes, the commands waiting in the
                                     // list are counted. Generation pauses while more than 100 are
                                     // waiting.
                                     if (YK_Controler.DisBase.Bit_Base[this.GroupIndex].Busy && FiveAxisLib.ProConEx.GetCommandListCount(this.GroupIndex) > 100)
@@ -1081,7 +1081,7 @@ namespace PLC.Dispensing
                                 {
                                     //找到跟随的阵列
                                     DJ_Array P_DJ_Array = DJArray.Find(P => P.ArrayNum == vision.FollowArray);
-                                    if (P_DJ_Array.Mode == FFollow.XY)
+                                    if (P_DJ_Array.Mode == ArrayMode.XY_Sort)
                                     {
                                         // In XY mode the point number runs row by row, and each
                                         // row holds X_Count + 1 points. For example, X_Count = 3,
@@ -1180,7 +1180,7 @@ namespace PLC.Dispensing
                                         {
                                             //找到跟随的阵列
                                             DJ_Array P_DJ_Array = DJArray.Find(P => P.ArrayNum == altimetry.FollowArray);
-                                            if (P_DJ_Array.Mode == FFollow.XY)
+                                            if (P_DJ_Array.Mode == ArrayMode.XY_Sort)
                                             {
                                                 x_FollowIndex = P_DJ_Array.CurrentY * (P_DJ_Array.X_Count + 1) + P_DJ_Array.CurrentX;
                                             }
@@ -1343,7 +1343,7 @@ namespace PLC.Dispensing
                                     x_Mode = Arrangement.Pathpara.Line;
                                 }
                                 Arrangement.Direction x_Direction;
-                                if (context.Vision.Mode == FFollow.XY)
+                                if (context.Vision.Mode == ArrayMode.XY_Sort)
                                 {
                                     x_Direction = Arrangement.Direction.X;
                                 }

@@ -49,8 +49,8 @@ namespace PLC.Dispensing
             RetCode rv;
             switch (Mode)
             {
-                case TableMode.PUYUAN:
-                case TableMode.RENYU:
+                case TableMode.XY:
+                case TableMode.XYZ:
                     rv = ProCon.YKM_GroupDelay(GroupIndex, para);
                     PLC.Data.PLC.ErrProcess("YKM_GroupDelay_init->", rv, true);
                     break;
@@ -146,7 +146,7 @@ namespace PLC.Dispensing
                             para.alter_unit = 0;
                             switch (Actuate.Mode)
                             {
-                                case CmpareMode.COMPARE_DISTANCE:
+                                case CmpareMode.DOT_DIST:
                                     {
                                         // The distance rate is given as a percentage and sent as a
                                         // fraction, e.g. 50 becomes 0.5; other modes send
@@ -159,7 +159,7 @@ namespace PLC.Dispensing
                                         para.time_dist_off = 0;
                                     }
                                     break;
-                                case CmpareMode.COMPARE_PWM:
+                                case CmpareMode.DOT:
                                     {
                                         // PWM has no controller mode of its own; it is sent as
                                         // time-compare output with a pulse count and on/off
@@ -202,7 +202,7 @@ namespace PLC.Dispensing
                         para.alter_unit = 0;
                         switch (Actuate.Mode)
                         {
-                            case CmpareMode.COMPARE_DISTANCE:
+                            case CmpareMode.DOT_DIST:
                                 {
                                     para.time_dist_rate = Actuate.TimeDistRate / 100.0;
                                     para.cmp_mode = (YKM_CrdCmpareMode)Actuate.Mode;
@@ -212,7 +212,7 @@ namespace PLC.Dispensing
                                     para.time_dist_off = 0;
                                 }
                                 break;
-                            case CmpareMode.COMPARE_PWM:
+                            case CmpareMode.DOT:
                                 {
                                     para.cmp_mode = YKM_CrdCmpareMode.COMPARE_TIME;
                                     // For a single valve PWM is sent with DO_SETBIT, while the
@@ -264,7 +264,7 @@ namespace PLC.Dispensing
                             para.alter_unit = 0;
                             switch (Out.Mode)
                             {
-                                case CmpareMode.COMPARE_DISTANCE:
+                                case CmpareMode.DOT_DIST:
                                     {
                                         // Percentage to fraction, as for valves.
                                         para.time_dist_rate = Out.TimeDistRate / 100.0;
@@ -275,7 +275,7 @@ namespace PLC.Dispensing
                                         para.time_dist_off = 0;
                                     }
                                     break;
-                                case CmpareMode.COMPARE_PWM:
+                                case CmpareMode.DOT:
                                     {
                                         para.cmp_mode = YKM_CrdCmpareMode.COMPARE_TIME;
                                         para.out_mode = YKM_CrdDoMode.DO_OUTPUT;
@@ -312,7 +312,7 @@ namespace PLC.Dispensing
                         para.alter_unit = 0;
                         switch (Out.Mode)
                         {
-                            case CmpareMode.COMPARE_DISTANCE:
+                            case CmpareMode.DOT_DIST:
                                 {
                                     para.time_dist_rate = Out.TimeDistRate / 100.0;
                                     para.cmp_mode = (YKM_CrdCmpareMode)Out.Mode;
@@ -322,7 +322,7 @@ namespace PLC.Dispensing
                                     para.time_dist_off = 0;
                                 }
                                 break;
-                            case CmpareMode.COMPARE_PWM:
+                            case CmpareMode.DOT:
                                 {
                                     para.cmp_mode = YKM_CrdCmpareMode.COMPARE_TIME;
                                     para.out_mode = YKM_CrdDoMode.DO_OUTPUT;
@@ -357,8 +357,8 @@ namespace PLC.Dispensing
 
             switch (Mode)
             {
-                case TableMode.PUYUAN:
-                case TableMode.RENYU:
+                case TableMode.XY:
+                case TableMode.XYZ:
                     // In these two modes the group waits for the other barrier participants, then
                     // for its own axes to stop, before it checks the buffer and starts, so a start
                     // never overlaps jog or point motion still in progress.
@@ -409,15 +409,15 @@ namespace PLC.Dispensing
         }
 
         /// <summary>
-        /// Only PUYUAN and RENYU check axis motion; every other mode counts as idle at once.
+        /// Only XY and XYZ check axis motion; every other mode counts as idle at once.
         /// </summary>
         bool AxesIdle()
         {
             switch (Mode)
             {
-                case TableMode.PUYUAN:
+                case TableMode.XY:
                     return !AxisX.Busy && !AxisY.Busy;
-                case TableMode.RENYU:
+                case TableMode.XYZ:
                     return !AxisX.Busy && !AxisY.Busy && !AxisZ.Busy;
                 default:
                     return true;
@@ -433,8 +433,8 @@ namespace PLC.Dispensing
             RetCode code;
             switch (Mode)
             {
-                case TableMode.PUYUAN:
-                case TableMode.RENYU:
+                case TableMode.XY:
+                case TableMode.XYZ:
                     // The status is written into the shared slot indexed by GroupIndex, so another
                     // object using the same group index overwrites the same data.
                     code = ProCon.YKM_GetGroupStatus(GroupIndex, out YK_Controler.DisBase.Bit_Base[(int)GroupIndex].GroupStatus);
@@ -466,8 +466,8 @@ namespace PLC.Dispensing
         {
             switch (Mode)
             {
-                case TableMode.PUYUAN:
-                case TableMode.RENYU:
+                case TableMode.XY:
+                case TableMode.XYZ:
                     {
                         var res = ProCon.YKM_GroupDigitalOutput(GroupIndex, para);
                         PLC.Data.PLC.ErrProcess("YKM_GroupDigitalOutput", res, true);

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Kintai.Motion.TrajectoryPlanning;
 using PLC.Data.Main.BaseStructure;
 using PLC.DispensingEx;
-using PlaneAlogrithm.Trajectory;
-using Point3 = PLC.Data.Main.BaseStructure.Point3;
+using static PlaneAlogrithm.Trajectory;
 
 
 namespace PLC.Dispensing;

@@ -17,9 +17,9 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
 		{
 			// The English and Chinese branches hold the same keys, limits and order and differ
 			// only in label keys, so any node change must be made in both.
-			if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.EN)
+			if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.English)
 			{
-				TreeListNode treeListNode = new TreeListNode("XYZ_Speed_Control_Parameter", "XYZ_Speed_Control_Parameter_Title", OperationType.Direct);
+				TreeListNode treeListNode = new TreeListNode("XYZ_Speed_Control_Parameter", "XYZ_Speed_Control_Parameter_Title", OperationType.Command);
 				treeListNode.Nodes.Add(new TreeListNode("MaxSpeed", "MaxSpeed", MaxSpeed, 2, Dis.MaxSpeed, 10.0, "RateE"));
 				treeListNode.Nodes.Add(new TreeListNode("MoveSpeed", "MoveSpeed", MoveSpeed, 2, 100.0, 0.01, "DefaultTxt"));
 				treeListNode.Nodes.Add(new TreeListNode("LineSpeed", "LineSpeed", LineSpeed, 2, 100.0, 0.01, "DefaultTxt"));
@@ -33,7 +33,7 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
 				// MoveSelect options come from the machine's MoveOffset string lists rather than
 				// an enum.
 				treeListNode.Nodes.Add(new TreeListNode("MoveSelectTree", "MoveSelectTree", MoveSelect, Dis.MoveOffset.Str.data, Dis.MoveOffset.StrE.data));
-				TreeListNode treeListNode2 = new TreeListNode("GlueControlParameters", "GlueControlParameters_En", OperationType.Direct);
+				TreeListNode treeListNode2 = new TreeListNode("GlueControlParameters", "GlueControlParameters_En", OperationType.None);
 				treeListNode2.Nodes.Add(new TreeListNode("OnTimeTree", "OnTimeTree", OnTime, 0, 100000.0, 0.0, "ControlPointMsS"));
 				treeListNode2.Nodes.Add(new TreeListNode("OffTimeTree", "OffTimeTree", OffTime, 0, 100000.0, 0.0, "ControlPointMsS"));
 				// Dot count is whole-numbered, from 1 to 1000.
@@ -48,7 +48,7 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
 				// applied in Init.
 				treeListNode2.Nodes.Add(new TreeListNode("WaitPosZTreeTree", "WaitPosZTreeTree", WaitPosZ, 3, Dis.Z_MaxDotEnd, Dis.Z_MinDotEnd, "MillimetreTree"));
 				treeListNode.Nodes.Add(treeListNode2);
-				TreeListNode treeListNode3 = new TreeListNode("BacktrackTree", "BacktrackParameterTree", OperationType.Direct);
+				TreeListNode treeListNode3 = new TreeListNode("BacktrackTree", "BacktrackParameterTree", OperationType.None);
 				treeListNode3.Nodes.Add(new TreeListNode("BacktrackDistanceTree", "BacktrackDistanceTree_En", BacktrackLength, 3, 100.0, 0.0, "MillimetreTree"));
 				treeListNode3.Nodes.Add(new TreeListNode("BacktrackGapTree", "BacktrackGapTree_En", BacktrackGap, 3, 10.0, 0.0, "MillimetreTree"));
 				treeListNode3.Nodes.Add(new TreeListNode("BacktrackSpeedTree", "BacktrackSpeedTree_En", BacktrackSpeed, 2, 500.0, 0.1, "RateE"));
@@ -56,7 +56,7 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
 				treeListNode.Nodes.Add(treeListNode3);
 				return treeListNode;
 			}
-			TreeListNode treeListNode4 = new TreeListNode("XYZ_Speed_Control_Parameter", "XYZ_Speed_Control_Parameter_Cn", OperationType.Direct);
+			TreeListNode treeListNode4 = new TreeListNode("XYZ_Speed_Control_Parameter", "XYZ_Speed_Control_Parameter_Cn", OperationType.Command);
 			treeListNode4.Nodes.Add(new TreeListNode("MaxSpeed", "MaxSpeedY", MaxSpeed, 2, Dis.MaxSpeed, 10.0, "RateE"));
 			treeListNode4.Nodes.Add(new TreeListNode("MoveSpeed", "MoveSpeedY", MoveSpeed, 2, 100.0, 0.01, "DefaultTxt"));
 			treeListNode4.Nodes.Add(new TreeListNode("LineSpeed", "LineSpeedY", LineSpeed, 2, 100.0, 0.01, "DefaultTxt"));
@@ -67,7 +67,7 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
 				treeListNode4.Nodes.Add(new TreeListNode("DataInitTree", "DataInitTree_Cn", (int)DataInti, DataInitStr, EnumStrings<DataInit_Type>()));
 			}
 			treeListNode4.Nodes.Add(new TreeListNode("MoveSelectTree", "MoveSelectTree_Cn", MoveSelect, Dis.MoveOffset.Str.data, Dis.MoveOffset.StrE.data));
-			TreeListNode treeListNode5 = new TreeListNode("GlueControlParameters", "GlueControlParameters_Cn", OperationType.Direct);
+			TreeListNode treeListNode5 = new TreeListNode("GlueControlParameters", "GlueControlParameters_Cn", OperationType.None);
 			treeListNode5.Nodes.Add(new TreeListNode("OnTimeTree", "OnTimeTree_Cn", OnTime, 0, 100000.0, 0.0, "ControlPointMsS"));
 			treeListNode5.Nodes.Add(new TreeListNode("OffTimeTree", "OffTimeTree_Cn", OffTime, 0, 100000.0, 0.0, "ControlPointMsS"));
 			treeListNode5.Nodes.Add(new TreeListNode("DotCountTree", "DotCountTree_Cn", DotCount, 0, 1000.0, 1.0, ""));
@@ -77,7 +77,7 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
 			treeListNode5.Nodes.Add(new TreeListNode("Slow_LTreeTree", "Slow_LTreeTree_Cn", Slow_L, 3, 100.0, 0.0, "MillimetreTree"));
 			treeListNode5.Nodes.Add(new TreeListNode("WaitPosZTreeTree", "WaitPosZTreeTree_Cn", WaitPosZ, 3, Dis.Z_MaxDotEnd, Dis.Z_MinDotEnd, "MillimetreTree"));
 			treeListNode4.Nodes.Add(treeListNode5);
-			TreeListNode treeListNode6 = new TreeListNode("BacktrackTree", "BacktrackParameterTree_Cn", OperationType.Direct);
+			TreeListNode treeListNode6 = new TreeListNode("BacktrackTree", "BacktrackParameterTree_Cn", OperationType.None);
 			treeListNode6.Nodes.Add(new TreeListNode("BacktrackDistanceTree", "BacktrackDistanceTree_Cn", BacktrackLength, 3, 100.0, 0.0, "MillimetreTree"));
 			treeListNode6.Nodes.Add(new TreeListNode("BacktrackGapTree", "BacktrackGapTree_Cn", BacktrackGap, 3, 10.0, 0.0, "MillimetreTree"));
 			treeListNode6.Nodes.Add(new TreeListNode("BacktrackSpeedTree", "BacktrackSpeedTree_Cn", BacktrackSpeed, 2, 500.0, 0.1, "RateE"));

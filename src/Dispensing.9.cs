@@ -1,7 +1,6 @@
 using PLC.Control;
 using PLC.Data.Main;
 using PLC.DispensingEx;
-using PLC.Vision;
 using System;
 using System.Windows.Forms;
 using PLC.Data;
@@ -54,12 +53,12 @@ namespace PLC.Dispensing
 			{
 				if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.English)
 				{
-					return new TreeListNode(StringTable.Get(7826), StringTable.Get(44912) + Dis.MoveOffset.StrE[MoveSelect], OperationType.SetMoveSelect)
+					return new TreeListNode(StringTable.Get(7826), StringTable.Get(44912) + Dis.MoveOffset.StrE[MoveSelect], OperationType.Command)
 					{
 						Nodes = { new TreeListNode(StringTable.Get(44896), StringTable.Get(44896), (object)MoveSelect, Dis.MoveOffset.Str.data, Dis.MoveOffset.StrE.data) }
 					};
 				}
-				return new TreeListNode(StringTable.Get(7826), StringTable.Get(44948) + Dis.MoveOffset.Str[MoveSelect], OperationType.SetMoveSelect)
+				return new TreeListNode(StringTable.Get(7826), StringTable.Get(44948) + Dis.MoveOffset.Str[MoveSelect], OperationType.Command)
 				{
 					Nodes = { new TreeListNode(StringTable.Get(44896), StringTable.Get(44448), (object)MoveSelect, Dis.MoveOffset.Str.data, Dis.MoveOffset.StrE.data) }
 				};
@@ -86,7 +85,7 @@ namespace PLC.Dispensing
 						// new inverse offset is applied, and the same joints are then mapped back.
 						// This keeps the machine pose fixed while StartDot is re-expressed in the
 						// frame of the new tool offset.
-						Kintai.Motion.TrajectoryPlanning.XYZABC axis = Dis.Coord_to_Axis(Dis.StartDot, false);
+						Garretor.Motion.TrajectoryPlanning.XYZABC axis = Dis.Coord_to_Axis(Dis.StartDot, false);
 						Dis.Set_Inv_PhyAxis_Offset(Dis.MoveOffset.Num);
 						DJ_Position coord = Dis.Axis_to_Coord(axis);
 						Dis.StartDot.Position.X = coord.Position.X;
@@ -192,7 +191,7 @@ namespace PLC.Dispensing
 				bool english = PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.English;
 				string unitLength = StringTable.Get(1094);
 				string unitAngle = StringTable.Get(1030);
-				TreeListNode node = new TreeListNode(StringTable.Get(9808), string.Format(StringTable.Get(english ? 46764 : 46808), Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), OperationType.Move);
+				TreeListNode node = new TreeListNode(StringTable.Get(9808), string.Format(StringTable.Get(english ? 46764 : 46808), Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), OperationType.Command);
 				node.Nodes.Add(new TreeListNode(StringTable.Get(8638), StringTable.Get(8638), (object)X, 3, Dis.X_Max, Dis.X_Min, unitLength));
 				node.Nodes.Add(new TreeListNode(StringTable.Get(8644), StringTable.Get(8644), (object)Y, 3, Dis.Y_Max, Dis.Y_Min, unitLength));
 				node.Nodes.Add(new TreeListNode(StringTable.Get(8650), StringTable.Get(8650), (object)Z, 3, Dis.Z_Max, Dis.Z_Min, unitLength));
@@ -248,9 +247,9 @@ namespace PLC.Dispensing
 						break;
 				}
 				// The list redraw happens only when the node is attached to an ObjectListView.
-				if (Node.OwnerList != null)
+				if (Node.TreeView != null)
 				{
-					((BrightIdeasSoftware.ObjectListView)Node.OwnerList).RefreshObject(Node);
+					((BrightIdeasSoftware.ObjectListView)Node.TreeView).RefreshObject(Node);
 				}
 			}
 
@@ -288,7 +287,7 @@ namespace PLC.Dispensing
 			/// Builds one buffered line segment followed by a buffered end delay, both tagged with
 			/// step index i.
 			/// </summary>
-			internal void Run(int i, Dispensing Dis)
+			internal unsafe void Run(int i, Dispensing Dis)
 			{
 				PLC.Data.Main.BaseStructure.XYZPosition target = default(PLC.Data.Main.BaseStructure.XYZPosition);
 				PLC.Data.Main.BaseStructure.XYZPosition operation = default(PLC.Data.Main.BaseStructure.XYZPosition);
@@ -298,7 +297,7 @@ namespace PLC.Dispensing
 				target.X = X + Dis.GetOffsetX() + Dis.ProgramOffset.X;
 				target.Y = Y + Dis.GetOffsetY() + Dis.ProgramOffset.Y;
 				target.Z = Z + Dis.GetOffsetZ() + Dis.CamPos_Z + Dis.ProgramOffset.Z;
-				PLC.Data.Main.Calculate.OperationPos(target, Dis.CCD_Pos, ref operation, default(PLC.Data.Main.BaseStructure.XYPosition));
+				PLC.Data.Main.Calculate.OperationPos(target, *Dis.CCD_Pos, ref operation, default(PLC.Data.Main.BaseStructure.XYPosition));
 				Dis.MoveDot.Type = DJ_Type.Line;
 				Dis.MoveDot.Position.X = operation.X;
 				Dis.MoveDot.Position.Y = operation.Y;

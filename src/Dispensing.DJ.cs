@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
-using Kintai.Motion.TrajectoryPlanning;
+using static Garretor.Motion.TrajectoryPlanning;
 using PLC.Control;
 using PLC.Data;
 using PLC.DispensingEx;
@@ -34,9 +34,9 @@ namespace PLC.Dispensing
                 // The first constructor argument is the lookup name and stays Chinese in both
                 // languages. Only the second argument (the display text) changes. Code that finds
                 // child nodes by name therefore works the same in either language.
-                if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.cn)
+                if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
                 {
-                    ret = new TreeListNode("高度检测", $"X:{Math.Round(X, 3)},Y:{Math.Round(Y, 3)},Z:{Math.Round(Z, 3)}", OperationType.位置);
+                    ret = new TreeListNode("高度检测", $"X:{Math.Round(X, 3)},Y:{Math.Round(Y, 3)},Z:{Math.Round(Z, 3)}", OperationType.Command);
                     ret.Nodes.Add(new TreeListNode("X", "X", X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                     ret.Nodes.Add(new TreeListNode("Y", "Y", Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
 
@@ -45,11 +45,11 @@ namespace PLC.Dispensing
 
                     switch (Dis.Mode)
                     {
-                        case TableMode.XYAC:
+                        case TableMode.XYZBC:
                             ret.Nodes.Add(new TreeListNode("A2", "A2", B, 3, Dis.B_Max, Dis.B_Min, "°"));
                             ret.Nodes.Add(new TreeListNode("C", "C", C, 3, 360, 0, "°"));
                             break;
-                        case TableMode.XYZAC:
+                        case TableMode.XYZABC:
                             ret.Nodes.Add(new TreeListNode("A1", "A1", A, 3, Dis.A_Max, Dis.A_Min, "°"));
                             ret.Nodes.Add(new TreeListNode("A2", "A2", B, 3, Dis.B_Max, Dis.B_Min, "°"));
                             ret.Nodes.Add(new TreeListNode("C", "C", C, 3, 360, 0, "°"));
@@ -69,7 +69,7 @@ namespace PLC.Dispensing
                 }
                 else
                 {
-                    TreeListNode ret_en = new TreeListNode("高度检测", $"X:{Math.Round(X, 3)},Y:{Math.Round(Y, 3)},Z:{Math.Round(Z, 3)}", OperationType.位置);
+                    TreeListNode ret_en = new TreeListNode("高度检测", $"X:{Math.Round(X, 3)},Y:{Math.Round(Y, 3)},Z:{Math.Round(Z, 3)}", OperationType.Command);
                     ret_en.Nodes.Add(new TreeListNode("X", "X", X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                     ret_en.Nodes.Add(new TreeListNode("Y", "Y", Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
 
@@ -77,11 +77,11 @@ namespace PLC.Dispensing
 
                     switch (Dis.Mode)
                     {
-                        case TableMode.XYAC:
+                        case TableMode.XYZBC:
                             ret_en.Nodes.Add(new TreeListNode("A2", "A2", B, 3, Dis.B_Max, Dis.B_Min, "°"));
                             ret_en.Nodes.Add(new TreeListNode("C", "C", C, 3, 360, 0, "°"));
                             break;
-                        case TableMode.XYZAC:
+                        case TableMode.XYZABC:
                             ret_en.Nodes.Add(new TreeListNode("A1", "A1", A, 3, Dis.A_Max, Dis.A_Min, "°"));
                             ret_en.Nodes.Add(new TreeListNode("A2", "A2", B, 3, Dis.B_Max, Dis.B_Min, "°"));
                             ret_en.Nodes.Add(new TreeListNode("C", "C", C, 3, 360, 0, "°"));
@@ -143,9 +143,9 @@ namespace PLC.Dispensing
                 Node.Nodes[2].Value = Z;
                 switch (Dis.Mode)
                 {
-                    // In XYAC, node 3 is A2 (field B) and node 4 is C. A has no node in this mode,
+                    // In XYZBC, node 3 is A2 (field B) and node 4 is C. A has no node in this mode,
                     // so it is left untouched.
-                    case TableMode.XYAC:
+                    case TableMode.XYZBC:
                         if (B > Node.Nodes[3].Maximum)
                         {
                             B = Node.Nodes[3].Maximum;
@@ -161,8 +161,8 @@ namespace PLC.Dispensing
                         Node.Nodes[4].Value = C;
                         break;
 
-                    // In XYZAC, nodes 3, 4 and 5 are A1 (A), A2 (B) and C.
-                    case TableMode.XYZAC:
+                    // In XYZABC, nodes 3, 4 and 5 are A1 (A), A2 (B) and C.
+                    case TableMode.XYZABC:
                         if (A > Node.Nodes[3].Maximum)
                         {
                             A = Node.Nodes[3].Maximum;
@@ -186,11 +186,11 @@ namespace PLC.Dispensing
                         Node.Nodes[5].Value = C;
                         break;
                 }
-                // A node not yet attached to a tree has no ParentTree, so only the values are
+                // A node not yet attached to a tree has no TreeView, so only the values are
                 // updated.
-                if (Node.ParentTree != null)
+                if (Node.TreeView != null)
                 {
-                    Node.ParentTree.RefreshObject(Node);
+                    Node.TreeView.RefreshObject(Node);
                 }
             }
             /// <summary>
@@ -218,7 +218,7 @@ namespace PLC.Dispensing
             /// 点胶机构运行
             /// </summary>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal void Run(Int32 i,Dispensing Dis)
+            internal unsafe void Run(Int32 i,Dispensing Dis)
             {
                 Data.Main.BaseStructure.XYZPosition PR = new Data.Main.BaseStructure.XYZPosition();
                 Data.Main.BaseStructure.XYZPosition MR = new Data.Main.BaseStructure.XYZPosition();
@@ -229,7 +229,7 @@ namespace PLC.Dispensing
                 PR.Y = Y + Dis.OffsetY() + Dis.PosOffset.Y;
                 PR.Z = Z + Dis.OffsetZ() + Dis.PosOffset.Z + Dis.CamPos_Z;
                 Data.Main.Calculate.OperationPos(PR, Dis.CCD_Pos[0], ref MR, new Data.Main.BaseStructure.XYPosition());
-                Dis.MoveCmd.Type = DJ_Type.检测;
+                Dis.MoveCmd.Type = DJ_Type.Altimetry;
                 Dis.MoveCmd.Position.X = MR.X;
                 Dis.MoveCmd.Position.Y = MR.Y;
                 Dis.MoveCmd.Position.Z = MR.Z;
@@ -310,7 +310,7 @@ namespace PLC.Dispensing
                             }
                         }
                     }
-                    if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.cn)
+                    if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
                     {
                         // The header text is rebuilt so the tree shows the newly read Num.
                         Node.Text = $"有效数据图号:{Num}";
@@ -337,14 +337,14 @@ namespace PLC.Dispensing
                 {
                     Data = new int[10];
                 }
-                if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.cn)
+                if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
                 {
-                    TreeListNode node = new TreeListNode("Index", $"有效数据图号:{Num}", OperationType.模式);
+                    TreeListNode node = new TreeListNode("Index", $"有效数据图号:{Num}", OperationType.Command);
 
                     // The maximum is Action.Count-1. With an empty Action list this becomes -1,
                     // which is below the minimum of 0.
                     node.Nodes.Add(new TreeListNode("ActionNum", "ActionNum", Num, 0, Dis.Action.Count - 1, 0, ""));
-                    TreeListNode node2 = new TreeListNode("Data", "Data", OperationType.模式);
+                    TreeListNode node2 = new TreeListNode("Data", "Data", OperationType.None);
                     // Exactly 10 data nodes are produced, matching the array size created above
                     // and the names ToObj expects.
                     for (Int32 i = 0; i < 10; i++)
@@ -357,10 +357,10 @@ namespace PLC.Dispensing
                 }
                 else
                 {
-                    TreeListNode node_en = new TreeListNode("Index", $"Action:{Num}", OperationType.模式);
+                    TreeListNode node_en = new TreeListNode("Index", $"Action:{Num}", OperationType.Command);
 
                     node_en.Nodes.Add(new TreeListNode("ActionNum", "Action", Num, 0, Dis.Action.Count - 1, 0, ""));
-                    TreeListNode node2_en = new TreeListNode("Data", "Data", OperationType.模式);
+                    TreeListNode node2_en = new TreeListNode("Data", "Data", OperationType.None);
                     for (Int32 i = 0; i < 10; i++)
                     {
                         node2_en.Nodes.Add(new TreeListNode("Data" + i.ToString(), "Data" + i.ToString(), Data[i], 0, int.MaxValue, int.MinValue, ""));
@@ -398,8 +398,8 @@ namespace PLC.Dispensing
                 // returned.
                 if (Num >= 0 && Dis.Action.Count > 0 && Num < Dis.Action.Count)
                 {
-                    Dis.ActionIndex = Num;
-                    // The selected action is marked 无效 and ActionIndex is pointed at it.
+                    Dis.VisionIndex = Num;
+                    // The selected action is marked 无效 and VisionIndex is pointed at it.
                     Dis.Action[Num].Flag = State.无效;
                     return true;
                 }

@@ -1,9 +1,11 @@
+using PLC.Control.Main;
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using BrightIdeasSoftware;
 using PLC.Data.Main;
+using BaseStructure = PLC.Data.Main.BaseStructure;
 
 namespace PLC.Dispensing
 {
@@ -56,7 +58,7 @@ namespace PLC.Dispensing
                 // the node builder adds per mode. Any other mode shows and clamps only X, Y and Z.
                 switch (Dis.Mode)
                 {
-                    case TableMode._25DOF_AC:
+                    case TableMode.XYZBC:
                         if (B > Node.Nodes[(int)JobList.A_B].Maximum)
                         {
                             B = Node.Nodes[(int)JobList.A_B].Maximum;
@@ -70,7 +72,7 @@ namespace PLC.Dispensing
                         // the node is built.
                         Node.Nodes[(int)JobList.B_C].Value = C;
                         break;
-                    case TableMode._35DOF_ABC:
+                    case TableMode.XYZABC:
                         if (A > Node.Nodes[(int)JobList.A_B].Maximum)
                         {
                             A = Node.Nodes[(int)JobList.A_B].Maximum;
@@ -98,9 +100,9 @@ namespace PLC.Dispensing
                 }
                 // The tree view is redrawn only when the node is attached to a list view. A
                 // detached node is updated silently.
-                if (Node.National != null)
+                if (Node.TreeView != null)
                 {
-                    ((ObjectListView)Node.National).RefreshObject(Node);
+                    ((ObjectListView)Node.TreeView).RefreshObject(Node);
                 }
             }
 
@@ -128,7 +130,7 @@ namespace PLC.Dispensing
             /// </summary>
             /// <param name="i">缓存内部编号</param>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void Run(int i, Dispensing Dis)
+            internal unsafe void Run(int i, Dispensing Dis)
             {
                 BaseStructure.XYZPosition position_XYZ = default(BaseStructure.XYZPosition);
                 BaseStructure.XYZPosition XYZ_Pos = default(BaseStructure.XYZPosition);
@@ -142,9 +144,9 @@ namespace PLC.Dispensing
                 position_XYZ.Z = Z + Dis.GetCamOffset_Z() + Dis.Pos.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetVelOffset_Z(Dis.MoveOffset.Num);
                 // The offset target is then transformed with CCD_Pos into XYZ_Pos. Only the
                 // transformed result goes into the buffer.
-                Calculate.OperationPos(position_XYZ, Dis.CCD_Pos, ref XYZ_Pos);
+                Calculate.OperationPos(position_XYZ, *Dis.CCD_Pos, ref XYZ_Pos);
                 #region 代入运算数据
-                Dis.Buf_0.Type = DJ_Type.闭环拟合NEW;
+                Dis.Buf_0.Type = DJ_Type.Line;
                 Dis.Buf_0.Position.X = XYZ_Pos.X;
                 Dis.Buf_0.Position.Y = XYZ_Pos.Y;
                 Dis.Buf_0.Position.Z = XYZ_Pos.Z;
@@ -223,7 +225,7 @@ namespace PLC.Dispensing
                 }
                 // Only a node named Str_RunSet with children is read. Any other node leaves the
                 // struct untouched and returns false.
-                if (Node.Name == Language.Language.Str_RunSet && Node.Nodes.Count > 0)
+                if (Node.Name == Language.Str_RunSet && Node.Nodes.Count > 0)
                 {
                     // The old points are cleared before refilling, so the list mirrors the tree
                     // exactly and points are never appended twice.
@@ -233,7 +235,7 @@ namespace PLC.Dispensing
                     {
                         switch (Pos.Name)
                         {
-                            case Language.Language.Str_RunPosition:
+                            case Language.Str_RunPosition:
                                 foreach (TreeListNode item in Pos.Nodes)
                                 {
                                     // Each point starts from its default value, so an axis missing
@@ -243,35 +245,35 @@ namespace PLC.Dispensing
                                     {
                                         switch (m.Name)
                                         {
-                                            case Language.Language.Str_X:
+                                            case Language.Str_X:
                                                 // The unbox requires the stored value to be exactly
                                                 // a boxed double. Any other boxed type throws
                                                 // InvalidCastException.
                                                 position_XYZABCDE.X = (double)m.Value;
                                                 break;
-                                            case Language.Language.Str_Y:
+                                            case Language.Str_Y:
                                                 position_XYZABCDE.Y = (double)m.Value;
                                                 break;
-                                            case Language.Language.Str_Z:
+                                            case Language.Str_Z:
                                                 position_XYZABCDE.Z = (double)m.Value;
                                                 break;
-                                            case Language.Language.Str_A:
+                                            case Language.Str_A:
                                                 // A is read only in 3.5-axis mode. B and C are read
-                                                // for every mode ordered at or after _25DOF_AC, so
+                                                // for every mode ordered at or after XYZBC, so
                                                 // this relies on the enum order.
-                                                if (Dis.Mode == TableMode._35DOF_ABC)
+                                                if (Dis.Mode == TableMode.XYZABC)
                                                 {
                                                     position_XYZABCDE.A = (double)m.Value;
                                                 }
                                                 break;
-                                            case Language.Language.Str_B:
-                                                if (Dis.Mode >= TableMode._25DOF_AC)
+                                            case Language.Str_B:
+                                                if (Dis.Mode >= TableMode.XYZBC)
                                                 {
                                                     position_XYZABCDE.B = (double)m.Value;
                                                 }
                                                 break;
-                                            case Language.Language.Str_C:
-                                                if (Dis.Mode >= TableMode._25DOF_AC)
+                                            case Language.Str_C:
+                                                if (Dis.Mode >= TableMode.XYZBC)
                                                 {
                                                     position_XYZABCDE.C = (double)m.Value;
                                                 }
@@ -283,15 +285,15 @@ namespace PLC.Dispensing
                                     Position.Add(position_XYZABCDE);
                                 }
                                 break;
-                            case Language.Language.Str_Speed:
+                            case Language.Str_Speed:
                                 // Speed, Smooth and EndDelay must be boxed as double, bool and int
                                 // respectively, matching the types used when the node is built.
                                 Speed = (double)Pos.Value;
                                 break;
-                            case Language.Language.Str_Form:
+                            case Language.Str_Form:
                                 Smooth = (bool)Pos.Value;
                                 break;
-                            case Language.Language.Str_Delay:
+                            case Language.Str_Delay:
                                 EndDelay = (int)Pos.Value;
                                 break;
                             default:
@@ -300,11 +302,11 @@ namespace PLC.Dispensing
                     }
                     if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.English)
                     {
-                        Node.Text = string.Format(Language.Language.Str_Line + "_X={0}_Y={1}_Z={2}", Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3));
+                        Node.Text = string.Format(Language.Str_Line + "_X={0}_Y={1}_Z={2}", Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3));
                     }
                     else
                     {
-                        Node.Text = string.Format(Language.Language.Str_Line + "_X={0}_Y={1}_Z={2}", Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3));
+                        Node.Text = string.Format(Language.Str_Line + "_X={0}_Y={1}_Z={2}", Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3));
                     }
                     // The point labels are written through Node.Nodes[0]. This relies on the
                     // positions group being the first child, as the node builder adds it. Only
@@ -312,7 +314,7 @@ namespace PLC.Dispensing
                     // shown.
                     for (int i = 0; i < Position.Count; i++)
                     {
-                        Node.Nodes[0].Nodes[i].Text = String.Format(Language.Language.Str_RunPoint + "_X={1}_Y={2}_Z={3}", i, Math.Round(Position[i].X, 3), Math.Round(Position[i].Y, 3), Math.Round(Position[i].Z, 3));
+                        Node.Nodes[0].Nodes[i].Text = String.Format(Language.Str_RunPoint + "_X={1}_Y={2}_Z={3}", i, Math.Round(Position[i].X, 3), Math.Round(Position[i].Y, 3), Math.Round(Position[i].Z, 3));
                     }
                     return true;
                 }
@@ -339,30 +341,30 @@ namespace PLC.Dispensing
                 TreeListNode Node, Nodes;
                 if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.English)
                 {
-                    Node = new TreeListNode(Language.Language.Str_RunSet, string.Format(Language.Language.Str_Line + "_X={0}_Y={1}_Z={2}", Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3)), OperationType.XYZABCDE);
-                    Nodes = new TreeListNode(Language.Language.Str_RunPosition, Language.Language.Str_RunPosition, OperationType.select);
+                    Node = new TreeListNode(Language.Str_RunSet, string.Format(Language.Str_Line + "_X={0}_Y={1}_Z={2}", Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3)), OperationType.Command);
+                    Nodes = new TreeListNode(Language.Str_RunPosition, Language.Str_RunPosition, OperationType.Position);
                     for (int i = 0; i < Position.Count; i++)
                     {
-                        TreeListNode Node_Node = new TreeListNode(String.Format(Language.Language.Str_RunPoint + "{0}", i), String.Format(Language.Language.Str_RunPoint + "_X={1}_Y={2}_Z={3}", i, Math.Round(Position[i].X, 3), Math.Round(Position[i].Y, 3), Math.Round(Position[i].Z, 3)), OperationType.XYZABCDEY);
+                        TreeListNode Node_Node = new TreeListNode(String.Format(Language.Str_RunPoint + "{0}", i), String.Format(Language.Str_RunPoint + "_X={1}_Y={2}_Z={3}", i, Math.Round(Position[i].X, 3), Math.Round(Position[i].Y, 3), Math.Round(Position[i].Z, 3)), OperationType.Position);
                         // The children are added in the order X, Y, Z and then the rotary axes.
                         // NodePositionUpdate indexes them through JobList, so this order must not
                         // change.
-                        Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_X, Language.Language.Str_X, Position[i].X, 3, Dis.X_Max, Dis.X_Min, Language.Language.Str_Click_To_Change_Value));
-                        Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_Y, Language.Language.Str_Y, Position[i].Y, 3, Dis.Y_Max, Dis.Y_Min, Language.Language.Str_Click_To_Change_Value));
+                        Node_Node.Nodes.Add(new TreeListNode(Language.Str_X, Language.Str_X, Position[i].X, 3, Dis.X_Max, Dis.X_Min, Language.Str_Click_To_Change_Value));
+                        Node_Node.Nodes.Add(new TreeListNode(Language.Str_Y, Language.Str_Y, Position[i].Y, 3, Dis.Y_Max, Dis.Y_Min, Language.Str_Click_To_Change_Value));
                         // Z is limited by the Z travel limits Z_MaxDis and Z_MinDis, not by a
                         // separate max/min pair like X and Y.
-                        Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_Z, Language.Language.Str_Z, Position[i].Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, Language.Language.Str_Click_To_Change_Value));
+                        Node_Node.Nodes.Add(new TreeListNode(Language.Str_Z, Language.Str_Z, Position[i].Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, Language.Str_Click_To_Change_Value));
                         switch (Dis.Mode)
                         {
-                            case TableMode._25DOF_AC:
-                                Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_B, Language.Language.Str_B, Position[i].B, 3, Dis.B_Max, Dis.B_Min, Language.Language.Str_Click_To_Select_Value));
+                            case TableMode.XYZBC:
+                                Node_Node.Nodes.Add(new TreeListNode(Language.Str_B, Language.Str_B, Position[i].B, 3, Dis.B_Max, Dis.B_Min, Language.Str_Click_To_Select_Value));
                                 // C is always limited to 0 to 360 rather than to machine limits.
-                                Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_C, Language.Language.Str_C, Position[i].C, 3, 360, 0, Language.Language.Str_Click_To_Select_Value));
+                                Node_Node.Nodes.Add(new TreeListNode(Language.Str_C, Language.Str_C, Position[i].C, 3, 360, 0, Language.Str_Click_To_Select_Value));
                                 break;
-                            case TableMode._35DOF_ABC:
-                                Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_A, Language.Language.Str_A, Position[i].A, 3, Dis.A_Max, Dis.A_Min, Language.Language.Str_Click_To_Select_Value));
-                                Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_B, Language.Language.Str_B, Position[i].B, 3, Dis.B_Max, Dis.B_Min, Language.Language.Str_Click_To_Select_Value));
-                                Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_C, Language.Language.Str_C, Position[i].C, 3, 360, 0, Language.Language.Str_Click_To_Select_Value));
+                            case TableMode.XYZABC:
+                                Node_Node.Nodes.Add(new TreeListNode(Language.Str_A, Language.Str_A, Position[i].A, 3, Dis.A_Max, Dis.A_Min, Language.Str_Click_To_Select_Value));
+                                Node_Node.Nodes.Add(new TreeListNode(Language.Str_B, Language.Str_B, Position[i].B, 3, Dis.B_Max, Dis.B_Min, Language.Str_Click_To_Select_Value));
+                                Node_Node.Nodes.Add(new TreeListNode(Language.Str_C, Language.Str_C, Position[i].C, 3, 360, 0, Language.Str_Click_To_Select_Value));
                                 break;
                             default:
                                 break;
@@ -372,33 +374,33 @@ namespace PLC.Dispensing
                     Node.Nodes.Add(Nodes);
                     // Speed is edited as a percentage from 0 to 100 with two decimals. The delay
                     // is edited in milliseconds from 0 to 100000.
-                    Node.Nodes.Add(new TreeListNode(Language.Language.Str_Speed, Language.Language.Str_Speed, Speed, 2, 100, 0, Language.Language.Str_Click_To_Change_Value));
-                    Node.Nodes.Add(new TreeListNode(Language.Language.Str_Form, Language.Language.Str_Form, Smooth));
-                    Node.Nodes.Add(new TreeListNode(Language.Language.Str_Delay, Language.Language.Str_Delay, EndDelay, 0, 100000, 0, Language.Language.Str_Click_To_Change_Value_ms));
+                    Node.Nodes.Add(new TreeListNode(Language.Str_Speed, Language.Str_Speed, Speed, 2, 100, 0, Language.Str_Click_To_Change_Value));
+                    Node.Nodes.Add(new TreeListNode(Language.Str_Form, Language.Str_Form, Smooth));
+                    Node.Nodes.Add(new TreeListNode(Language.Str_Delay, Language.Str_Delay, EndDelay, 0, 100000, 0, Language.Str_Click_To_Change_Value_ms));
                     return Node;
                 }
                 else
                 {
-                    Node = new TreeListNode(Language.Language.Str_RunSet, String.Format(Language.Language.Str_Line + "_X={0}_Y={1}_Z={2}", Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3)), OperationType.XYZABCDE);
+                    Node = new TreeListNode(Language.Str_RunSet, String.Format(Language.Str_Line + "_X={0}_Y={1}_Z={2}", Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3)), OperationType.Command);
                     // This branch differs from the English one only in the display texts. The node
                     // names stay the same, so ToObj reads both the same way.
-                    Nodes = new TreeListNode(Language.Language.Str_RunPosition, Language.Language.Str_Operational_Point_Set, OperationType.select);
+                    Nodes = new TreeListNode(Language.Str_RunPosition, Language.Str_Operational_Point_Set, OperationType.Position);
                     for (int i = 0; i < Position.Count; i++)
                     {
-                        TreeListNode Node_Node = new TreeListNode(String.Format(Language.Language.Str_RunPoint + "{0}", i), String.Format(Language.Language.Str_RunPoint + "_X={1}_Y={2}_Z={3}", i, Math.Round(Position[i].X, 3), Math.Round(Position[i].Y, 3), Math.Round(Position[i].Z, 3)), OperationType.XYZABCDEY);
-                        Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_X, Language.Language.Str_X, Position[i].X, 3, Dis.X_Max, Dis.X_Min, Language.Language.Str_Click_To_Change_Value));
-                        Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_Y, Language.Language.Str_Y, Position[i].Y, 3, Dis.Y_Max, Dis.Y_Min, Language.Language.Str_Click_To_Change_Value));
-                        Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_Z, Language.Language.Str_Z, Position[i].Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, Language.Language.Str_Click_To_Change_Value));
+                        TreeListNode Node_Node = new TreeListNode(String.Format(Language.Str_RunPoint + "{0}", i), String.Format(Language.Str_RunPoint + "_X={1}_Y={2}_Z={3}", i, Math.Round(Position[i].X, 3), Math.Round(Position[i].Y, 3), Math.Round(Position[i].Z, 3)), OperationType.Position);
+                        Node_Node.Nodes.Add(new TreeListNode(Language.Str_X, Language.Str_X, Position[i].X, 3, Dis.X_Max, Dis.X_Min, Language.Str_Click_To_Change_Value));
+                        Node_Node.Nodes.Add(new TreeListNode(Language.Str_Y, Language.Str_Y, Position[i].Y, 3, Dis.Y_Max, Dis.Y_Min, Language.Str_Click_To_Change_Value));
+                        Node_Node.Nodes.Add(new TreeListNode(Language.Str_Z, Language.Str_Z, Position[i].Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, Language.Str_Click_To_Change_Value));
                         switch (Dis.Mode)
                         {
-                            case TableMode._25DOF_AC:
-                                Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_B, Language.Language.Str_B, Position[i].B, 3, Dis.B_Max, Dis.B_Min, Language.Language.Str_Click_To_Select_Value));
-                                Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_C, Language.Language.Str_C, Position[i].C, 3, 360, 0, Language.Language.Str_Click_To_Select_Value));
+                            case TableMode.XYZBC:
+                                Node_Node.Nodes.Add(new TreeListNode(Language.Str_B, Language.Str_B, Position[i].B, 3, Dis.B_Max, Dis.B_Min, Language.Str_Click_To_Select_Value));
+                                Node_Node.Nodes.Add(new TreeListNode(Language.Str_C, Language.Str_C, Position[i].C, 3, 360, 0, Language.Str_Click_To_Select_Value));
                                 break;
-                            case TableMode._35DOF_ABC:
-                                Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_A, Language.Language.Str_A, Position[i].A, 3, Dis.A_Max, Dis.A_Min, Language.Language.Str_Click_To_Select_Value));
-                                Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_B, Language.Language.Str_B, Position[i].B, 3, Dis.B_Max, Dis.B_Min, Language.Language.Str_Click_To_Select_Value));
-                                Node_Node.Nodes.Add(new TreeListNode(Language.Language.Str_C, Language.Language.Str_C, Position[i].C, 3, 360, 0, Language.Language.Str_Click_To_Select_Value));
+                            case TableMode.XYZABC:
+                                Node_Node.Nodes.Add(new TreeListNode(Language.Str_A, Language.Str_A, Position[i].A, 3, Dis.A_Max, Dis.A_Min, Language.Str_Click_To_Select_Value));
+                                Node_Node.Nodes.Add(new TreeListNode(Language.Str_B, Language.Str_B, Position[i].B, 3, Dis.B_Max, Dis.B_Min, Language.Str_Click_To_Select_Value));
+                                Node_Node.Nodes.Add(new TreeListNode(Language.Str_C, Language.Str_C, Position[i].C, 3, 360, 0, Language.Str_Click_To_Select_Value));
                                 break;
                             default:
                                 break;
@@ -406,9 +408,9 @@ namespace PLC.Dispensing
                         Nodes.Nodes.Add(Node_Node);
                     }
                     Node.Nodes.Add(Nodes);
-                    Node.Nodes.Add(new TreeListNode(Language.Language.Str_Speed, Language.Language.Str_Speed_Ratio, Speed, 2, 100, 0, Language.Language.Str_Click_To_Change_Value));
-                    Node.Nodes.Add(new TreeListNode(Language.Language.Str_Form, Language.Language.Str_Smooth, Smooth));
-                    Node.Nodes.Add(new TreeListNode(Language.Language.Str_Delay, Language.Language.Str_Delay_Action_After_Finish, EndDelay, 0, 100000, 0, Language.Language.Str_Click_To_Change_Value_ms));
+                    Node.Nodes.Add(new TreeListNode(Language.Str_Speed, Language.Str_Speed_Ratio, Speed, 2, 100, 0, Language.Str_Click_To_Change_Value));
+                    Node.Nodes.Add(new TreeListNode(Language.Str_Form, Language.Str_Smooth, Smooth));
+                    Node.Nodes.Add(new TreeListNode(Language.Str_Delay, Language.Str_Delay_Action_After_Finish, EndDelay, 0, 100000, 0, Language.Str_Click_To_Change_Value_ms));
                     return Node;
                 }
             }
@@ -456,7 +458,7 @@ namespace PLC.Dispensing
                     Node.Nodes[0].Nodes[i].Nodes[(int)JobList.Z].Value = onepoint.Z;
                     switch (Dis.Mode)
                     {
-                        case TableMode._25DOF_AC:
+                        case TableMode.XYZBC:
                             // The rotary slots follow the same per-mode layout as the single line:
                             // A_B holds B in 2.5-axis mode and A in 3.5-axis mode. C is never
                             // clamped.
@@ -471,7 +473,7 @@ namespace PLC.Dispensing
                             Node.Nodes[0].Nodes[i].Nodes[(int)JobList.A_B].Value = onepoint.B;
                             Node.Nodes[0].Nodes[i].Nodes[(int)JobList.B_C].Value = onepoint.C;
                             break;
-                        case TableMode._35DOF_ABC:
+                        case TableMode.XYZABC:
                             if (onepoint.A > Node.Nodes[0].Nodes[i].Nodes[(int)JobList.A_B].Maximum)
                             {
                                 onepoint.A = Node.Nodes[0].Nodes[i].Nodes[(int)JobList.A_B].Maximum;
@@ -498,9 +500,9 @@ namespace PLC.Dispensing
                     Position[i] = onepoint;
                     // Each point row is refreshed separately, and only when the node belongs to a
                     // list view.
-                    if (Node.National != null)
+                    if (Node.TreeView != null)
                     {
-                        ((ObjectListView)Node.National).RefreshObject(Node.Nodes[0].Nodes[i]);
+                        ((ObjectListView)Node.TreeView).RefreshObject(Node.Nodes[0].Nodes[i]);
                     }
                 }
             }

@@ -51,11 +51,11 @@ namespace PLC.Dispensing
                                     else if (NTemp2.Name == XmlSet.BR_DJPosition_Z) TempPos.Z = (double)NTemp2.Value;
 
                                     //双驱龙门轴时搜索双轴差，只有当验证坐标轴是双驱龙门时才读到数值
-                                    else if (NTemp2.Name == XmlSet.BR_DJPosition_A && Dis.Mode == TableMode.DQTDY) TempPos.A = (double)NTemp2.Value;
+                                    else if (NTemp2.Name == XmlSet.BR_DJPosition_A && Dis.Mode == TableMode.XYZABC) TempPos.A = (double)NTemp2.Value;
 
                                     //含有Y+偏摆时搜索Y偏摆，只有当验证坐标轴的目标坐标轴包含Ym1时才会有数值
-                                    else if (NTemp2.Name == XmlSet.BR_DJPosition_B && Dis.Mode >= TableMode.DYT) TempPos.B = (double)NTemp2.Value;
-                                    else if (NTemp2.Name == XmlSet.BR_DJPosition_C && Dis.Mode >= TableMode.DYT) TempPos.C = (double)NTemp2.Value;
+                                    else if (NTemp2.Name == XmlSet.BR_DJPosition_B && Dis.Mode >= TableMode.XYZBC) TempPos.B = (double)NTemp2.Value;
+                                    else if (NTemp2.Name == XmlSet.BR_DJPosition_C && Dis.Mode >= TableMode.XYZBC) TempPos.C = (double)NTemp2.Value;
                                 }
 
                                 //将搜索的位置数据存储进位置数组
@@ -151,13 +151,13 @@ namespace PLC.Dispensing
                     Nodex = new TreeListNode(XmlSet.BR_Curve, string.Format("ooW`Ḹr鄖朸楀呆呂椆", Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3)), OperationType.Command);
 
                     //创建目标位置父节点
-                    Node1 = new TreeListNode(XmlSet.BR_DJPosition, XmlSet.BR_DJPosition, OperationType.PointGroup);
+                    Node1 = new TreeListNode(XmlSet.BR_DJPosition, XmlSet.BR_DJPosition, OperationType.Position);
 
                     //目标位置父节点添加子节点(逐位置添加目标坐标XYZABC)
                     for (i = 0; i < Position.Count; i++)
                     {
                         //创建目标位置坐标节点
-                        Node3 = new TreeListNode(string.Format("贒㘓ⶄि扎揊", i), string.Format("揊෴牄啀੶Ḹr鄖揈楲呆呂", i, Math.Round(Position[i].X, 3), Math.Round(Position[i].Y, 3), Math.Round(Position[i].Z, 3)), OperationType.Point);
+                        Node3 = new TreeListNode(string.Format("贒㘓ⶄि扎揊", i), string.Format("揊෴牄啀੶Ḹr鄖揈楲呆呂", i, Math.Round(Position[i].X, 3), Math.Round(Position[i].Y, 3), Math.Round(Position[i].Z, 3)), OperationType.Position);
 
                         //创建X子节点，设定X的最大与最小值
                         Node3.Nodes.Add(new TreeListNode(XmlSet.BR_DJPosition_X, XmlSet.BR_DJPosition_X, Position[i].X, 3, Dis.X_Max, Dis.X_Min, XmlSet.Unit_Pulse));
@@ -167,7 +167,7 @@ namespace PLC.Dispensing
                         Node3.Nodes.Add(new TreeListNode(XmlSet.BR_DJPosition_Z, XmlSet.BR_DJPosition_Z, Position[i].Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, XmlSet.Unit_Pulse));
 
                         //依据不同的验证坐标轴，创建不同的目标坐标
-                        if (Dis.Mode == TableMode.DYT)
+                        if (Dis.Mode == TableMode.XYZBC)
                         {
                             //Y+偏摆，创建B,C
                             Node3.Nodes.Add(new TreeListNode(XmlSet.BR_DJPosition_B, XmlSet.BR_DJPosition_B, Position[i].B, 3, Dis.B_Max, Dis.B_Min, XmlSet.Unit_Angle));
@@ -175,7 +175,7 @@ namespace PLC.Dispensing
                             // NodePositionUpdate only writes C back and does not clamp it.
                             Node3.Nodes.Add(new TreeListNode(XmlSet.BR_DJPosition_C, XmlSet.BR_DJPosition_C, Position[i].C, 3, 360, 0, XmlSet.Unit_Angle));
                         }
-                        else if (Dis.Mode == TableMode.DQTDY)
+                        else if (Dis.Mode == TableMode.XYZABC)
                         {
                             //双驱龙门Y+偏摆，创建A,B,C
                             Node3.Nodes.Add(new TreeListNode(XmlSet.BR_DJPosition_A, XmlSet.BR_DJPosition_A, Position[i].A, 3, Dis.A_Max, Dis.A_Min, XmlSet.Unit_Angle));
@@ -212,13 +212,13 @@ namespace PLC.Dispensing
                     Nodex = new TreeListNode(XmlSet.BR_Curve, string.Format("ooW`Ḹr鄖揈楲呆呂椆", Math.Round(Position[Position.Count - 1].X, 3), Math.Round(Position[Position.Count - 1].Y, 3), Math.Round(Position[Position.Count - 1].Z, 3)), OperationType.Command);
 
                     //创建目标位置父节点
-                    Node1 = new TreeListNode(XmlSet.BR_DJPosition, XmlSet.BR_DJPosition_CN, OperationType.PointGroup);
+                    Node1 = new TreeListNode(XmlSet.BR_DJPosition, XmlSet.BR_DJPosition_CN, OperationType.Position);
 
                     //目标位置父节点添加子节点(逐位置添加目标坐标XYZABC)
                     for (i = 0; i < Position.Count; i++)
                     {
                         //创建目标位置坐标节点
-                        Node3 = new TreeListNode(string.Format("贒㘓ⶄि扎揊", i), string.Format("揊෴牄啀੶Ḹr鄖揈楲呆呂", i, Math.Round(Position[i].X, 3), Math.Round(Position[i].Y, 3), Math.Round(Position[i].Z, 3)), OperationType.Point);
+                        Node3 = new TreeListNode(string.Format("贒㘓ⶄि扎揊", i), string.Format("揊෴牄啀੶Ḹr鄖揈楲呆呂", i, Math.Round(Position[i].X, 3), Math.Round(Position[i].Y, 3), Math.Round(Position[i].Z, 3)), OperationType.Position);
 
                         //创建X子节点，设定X的最大与最小值
                         Node3.Nodes.Add(new TreeListNode(XmlSet.BR_DJPosition_X, XmlSet.BR_DJPosition_X, Position[i].X, 3, Dis.X_Max, Dis.X_Min, XmlSet.Unit_Pulse));
@@ -228,7 +228,7 @@ namespace PLC.Dispensing
                         Node3.Nodes.Add(new TreeListNode(XmlSet.BR_DJPosition_Z, XmlSet.BR_DJPosition_Z, Position[i].Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, XmlSet.Unit_Pulse));
 
                         //依据不同的验证坐标轴，创建不同的目标坐标
-                        if (Dis.Mode == TableMode.DYT)
+                        if (Dis.Mode == TableMode.XYZBC)
                         {
                             //Y+偏摆，创建B,C
                             Node3.Nodes.Add(new TreeListNode(XmlSet.BR_DJPosition_B, XmlSet.BR_DJPosition_B, Position[i].B, 3, Dis.B_Max, Dis.B_Min, XmlSet.Unit_Angle));
@@ -236,7 +236,7 @@ namespace PLC.Dispensing
                             // alike, since NodePositionUpdate reads both trees the same way.
                             Node3.Nodes.Add(new TreeListNode(XmlSet.BR_DJPosition_C, XmlSet.BR_DJPosition_C, Position[i].C, 3, 360, 0, XmlSet.Unit_Angle));
                         }
-                        else if (Dis.Mode == TableMode.DQTDY)
+                        else if (Dis.Mode == TableMode.XYZABC)
                         {
                             //双驱龙门Y+偏摆，创建A,B,C
                             Node3.Nodes.Add(new TreeListNode(XmlSet.BR_DJPosition_A, XmlSet.BR_DJPosition_A, Position[i].A, 3, Dis.A_Max, Dis.A_Min, XmlSet.Unit_Angle));
@@ -324,7 +324,7 @@ namespace PLC.Dispensing
                     Node.Nodes[0].Nodes[i].Nodes[2].Value = TempPos.Z;
 
                     //逐验证坐标轴更新树目标位置
-                    if (Dis.Mode == TableMode.DYT)
+                    if (Dis.Mode == TableMode.XYZBC)
                     {
                         //检验B超限
                         if (TempPos.B > Node.Nodes[0].Nodes[i].Nodes[3].Maximum)
@@ -344,7 +344,7 @@ namespace PLC.Dispensing
                         //将C改变量更新树显示
                         Node.Nodes[0].Nodes[i].Nodes[4].Value = TempPos.C;
                     }
-                    else if (Dis.Mode == TableMode.DQTDY)
+                    else if (Dis.Mode == TableMode.XYZABC)
                     {
                         //检验A超限
                         if (TempPos.A > Node.Nodes[0].Nodes[i].Nodes[3].Maximum)
@@ -384,7 +384,7 @@ namespace PLC.Dispensing
                     Position[i] = TempPos;
 
                     //更新列表中的信息（刷新显示）
-                    if (Node.TreeListView != null) ((ObjectListView)Node.TreeListView).RefreshObject(Node.Nodes[0].Nodes[i]);
+                    if (Node.TreeView != null) ((ObjectListView)Node.TreeView).RefreshObject(Node.Nodes[0].Nodes[i]);
 
                 }
             }
@@ -418,7 +418,7 @@ namespace PLC.Dispensing
 
             //执行函数
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void Run(int i, Dispensing Dis)
+            internal unsafe void Run(int i, Dispensing Dis)
             {
                 //XY轴位置临时变量
                 List<DJ_Position> TempXY = new List<DJ_Position>();
@@ -456,7 +456,7 @@ namespace PLC.Dispensing
                         TempPos.Z = Position[k].Z + Dis.GetOffsetZ() + Dis.WorkOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetMoveOffsetZ(Dis.MoveOffset.Num);
 
                         //转换点胶坐标系
-                        Data.Main.Calculate.OperationPos(TempPos, Dis.CCD_Pos, ref TempDJPos, new Data.Main.BaseStructure.XYPosition());
+                        Data.Main.Calculate.OperationPos(TempPos, *Dis.CCD_Pos, ref TempDJPos, new Data.Main.BaseStructure.XYPosition());
 
                         //设定曲线插补类型
                         Dis.CurDJPos.Type = DJ_Type.Curve;

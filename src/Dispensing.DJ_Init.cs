@@ -8,7 +8,7 @@ namespace PLC.Dispensing
     {
         public struct DJ_Init
         {
-            internal void Run(int i, Dispensing Dis)
+            internal unsafe void Run(int i, Dispensing Dis)
             {
                 // Valves that are output channels are switched off and flagged before anything
                 // else, so nothing dispenses while the program is checked and the start point is
@@ -43,7 +43,7 @@ namespace PLC.Dispensing
                         Dis.CCD_Pos_List[k].Init();
                     }
 
-                    Dis.CCD_Pos.Init();
+                    Dis.CCD_Pos->Init();
                 }
 
                 // Run state from the previous program is cleared so the lists below are rebuilt
@@ -67,7 +67,7 @@ namespace PLC.Dispensing
                     // End markers are gathered in a first pass over the whole program so that
                     // starts in the second pass can be matched to an end that appears later in the
                     // list.
-                    if (Dis.Continue_Obj[IterationCount] is DispensingEx.DispensingEx.DJ_ArrayEnd Arr_A)
+                    if (Dis.Continue_Obj[IterationCount] is DJ_ArrayEnd Arr_A)
                     {
                         for (int LoopCounter = 0; LoopCounter < Dis.DJArrayEnd.Count; LoopCounter++)
                         {
@@ -85,7 +85,7 @@ namespace PLC.Dispensing
                 //直排循环边
                 for (int IterationCount = 1; IterationCount < Dis.Continue_Obj.Count; IterationCount++)
                 {
-                    if (Dis.Continue_Obj[IterationCount] is DispensingEx.DispensingEx.DJ_Array Arr_A)
+                    if (Dis.Continue_Obj[IterationCount] is DJ_Array Arr_A)
                     {
                         for (int LoopCounter = 0; LoopCounter < Dis.DJArray.Count; LoopCounter++)
                         {
@@ -144,7 +144,7 @@ namespace PLC.Dispensing
                     }
                     //跟随边
                     else
-                    if (Dis.Continue_Obj[IterationCount] is DispensingEx.DispensingEx.DJ_ArrayFollow Arr_F)
+                    if (Dis.Continue_Obj[IterationCount] is DJ_ArrayFollow Arr_F)
                     {
                         for (int LoopCounter = 0; LoopCounter < Dis.DJArray.Count; LoopCounter++)
                         {
@@ -189,7 +189,7 @@ namespace PLC.Dispensing
                         // A follow item is stored as a plain array with only number and line
                         // range, so the nesting check below treats it like any other array while
                         // its counts stay unset.
-                        Dis.DJArray.Add(new DispensingEx.DispensingEx.DJ_Array
+                        Dis.DJArray.Add(new DJ_Array
                         {
                             Num = Arr_F.Num,
                             StartLine = Arr_F.StartLine,
@@ -270,14 +270,14 @@ namespace PLC.Dispensing
                 //子程序循环边
                 for (int IterationCount = 1; IterationCount < Dis.Continue_Obj.Count; IterationCount++)
                 {
-                    if (Dis.Continue_Obj[IterationCount] is DispensingEx.DispensingEx.DJ_SubEnd Sub_E)
+                    if (Dis.Continue_Obj[IterationCount] is DJ_SubEnd Sub_E)
                     {
                         Sub_E.LineIndex = IterationCount;
                         Dis.DJSubEnd.Add(Sub_E);
                     }
                     else
                     //记录Pro End
-                    if (Dis.Continue_Obj[IterationCount] is DispensingEx.DispensingEx.DJ_ProEnd)
+                    if (Dis.Continue_Obj[IterationCount] is DJ_ProEnd)
                     {
                         // If several program end markers exist, the last one found is kept.
                         ProEndIndex = IterationCount;
@@ -286,7 +286,7 @@ namespace PLC.Dispensing
                 //子程序配对
                 for (int IterationCount = 1; IterationCount < Dis.Continue_Obj.Count; IterationCount++)
                 {
-                    if (Dis.Continue_Obj[IterationCount] is DispensingEx.DispensingEx.DJ_Sub Sub)
+                    if (Dis.Continue_Obj[IterationCount] is DJ_Sub Sub)
                     {
                         // Subroutines are only allowed after the main program ends; a subroutine
                         // at or before the end marker line is rejected.
@@ -322,7 +322,7 @@ namespace PLC.Dispensing
                         Dis.DJSub.Add(Sub);
                     }
                     else
-                    if (Dis.Continue_Obj[IterationCount] is DispensingEx.DispensingEx.DJ_SubEnd)
+                    if (Dis.Continue_Obj[IterationCount] is DJ_SubEnd)
                     {
                         // An end marker with no open subroutine is rejected, so every end must
                         // follow a start.
@@ -343,7 +343,7 @@ namespace PLC.Dispensing
                 // before the subroutine it names.
                 while (CallIndex < Dis.Continue_Obj.Count)
                 {
-                    if (Dis.Continue_Obj[CallIndex] is DispensingEx.DispensingEx.DJ_CallSub CallSub)
+                    if (Dis.Continue_Obj[CallIndex] is DJ_CallSub CallSub)
                     {
                         // The called number must belong to a registered subroutine.
                         if (Dis.DJSub.FindAll(s => s.Num == CallSub.Num).Count == 0)
@@ -372,19 +372,19 @@ namespace PLC.Dispensing
                 //初始化AOI
                 for (int k = 0; k < Dis.AOI.Count; k++)
                 {
-                    Dis.AOI[k].Flag = DispensingEx.DispensingEx.State.无效;
+                    Dis.AOI[k].Flag = State.无效;
                 }
 
                 for (int k = 0; k <= Dis.Action.Count - 1; k++)
                 {
-                    Dis.Action[k].Flag = DispensingEx.DispensingEx.State.无效;
+                    Dis.Action[k].Flag = State.无效;
                 }
                 //初始化报警
-                Dis.ALM_Code = DispensingEx.DispensingEx.DJ_ALM.正常;
+                Dis.ALM_Code = DJ_ALM.ALM00;
                 Dis.AlarmFlag = false;
                 // In dispensing modes the start point comes from the axis position converted to
                 // coordinates, including the A, B and C axes.
-                if (Dis.Mode == DispensingEx.DispensingEx.TableMode.点胶模式 || Dis.Mode == DispensingEx.DispensingEx.TableMode.DXF3D点胶)
+                if (Dis.Mode == TableMode.XYZBC || Dis.Mode == TableMode.XYZABC)
                 {
                     /*1.01 左右摆动点胶设置绝对坐标*/
                     Dis.SetAbsoluteMode(true);
@@ -399,7 +399,7 @@ namespace PLC.Dispensing
                     Dis.CurrentPos.A = (double)coord.A;
                     Dis.CurrentPos.B = (double)coord.B;
                     Dis.CurrentPos.C = (double)coord.C;
-                    Dis.CurrentPos.Type = DispensingEx.DispensingEx.DJ_Type.F;
+                    Dis.CurrentPos.Type = DJ_Type.Init;
                     // Speed is a percentage of the maximum; for example 50 with a maximum of 200
                     // gives 100.
                     Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
@@ -426,7 +426,7 @@ namespace PLC.Dispensing
                     Dis.CurrentPos.Position.X = Dis.AxisX.Position - Dis.BaseOffset.X - Dis.MoveOffset.X[Dis.MoveOffset.Num];
                     Dis.CurrentPos.Position.Y = Dis.AxisY.Position - Dis.BaseOffset.Y - Dis.MoveOffset.Y[Dis.MoveOffset.Num];
                     Dis.CurrentPos.Position.Z = Dis.WaitPos_Z - Dis.BaseOffset.Z - Dis.MoveOffset.Z[Dis.MoveOffset.Num];
-                    Dis.CurrentPos.Type = DispensingEx.DispensingEx.DJ_Type.F;
+                    Dis.CurrentPos.Type = DJ_Type.Init;
                     Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
                     Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
 

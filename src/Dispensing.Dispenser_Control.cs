@@ -1,4 +1,4 @@
-using Garretor.Motion.TrajectoryPlanning;
+using static Garretor.Motion.TrajectoryPlanning;
 using PLC.Data.Main;
 using PLC.DispensingEx;
 using System;
@@ -130,7 +130,7 @@ namespace PLC.Dispensing
                         }
                     }
                     // The caption is set after the loop so that it shows the Num just read.
-                    if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.CN)
+                    if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
                     {
                         Node.Text = $"点胶阵列 {Num}";
                     }
@@ -159,7 +159,7 @@ namespace PLC.Dispensing
                 }
         
                //中文
-                    if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.CN)
+                    if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
                     {
                         TreeListNode treeListNode = new TreeListNode("阀垛_点胶垛", $"点胶阵列 {Num}")
                         {
@@ -179,15 +179,15 @@ namespace PLC.Dispensing
                         };
                         // A, B and C are edited under "X_Offset", "Y_Offset" and "Z_Offset_". They
                         // are limited by the axis bounds of Dis, in millimetres.
-                        TreeListNode treeListNode2 = new TreeListNode("X_Offset", "X_Offset", OperationType.Conbox);
+                        TreeListNode treeListNode2 = new TreeListNode("X_Offset", "X_Offset", OperationType.None);
                         treeListNode2.Nodes.Add(new TreeListNode("X", "X", A.X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                         treeListNode2.Nodes.Add(new TreeListNode("Y", "Y", A.Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                         treeListNode.Nodes.Add(treeListNode2);
-                        TreeListNode treeListNode3 = new TreeListNode("Y_Offset", "Y_Offset", OperationType.Conbox);
+                        TreeListNode treeListNode3 = new TreeListNode("Y_Offset", "Y_Offset", OperationType.None);
                         treeListNode3.Nodes.Add(new TreeListNode("X", "X", B.X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                         treeListNode3.Nodes.Add(new TreeListNode("Y", "Y", B.Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                         treeListNode.Nodes.Add(treeListNode3);
-                        TreeListNode treeListNode4 = new TreeListNode("Z_Offset_", "Z_Offset_", OperationType.Conbox);
+                        TreeListNode treeListNode4 = new TreeListNode("Z_Offset_", "Z_Offset_", OperationType.None);
                         treeListNode4.Nodes.Add(new TreeListNode("X", "X", C.X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                         treeListNode4.Nodes.Add(new TreeListNode("Y", "Y", C.Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                         treeListNode.Nodes.Add(treeListNode4);
@@ -210,15 +210,15 @@ namespace PLC.Dispensing
                         new TreeListNode("_", "Delay", Delay, 0, 1000000.0, 0.0, "ms")
                     }
                         };
-                        TreeListNode treeListNode6 = new TreeListNode("X_Offset", "X_Offset", OperationType.Conbox);
+                        TreeListNode treeListNode6 = new TreeListNode("X_Offset", "X_Offset", OperationType.None);
                         treeListNode6.Nodes.Add(new TreeListNode("X", "X", A.X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                         treeListNode6.Nodes.Add(new TreeListNode("Y", "Y", A.Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                         treeListNode5.Nodes.Add(treeListNode6);
-                        TreeListNode treeListNode7 = new TreeListNode("Y_Offset", "Y_Offset", OperationType.Conbox);
+                        TreeListNode treeListNode7 = new TreeListNode("Y_Offset", "Y_Offset", OperationType.None);
                         treeListNode7.Nodes.Add(new TreeListNode("X", "X", B.X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                         treeListNode7.Nodes.Add(new TreeListNode("Y", "Y", B.Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                         treeListNode5.Nodes.Add(treeListNode7);
-                        TreeListNode treeListNode8 = new TreeListNode("Z_Offset_", "Z_Offset_", OperationType.Conbox);
+                        TreeListNode treeListNode8 = new TreeListNode("Z_Offset_", "Z_Offset_", OperationType.None);
                         treeListNode8.Nodes.Add(new TreeListNode("X", "X", C.X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                         treeListNode8.Nodes.Add(new TreeListNode("Y", "Y", C.Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                         treeListNode5.Nodes.Add(treeListNode8);

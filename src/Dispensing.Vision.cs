@@ -15,24 +15,24 @@ namespace PLC.Dispensing
 			public TreeListNode ToNode(Dispensing Dis)
 			{
 				TreeListNode treeListNode;
-				if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.cn)
+				if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
 				{
 					// Both language branches use the same node keys and differ only in display
 					// text, so ToObj and the index-based updates work regardless of language. The
 					// header shows X, Y and Z rounded to 3 decimals.
-					treeListNode = new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4716), string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45490), Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), OperationType.Position);
+					treeListNode = new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4716), string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45490), Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), OperationType.Command);
 					treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8638), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8638), X, 3, Dis.X_Max, Dis.X_Min, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1094)));
 					treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8644), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8644), Y, 3, Dis.Y_Max, Dis.Y_Min, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1094)));
 					treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8650), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8650), Z, 3, Dis.Z_MaxVision, Dis.Z_MinVision, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1094)));
-					// The axis rows depend on the table mode. XYC adds B and C, and UVW adds A, B
+					// The axis rows depend on the table mode. XYZBC adds B and C, and XYZABC adds A, B
 					// and C. Any other mode adds none, which shifts every later row's index.
 					switch (Dis.Mode)
 					{
-						case TableMode.XYC:
+						case TableMode.XYZBC:
 							treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10356), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10356), B, 3, Dis.B_Max, Dis.B_Min, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1030)));
 							treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(13290), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(13290), C, 3, 360.0, 0.0, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1030)));
 							break;
-						case TableMode.UVW:
+						case TableMode.XYZABC:
 							treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10342), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10342), A, 3, Dis.A_Max, Dis.A_Min, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1030)));
 							treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10356), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10356), B, 3, Dis.B_Max, Dis.B_Min, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1030)));
 							treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(13290), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(13290), C, 3, 360.0, 0.0, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1030)));
@@ -58,17 +58,17 @@ namespace PLC.Dispensing
 				}
 				// In the English branch the key stays the same as in the Chinese branch, while the
 				// second string supplies the English display label.
-				TreeListNode treeListNode2 = new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4716), string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45538), Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), OperationType.Position);
+				TreeListNode treeListNode2 = new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4716), string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45538), Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), OperationType.Command);
 				treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8638), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8638), X, 3, Dis.X_Max, Dis.X_Min, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1094)));
 				treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8644), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8644), Y, 3, Dis.Y_Max, Dis.Y_Min, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1094)));
 				treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8650), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8650), Z, 3, Dis.Z_MaxVision, Dis.Z_MinVision, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1094)));
 				switch (Dis.Mode)
 				{
-					case TableMode.XYC:
+					case TableMode.XYZBC:
 						treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10356), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10356), B, 3, Dis.B_Max, Dis.B_Min, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1030)));
 						treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(13290), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(13290), C, 3, 360.0, 0.0, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1030)));
 						break;
-					case TableMode.UVW:
+					case TableMode.XYZABC:
 						treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10342), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10342), A, 3, Dis.A_Max, Dis.A_Min, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1030)));
 						treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10356), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10356), B, 3, Dis.B_Max, Dis.B_Min, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1030)));
 						treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(13290), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(13290), C, 3, 360.0, 0.0, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1030)));
@@ -123,12 +123,12 @@ namespace PLC.Dispensing
 					Z = Node.Nodes[2].Minimum;
 				}
 				Node.Nodes[2].Value = Z;
-				// In XYC, index 3 is B and index 4 is C. In UVW, index 3 is A, index 4 is B and
+				// In XYZBC, index 3 is B and index 4 is C. In XYZABC, index 3 is A, index 4 is B and
 				// index 5 is C. C is only written back, not clamped here; its node range is 0 to
 				// 360.
 				switch (Dis.Mode)
 				{
-					case TableMode.XYC:
+					case TableMode.XYZBC:
 						if (B > Node.Nodes[3].Maximum)
 						{
 							B = Node.Nodes[3].Maximum;
@@ -140,7 +140,7 @@ namespace PLC.Dispensing
 						Node.Nodes[3].Value = B;
 						Node.Nodes[4].Value = C;
 						break;
-					case TableMode.UVW:
+					case TableMode.XYZABC:
 						if (A > Node.Nodes[3].Maximum)
 						{
 							A = Node.Nodes[3].Maximum;
@@ -164,9 +164,9 @@ namespace PLC.Dispensing
 				}
 				// The tree view is refreshed only when the node is attached to one. A detached
 				// node just keeps its new values.
-				if (Node.pi3jh0Ai8b != null)
+				if (Node.TreeView != null)
 				{
-					Node.pi3jh0Ai8b.RefreshObject(Node);
+					Node.TreeView.RefreshObject(Node);
 				}
 			}
 
@@ -229,7 +229,7 @@ namespace PLC.Dispensing
 				// Offset slot 0 is selected before it is copied into MoveSelect below. Changing
 				// the order would send a stale selection.
 				Dis.MoveOffset.Num = 0;
-				Dis.F6pQYrn2UX.Type = DJ_Type.CCD;
+				Dis.F6pQYrn2UX.Type = DJ_Type.Vision;
 				Dis.F6pQYrn2UX.Position.X = xYZPosition.X;
 				Dis.F6pQYrn2UX.Position.Y = xYZPosition.Y;
 				Dis.F6pQYrn2UX.Position.Z = xYZPosition.Z;
@@ -324,7 +324,7 @@ namespace PLC.Dispensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public TreeListNode ToNode(Dispensing Dis)
 			{
-				if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.cn)
+				if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
 				{
 					// The keys here must stay identical to the names that ToObj compares against,
 					// or the settings will not be read back.

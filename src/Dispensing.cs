@@ -1,4 +1,4 @@
-using Garretor.Motion.TrajectoryPlanning;
+using static Garretor.Motion.TrajectoryPlanning;
 using PLC.Control.Main;
 using PLC.Data;
 using PLC.Data.Main;
@@ -11,11 +11,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using YKCat2;
-using Matrix = Garretor.DXFParser.Matrix;
 
 namespace PLC.Dispensing
 {
-    public partial class Dispensing : DispensingEx
+    public partial class Dispensing : DispensingEx.DispensingEx
     {
         public static Dis_db Dis_db = new Dis_db();
         public DisForm DisForm;
@@ -229,8 +228,8 @@ namespace PLC.Dispensing
 
 
         private double _maxSpeed = 500;
-        public YKM_GroupConfigEx FiveConfig;
-        public YKM_GroupProfile FiveProfile;
+        public FiveAxisLib.ProConEx.YKM_GroupConfigEx FiveConfig;
+        public FiveAxisLib.ProConEx.YKM_GroupProfile FiveProfile;
         public List<XYZABC> NpiontsDot = new List<XYZABC>();
         public double[] Axis_MaxPos = new double[6], Axis_MinPos = new double[6];
         /// <summary>
@@ -270,10 +269,10 @@ namespace PLC.Dispensing
                     YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
                     YK_Controler.DisBase.Bit_Base[GroupIndex].RunEn = false;
                     RetCode err;
-                    // Modes up to 六轴或其他 stop through ProCon, and all later modes through
+                    // Modes up to XYZ stop through ProCon, and all later modes through
                     // FiveAxisLib.ProConEx. Either result is reported under the name "Dis" plus
                     // the group index.
-                    if (Mode <= TableMode.六轴或其他)
+                    if (Mode <= TableMode.XYZ)
                     {
                         err = ProCon.YKM_StopGroup(this.GroupIndex);
                         PLC.Data.PLC.ErrProcess("Dis" + this.GroupIndex.ToString(), err);

@@ -130,12 +130,12 @@ namespace PLC.Dispensing
                                 var cs = step.Run(NowStep, this);
 
                                 // NotUse means no calculation applied and leaves the alarm clear;
-                                // Ok gives noErr and any other result gives Code_14. Both ending
+                                // Ok leaves it clear too and any other result gives Code_14. Both ending
                                 // cases wait for the buffer to drain and then end the run.
                                 if (cs == ResultType.NotUse)
                                 { ALM_Code = DJ_ALM.Ok; }
-                                else if (cs == ResultType.Ok)
-                                { ALM_Code = DJ_ALM.noErr; }
+                                else if (cs == ResultType.OK)
+                                { ALM_Code = DJ_ALM.Ok; }
                                 else
                                 { ALM_Code = DJ_ALM.Code_14; }
 
@@ -317,7 +317,7 @@ namespace PLC.Dispensing
                             if (AoiSimulation)
                             {
                                 YK_Camera.Cam.UpdateImage(CameraNum);
-                                AOI[wKJCyKXS2A].Flag = State.成功;
+                                AOI[wKJCyKXS2A].Flag = Dispensing.State.成功;
                                 YjMCbOag17[2] = false;
                                 if (NowStep >= Continue_Obj.Count - 1)
                                 {
@@ -331,7 +331,7 @@ namespace PLC.Dispensing
                             }
                             else
                             {
-                                AOI[wKJCyKXS2A].Flag = State.执行;
+                                AOI[wKJCyKXS2A].Flag = Dispensing.State.执行;
                                 bktCLyVTS9 = init_aoi.Num;
                                 // The step's data is copied into ContinueData so that Work at line
                                 // 399 receives it on each pass until the flag changes.
@@ -406,8 +406,8 @@ namespace PLC.Dispensing
                     {
                         switch (AOI[wKJCyKXS2A].Flag)
                         {
-                            case State.成功:
-                                AOI[wKJCyKXS2A].Flag = State.无效;
+                            case Dispensing.State.成功:
+                                AOI[wKJCyKXS2A].Flag = Dispensing.State.无效;
                                 YjMCbOag17[5] = false;
                                 if (NowStep >= Continue_Obj.Count - 1)
                                 {
@@ -419,8 +419,8 @@ namespace PLC.Dispensing
                                     YjMCbOag17[1] = true;
                                 }
                                 break;
-                            case State.失败:
-                                AOI[wKJCyKXS2A].Flag = State.无效;
+                            case Dispensing.State.失败:
+                                AOI[wKJCyKXS2A].Flag = Dispensing.State.无效;
                                 ALM_Code = DJ_ALM.Code_12;
                                 YjMCbOag17[5] = false;
                                 YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
@@ -428,7 +428,7 @@ namespace PLC.Dispensing
                             // While Man is set for this camera the operator is still deciding, so
                             // the flag is left unchanged. After that, any result counts as a pass,
                             // or as a retry when IsRetry is set.
-                            case State.手动确认:
+                            case Dispensing.State.手动确认:
                                 if (YK_Camera.Cam.Man[CameraNum] == true)
                                 {
                                     break;
@@ -438,13 +438,13 @@ namespace PLC.Dispensing
                                     // A retry sets the flag back to the running state, so the
                                     // default branch calls Work again.
                                     if (IsRetry)
-                                        AOI[wKJCyKXS2A].Flag = State.执行;
+                                        AOI[wKJCyKXS2A].Flag = Dispensing.State.执行;
                                     else
-                                        AOI[wKJCyKXS2A].Flag = State.成功;
+                                        AOI[wKJCyKXS2A].Flag = Dispensing.State.成功;
                                 }
                                 else
                                 {
-                                    AOI[wKJCyKXS2A].Flag = State.失败;
+                                    AOI[wKJCyKXS2A].Flag = Dispensing.State.失败;
                                 }
                                 break;
                             default:
@@ -458,8 +458,8 @@ namespace PLC.Dispensing
                     {
                         switch (Action[wKJCyKXS2A].Flag)
                         {
-                            case State.成功:
-                                Action[wKJCyKXS2A].Flag = State.无效;
+                            case Dispensing.State.成功:
+                                Action[wKJCyKXS2A].Flag = Dispensing.State.无效;
                                 YjMCbOag17[6] = false;
                                 if (NowStep >= Continue_Obj.Count - 1)
                                 {
@@ -471,24 +471,24 @@ namespace PLC.Dispensing
                                     YjMCbOag17[1] = true;
                                 }
                                 break;
-                            case State.失败:
-                                Action[wKJCyKXS2A].Flag = State.无效;
+                            case Dispensing.State.失败:
+                                Action[wKJCyKXS2A].Flag = Dispensing.State.无效;
                                 ALM_Code = DJ_ALM.Code_12;
                                 YjMCbOag17[6] = false;
                                 YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
                                 break;
-                            case State.手动确认:
+                            case Dispensing.State.手动确认:
                                 if (YK_Camera.Cam.Man[CameraNum] == true)
                                 {
                                     break;
                                 }
                                 if (YK_Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults.Count > 0)
                                 {
-                                    Action[wKJCyKXS2A].Flag = State.成功; ;
+                                    Action[wKJCyKXS2A].Flag = Dispensing.State.成功; ;
                                 }
                                 else
                                 {
-                                    Action[wKJCyKXS2A].Flag = State.失败;
+                                    Action[wKJCyKXS2A].Flag = Dispensing.State.失败;
                                 }
                                 break;
                             default:
@@ -600,19 +600,19 @@ namespace PLC.Dispensing
 
 
             // Smooth moves are buffered with corner blending over DJINIT.CornerDistance; a move
-            // without Smooth aborts whatever is in progress.
+            // without Smooth is not blended, so the axes stop at its end point.
             if (Smooth)
             {
-                YKM_MoveLinearAbsoluteConfigEx.bufferMode = YKM_BufferMode.YKM_BUFFERED;
-                YKM_MoveLinearAbsoluteConfigEx.transMode = YKM_TransitionMode.YKM_Transient;
+                YKM_MoveLinearAbsoluteConfigEx.bufferMode = YKM_BufferMode.BL_PREFER;
+                YKM_MoveLinearAbsoluteConfigEx.transMode = YKM_TransitionMode.CornerDistAbsolute;
                 YKM_MoveLinearAbsoluteConfigEx.transPara.x = DJINIT.CornerDistance;
                 YKM_MoveLinearAbsoluteConfigEx.transPara.y = DJINIT.CornerDistance;
                 YKM_MoveLinearAbsoluteConfigEx.transPara.z = DJINIT.CornerDistance;
             }
             else
             {
-                YKM_MoveLinearAbsoluteConfigEx.bufferMode = YKM_BufferMode.YKM_ABORTING;
-                YKM_MoveLinearAbsoluteConfigEx.transMode = YKM_TransitionMode.YKM_Blended_Absolute;
+                YKM_MoveLinearAbsoluteConfigEx.bufferMode = YKM_BufferMode.BL_PREVENT;
+                YKM_MoveLinearAbsoluteConfigEx.transMode = YKM_TransitionMode.NONE;
             }
 
 
@@ -705,16 +705,16 @@ namespace PLC.Dispensing
 
             if (Smooth)
             {
-                YKM_MoveLinearAbsoluteConfigEx.bufferMode = YKM_BufferMode.YKM_BUFFERED;
-                YKM_MoveLinearAbsoluteConfigEx.transMode = YKM_TransitionMode.YKM_Transient;
+                YKM_MoveLinearAbsoluteConfigEx.bufferMode = YKM_BufferMode.BL_PREFER;
+                YKM_MoveLinearAbsoluteConfigEx.transMode = YKM_TransitionMode.CornerDistAbsolute;
                 YKM_MoveLinearAbsoluteConfigEx.transPara.x = DJINIT.CornerDistance;
                 YKM_MoveLinearAbsoluteConfigEx.transPara.y = DJINIT.CornerDistance;
                 YKM_MoveLinearAbsoluteConfigEx.transPara.z = DJINIT.CornerDistance;
             }
             else
             {
-                YKM_MoveLinearAbsoluteConfigEx.bufferMode = YKM_BufferMode.YKM_ABORTING;
-                YKM_MoveLinearAbsoluteConfigEx.transMode = YKM_TransitionMode.YKM_Blended_Absolute;
+                YKM_MoveLinearAbsoluteConfigEx.bufferMode = YKM_BufferMode.BL_PREVENT;
+                YKM_MoveLinearAbsoluteConfigEx.transMode = YKM_TransitionMode.NONE;
             }
 
 

@@ -77,11 +77,11 @@ namespace PLC.Dispensing {
             /// <param name="Dis">点胶信息</param>
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public TreeListNodeArc ToNode(DispensingArc Dis) {
-                if (Language.SysLanguage == Language.LanguageEnum.中文) {
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese) {
                     // The MaxSpeed limit is the machine's own maximum. The three percentages run
                     // from 0.01 to 100, and the corner distance from 0 to 1 mm with 3 decimals.
                     // Both language branches must keep the same keys, since ToObj matches on Name.
-                    return new TreeListNodeArc("DJ_Init", "初始化参数", OperationType.常量设置列表) {
+                    return new TreeListNodeArc("DJ_Init", "初始化参数", OperationType.Command) {
                         Nodes = {
                             new("MaxSpeed","MaxSpeed",this.MaxSpeed,2,Dis.MaxSpeed,10,"mm/s"),
                             new("MoveSpeed","MoveSpeed",this.MoveSpeed,2,100.0,0.01,"%"),
@@ -92,7 +92,7 @@ namespace PLC.Dispensing {
                     };
                 }
                 else {
-                    return new TreeListNodeArc("DJ_Init", "Initialisation parameters", OperationType.常量设置列表) {
+                    return new TreeListNodeArc("DJ_Init", "Initialisation parameters", OperationType.Command) {
                         Nodes = {
                             new("MaxSpeed","XYZ Synthetic speed",this.MaxSpeed,2,Dis.MaxSpeed,10,"mm/s"),
                             new("MoveSpeed","Move speed",this.MoveSpeed,2,100.0,0.01,"%"),
@@ -257,7 +257,7 @@ namespace PLC.Dispensing {
             // prevented, so the axis stops at this point before the next command runs.
             if (Smooth) {
                 lineConfig.bufferMode = YKM_BufferMode.BL_PREFER;
-                lineConfig.transMode = YKM_TransitionMode.TransitionConstantTime;
+                lineConfig.transMode = YKM_TransitionMode.CornerDistAbsolute;
                 lineConfig.transPara.x = DJINIT.CornerDistance;
                 lineConfig.transPara.y = DJINIT.CornerDistance;
                 lineConfig.transPara.z = DJINIT.CornerDistance;
@@ -326,7 +326,7 @@ namespace PLC.Dispensing {
             // are 0, so only Value and time_dist_rate affect timing.
             YKM_CrdDoConfig cfg = new YKM_CrdDoConfig {
                 cmp_mode = mode,
-                out_mode = YKM_CrdDoMode.VALUE,
+                out_mode = YKM_CrdDoMode.DO_OUTPUT,
                 byte_index = (uint)this.Valve.ActualAddr.CH,
                 bit_offset = (uint)this.Valve.ActualAddr.No,
                 value = Convert.ToUInt32(Value),

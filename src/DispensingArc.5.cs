@@ -2,7 +2,7 @@ using System;
 using PLC;
 using PLC.Data;
 using System.Runtime.InteropServices;
-using PLC.Control;
+using PLC.Control.Main;
 using PLC.DispensingEx;
 
 namespace PLC.Dispensing
@@ -31,13 +31,13 @@ namespace PLC.Dispensing
 				Dis.ClearCount = 0;
 				for (int aoiIndex = 0; aoiIndex < Dis.AOI.Count; aoiIndex++)
 				{
-					Dis.AOI[aoiIndex].Flag = State.无效;
+					Dis.AOI[aoiIndex].Flag = Dispensing.State.无效;
 				}
 				for (int actionIndex = 0; actionIndex <= Dis.Action.Count - 1; actionIndex++)
 				{
-					Dis.Action[actionIndex].Flag = State.无效;
+					Dis.Action[actionIndex].Flag = Dispensing.State.无效;
 				}
-				Dis.ALM_Code = PLC.DispensingEx.DispensingArcEx.DJ_ALM.无报警;
+				Dis.ALM_Code = PLC.DispensingEx.DispensingArcEx.DJ_ALM.Ok;
 				// Compensation set 0 must be selected before the wait point is built, because the
 				// next three lines index the offset tables with this number.
 				Dis.MoveOffset.Num = 0;
@@ -50,7 +50,7 @@ namespace PLC.Dispensing
 				// rises or drops to the configured safe height. For example, WaitPos_Z 20 with
 				// valve Z offset 2 and set Z offset 0.5 gives 17.5.
 				Dis.WaitDot.Position.Z = Dis.WaitPos_Z - Dis.ValveOffset.Z - Dis.MoveOffset.Z[Dis.MoveOffset.Num];
-				Dis.WaitDot.Type = DJ_Type.直线运动;
+				Dis.WaitDot.Type = DJ_Type.Init;
 				// AxixZSpeed is a percentage of MaxSpeed. For example, 30 and 200 give 60.
 				Dis.WaitDot.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100d;
 				Dis.WaitDot.MoveSelect = Dis.MoveOffset.Num;
@@ -94,7 +94,7 @@ namespace PLC.Dispensing
 							}
 						}
 					}
-					if (Main.Language.SysLanguage == Main.Language.LanguageEnum.CHS)
+					if (Language.SysLanguage == Language.LanguageEnum.Chinese)
 					{
 						// StrE is used when the language is CHS and Str otherwise, the same way
 						// round as in ToNode, so the caption matches whichever tree built the
@@ -111,9 +111,9 @@ namespace PLC.Dispensing
 			}
 			public TreeListNodeArc ToNode(DispensingArc Dis)
 			{
-				if (Main.Language.SysLanguage == Main.Language.LanguageEnum.CHS)
+				if (Language.SysLanguage == Language.LanguageEnum.Chinese)
 				{
-					return new TreeListNodeArc("No_0", "顶针补偿" + Dis.MoveOffset.StrE[MoveSelect], PLC.DispensingEx.DispensingArcEx.OperationType.读取默认值)
+					return new TreeListNodeArc("No_0", "顶针补偿" + Dis.MoveOffset.StrE[MoveSelect], PLC.DispensingEx.DispensingArcEx.OperationType.Command)
 					{
 						Nodes =
 							{
@@ -123,7 +123,7 @@ namespace PLC.Dispensing
 				}
 				else
 				{
-					return new TreeListNodeArc("No_0", "顶针补偿" + Dis.MoveOffset.Str[MoveSelect], PLC.DispensingEx.DispensingArcEx.OperationType.读取默认值)
+					return new TreeListNodeArc("No_0", "顶针补偿" + Dis.MoveOffset.Str[MoveSelect], PLC.DispensingEx.DispensingArcEx.OperationType.Command)
 					{
 						Nodes =
 							{
@@ -231,7 +231,7 @@ namespace PLC.Dispensing
 								break;
 						}
 					}
-					if (Main.Language.SysLanguage == Main.Language.LanguageEnum.CHS)
+					if (Language.SysLanguage == Language.LanguageEnum.Chinese)
 					{
 						// The caption is rebuilt after reading, so edits to X/Y/Z show at once.
 						Node.Text = string.Format("画圆(X:{0:f3},Y:{1:f3},Z:{2:f3})", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3));
@@ -246,9 +246,9 @@ namespace PLC.Dispensing
 			}
 			public TreeListNodeArc ToNode(DispensingArc Dis)
 			{
-				if (Main.Language.SysLanguage == Main.Language.LanguageEnum.CHS)
+				if (Language.SysLanguage == Language.LanguageEnum.Chinese)
 				{
-					return new TreeListNodeArc("画圆_2", string.Format("画圆(X:{0:f3},Y:{1:f3},Z:{2:f3})", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), PLC.DispensingEx.DispensingArcEx.OperationType.轮廓区)
+					return new TreeListNodeArc("画圆_2", string.Format("画圆(X:{0:f3},Y:{1:f3},Z:{2:f3})", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), PLC.DispensingEx.DispensingArcEx.OperationType.Command)
 					{
 						// The child order matters: NodePositionUpdate reaches X, Y and Z by index
 						// 0, 1 and 2.
@@ -274,7 +274,7 @@ namespace PLC.Dispensing
 				}
 				else
 				{
-					return new TreeListNodeArc("画圆_2", string.Format("Centered Painting(X:{0:f3},Y:{1:f3},Z:{2:f3})", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), PLC.DispensingEx.DispensingArcEx.OperationType.轮廓区)
+					return new TreeListNodeArc("画圆_2", string.Format("Centered Painting(X:{0:f3},Y:{1:f3},Z:{2:f3})", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), PLC.DispensingEx.DispensingArcEx.OperationType.Command)
 					{
 						Nodes =
 							{

@@ -2,14 +2,13 @@ using BrightIdeasSoftware;
 using PLC.Control.Main;
 using PLC.Data;
 using PLC.Data.Main;
-using PLC.Data.PLC;
+using BaseStructure = PLC.Data.Main.BaseStructure;
+using static PLC.Data.PLC;
 using PLC.DispensingEx;
 using PLC.YKM;
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using netDxf.Entities;
-using Garretor.DXFParser;
 
 namespace PLC.Dispensing
 {
@@ -54,7 +53,7 @@ namespace PLC.Dispensing
 				xyzposition.X = targetPos.X;
 				xyzposition.Y = xyposition3.Y;
 				xyzposition.Z = targetPos.Y + Dis.CamPos_Z;
-				position.Type = DJ_Type.绕Z圆弧;
+				position.Type = DJ_Type.Circular;
 				position.Position.X = xyzposition.X;
 				position.Position.Y = xyzposition.Y;
 				if (Dis.StartDot.MoveSelect == Dis.MoveOffset.Num)
@@ -78,7 +77,7 @@ namespace PLC.Dispensing
 				position.Vel = Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed / 100.0;
 				position.MoveSelect = Dis.MoveOffset.Num;
 				Dis.Conti_Line(position, false, (uint)i);
-				Dis.GjWCeLenyc.Type = DJ_Type.绕Z圆弧;
+				Dis.GjWCeLenyc.Type = DJ_Type.Circular;
 				Dis.GjWCeLenyc.Position.X = xyzposition.X;
 				Dis.GjWCeLenyc.Position.Y = xyzposition.Y;
 				Dis.GjWCeLenyc.Position.Z = xyzposition.Z;
@@ -100,17 +99,17 @@ namespace PLC.Dispensing
 				// still queued.
 				if (Dis.ValveEN && this.OnAngle == 0.0)
 				{
-					Dis.Output_Valve(true, (uint)i, 0.0, YKCat2.YKM_CrdCmpareMode.立即);
+					Dis.Output_Valve(true, (uint)i, 0.0, YKCat2.YKM_CrdCmpareMode.COMPARE_NONE);
 				}
 				if (Dis.ValveEN && this.OnAngle > 0.0)
 				{
-					Dis.Output_Valve(true, (uint)i, this.OnAngle, YKCat2.YKM_CrdCmpareMode.绕Z轴圆上);
+					Dis.Output_Valve(true, (uint)i, this.OnAngle, YKCat2.YKM_CrdCmpareMode.COMPARE_DISTANCE);
 				}
 				// The open and close are queued before the C rotation so the compare events are
 				// already armed when the arc is run.
 				if (Dis.ValveEN)
 				{
-					Dis.Output_Valve(false, (uint)i, this.OffAngle, YKCat2.YKM_CrdCmpareMode.绕Z轴圆下);
+					Dis.Output_Valve(false, (uint)i, this.OffAngle, YKCat2.YKM_CrdCmpareMode.COMPARE_DISTANCE);
 				}
 				Dis.GjWCeLenyc.C = this.C;
 				// The arc is the C rotation itself. C is set again here because it is the value
@@ -197,7 +196,7 @@ namespace PLC.Dispensing
 							this.SavePos = (int)treeListNodeArc.Value;
 						}
 					}
-					if (Language.SysLanguage == Language.LanguageEnum.ZH_CN)
+					if (Language.SysLanguage == Language.LanguageEnum.Chinese)
 					{
 						// The caption is refreshed from the parsed values so the tree shows the
 						// edited position.
@@ -219,12 +218,12 @@ namespace PLC.Dispensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public TreeListNodeArc ToNode(DispensingArc Dis)
 			{
-				bool chinese = Language.SysLanguage == Language.LanguageEnum.ZH_CN;
+				bool chinese = Language.SysLanguage == Language.LanguageEnum.Chinese;
 				string lengthUnit = LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(1094);
 				// The node caption shows X, Y and Z rounded to three decimals, in the current UI
 				// language.
 				string text = string.Format(chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45490) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45538), Math.Round(this.X, 3), Math.Round(this.Y, 3), Math.Round(this.Z, 3));
-				TreeListNodeArc node = new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4716), text, OperationType.Position);
+				TreeListNodeArc node = new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4716), text, OperationType.Command);
 				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8638), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8638), this.X, 3, Dis.X_Max, Dis.X_Min, lengthUnit));
 				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8644), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8644), this.Y, 3, Dis.Y_Max, Dis.Y_Min, lengthUnit));
 				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8650), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8650), this.Z, 3, Dis.Z_Max, Dis.Z_Min, lengthUnit));
@@ -307,7 +306,7 @@ namespace PLC.Dispensing
 				// This resets the offset slot to 0. Later circular steps compare their start dot's
 				// slot against this value when computing Z.
 				Dis.MoveOffset.Num = 0;
-				Dis.GjWCeLenyc.Type = DJ_Type.直线插补;
+				Dis.GjWCeLenyc.Type = DJ_Type.Vision;
 				// Position stays at zero and the target is carried in PtPos. A and C are zeroed so
 				// the rotary axes return to their home angle for the camera.
 				Dis.GjWCeLenyc.Position.X = 0.0;
@@ -372,7 +371,7 @@ namespace PLC.Dispensing
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public TreeListNodeArc ToNode(DispensingArc Dis)
 			{
-				bool chinese = Language.SysLanguage == Language.LanguageEnum.ZH_CN;
+				bool chinese = Language.SysLanguage == Language.LanguageEnum.Chinese;
 				TreeListNodeArc node = new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(7856), chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45630) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45676), "");
 				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45692), (int)this.Mode, JXaCdB0SfF<CalculateMode>(), CalculateModeStrEn));
 				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45472), chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45472) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45700), this.SavePos, 0, 9999.0, 0.0, ""));
@@ -411,7 +410,7 @@ namespace PLC.Dispensing
 							// fails the step.
 							if (!Dis.CCD_Pos_List[this.SavePos].OK)
 							{
-								return ResultType.VisionParseFail;
+								return ResultType.AnalysisFail;
 							}
 							// Only index 0 of each CCD_Pos array is filled from the saved result.
 							ref double ptr = ref (*Dis.CCD_Pos).X[0];
@@ -437,7 +436,7 @@ namespace PLC.Dispensing
 					default:
 						(*Dis.CCD_Pos).Init();
 						Dis.ZOffset = 0.0;
-						return ResultType.VisionParseFail;
+						return ResultType.AnalysisFail;
 				}
 			}
 		}
@@ -516,7 +515,7 @@ namespace PLC.Dispensing
 							}
 						}
 					}
-					if (Language.SysLanguage == Language.LanguageEnum.ZH_CN)
+					if (Language.SysLanguage == Language.LanguageEnum.Chinese)
 					{
 						Node.Text = string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45736), Math.Round(this.X, 3), Math.Round(this.Y, 3), Math.Round(this.Z, 3));
 					}

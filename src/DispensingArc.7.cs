@@ -23,9 +23,9 @@ namespace PLC.Dispensing
 			{
 				Data=new int[10];
 				}
-			if(PLC.Control.Main.Language.SysLanguage==PLC.Control.Main.Language.LanguageEnum.中文)
+			if(PLC.Control.Main.Language.SysLanguage==PLC.Control.Main.Language.LanguageEnum.Chinese)
 			{
-				TreeListNodeArc DJ=new TreeListNodeArc("排列组合",string.Format("X:{0} Y:{1} Z:{2}",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.List);
+				TreeListNodeArc DJ=new TreeListNodeArc("排列组合",string.Format("X:{0} Y:{1} Z:{2}",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.Command);
 				DJ.Nodes.Add(new TreeListNodeArc("位置X","位置X",X,3,Dis.X_Max,Dis.X_Min,"mm"));
 				DJ.Nodes.Add(new TreeListNodeArc("位置Y","位置Y",Y,3,Dis.Y_Max,Dis.Y_Min,"mm"));
 				DJ.Nodes.Add(new TreeListNodeArc("位置Z","位置Z",Z,3,Dis.Z_Max,Dis.Z_Min,"mm"));
@@ -34,7 +34,7 @@ namespace PLC.Dispensing
 				DJ.Nodes.Add(new TreeListNodeArc("模块ID","模块ID",Num,0,Dis.AOI.Count-1,0,""));
 				DJ.Nodes.Add(new TreeListNodeArc("次数","次数",T_Num,0,999,0,""));
 				DJ.Nodes.Add(new TreeListNodeArc("延时","延时",Delay,0,100000,0,"ms"));
-				TreeListNodeArc AOIIO=new TreeListNodeArc("输出控制","输出控制",DispensingArcEx.OperationType.None);
+				TreeListNodeArc AOIIO=new TreeListNodeArc("输出控制","输出控制",OperationType.None);
 				for(int i=0;i<10;i++)
 				{
 					AOIIO.Nodes.Add(new TreeListNodeArc("输出控制"+i.ToString(),"输出控制"+i.ToString(),Data[i],0,int.MaxValue,int.MinValue,""));
@@ -43,14 +43,14 @@ namespace PLC.Dispensing
 				return DJ;
 				}
 			{
-				TreeListNodeArc DJ=new TreeListNodeArc("排列组合",string.Format("X:{0} Y:{1} Z:{2}",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.List);
+				TreeListNodeArc DJ=new TreeListNodeArc("排列组合",string.Format("X:{0} Y:{1} Z:{2}",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.Command);
 				DJ.Nodes.Add(new TreeListNodeArc("位置X","位置X",X,3,Dis.X_Max,Dis.X_Min,"mm"));
 				DJ.Nodes.Add(new TreeListNodeArc("位置Y","位置Y",Y,3,Dis.Y_Max,Dis.Y_Min,"mm"));
 				DJ.Nodes.Add(new TreeListNodeArc("位置Z","位置Z",Z,3,Dis.Z_Max,Dis.Z_Min,"mm"));
 				DJ.Nodes.Add(new TreeListNodeArc("模块ID","模块修改次数",Num,0,Dis.AOI.Count-1,0,""));
 				DJ.Nodes.Add(new TreeListNodeArc("次数","次数修改次数",T_Num,0,999,0,""));
 				DJ.Nodes.Add(new TreeListNodeArc("延时","延时修改次数",Delay,0,100000,0,"ms"));
-				TreeListNodeArc AOIIO=new TreeListNodeArc("输出控制","输出控制修改次数",DispensingArcEx.OperationType.None);
+				TreeListNodeArc AOIIO=new TreeListNodeArc("输出控制","输出控制修改次数",OperationType.None);
 				for(int i=0;i<10;i++)
 				{
 					AOIIO.Nodes.Add(new TreeListNodeArc("输出控制"+i.ToString(),"输出控制修改次数"+i.ToString(),Data[i],0,int.MaxValue,int.MinValue,""));
@@ -133,7 +133,7 @@ namespace PLC.Dispensing
 				 // The target is taken relative to CCD_Pos[0]. Position X and Y are zeroed, so the
 				 // XY target travels in PtPos only.
 				 PLC.Data.Main.Calculate.OperationPos(Pt, Dis.CCD_Pos[0],ref Ipos);
-				Dis.MovePoint.Type=DJ_Type.排列组合点;
+				Dis.MovePoint.Type=DJ_Type.AOI;
 				Dis.MovePoint.Position.X=0;
 				Dis.MovePoint.Position.Y=0;
 				// Z is offset by the camera height; for example, Z 2.5 with CamPos_Z 10.0 queues
@@ -201,7 +201,7 @@ namespace PLC.Dispensing
 							break;
 						}
 					}
-				if(PLC.Control.Main.Language.SysLanguage==PLC.Control.Main.Language.LanguageEnum.中文)
+				if(PLC.Control.Main.Language.SysLanguage==PLC.Control.Main.Language.LanguageEnum.Chinese)
 				{
 					Node.Text=string.Format("排列组合 X:{0} Y:{1} Z:{2} ",Math.Round(this.X,3),Math.Round(this.Y,3),Math.Round(this.Z,3));
 					}
@@ -216,11 +216,11 @@ namespace PLC.Dispensing
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TreeListNodeArc ToNode(DispensingArc Dis)
 		{
-			if(PLC.Control.Main.Language.SysLanguage==PLC.Control.Main.Language.LanguageEnum.中文)
+			if(PLC.Control.Main.Language.SysLanguage==PLC.Control.Main.Language.LanguageEnum.Chinese)
 			{
 				// Child order must stay X, Y, Z first, because NodePositionUpdate reads
 				// Nodes[0..2].
-				return new TreeListNodeArc("取料高度补偿",string.Format("排列组合 X:{0} Y:{1} Z:{2} ",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.List)
+				return new TreeListNodeArc("取料高度补偿",string.Format("排列组合 X:{0} Y:{1} Z:{2} ",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.Command)
 				{
 					Nodes=
 					{
@@ -232,7 +232,7 @@ namespace PLC.Dispensing
 						new TreeListNodeArc("取料高度补偿","取料高度补偿",Tolerance,3,100,0.01,"mm")
 						}};
 				}
-			return new TreeListNodeArc("取料高度补偿",string.Format("排列组合 X:{0} Y:{1} Z:{2} ",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.List)
+			return new TreeListNodeArc("取料高度补偿",string.Format("排列组合 X:{0} Y:{1} Z:{2} ",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.Command)
 			{
 				Nodes=
 				{
@@ -305,7 +305,7 @@ namespace PLC.Dispensing
 			Pt.Y=Y;
 			PLC.Data.Main.BaseStructure.XYPosition Ipos=new PLC.Data.Main.BaseStructure.XYPosition();
 			 PLC.Data.Main.Calculate.OperationPos(Pt, Dis.CCD_Pos[0],ref Ipos);
-			Dis.MovePoint.Type=DJ_Type.高度补偿点;
+			Dis.MovePoint.Type=DJ_Type.Altimetry;
 			Dis.MovePoint.Position.X=0;
 			Dis.MovePoint.Position.Y=0;
 			Dis.MovePoint.Position.Z=Z+Dis.CamPos_Z;
@@ -363,7 +363,7 @@ namespace PLC.Dispensing
 							}
 						}
 					}
-				if(PLC.Control.Main.Language.SysLanguage==PLC.Control.Main.Language.LanguageEnum.中文)
+				if(PLC.Control.Main.Language.SysLanguage==PLC.Control.Main.Language.LanguageEnum.Chinese)
 				{
 					Node.Text=string.Format("流程模块 ID {0}",Num);
 					}
@@ -382,13 +382,13 @@ namespace PLC.Dispensing
 			{
 				Data=new int[10];
 				}
-			if(PLC.Control.Main.Language.SysLanguage==PLC.Control.Main.Language.LanguageEnum.中文)
+			if(PLC.Control.Main.Language.SysLanguage==PLC.Control.Main.Language.LanguageEnum.Chinese)
 			{
 				TreeListNodeArc DJ=new TreeListNodeArc("流程模块",string.Format("流程模块 ID {0}",Num),OperationType.None);
 				// The upper limit is the last Action index. With an empty list the maximum is -1,
 				// below the minimum of 0.
 				DJ.Nodes.Add(new TreeListNodeArc("模块ID","模块ID",Num,0,Dis.Action.Count-1,0,""));
-				TreeListNodeArc AOIIO=new TreeListNodeArc("输出控制","输出控制",DispensingArcEx.OperationType.None);
+				TreeListNodeArc AOIIO=new TreeListNodeArc("输出控制","输出控制",OperationType.None);
 				for(int i=0;i<10;i++)
 				{
 					AOIIO.Nodes.Add(new TreeListNodeArc("输出控制"+i.ToString(),"输出控制"+i.ToString(),Data[i],0,int.MaxValue,int.MinValue,""));
@@ -399,7 +399,7 @@ namespace PLC.Dispensing
 			{
 				TreeListNodeArc DJ=new TreeListNodeArc("流程模块",string.Format("流程模块 ID {0}",Num),OperationType.None);
 				DJ.Nodes.Add(new TreeListNodeArc("模块ID","模块修改次数",Num,0,Dis.Action.Count-1,0,""));
-				TreeListNodeArc AOIIO=new TreeListNodeArc("输出控制","输出控制修改次数",DispensingArcEx.OperationType.None);
+				TreeListNodeArc AOIIO=new TreeListNodeArc("输出控制","输出控制修改次数",OperationType.None);
 				for(int i=0;i<10;i++)
 				{
 					AOIIO.Nodes.Add(new TreeListNodeArc("输出控制"+i.ToString(),"输出控制修改次数"+i.ToString(),Data[i],0,int.MaxValue,int.MinValue,""));

@@ -1,4 +1,4 @@
-using Garretor.Motion.TrajectoryPlanning;
+using static Garretor.Motion.TrajectoryPlanning;
 using PLC.Control.Main;
 using PLC.Data;
 using PLC.Data.Main;
@@ -196,7 +196,7 @@ namespace PLC.Dispensing
         {
             // Every point node holds X, Y and Z children at 0.0 with three decimals, bounded by
             // the current axis limits.
-            return new TreeListNodeArc(i.ToString(), i.ToString(), OperationType.Arc)
+            return new TreeListNodeArc(i.ToString(), i.ToString(), OperationType.Position)
             {
                 Nodes =
                         {

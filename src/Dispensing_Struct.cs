@@ -67,7 +67,7 @@ namespace PLC.Dispensing
 			{
 				if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.English)
 				{
-					return new TreeListNode("JGXZ", "Group execute axis move", OperationType.TableRow)
+					return new TreeListNode("JGXZ", "Group execute axis move", OperationType.Command)
 					{
 						Nodes = 
 						{
@@ -82,7 +82,7 @@ namespace PLC.Dispensing
 						}
 					};
 				}
-				return new TreeListNode("JGXZ", "分组执行遍历轴运动", OperationType.TableRow)
+				return new TreeListNode("JGXZ", "分组执行遍历轴运动", OperationType.Command)
 				{
 					Nodes = 
 					{
@@ -101,7 +101,7 @@ namespace PLC.Dispensing
 			public void Init()
 			{
 				AxisNum = 0;
-				Mode = CmpareMode.GreaterThan;
+				Mode = CmpareMode.DOT_DIST;
 				// The span defaults to 1, matching the 0..100 range offered by the TXCF node.
 				LineCount = 1u;
 				Distance = 0.0;
@@ -131,7 +131,7 @@ namespace PLC.Dispensing
 					// 0..AxisExt.Count-1, so a value loaded from elsewhere beyond that range
 					// throws.
 					cfg_move_to.axis_index = Dis.AxisExt[AxisNum].Num;
-					cfg_move_to.cmp_mode = Mode;
+					cfg_move_to.cmp_mode = (YKM_CrdCmpareMode)Mode;
 					cfg_move_to.cmp_src = YKM_AxisCmpType.CMP_AUX_CMD_POS;
 					cfg_move_to.time_dist_rate = Distance;
 					cfg_move_to.span = LineCount;
@@ -152,7 +152,7 @@ namespace PLC.Dispensing
 				{
 					YKM_CrdMoveRelativeConfig movinc = default(YKM_CrdMoveRelativeConfig);
 					movinc.axis_index = Dis.AxisExt[AxisNum].Num;
-					movinc.cmp_mode = Mode;
+					movinc.cmp_mode = (YKM_CrdCmpareMode)Mode;
 					movinc.cmp_src = YKM_AxisCmpType.CMP_AUX_CMD_POS;
 					movinc.time_dist_rate = Distance;
 					movinc.span = LineCount;
@@ -241,21 +241,21 @@ namespace PLC.Dispensing
 							break;
 						case "DJNA":
 							// A is read only for the ABC table, while B and C are read for every
-							// mode from TableAxial upward; in other modes the Init values are
+							// mode from XYZBC upward; in other modes the Init values are
 							// kept.
-							if (Dis.Mode == TableMode.TableAxialABC)
+							if (Dis.Mode == TableMode.XYZABC)
 							{
 								A = (double)node.Value;
 							}
 							break;
 						case "DJNB":
-							if (Dis.Mode >= TableMode.TableAxial)
+							if (Dis.Mode >= TableMode.XYZBC)
 							{
 								B = (double)node.Value;
 							}
 							break;
 						case "DJNC":
-							if (Dis.Mode >= TableMode.TableAxial)
+							if (Dis.Mode >= TableMode.XYZBC)
 							{
 								C = (double)node.Value;
 							}

@@ -1,8 +1,9 @@
 using System;
 using PLC.Data.Main;
+using PLC.Data.Main.BaseStructure;
 using PLC.Data;
 using System.Windows.Forms;
-using PLC.Control;
+using PLC.Control.Main;
 
 namespace PLC.Dispensing
 {
@@ -44,7 +45,7 @@ namespace PLC.Dispensing
             /// <summary>
             /// 走弧线方向
             /// </summary>
-            public Arc_Dir ArcDir;
+            public PLC.Data.PLC.Arc_Dir ArcDir;
             /// <summary>
             /// 弧线方式
             /// </summary>
@@ -77,7 +78,7 @@ namespace PLC.Dispensing
                 // has to be mirrored in the other.
                 if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
-                    TreeListNode Node = new TreeListNode("圆心弧线", $"终点位置[X:{Math.Round(X, 3)},Y:{Math.Round(Y, 3)},Z:{Math.Round(Z, 3)}]", DispensingEx.OperationType.Cambar);
+                    TreeListNode Node = new TreeListNode("圆心弧线", $"终点位置[X:{Math.Round(X, 3)},Y:{Math.Round(Y, 3)},Z:{Math.Round(Z, 3)}]", OperationType.Command);
                     Node.Nodes.Add(new TreeListNode("X", "X", X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                     Node.Nodes.Add(new TreeListNode("Y", "Y", Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                     Node.Nodes.Add(new TreeListNode("Z", "Z", Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, "mm"));
@@ -85,14 +86,14 @@ namespace PLC.Dispensing
                     // other mode the centre node directly follows Z.
                     switch (Dis.Mode)
                     {
-                        case DispensingEx.TableMode.None23SY_4:
+                        case TableMode.XYZBC:
                             Node.Nodes.Add(new TreeListNode("B", "B", B, 3, Dis.B_Max, Dis.B_Min, "°"));
                             // C is limited to 0 to 360 degrees here rather than to a machine limit
                             // from Dis.
                             Node.Nodes.Add(new TreeListNode("C", "C", C, 3, 360, 0, "°"));
                             break;
 
-                        case DispensingEx.TableMode.Xyzabc:
+                        case TableMode.XYZABC:
                             Node.Nodes.Add(new TreeListNode("A", "A", A, 3, Dis.A_Max, Dis.A_Min, "°"));
                             Node.Nodes.Add(new TreeListNode("B", "B", B, 3, Dis.B_Max, Dis.B_Min, "°"));
                             Node.Nodes.Add(new TreeListNode("C", "C", C, 3, 360, 0, "°"));
@@ -100,12 +101,12 @@ namespace PLC.Dispensing
                     }
                     // The centre node holds only X and Y. The arc's height comes from Z when Run
                     // builds the start point.
-                    TreeListNode Center = new TreeListNode("圆心坐标", $"[X:{Math.Round(Cen.X, 3)},Y:{Math.Round(Cen.Y, 3)}]", DispensingEx.OperationType.Cambar);
+                    TreeListNode Center = new TreeListNode("圆心坐标", $"[X:{Math.Round(Cen.X, 3)},Y:{Math.Round(Cen.Y, 3)}]", OperationType.Position);
                     Center.Nodes.Add(new TreeListNode("X", "X", Cen.X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                     Center.Nodes.Add(new TreeListNode("Y", "Y", Cen.Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                     Node.Nodes.Add(Center);
 
-                    Node.Nodes.Add(new TreeListNode("走弧方向", "走弧方向", (int)ArcDir, Dispensing.GetEnumList<Arc_Dir>(), new string[] { "顺时针", "逆时针" }));
+                    Node.Nodes.Add(new TreeListNode("走弧方向", "走弧方向", (int)ArcDir, Dispensing.GetEnumList<PLC.Data.PLC.Arc_Dir>(), new string[] { "顺时针", "逆时针" }));
                     Node.Nodes.Add(new TreeListNode("弧线类型", "弧线类型", (int)Type, new string[] { "Arc(单点)", "Helix(连续)", "Cen360(固定圆心)" }, Dispensing.GetEnumList<ArcType>()));
                     // Circle accepts 0 to 100 with 0 decimals. Speed accepts 0 to 100 % with 2
                     // decimals.
@@ -119,28 +120,28 @@ namespace PLC.Dispensing
                 {
                     // The first argument stays the Chinese key in this branch. Only the display
                     // text switches to English.
-                    TreeListNode Node = new TreeListNode("圆心弧线", $"EndPosition[X:{Math.Round(X, 3)},Y:{Math.Round(Y, 3)},Z:{Math.Round(Z, 3)}]", DispensingEx.OperationType.Cambar);
+                    TreeListNode Node = new TreeListNode("圆心弧线", $"EndPosition[X:{Math.Round(X, 3)},Y:{Math.Round(Y, 3)},Z:{Math.Round(Z, 3)}]", OperationType.Command);
                     Node.Nodes.Add(new TreeListNode("X", "X", X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                     Node.Nodes.Add(new TreeListNode("Y", "Y", Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                     Node.Nodes.Add(new TreeListNode("Z", "Z", Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, "mm"));
                     switch (Dis.Mode)
                     {
-                        case DispensingEx.TableMode.None23SY_4:
+                        case TableMode.XYZBC:
                             Node.Nodes.Add(new TreeListNode("B", "B", B, 3, Dis.B_Max, Dis.B_Min, "°"));
                             Node.Nodes.Add(new TreeListNode("C", "C", C, 3, 360, 0, "°"));
                             break;
 
-                        case DispensingEx.TableMode.Xyzabc:
+                        case TableMode.XYZABC:
                             Node.Nodes.Add(new TreeListNode("A", "A", A, 3, Dis.A_Max, Dis.A_Min, "°"));
                             Node.Nodes.Add(new TreeListNode("B", "B", B, 3, Dis.B_Max, Dis.B_Min, "°"));
                             Node.Nodes.Add(new TreeListNode("C", "C", C, 3, 360, 0, "°"));
                             break;
                     }
-                    TreeListNode Center = new TreeListNode("圆心坐标", $"EndPosition[X:{Math.Round(Cen.X, 3)},Y:{Math.Round(Cen.Y, 3)}]", DispensingEx.OperationType.Cambar);
+                    TreeListNode Center = new TreeListNode("圆心坐标", $"EndPosition[X:{Math.Round(Cen.X, 3)},Y:{Math.Round(Cen.Y, 3)}]", OperationType.Position);
                     Center.Nodes.Add(new TreeListNode("X", "X", Cen.X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                     Center.Nodes.Add(new TreeListNode("Y", "Y", Cen.Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                     Node.Nodes.Add(Center);
-                    Node.Nodes.Add(new TreeListNode("走弧方向", "ArcDirection", (int)ArcDir, Dispensing.GetEnumList<Arc_Dir>(), new string[] { "顺时针", "逆时针" }));
+                    Node.Nodes.Add(new TreeListNode("走弧方向", "ArcDirection", (int)ArcDir, Dispensing.GetEnumList<PLC.Data.PLC.Arc_Dir>(), new string[] { "顺时针", "逆时针" }));
                     Node.Nodes.Add(new TreeListNode("弧线类型", "ArcType", (int)Type, new string[] { "Arc(Single)", "Helix(Continuously)", "Cen360(Fixed Center)" }, Dispensing.GetEnumList<ArcType>()));
                     Node.Nodes.Add(new TreeListNode("圈数", "Circle", Circle, 0, 100, 0, "Circle"));
                     Node.Nodes.Add(new TreeListNode("速度", "Speed", Speed, 2, 100, 0, "%"));
@@ -175,7 +176,7 @@ namespace PLC.Dispensing
                 {
                     // In this mode B is at index 3, C at 4, and the centre sub-node at 5. No A
                     // node exists, so A is left untouched.
-                    case DispensingEx.TableMode.None23SY_4:
+                    case TableMode.XYZBC:
                         if (B > Node.Nodes[3].Maximum)
                             B = Node.Nodes[3].Maximum;
                         else if (B < Node.Nodes[3].Minimum)
@@ -194,7 +195,7 @@ namespace PLC.Dispensing
 
                     // In this mode A, B and C are at indices 3, 4 and 5, so the centre sub-node
                     // moves to 6.
-                    case DispensingEx.TableMode.Xyzabc:
+                    case TableMode.XYZABC:
                         if (A > Node.Nodes[3].Maximum)
                             A = Node.Nodes[3].Maximum;
                         else if (A < Node.Nodes[3].Minimum)
@@ -227,8 +228,8 @@ namespace PLC.Dispensing
                 }
                 // The node may not yet belong to a list view. The refresh only runs once it has an
                 // owner.
-                if (Node.Owner != null)
-                    Node.Owner.RefreshObject(Node);
+                if (Node.TreeView != null)
+                    Node.TreeView.RefreshObject(Node);
             }
             /// <summary>
             /// 默认实现
@@ -245,7 +246,7 @@ namespace PLC.Dispensing
                 C = 0;
                 Cen.X = 1;
                 Cen.Y = 1;
-                ArcDir = Arc_Dir.HunYuan;
+                ArcDir = PLC.Data.PLC.Arc_Dir.HunYuan;
                 Type = ArcType.Arc;
                 Circle = 0;
                 // A Speed of 0 makes Run use DJINIT.LineSpeed rather than standing still.
@@ -276,7 +277,7 @@ namespace PLC.Dispensing
                 // Temp is reused for the end point below, so the start values must be copied out
                 // of it before the second OperationPos call.
                 Calculate.OperationPos(M, Dis.CCD_Pos[0], ref Temp, new XYPosition());
-                Start.Type = DJ_Type.Arc;
+                Start.Type = DJ_Type.Arc_Cen;
                 Start.Position.X = Temp.X;
                 Start.Position.Y = Temp.Y;
                 Start.Position.Z = Temp.Z;
@@ -286,7 +287,7 @@ namespace PLC.Dispensing
                 M.Y = Y + Dis.CenterOffsetY() + Dis.PosOffset.Y;
                 M.Z = Z + Dis.HeightOffset() + Dis.PosOffset.Z + Dis.CamPos_Z;
                 Calculate.OperationPos(M, Dis.CCD_Pos[0], ref Temp, new XYPosition());
-                Dis.CurEndPos.Type = DJ_Type.Arc;
+                Dis.CurEndPos.Type = DJ_Type.Arc_Cen;
                 Dis.CurEndPos.Position.X = Temp.X;
                 Dis.CurEndPos.Position.Y = Temp.Y;
                 Dis.CurEndPos.Position.Z = Temp.Z;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using PLC.Data.Main;
+using PLC.Data.Main.BaseStructure;
 using PLC.Data;
 using System.Windows.Forms;
 using PLC.Control;

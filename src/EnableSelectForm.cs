@@ -1,6 +1,6 @@
 using PLC.Control.Forms;
 using PLC.Control.Main;
-using PLC.Control.Main.Base;
+using static PLC.Control.Main.Base;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -22,7 +22,7 @@ namespace PLC.Dispensing
         {
             // Runs before InitializeComponent so the designer sizes are scaled for the parent
             // form's DPI.
-            Main.WrenchmanMachine.YUAutoSizeFormOnParentFormDPI(this);
+            WrenchmanMachine.YUAutoSizeFormOnParentFormDPI(this);
             InitializeComponent();
             toolStrip1.Renderer = new CustomProfessionalRenderer();
         }
@@ -195,7 +195,7 @@ namespace PLC.Dispensing
         /// <param name="e"></param>
         private void AutoLearn_Click(object sender, EventArgs e)
         {
-            if (Language.SysLanguage == Language.LanguageEnum.CHN)
+            if (Language.SysLanguage == Language.LanguageEnum.Chinese)
             {
                 // Nothing is relearned unless the operator answers Yes; closing or No returns
                 // early.

@@ -53,9 +53,9 @@ namespace PLC.Dispensing
                                 {
                                     this.Mode = (CmpareMode)node.Value;
                                     // Count, OnDistance and OffDistance are nested under the
-                                    // Cmpare node and are read only in Search mode. In every other
+                                    // Cmpare node and are read only in DOT mode. In every other
                                     // mode they keep their Init values.
-                                    if (this.Mode == CmpareMode.Search)
+                                    if (this.Mode == CmpareMode.DOT)
                                     {
                                         foreach (TreeListNode node1 in node.Nodes)
                                         {
@@ -95,7 +95,7 @@ namespace PLC.Dispensing
                                 break;
                         }
                     }
-                    if (Language.SysLanguage == Language.LanguageEnum.DaoDao)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                     {
                         Node.Text = string.Format("阀体动作: {0}", this.Num);
                     }
@@ -115,9 +115,9 @@ namespace PLC.Dispensing
             [MethodImpl(MethodImplOptions.NoInlining)]
             public TreeListNode ToNode(Dispensing Dis)
             {
-                if (Language.SysLanguage == Language.LanguageEnum.DaoDao)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
-                    TreeListNode NNN = new TreeListNode("Actuate", string.Format("阀体动作: {0}", this.Num), OperationType.Get);
+                    TreeListNode NNN = new TreeListNode("Actuate", string.Format("阀体动作: {0}", this.Num), OperationType.Command);
                     // The valve index is limited to 0 through Valve.Count - 1. If no valves are
                     // configured, the upper limit is -1.
                     NNN.Nodes.Add(new TreeListNode("Num", "Num", this.Num, 0, Dis.Valve.Count - 1, -1, ""));
@@ -126,34 +126,34 @@ namespace PLC.Dispensing
                     TreeListNode RNNN = new TreeListNode("Cmpare", "Cmpare", (int)this.Mode, CmpareModeStr, GetEnumValues<CmpareMode>());
                     switch (this.Mode)
                     {
-                        case CmpareMode.Manual:
-                        case CmpareMode.Auto:
+                        case CmpareMode.DOT_NORMAL:
+                        case CmpareMode.LINE_NORMAL:
                             {
-                                // Building the node also changes state. In Manual and Auto modes
+                                // Building the node also changes state. In DOT_NORMAL and LINE_NORMAL modes
                                 // TimeDistRate is reset to 0, which is the only value those modes
                                 // allow.
                                 this.TimeDistRate = 0;
                                 NNN.Nodes.Add(new TreeListNode("TimeDistRate", "TimeDistRate", this.TimeDistRate, 3, 0, 0, ""));
                             }
                             break;
-                        case CmpareMode.TimeSpan:
-                        case CmpareMode.TimeSpan2:
+                        case CmpareMode.DOT_TIME:
+                        case CmpareMode.LINE_TIME:
                             {
                                 NNN.Nodes.Add(new TreeListNode("TimeDistRate", "TimeDistRate", this.TimeDistRate, 3, 10000, 0, SameAs.ms(1000)));
                             }
                             break;
-                        case CmpareMode.DistSpan:
-                        case CmpareMode.DistSpan2:
+                        case CmpareMode.DOT_DIST:
+                        case CmpareMode.LINE_DIST:
                             {
                                 NNN.Nodes.Add(new TreeListNode("TimeDistRate", "TimeDistRate", this.TimeDistRate, 3, 1000, 0, SameAs.um(0.0)));
                             }
                             break;
-                        case CmpareMode.CounterSpan:
+                        case CmpareMode.DOT_VECTOR:
                             {
                                 NNN.Nodes.Add(new TreeListNode("TimeDistRate", "TimeDistRate", this.TimeDistRate, 3, 100, 0, SameAs.Pulse));
                             }
                             break;
-                        case CmpareMode.Search:
+                        case CmpareMode.DOT:
                             {
                                 NNN.Nodes.Add(new TreeListNode("TimeDistRate", "TimeDistRate", this.TimeDistRate, 3, 1000, 0, SameAs.um(0.0)));
                                 // The search sub-settings hang under the Cmpare node, which is
@@ -169,38 +169,38 @@ namespace PLC.Dispensing
                 }
                 else
                 {
-                    TreeListNode NNN = new TreeListNode("Actuate", string.Format("Valve Actions: {0}", this.Num), OperationType.Get);
+                    TreeListNode NNN = new TreeListNode("Actuate", string.Format("Valve Actions: {0}", this.Num), OperationType.Command);
                     NNN.Nodes.Add(new TreeListNode("Num", "Valve", this.Num, 0, Dis.Valve.Count - 1, -1, ""));
                     NNN.Nodes.Add(new TreeListNode("Value", "Value", this.Value, 2, 100, 0, SameAs.Pulse));
                     NNN.Nodes.Add(new TreeListNode("LineCount", "LiDis Time", this.LineCount, 0, 100, 1, ""));
                     TreeListNode RNNN = new TreeListNode("Cmpare", "Trigger", (int)this.Mode, CmpareModeStr, GetEnumValues<CmpareMode>());
                     switch (this.Mode)
                     {
-                        case CmpareMode.Manual:
-                        case CmpareMode.Auto:
+                        case CmpareMode.DOT_NORMAL:
+                        case CmpareMode.LINE_NORMAL:
                             {
                                 this.TimeDistRate = 0;
                                 NNN.Nodes.Add(new TreeListNode("TimeDistRate", "AutoTimes", this.TimeDistRate, 3, 0, 0, ""));
                             }
                             break;
-                        case CmpareMode.TimeSpan:
-                        case CmpareMode.TimeSpan2:
+                        case CmpareMode.DOT_TIME:
+                        case CmpareMode.LINE_TIME:
                             {
                                 NNN.Nodes.Add(new TreeListNode("TimeDistRate", "AutoTimes", this.TimeDistRate, 3, 10000, 0, SameAs.ms(1000)));
                             }
                             break;
-                        case CmpareMode.DistSpan:
-                        case CmpareMode.DistSpan2:
+                        case CmpareMode.DOT_DIST:
+                        case CmpareMode.LINE_DIST:
                             {
                                 NNN.Nodes.Add(new TreeListNode("TimeDistRate", "AutoTimes", this.TimeDistRate, 3, 1000, 0, SameAs.um(0.0)));
                             }
                             break;
-                        case CmpareMode.CounterSpan:
+                        case CmpareMode.DOT_VECTOR:
                             {
                                 NNN.Nodes.Add(new TreeListNode("TimeDistRate", "AutoTimes", this.TimeDistRate, 3, 100, 0, SameAs.Pulse));
                             }
                             break;
-                        case CmpareMode.Search:
+                        case CmpareMode.DOT:
                             {
                                 NNN.Nodes.Add(new TreeListNode("TimeDistRate", "AutoTimes", this.TimeDistRate, 3, 1000, 0, SameAs.um(0.0)));
                                 RNNN.Nodes.Add(new TreeListNode("Count", "Numbt", this.Count, 0, 10000, 0, ""));
@@ -219,7 +219,7 @@ namespace PLC.Dispensing
             #region 其他
   
             /// <summary>
-            /// Sets the defaults: valve 0, value 1, Manual trigger, one line, one count, and zero
+            /// Sets the defaults: valve 0, value 1, DOT_NORMAL trigger, one line, one count, and zero
             /// rate and distances.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -227,7 +227,7 @@ namespace PLC.Dispensing
             {
                 this.Num = 0;
                 this.Value = 1;
-                this.Mode = CmpareMode.Manual;
+                this.Mode = CmpareMode.DOT_NORMAL;
                 this.LineCount = 1;
                 this.TimeDistRate = 0;
                 this.Count = 1;

@@ -27,9 +27,9 @@ namespace PLC.Dispensing
                         }
                     }
 
-                    // DaoDao selects the Chinese caption, and every other language selects the
+                    // Chinese selects the Chinese caption, and every other language selects the
                     // English one.
-                    if (Language.SysLanguage == Language.LanguageEnum.DaoDao)
+                    if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                     {
                         Node.Text = string.Format("延迟({0}ms)", Delay);
                     }
@@ -49,9 +49,9 @@ namespace PLC.Dispensing
             [MethodImpl(MethodImplOptions.NoInlining)]
             public TreeListNode ToNode(Dispensing Dis)
             {
-                if (Language.SysLanguage == Language.LanguageEnum.DaoDao)
+                if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                 {
-                    return new TreeListNode("Delay", string.Format("延迟({0}ms)", this.Delay), OperationType.Get)
+                    return new TreeListNode("Delay", string.Format("延迟({0}ms)", this.Delay), OperationType.Command)
                     {
                         Nodes = {
                             new TreeListNode("Delay", "Delay",this.Delay,0,1000000,0,SameAs.ms(1000))
@@ -60,7 +60,7 @@ namespace PLC.Dispensing
                 }
                 else
                 {
-                    return new TreeListNode("Delay", string.Format("Dely ({0}ms)", this.Delay), OperationType.Get)
+                    return new TreeListNode("Delay", string.Format("Dely ({0}ms)", this.Delay), OperationType.Command)
                     {
                         Nodes = {
                             new TreeListNode("Delay", "Dely",this.Delay,0,1000000,0,SameAs.ms(1000))

@@ -1,6 +1,6 @@
 using PLC.Data.Main;
 using PLC.DispensingEx;
-using Garretor.Motion.TrajectoryPlanning;
+using static Garretor.Motion.TrajectoryPlanning;
 using System.Runtime.CompilerServices;
 using System;
 
@@ -45,8 +45,8 @@ namespace PLC.Dispensing
                 switch (Dis.Mode)
                 {
                     //StopResidue 高速停胶
-                    case TableMode.DJ_Dot_StopResidue:
-                    case TableMode.DJ_Dot_StopResidue2:
+                    case TableMode.XYZBC:
+                    case TableMode.XYZABC:
                         {
                             // In this branch Y and Z are negated when moving between coordinate
                             // space and axis space, and negated back before being written to

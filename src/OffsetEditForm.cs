@@ -123,7 +123,7 @@ namespace PLC.Dispensing
         /// </summary>
         private void tsbClear_Click(object sender, EventArgs e)
         {
-            if (Language.SysLanguage == Language.LanguageEnum.EN)
+            if (Language.SysLanguage == Language.LanguageEnum.English)
             {
                 if (MessageBox.Show(this, @"The offset of the current item will be cleared. Do you want to continue? If this operation fails, please check the motion control status first.",
                                     @"Clear Data", MessageBoxButtons.YesNo) != DialogResult.Yes)

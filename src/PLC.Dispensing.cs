@@ -83,42 +83,42 @@ namespace PLC.Dispensing
                                 case "止點延遲":
                                     this.EndDelay = (int)Temp.Value;
                                     break;
-                                // A is read only in Table4 mode. B and C are read in Table3 and
+                                // A is read only in XYZABC mode. B and C are read in XYZBC and
                                 // any higher mode, so a lower mode keeps them at the Init value.
                                 case "A":
-                                    if (Dis.Mode == TableMode.Table4)
+                                    if (Dis.Mode == TableMode.XYZABC)
                                     {
                                         this.A = (double)Temp.Value;
                                     }
                                     break;
                                 case "B":
-                                    if (Dis.Mode >= TableMode.Table3)
+                                    if (Dis.Mode >= TableMode.XYZBC)
                                     {
                                         this.B = (double)Temp.Value;
                                     }
                                     break;
                                 case "C":
-                                    if (Dis.Mode >= TableMode.Table3)
+                                    if (Dis.Mode >= TableMode.XYZBC)
                                     {
                                         this.C = (double)Temp.Value;
                                     }
                                     break;
                             }
                         }
-                        if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.zh_TW)
+                        if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.TW)
                         {
                             // Labels round to three decimals for display only. The stored values
                             // keep full precision.
                             Node.Text = $"定圓心({Math.Round(X, 3)}, {Math.Round(Y, 3)}, {Math.Round(Z, 3)})";
-                            // The centre-offset group sits at child index 5 in Table3, 6 in Table4
+                            // The centre-offset group sits at child index 5 in XYZBC, 6 in XYZABC
                             // and 3 otherwise, because the extra axis nodes come before it. These
                             // indexes must follow the tree layout.
                             switch (Dis.Mode)
                             {
-                                case TableMode.Table3:
+                                case TableMode.XYZBC:
                                     Node.Nodes[5].Text = $"圓心偏移({Math.Round(Cen.X, 3)}, {Math.Round(Cen.Y, 3)})";
                                     break;
-                                case TableMode.Table4:
+                                case TableMode.XYZABC:
                                     Node.Nodes[6].Text = $"圓心偏移({Math.Round(Cen.X, 3)}, {Math.Round(Cen.Y, 3)})";
                                     break;
                                 default:
@@ -131,10 +131,10 @@ namespace PLC.Dispensing
                             Node.Text = $"Arc center({Math.Round(X, 3)}, {Math.Round(Y, 3)}, {Math.Round(Z, 3)})";
                             switch (Dis.Mode)
                             {
-                                case TableMode.Table3:
+                                case TableMode.XYZBC:
                                     Node.Nodes[5].Text = $"C offset({Math.Round(Cen.X, 3)}, {Math.Round(Cen.Y, 3)})";
                                     break;
-                                case TableMode.Table4:
+                                case TableMode.XYZABC:
                                     Node.Nodes[6].Text = $"C offset({Math.Round(Cen.X, 3)}, {Math.Round(Cen.Y, 3)})";
                                     break;
                                 default:
@@ -164,12 +164,12 @@ namespace PLC.Dispensing
                 if (Z > Node.Nodes[2].Maximum) Z = Node.Nodes[2].Maximum;
                 else if (Z < Node.Nodes[2].Minimum) Z = Node.Nodes[2].Minimum;
                 Node.Nodes[2].Value = Z;
-                // Child positions depend on the table mode. Table3 puts B, C at 3-4 and the pass
-                // group at 5. Table4 puts A, B, C at 3-5 and the pass group at 6. Other modes put
+                // Child positions depend on the table mode. XYZBC puts B, C at 3-4 and the pass
+                // group at 5. XYZABC puts A, B, C at 3-5 and the pass group at 6. Other modes put
                 // the pass group at 3.
                 switch (Dis.Mode)
                 {
-                    case TableMode.Table3:
+                    case TableMode.XYZBC:
                         if (B > Node.Nodes[3].Maximum) B = Node.Nodes[3].Maximum;
                         else if (B < Node.Nodes[3].Minimum) B = Node.Nodes[3].Minimum;
                         Node.Nodes[3].Value = B;
@@ -185,7 +185,7 @@ namespace PLC.Dispensing
                         else if (Pass.Z < Node.Nodes[5].Nodes[2].Minimum) Pass.Z = Node.Nodes[5].Nodes[2].Minimum;
                         Node.Nodes[5].Nodes[2].Value = Pass.Z;
                         break;
-                    case TableMode.Table4:
+                    case TableMode.XYZABC:
                         if (A > Node.Nodes[3].Maximum) A = Node.Nodes[3].Maximum;
                         else if (A < Node.Nodes[3].Minimum) A = Node.Nodes[3].Minimum;
                         Node.Nodes[3].Value = A;
@@ -217,7 +217,7 @@ namespace PLC.Dispensing
                 }
                 // RefreshObject is needed so the list view redraws the clamped values. Without an
                 // attached tree the values still change but nothing is redrawn.
-                if (Node.OLVTree != null) ((BrightIdeasSoftware.ObjectListView)Node.OLVTree).RefreshObject(Node);
+                if (Node.TreeView != null) ((BrightIdeasSoftware.ObjectListView)Node.TreeView).RefreshObject(Node);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Init()
@@ -255,8 +255,8 @@ namespace PLC.Dispensing
                 // point's corrected values must be copied into Start before line 237 reuses it for
                 // the end point.
                 Data.Main.Calculate.OperationPos(plc_XYZPos, *Dis.CCD_Pos, ref Pass_XYZPos, default(Data.Main.BaseStructure.XYPosition));
-                Dis.StartDot.Type = DJ_Type.ArcPass;
-                Start.Type = DJ_Type.ArcPass;
+                Dis.StartDot.Type = DJ_Type.Arc_Pass;
+                Start.Type = DJ_Type.Arc_Pass;
                 Start.Position.X = Pass_XYZPos.X;
                 Start.Position.Y = Pass_XYZPos.Y;
                 Start.Position.Z = Pass_XYZPos.Z;
@@ -265,7 +265,7 @@ namespace PLC.Dispensing
                 plc_XYZPos.Y = Y + Dis.OffsetTheta_Y() + Dis.OffsetXYZ.Y;
                 plc_XYZPos.Z = Z + Dis.OffsetFocus() + Dis.OffsetXYZ.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.AddZList(Dis.MoveOffset.Num);
                 Data.Main.Calculate.OperationPos(plc_XYZPos, *Dis.CCD_Pos, ref Pass_XYZPos, default(Data.Main.BaseStructure.XYPosition));
-                Dis.Dot.Type = DJ_Type.ArcPass;
+                Dis.Dot.Type = DJ_Type.Arc_Pass;
                 Dis.Dot.Position.X = Pass_XYZPos.X;
                 Dis.Dot.Position.Y = Pass_XYZPos.Y;
                 Dis.Dot.Position.Z = Pass_XYZPos.Z;

@@ -440,7 +440,7 @@ namespace PLC.Dispensing
 			this.Minimum = Minimum;
 			this.Unit = Unit;
 			No = "";
-			OperType = DispensingArcEx.OperationType.StandardUnitData;
+			OperType = DispensingArcEx.OperationType.None;
 			// The collection is created with this node as its owner.
 			Nodes = new TreeNodeArcCollection(this);
 		}
@@ -456,7 +456,7 @@ namespace PLC.Dispensing
 			this.Enumterm = Enumterm;
 			this.EnumtermEn = EnumtermEn;
 			No = "";
-			OperType = DispensingArcEx.OperationType.StandardUnitData;
+			OperType = DispensingArcEx.OperationType.None;
 			Nodes = new TreeNodeArcCollection(this);
 		}
 
@@ -466,7 +466,7 @@ namespace PLC.Dispensing
 			this.Text = Text;
 			this.Value = Value;
 			No = "";
-			OperType = DispensingArcEx.OperationType.StandardUnitData;
+			OperType = DispensingArcEx.OperationType.None;
 			Nodes = new TreeNodeArcCollection(this);
 		}
 
@@ -478,7 +478,7 @@ namespace PLC.Dispensing
 			DecimalPlaces = 0;
 			Unit = "";
 			No = "";
-			OperType = DispensingArcEx.OperationType.StandardUnitData;
+			OperType = DispensingArcEx.OperationType.None;
 			Nodes = new TreeNodeArcCollection(this);
 		}
 
@@ -490,11 +490,11 @@ namespace PLC.Dispensing
 			DecimalPlaces = 0;
 			Unit = "";
 			No = "";
-			OperType = DispensingArcEx.OperationType.StandardUnitData;
+			OperType = DispensingArcEx.OperationType.None;
 			Nodes = new TreeNodeArcCollection(this);
 		}
 
-		public TreeListNodeArc(string Name, string Text, DispensingArcEx.OperationType OperType = DispensingArcEx.OperationType.StandardUnitData)
+		public TreeListNodeArc(string Name, string Text, DispensingArcEx.OperationType OperType = DispensingArcEx.OperationType.None)
 		{
 			this.Name = Name;
 			this.Text = Text;
@@ -515,7 +515,7 @@ namespace PLC.Dispensing
 			this.Text = Text;
 			this.Value = Value;
 			No = "";
-			OperType = DispensingArcEx.OperationType.ListView;
+			OperType = DispensingArcEx.OperationType.InputTextBox;
 			Nodes = new TreeNodeArcCollection(this);
 		}
 
@@ -525,7 +525,7 @@ namespace PLC.Dispensing
 			this.Text = Text;
 			this.Value = Value;
 			No = "";
-			OperType = DispensingArcEx.OperationType.StandardUnitData;
+			OperType = DispensingArcEx.OperationType.None;
 			Nodes = new TreeNodeArcCollection(this);
 		}
 
@@ -537,7 +537,7 @@ namespace PLC.Dispensing
 			DecimalPlaces = 0;
 			Unit = "";
 			No = "";
-			OperType = DispensingArcEx.OperationType.StandardUnitData;
+			OperType = DispensingArcEx.OperationType.None;
 			Nodes = new TreeNodeArcCollection(this);
 		}
 

@@ -8,7 +8,7 @@ using PLC.Control.Main;
 using PLC.Data.SerializerTool;
 using PLC.DispensingEx;
 
-namespace PLC.Dispensing.Dis
+namespace PLC.Dispensing
 {
     /// <summary>
     /// Clone depends on binary serialization, so every field without NonSerialized, including the
@@ -162,7 +162,7 @@ namespace PLC.Dispensing.Dis
             {
                 // The view's own root node is never exposed as a parent. Its children behave as
                 // top-level nodes.
-                if (TreeView != null && parentNode == TreeView.RootNode)
+                if (TreeView != null && parentNode == TreeView.Root)
                 {
                     return null;
                 }
@@ -562,6 +562,15 @@ namespace PLC.Dispensing.Dis
             }
         }
 
+        /// <summary>Set by the robot version when it builds its nodes; nothing here reads them.</summary>
+        public int ImageIndex { get; set; }
+
+        public bool IsCommand { get; set; }
+
+        public bool IsMove { get; set; }
+
+        public bool CanEnanle { get; set; }
+
         public bool Enabled
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -641,10 +650,11 @@ namespace PLC.Dispensing.Dis
 
         /// <summary>
         /// This constructor is for numeric parameters. Integer values are read as fixed-point with
-        /// DecimalPlaces digits, limited by Minimum and Maximum.
+        /// DecimalPlaces digits, limited by Minimum and Maximum. Without Minimum and Unit the range
+        /// starts at 0 and no unit is shown.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TreeListNode(string Name, string Text, object Value, int DecimalPlaces, double Maximum, double Minimum, string Unit)
+        public TreeListNode(string Name, string Text, object Value, int DecimalPlaces, double Maximum, double Minimum = 0.0, string Unit = "")
         {
             this.Name = Name;
             this.Text = Text;
@@ -677,6 +687,15 @@ namespace PLC.Dispensing.Dis
             OperType = DispensingEx.DispensingEx.OperationType.None;
             Nodes = new TreeNodeCollection(this);
             Enabled = true;
+        }
+
+        /// <summary>
+        /// The robot version's choice parameters: Value is an int index into Messages, which serve as
+        /// the choice list in every language. ValueType names the enum the index stands for.
+        /// </summary>
+        public TreeListNode(string Name, string Text, object Value, Type ValueType, string[] Messages)
+            : this(Name, Text, Value, Messages, Messages)
+        {
         }
 
         /// <summary>

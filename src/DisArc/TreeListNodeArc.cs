@@ -483,7 +483,7 @@ namespace PLC.Dispensing.DisArc
                     // through and shows as an empty string.
                     if (Enumterm != null && Enumterm.Length != 0 && EnumtermEn != null && EnumtermEn.Length != 0)
                     {
-                        if (Language.SysLanguage == Language.LanguageEnum.EN)
+                        if (Language.SysLanguage == Language.LanguageEnum.English)
                         {
                             return EnumtermEn[num16];
                         }
@@ -594,7 +594,7 @@ namespace PLC.Dispensing.DisArc
             this.Minimum = Minimum;
             this.Unit = Unit;
             No = "";
-            OperType = DispensingArcEx.OperationType.Read;
+            OperType = DispensingArcEx.OperationType.None;
             // Every constructor creates the child collection with this node as owner, so Nodes is
             // never null on a newly constructed node.
             Nodes = new TreeNodeArcCollection(this);
@@ -614,7 +614,7 @@ namespace PLC.Dispensing.DisArc
             this.Enumterm = Enumterm;
             this.EnumtermEn = EnumtermEn;
             No = "";
-            OperType = DispensingArcEx.OperationType.Read;
+            OperType = DispensingArcEx.OperationType.None;
             Nodes = new TreeNodeArcCollection(this);
             Enabled = true;
         }
@@ -628,7 +628,7 @@ namespace PLC.Dispensing.DisArc
             this.Text = Text;
             this.Value = Value;
             No = "";
-            OperType = DispensingArcEx.OperationType.Read;
+            OperType = DispensingArcEx.OperationType.None;
             Nodes = new TreeNodeArcCollection(this);
             Enabled = true;
         }
@@ -641,7 +641,7 @@ namespace PLC.Dispensing.DisArc
             DecimalPlaces = 0;
             Unit = "";
             No = "";
-            OperType = DispensingArcEx.OperationType.Read;
+            OperType = DispensingArcEx.OperationType.None;
             Nodes = new TreeNodeArcCollection(this);
             Enabled = true;
         }
@@ -654,7 +654,7 @@ namespace PLC.Dispensing.DisArc
             DecimalPlaces = 0;
             Unit = "";
             No = "";
-            OperType = DispensingArcEx.OperationType.Read;
+            OperType = DispensingArcEx.OperationType.None;
             Nodes = new TreeNodeArcCollection(this);
             Enabled = true;
         }
@@ -663,7 +663,7 @@ namespace PLC.Dispensing.DisArc
         /// 初始化TN对象.
         /// </summary>
         /// <param name="OperType">操作类型</param>
-        public TreeListNodeArc(string Name, string Text, DispensingArcEx.OperationType OperType = DispensingArcEx.OperationType.Read)
+        public TreeListNodeArc(string Name, string Text, DispensingArcEx.OperationType OperType = DispensingArcEx.OperationType.None)
         {
             this.Name = Name;
             this.Text = Text;
@@ -687,7 +687,7 @@ namespace PLC.Dispensing.DisArc
             No = "";
             // A string-valued node defaults to View, while every other constructor defaults to
             // Read.
-            OperType = DispensingArcEx.OperationType.View;
+            OperType = DispensingArcEx.OperationType.InputTextBox;
             Nodes = new TreeNodeArcCollection(this);
             Enabled = true;
         }
@@ -701,7 +701,7 @@ namespace PLC.Dispensing.DisArc
             this.Text = Text;
             this.Value = Value;
             No = "";
-            OperType = DispensingArcEx.OperationType.Read;
+            OperType = DispensingArcEx.OperationType.None;
             Nodes = new TreeNodeArcCollection(this);
             Enabled = true;
         }
@@ -717,7 +717,7 @@ namespace PLC.Dispensing.DisArc
             DecimalPlaces = 0;
             Unit = "";
             No = "";
-            OperType = DispensingArcEx.OperationType.Read;
+            OperType = DispensingArcEx.OperationType.None;
             Nodes = new TreeNodeArcCollection(this);
             Enabled = true;
         }

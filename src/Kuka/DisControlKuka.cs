@@ -4,7 +4,6 @@ using PLC.Data.Main.BaseStructure;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using PLC.Control.Main.Language;
 using PLC.Control.Control;
 using B442jMwynDkCHY4EcaB;
 using static B442jMwynDkCHY4EcaB.hpSLowwKBMZgbUAv217;
@@ -352,7 +351,7 @@ namespace PLC.Dispensing.Kuka
             this.pGTC测试.TabIndex = 89;
             this.pGTC测试.TabStop = false;
             this.pGTC测试.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7012);
-            this.pGTC测试.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.pGTC测试.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.pGTC测试.UseVisualStyleBackColor = false;
             this.pGTC测试.WAddr = 0D;
             this.pGTC测试.WType = PLC.Data.PLC.Bit_Type.X;
@@ -402,7 +401,7 @@ namespace PLC.Dispensing.Kuka
             this.p终点.TabIndex = 89;
             this.p终点.TabStop = false;
             this.p终点.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7042);
-            this.p终点.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.p终点.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.p终点.UseVisualStyleBackColor = false;
             this.p终点.WAddr = 0D;
             this.p终点.WType = PLC.Data.PLC.Bit_Type.X;
@@ -452,7 +451,7 @@ namespace PLC.Dispensing.Kuka
             this.p起点.TabIndex = 89;
             this.p起点.TabStop = false;
             this.p起点.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7060);
-            this.p起点.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.p起点.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.p起点.UseVisualStyleBackColor = false;
             this.p起点.WAddr = 0D;
             this.p起点.WType = PLC.Data.PLC.Bit_Type.X;
@@ -502,7 +501,7 @@ namespace PLC.Dispensing.Kuka
             this.p单元启用.TabIndex = 71;
             this.p单元启用.TabStop = false;
             this.p单元启用.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7078);
-            this.p单元启用.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.p单元启用.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.p单元启用.UseVisualStyleBackColor = false;
             this.p单元启用.WAddr = 100D;
             this.p单元启用.WType = PLC.Data.PLC.Bit_Type.HR;
@@ -552,7 +551,7 @@ namespace PLC.Dispensing.Kuka
             this.p定位启用.TabIndex = 86;
             this.p定位启用.TabStop = false;
             this.p定位启用.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7142);
-            this.p定位启用.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.p定位启用.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.p定位启用.UseVisualStyleBackColor = false;
             this.p定位启用.WAddr = 100.01D;
             this.p定位启用.WType = PLC.Data.PLC.Bit_Type.HR;
@@ -602,7 +601,7 @@ namespace PLC.Dispensing.Kuka
             this.p出胶有效.TabIndex = 74;
             this.p出胶有效.TabStop = false;
             this.p出胶有效.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7180);
-            this.p出胶有效.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.p出胶有效.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.p出胶有效.UseVisualStyleBackColor = false;
             this.p出胶有效.WAddr = 100.02D;
             this.p出胶有效.WType = PLC.Data.PLC.Bit_Type.HR;
@@ -652,7 +651,7 @@ namespace PLC.Dispensing.Kuka
             this.p定位测试.TabIndex = 83;
             this.p定位测试.TabStop = false;
             this.p定位测试.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7192);
-            this.p定位测试.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.p定位测试.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.p定位测试.UseVisualStyleBackColor = false;
             this.p定位测试.WAddr = 0D;
             this.p定位测试.WType = PLC.Data.PLC.Bit_Type.X;
@@ -702,7 +701,7 @@ namespace PLC.Dispensing.Kuka
             this.p检测2.TabIndex = 73;
             this.p检测2.TabStop = false;
             this.p检测2.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7218);
-            this.p检测2.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.p检测2.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.p检测2.UseVisualStyleBackColor = false;
             this.p检测2.WAddr = 0D;
             this.p检测2.WType = PLC.Data.PLC.Bit_Type.X;
@@ -752,7 +751,7 @@ namespace PLC.Dispensing.Kuka
             this.p检测1.TabIndex = 72;
             this.p检测1.TabStop = false;
             this.p检测1.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7240);
-            this.p检测1.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.p检测1.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.p检测1.UseVisualStyleBackColor = false;
             this.p检测1.WAddr = 0D;
             this.p检测1.WType = PLC.Data.PLC.Bit_Type.X;
@@ -802,7 +801,7 @@ namespace PLC.Dispensing.Kuka
             this.p点胶测试.TabIndex = 70;
             this.p点胶测试.TabStop = false;
             this.p点胶测试.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7262);
-            this.p点胶测试.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.p点胶测试.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.p点胶测试.UseVisualStyleBackColor = false;
             this.p点胶测试.WAddr = 0D;
             this.p点胶测试.WType = PLC.Data.PLC.Bit_Type.X;
@@ -852,7 +851,7 @@ namespace PLC.Dispensing.Kuka
             this.p胶阀.TabIndex = 75;
             this.p胶阀.TabStop = false;
             this.p胶阀.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7288);
-            this.p胶阀.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.p胶阀.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.p胶阀.UseVisualStyleBackColor = false;
             this.p胶阀.WAddr = 0D;
             this.p胶阀.WType = PLC.Data.PLC.Bit_Type.X;
@@ -901,7 +900,7 @@ namespace PLC.Dispensing.Kuka
             this.p擦胶.TabIndex = 87;
             this.p擦胶.TabStop = false;
             this.p擦胶.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7306);
-            this.p擦胶.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.p擦胶.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.p擦胶.UseVisualStyleBackColor = false;
             this.p擦胶.WAddr = 0D;
             this.p擦胶.WType = PLC.Data.PLC.Bit_Type.X;
@@ -980,7 +979,7 @@ namespace PLC.Dispensing.Kuka
             this.plcLamp4.TabStop = true;
             this.plcLamp4.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7398);
             this.plcLamp4.Type = PLC.Data.PLC.Bit_Type.X;
-            this.plcLamp4.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.plcLamp4.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.plcLamp4.UseVisualStyleBackColor = true;
             // 
             // plcLamp3
@@ -1010,7 +1009,7 @@ namespace PLC.Dispensing.Kuka
             this.plcLamp3.TabStop = true;
             this.plcLamp3.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7424);
             this.plcLamp3.Type = PLC.Data.PLC.Bit_Type.X;
-            this.plcLamp3.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.plcLamp3.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.plcLamp3.UseVisualStyleBackColor = true;
             // 
             // plcLamp2
@@ -1040,7 +1039,7 @@ namespace PLC.Dispensing.Kuka
             this.plcLamp2.TabStop = true;
             this.plcLamp2.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7448);
             this.plcLamp2.Type = PLC.Data.PLC.Bit_Type.X;
-            this.plcLamp2.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.plcLamp2.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.plcLamp2.UseVisualStyleBackColor = true;
             // 
             // AxisC_Position
@@ -1060,13 +1059,13 @@ namespace PLC.Dispensing.Kuka
             this.AxisC_Position.ManualNum = ((uint)(0u));
             this.AxisC_Position.Margin = new System.Windows.Forms.Padding(4);
             this.AxisC_Position.Name = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7476);
-            this.AxisC_Position.ShowMode = PLC.Data.PLC.ShowModeEnum.数值显示;
+            this.AxisC_Position.ShowMode = PLC.Data.PLC.ShowModeEnum.Number;
             this.AxisC_Position.Size = new System.Drawing.Size(80, 26);
             this.AxisC_Position.TabIndex = 35;
             this.AxisC_Position.TabStop = false;
             this.AxisC_Position.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.AxisC_Position.Type = PLC.Data.PLC.Data_Type.C结果;
-            this.AxisC_Position.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.AxisC_Position.UserClass = PLC.Data.PLC.UserClass.Administrator;
             // 
             // AxisB_Position
             // 
@@ -1085,13 +1084,13 @@ namespace PLC.Dispensing.Kuka
             this.AxisB_Position.ManualNum = ((uint)(0u));
             this.AxisB_Position.Margin = new System.Windows.Forms.Padding(4);
             this.AxisB_Position.Name = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7508);
-            this.AxisB_Position.ShowMode = PLC.Data.PLC.ShowModeEnum.数值显示;
+            this.AxisB_Position.ShowMode = PLC.Data.PLC.ShowModeEnum.Number;
             this.AxisB_Position.Size = new System.Drawing.Size(80, 26);
             this.AxisB_Position.TabIndex = 34;
             this.AxisB_Position.TabStop = false;
             this.AxisB_Position.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.AxisB_Position.Type = PLC.Data.PLC.Data_Type.C结果;
-            this.AxisB_Position.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.AxisB_Position.UserClass = PLC.Data.PLC.UserClass.Administrator;
             // 
             // AxisA_Position
             // 
@@ -1110,13 +1109,13 @@ namespace PLC.Dispensing.Kuka
             this.AxisA_Position.ManualNum = ((uint)(0u));
             this.AxisA_Position.Margin = new System.Windows.Forms.Padding(4);
             this.AxisA_Position.Name = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7540);
-            this.AxisA_Position.ShowMode = PLC.Data.PLC.ShowModeEnum.数值显示;
+            this.AxisA_Position.ShowMode = PLC.Data.PLC.ShowModeEnum.Number;
             this.AxisA_Position.Size = new System.Drawing.Size(80, 26);
             this.AxisA_Position.TabIndex = 33;
             this.AxisA_Position.TabStop = false;
             this.AxisA_Position.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.AxisA_Position.Type = PLC.Data.PLC.Data_Type.C结果;
-            this.AxisA_Position.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.AxisA_Position.UserClass = PLC.Data.PLC.UserClass.Administrator;
             // 
             // AxisZ_Position
             // 
@@ -1135,13 +1134,13 @@ namespace PLC.Dispensing.Kuka
             this.AxisZ_Position.ManualNum = ((uint)(0u));
             this.AxisZ_Position.Margin = new System.Windows.Forms.Padding(4);
             this.AxisZ_Position.Name = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7572);
-            this.AxisZ_Position.ShowMode = PLC.Data.PLC.ShowModeEnum.数值显示;
+            this.AxisZ_Position.ShowMode = PLC.Data.PLC.ShowModeEnum.Number;
             this.AxisZ_Position.Size = new System.Drawing.Size(80, 26);
             this.AxisZ_Position.TabIndex = 32;
             this.AxisZ_Position.TabStop = false;
             this.AxisZ_Position.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.AxisZ_Position.Type = PLC.Data.PLC.Data_Type.C结果;
-            this.AxisZ_Position.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.AxisZ_Position.UserClass = PLC.Data.PLC.UserClass.Administrator;
             // 
             // AxisY_Position
             // 
@@ -1160,13 +1159,13 @@ namespace PLC.Dispensing.Kuka
             this.AxisY_Position.ManualNum = ((uint)(0u));
             this.AxisY_Position.Margin = new System.Windows.Forms.Padding(4);
             this.AxisY_Position.Name = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7604);
-            this.AxisY_Position.ShowMode = PLC.Data.PLC.ShowModeEnum.数值显示;
+            this.AxisY_Position.ShowMode = PLC.Data.PLC.ShowModeEnum.Number;
             this.AxisY_Position.Size = new System.Drawing.Size(80, 26);
             this.AxisY_Position.TabIndex = 31;
             this.AxisY_Position.TabStop = false;
             this.AxisY_Position.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.AxisY_Position.Type = PLC.Data.PLC.Data_Type.C结果;
-            this.AxisY_Position.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.AxisY_Position.UserClass = PLC.Data.PLC.UserClass.Administrator;
             // 
             // labelX
             // 
@@ -1305,13 +1304,13 @@ namespace PLC.Dispensing.Kuka
             this.AxisX_Position.ManualNum = ((uint)(0u));
             this.AxisX_Position.Margin = new System.Windows.Forms.Padding(4);
             this.AxisX_Position.Name = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7864);
-            this.AxisX_Position.ShowMode = PLC.Data.PLC.ShowModeEnum.数值显示;
+            this.AxisX_Position.ShowMode = PLC.Data.PLC.ShowModeEnum.Number;
             this.AxisX_Position.Size = new System.Drawing.Size(80, 26);
             this.AxisX_Position.TabIndex = 24;
             this.AxisX_Position.TabStop = false;
             this.AxisX_Position.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.AxisX_Position.Type = PLC.Data.PLC.Data_Type.C结果;
-            this.AxisX_Position.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.AxisX_Position.UserClass = PLC.Data.PLC.UserClass.Administrator;
             // 
             // plcLamp1
             // 
@@ -1340,7 +1339,7 @@ namespace PLC.Dispensing.Kuka
             this.plcLamp1.TabStop = true;
             this.plcLamp1.Text = hpSLowwKBMZgbUAv217.BR5LKLbZDB(7896);
             this.plcLamp1.Type = PLC.Data.PLC.Bit_Type.X;
-            this.plcLamp1.UserClass = PLC.Data.PLC.UserClass.User3;
+            this.plcLamp1.UserClass = PLC.Data.PLC.UserClass.Administrator;
             this.plcLamp1.UseVisualStyleBackColor = true;
             // 
             // DisControlKuka

@@ -7,9 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using WIN = System.Windows;
-using PLC.Dispensing.Main.Trajectory;
 using Point = System.Drawing.Point;
-using PLC.Data.Model;
 using Size = System.Drawing.Size;
 using Task = System.Threading.Tasks.Task;
 
@@ -149,7 +147,7 @@ namespace PLC.Dispensing.Kuka
                                             // is that enum or its underlying integral type. Any
                                             // other boxed type throws. An integer with no named
                                             // member is accepted as it is.
-                                            BacktrackType = (PLC.Dispensing.Main.Trajectory.BacktrackType)nodeyq.Value;
+                                            BacktrackType = (PlaneAlogrithm.Trajectory.BacktrackType)nodeyq.Value;
                                             continue;
 
                                         default:

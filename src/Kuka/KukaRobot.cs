@@ -43,7 +43,7 @@ namespace PLC.Dispensing.Kuka
             this.Num = Num;
             // The same document is reused for received status in Show, so SendRoot wraps the
             // element loaded here, before any reply replaces Doc's content.
-            Doc.LoadXml(Properties.Resources.Kuka_Struct);
+            Doc.LoadXml(RobotXmlElement.ClientCommandStr);
             SendRoot = new RobotXmlElement(Doc.DocumentElement);
             SendRoot.Init(this);
             PLC.Data.PLC.InputWork += PLC_InputWork;
@@ -91,7 +91,7 @@ namespace PLC.Dispensing.Kuka
                     // scan for long.
                     client = new TcpClient(ip, Port) { SendTimeout = 1000, ReceiveTimeout = 1000 };
                 }
-                Send(Properties.Resources.Kuka_Struct);
+                Send(RobotXmlElement.ClientCommandStr);
                 return true;
             }
             catch (Exception)

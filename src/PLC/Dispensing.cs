@@ -1,4 +1,5 @@
 using PLC.Data.Main;
+using BaseStructure = PLC.Data.Main.BaseStructure;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -39,7 +40,7 @@ namespace PLC
                             // Converts the offset point through the CCD position into machine
                             // coordinates; the empty XY position passes a zero extra shift.
                             Data.Main.Calculate.OperationPos(Pos, *Dis.CCD_Pos, ref OutPos, new BaseStructure.XYPosition());
-                            Dis.AddPos.Type = DJ_Type.DataPos;      //模式為直接指定點膠坐標，非VPP
+                            Dis.AddPos.Type = DJ_Type.Lines;      //模式為直接指定點膠坐標，非VPP
                             Dis.AddPos.Position.X = OutPos.X;
                             Dis.AddPos.Position.Y = OutPos.Y;
                             Dis.AddPos.Position.Z = OutPos.Z;
@@ -173,7 +174,7 @@ namespace PLC
                     {
                         TreeListNode Node = new TreeListNode(TextName.DJ_Arc_Pass,
                                                             TextName.DJ_Arc_Pass + "(" + "X:" + Math.Round(X, 3) + " Y:" + Math.Round(Y, 3) + " Z:" + Math.Round(Z, 3) + ")",
-                                                            OperationType.DJ);
+                                                            OperationType.Command);
                         Node.Nodes.Add(new TreeListNode(TextName.X, TextName.X, X, 3, Dis.X_Max, Dis.X_Min, TextName.DJ));
                         Node.Nodes.Add(new TreeListNode(TextName.Y, TextName.Y, Y, 3, Dis.Y_Max, Dis.Y_Min, TextName.DJ));
                         // The main Z is bounded by Z_MaxDis and Z_MinDis, while the third point's
@@ -195,7 +196,7 @@ namespace PLC
                         }
                         TreeListNode ChildNode = new TreeListNode(TextName.DJ_Arc_Pass_Third,
                                                                 TextName.DJ_Arc_Pass_Third + "(" + "X:" + Math.Round(Pass.X, 3) + " Y:" + Math.Round(Pass.Y, 3) + " Z:" + Math.Round(Pass.Z, 3) + ")",
-                                                                OperationType.DJ);
+                                                                OperationType.Command);
                         ChildNode.Nodes.Add(new TreeListNode(TextName.X, TextName.X, Pass.X, 3, Dis.X_Max, Dis.X_Min, TextName.DJ));
                         ChildNode.Nodes.Add(new TreeListNode(TextName.Y, TextName.Y, Pass.Y, 3, Dis.Y_Max, Dis.Y_Min, TextName.DJ));
                         ChildNode.Nodes.Add(new TreeListNode(TextName.Z, TextName.Z, Pass.Z, 3, Dis.Z_Max, Dis.Z_Min, TextName.DJ));
@@ -212,7 +213,7 @@ namespace PLC
                     {
                         TreeListNode Node = new TreeListNode(TextName.DJ_Arc_Pass,
                                                             TextName.DJ_Arc_Pass + "(X:" + Math.Round(X, 3) + " Y:" + Math.Round(Y, 3) + " Z:" + Math.Round(Z, 3) + ")",
-                                                            OperationType.DJ);
+                                                            OperationType.Command);
                         Node.Nodes.Add(new TreeListNode(TextName.X, TextName.X, X, 3, Dis.X_Max, Dis.X_Min, TextName.DJ));
                         Node.Nodes.Add(new TreeListNode(TextName.Y, TextName.Y, Y, 3, Dis.Y_Max, Dis.Y_Min, TextName.DJ));
                         Node.Nodes.Add(new TreeListNode(TextName.Z, TextName.Z, Z, 3, Dis.Z_MaxDis, Dis.Z_MinDis, TextName.DJ));
@@ -230,7 +231,7 @@ namespace PLC
                         }
                         TreeListNode ChildNode = new TreeListNode(TextName.DJ_Arc_Pass_Third,
                                                                 TextName.DJ_Arc_Pass_Third + "(X:" + Math.Round(Pass.X, 3) + " Y:" + Math.Round(Pass.Y, 3) + " Z:" + Math.Round(Pass.Z, 3) + ")",
-                                                                OperationType.DJ);
+                                                                OperationType.Command);
                         ChildNode.Nodes.Add(new TreeListNode(TextName.X, TextName.X, Pass.X, 3, Dis.X_Max, Dis.X_Min, TextName.DJ));
                         ChildNode.Nodes.Add(new TreeListNode(TextName.Y, TextName.Y, Pass.Y, 3, Dis.Y_Max, Dis.Y_Min, TextName.DJ));
                         ChildNode.Nodes.Add(new TreeListNode(TextName.Z, TextName.Z, Pass.Z, 3, Dis.Z_Max, Dis.Z_Min, TextName.DJ));

@@ -5,8 +5,9 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;
+using YKCat2;
 
-namespace YKCat2
+namespace FiveAxisLib
 {
     public static partial class ProConEx
     {
@@ -29,7 +30,7 @@ namespace YKCat2
 
         private static List<object>[] LogicalCache;
 
-        private static object[] LogicalSetLock;
+        private static object[] LogicalSetLock = new object[12];
 
         public static uint CycleCount;
 
@@ -40,7 +41,7 @@ namespace YKCat2
             // YKM_StopGroup accepts indices 0 to 11 only.
             GroupExBase = new PlcBase<GroupEx_Base>(MemoryType, Kintai.Resources.Keys.plcGlobeOffset, 12, IsMaster, false);
             // On the master, the worker thread starts and the method returns early. LogicalCache
-            // and LogicalSetLock then stay null on the master side.
+            // then stays null on the master side.
             if (IsMaster)
             {
                 executeThread = new Thread(ExecuteFunc);

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-namespace PLC.Dispensing.Main.Camera
+namespace PLC.Dispensing
 {
     public class Work_Class
 	{
@@ -9,7 +9,7 @@ namespace PLC.Dispensing.Main.Camera
 
 		public Work_Dl Work;
 
-		public Dis.Dispensing.State Flag;
+		public Dispensing.State Flag;
 
 		public List<string> DataCN;
 
