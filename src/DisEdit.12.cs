@@ -35,7 +35,7 @@ namespace PLC.Dispensing
             // ROI events stay off while shapes are cleared, added and moved here, so these
             // programmatic changes do not run the drag handlers. The finally block turns them back
             // on even when an exception is caught.
-            RoiEventEnabled = false;
+            ToFineZoom = false;
             try
             {
                 #region 显示
@@ -1766,7 +1766,7 @@ namespace PLC.Dispensing
             finally
             {
                 // Re-enables ROI events on every path, including after the message box.
-                RoiEventEnabled = true;
+                ToFineZoom = true;
             }
         }               
         #endregion

@@ -5,13 +5,11 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using PLC.Control.Main;
 using PLC.Data.Main.BaseStructure;
-using PLC.Dispensing.Control;
 using Vision;
 using static PLC.Dispensing.Dispensing;
 using PositionXYZABC = PLC.Data.Main.BaseStructure.XYZABCPosition;
 using System.Media;
 using PLC.DispensingEx;
-using PLC.YKM.修理;
 using System.Drawing.Drawing2D;
 
 namespace PLC.Dispensing

@@ -179,7 +179,7 @@ namespace PLC.Dispensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void EditReadPointMenuItem_Click(object e, EventArgs i)
 		{
-			// Editing points is allowed only while the current program is in manual mode.
+			// Redo is allowed only while the current program is in manual mode.
 			// Otherwise the click does nothing.
 			if (!PLC.Data.PLC.Manual[Dis.ProgramNum])
 			{
@@ -200,7 +200,7 @@ namespace PLC.Dispensing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void MenuItem33_Click(object e, EventArgs i)
 		{
-			// A CurrentID of 0 means no program is selected, so the point commands below all do
+			// A CurrentID of 0 means no program is selected, so the edit commands below all do
 			// nothing in that case.
 			if (PLC.Data.PLC.CurrentID != 0L)
 			{
@@ -222,7 +222,7 @@ namespace PLC.Dispensing
 		{
 			if (PLC.Data.PLC.CurrentID != 0L)
 			{
-				RunToPoint();
+				DeleteAll();
 			}
 		}
 

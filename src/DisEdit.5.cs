@@ -3,6 +3,7 @@ using PLC.Data.Main;
 using PLC.Data.Main.BaseStructure;
 using static PLC.Data.Panle;
 using PLC.YKM;
+using static PLC.Dispensing.Dispensing;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -621,11 +621,11 @@ namespace PLC.Dispensing
                 }
                     
             }
-            if (TwoCon != null)
+            if (objectVisual != null)
             {
-                if (View3D1.TransparentModelList.Contains(TwoCon) == false)
+                if (View3D1.TransparentModelList.Contains(objectVisual) == false)
                 {
-                    View3D1.TransparentModelList.Add(TwoCon);//吸嘴
+                    View3D1.TransparentModelList.Add(objectVisual);
                 }
             }
             Base.SetManualNum(this, Dis.ProgramNum);
@@ -694,8 +694,8 @@ namespace PLC.Dispensing
             ShowObjectEx();//显示机台模型
             View3D1.Overlays.Default.Clear();//更新画面
             RedrawProgram(View3D1);//显示3D画面
-            // ToFineZoom is set only after the first 3D render, so zooming starts after the view
-            // exists.
+            // ToFineZoom is set only after the first 3D render, so the selection and ROI handlers
+            // start working once the view exists.
             ToFineZoom = true;//开始显示3D画面
             // Handlers are attached with +=, so each call of this method adds another subscription
             // to the same events.

@@ -5,6 +5,7 @@ using BaseStructure = PLC.Data.Main.BaseStructure;
 using PLC.Control.Main;
 using System.Linq;
 using System.Windows.Forms;
+using static PLC.Dispensing.Dispensing;
 
 namespace PLC.Dispensing
 {

@@ -615,7 +615,7 @@ public class DisTreeListView : TreeListView
 			{
 				return;
 			}
-			DisEdit.SetCurrentDisPara(this);
+			DisEdit.RecordUndo(this);
 			double numOutput = Base.NumPad.NumOutput;
 			double scale = Math.Pow(10.0, treeListNode.DecimalPlaces);
 			if (treeListNode.Value is double)
@@ -708,7 +708,7 @@ public class DisTreeListView : TreeListView
 		// A bool toggles on a single double-click with no dialog.
 		if (treeListNode.Value is bool && treeListNode.Enumterm == null)
 		{
-			DisEdit.SetCurrentDisPara(this);
+			DisEdit.RecordUndo(this);
 			string text = treeListNode.Text;
 			bool value3 = (bool)treeListNode.Value;
 			treeListNode.Value = !value3;
@@ -737,7 +737,7 @@ public class DisTreeListView : TreeListView
 			{
 				return;
 			}
-			DisEdit.SetCurrentDisPara(this);
+			DisEdit.RecordUndo(this);
 			string text3 = treeListNode.Text;
 			// The old option text is captured before Value is overwritten, so the log can show the
 			// old and new choices. Array.IndexOf returns -1 if the returned string is not in the

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using PLC.Data;
 using PLC.Data.SerializerTool;
+using PLC.Control.Main;
 using PLC.DispensingEx;
 
 namespace PLC.Dispensing;
@@ -9,16 +10,16 @@ namespace PLC.Dispensing;
 public partial class Dispensing : DispensingEx.DispensingEx
 {
 	/// <summary>
-	/// Builds a step object from a tree node. The match is on the exact display text in Node.Name,
-	/// so renaming a step's caption in the editor stops that step from loading. An unknown name, or
-	/// a ToObj that returns false, gives null rather than throwing.
+	/// Builds a step object from a tree node. The match is on Node.Name, the name each step's ToNode
+	/// gives its node. An unknown name, or a ToObj that returns false, gives null rather than
+	/// throwing.
 	/// </summary>
 	public static object GetObject(TreeListNode Node, Dispensing Dis)
 	{
 		switch (Node.Name)
 		{
 		// Each case creates a fresh default instance and lets ToObj fill it from the node's data.
-		case "初始化":
+		case "XYZ_Speed_Control_Parameter":
 		{
 			DJ_Init item = default(DJ_Init);
 			if (item.ToObj(Node, Dis))
@@ -27,9 +28,9 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		// The node text here differs from the matching DJ_Type member name, so each spelling must
-		// be kept as it stands.
-		case "清除MARK记录":
+		// Names a step's ToNode builds from the string table are compared through the same call,
+		// so they are matched by a guard rather than a constant label.
+		case string name when name == StringTable.Get(7826):
 		{
 			DJ_SetMoveSelect item = default(DJ_SetMoveSelect);
 			if (item.ToObj(Node, Dis))
@@ -38,7 +39,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "移动":
+		case string name when name == StringTable.Get(9808):
 		{
 			DJ_Move item = default(DJ_Move);
 			if (item.ToObj(Node, Dis))
@@ -47,7 +48,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "起始段":
+		case "起点位置":
 		{
 			DJ_Start item = default(DJ_Start);
 			if (item.ToObj(Node, Dis))
@@ -56,7 +57,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "结束段":
+		case "结束位置":
 		{
 			DJ_End item = default(DJ_End);
 			if (item.ToObj(Node, Dis))
@@ -65,7 +66,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "走直线":
+		case "指令_点位":
 		{
 			DJ_Line item = default(DJ_Line);
 			if (item.ToObj(Node, Dis))
@@ -74,7 +75,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "多点走线":
+		case Language.Str_RunSet:
 		{
 			DJ_Lines item = default(DJ_Lines);
 			if (item.ToObj(Node, Dis))
@@ -83,7 +84,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "点群走线":
+		case "Dispensing.cs[321]:直线":
 		{
 			DJ_GroupLine item = default(DJ_GroupLine);
 			if (item.ToObj(Node, Dis))
@@ -92,7 +93,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "出点":
+		case "DJ_Dot":
 		{
 			DJ_Dot item = default(DJ_Dot);
 			if (item.ToObj(Node, Dis))
@@ -101,7 +102,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "出点参数设置":
+		case "點膠參數設定":
 		{
 			DJ_DotParameter item = default(DJ_DotParameter);
 			if (item.ToObj(Node, Dis))
@@ -110,7 +111,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "等待":
+		case "Delay":
 		{
 			DJ_Delay item = default(DJ_Delay);
 			if (item.ToObj(Node, Dis))
@@ -119,7 +120,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "开关控制":
+		case "Actuate":
 		{
 			DJ_Actuate item = default(DJ_Actuate);
 			if (item.ToObj(Node, Dis))
@@ -128,7 +129,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "设置输出点":
+		case string name when name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9924):
 		{
 			DJ_Out item = default(DJ_Out);
 			if (item.ToObj(Node, Dis))
@@ -137,7 +138,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "设置输入点":
+		case string name when name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9934):
 		{
 			DJ_In item = default(DJ_In);
 			if (item.ToObj(Node, Dis))
@@ -146,7 +147,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "等轴完成":
+		case string name when name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(32238):
 		{
 			DJ_AxisWait item = default(DJ_AxisWait);
 			if (item.ToObj(Node, Dis))
@@ -155,7 +156,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "圆弧通过点":
+		case TextName.DJ_Arc_Pass:
 		{
 			DJ_Arc_Pass item = default(DJ_Arc_Pass);
 			if (item.ToObj(Node, Dis))
@@ -164,7 +165,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "圆弧圆心点":
+		case "圆心弧线":
 		{
 			DJ_Arc_Cen item = default(DJ_Arc_Cen);
 			if (item.ToObj(Node, Dis))
@@ -173,7 +174,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "无插补格式线":
+		case XmlSet.BR_Curve:
 		{
 			DJ_Curve item = default(DJ_Curve);
 			if (item.ToObj(Node, Dis))
@@ -182,7 +183,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "轴移动":
+		case "JGXZ":
 		{
 			DJ_AxisRun item = default(DJ_AxisRun);
 			if (item.ToObj(Node, Dis))
@@ -191,7 +192,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "视觉定位":
+		case string name when name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4716):
 		{
 			DJ_Vision item = default(DJ_Vision);
 			if (item.ToObj(Node, Dis))
@@ -200,7 +201,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "计算":
+		case string name when name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(7856):
 		{
 			DJ_Calculate item = default(DJ_Calculate);
 			if (item.ToObj(Node, Dis))
@@ -209,7 +210,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "检测":
+		case "操作点位置":
 		{
 			DJ_AOI item = default(DJ_AOI);
 			if (item.ToObj(Node, Dis))
@@ -218,7 +219,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "调高":
+		case "高度检测":
 		{
 			DJ_Altimetry item = default(DJ_Altimetry);
 			if (item.ToObj(Node, Dis))
@@ -227,7 +228,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "动作管理":
+		case "Index":
 		{
 			DJ_Action item = default(DJ_Action);
 			if (item.ToObj(Node, Dis))
@@ -236,7 +237,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "阵列开始":
+		case "阀垛_点胶垛":
 		{
 			DJ_Array item = default(DJ_Array);
 			if (item.ToObj(Node, Dis))
@@ -245,7 +246,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "阵列跟随":
+		case "多阵列跟随":
 		{
 			DJ_ArrayFollow item = default(DJ_ArrayFollow);
 			if (item.ToObj(Node, Dis))
@@ -254,7 +255,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "阵列结束":
+		case "多阵列结束":
 		{
 			DJ_ArrayEnd item = default(DJ_ArrayEnd);
 			if (item.ToObj(Node, Dis))
@@ -263,7 +264,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "Goto":
+		case "GOTO":
 		{
 			DJ_Goto item = default(DJ_Goto);
 			if (item.ToObj(Node, Dis))
@@ -281,9 +282,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		// The "[1-30]" is part of the match string itself, so the node text must contain it
-		// exactly.
-		case "条件 Sub[1-30]":
+		case "子":
 		{
 			DJ_Sub item = default(DJ_Sub);
 			if (item.ToObj(Node, Dis))
@@ -292,7 +291,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "Sub End":
+		case "返回主程序":
 		{
 			DJ_SubEnd item = default(DJ_SubEnd);
 			if (item.ToObj(Node, Dis))
@@ -301,7 +300,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "Call Sub[1-30]":
+		case "子程式":
 		{
 			DJ_CallSub item = default(DJ_CallSub);
 			if (item.ToObj(Node, Dis))
@@ -310,7 +309,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "程式结束":
+		case "結束加工流程":
 		{
 			DJ_ProEnd item = default(DJ_ProEnd);
 			if (item.ToObj(Node, Dis))
@@ -319,7 +318,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "清除":
+		case "清針策略":
 		{
 			DJ_Clear item = default(DJ_Clear);
 			if (item.ToObj(Node, Dis))
@@ -328,7 +327,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "点胶参数":
+		case "LineSpeed":
 		{
 			DJ_LineSpeed item = default(DJ_LineSpeed);
 			if (item.ToObj(Node, Dis))
@@ -337,7 +336,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "线参数":
+		case "LineParameter":
 		{
 			DJ_LineParameter item = default(DJ_LineParameter);
 			if (item.ToObj(Node, Dis))
@@ -346,7 +345,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "标签":
+		case "DJ_Label":
 		{
 			DJ_Label item = default(DJ_Label);
 			if (item.ToObj(Node, Dis))

@@ -6,7 +6,7 @@ namespace PLC.Dispensing
     //基本结构
     partial class Dispensing
     {
-        public struct DJ_Init
+        public partial struct DJ_Init
         {
             internal unsafe void Run(int i, Dispensing Dis)
             {

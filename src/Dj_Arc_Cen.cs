@@ -12,7 +12,7 @@ namespace PLC.Dispensing
         /// <summary>
         /// 圆心弧线指令
         /// </summary>
-        public struct DJ_Arc_Cen
+        public partial struct DJ_Arc_Cen
         {
             /// <summary>
             /// 终点X

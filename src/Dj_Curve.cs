@@ -13,7 +13,7 @@ namespace PLC.Dispensing
         /// <summary>
         /// 曲线指令
         /// </summary>
-        public struct DJ_Curve
+        public partial struct DJ_Curve
         {
             /// <summary>
             /// 曲线坐标数组

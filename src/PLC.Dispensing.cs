@@ -7,19 +7,6 @@ namespace PLC.Dispensing
     {
         public partial struct DJ_Arc_Cen
         {
-            public double X;
-            public double Y;
-            public double Z;
-            public double A;
-            public double B;
-            public double C;
-            public PLC.Data.Main.BaseStructure.XYPosition Cen;
-            public PLC.Data.PLC.Arc_Dir ArcDir;
-            public ArcType Type;
-            public int Circle;
-            public double Speed;
-            public bool Smooth;
-            public int EndDelay;
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ToObj(TreeListNode Node, Dispensing Dis)
             {
