@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using PLC.Dispensing.Dis;
 
 namespace PLC.Dispensing;
 
@@ -19,7 +18,7 @@ public class BatchChangeForm : PLC.Control.Forms.PLCForm
 		阀值
 	}
 
-	internal PLC.Dispensing.Dis.Dispensing dispensing;
+	internal Dispensing dispensing;
 
 	public int SartDot;
 
@@ -30,6 +29,32 @@ public class BatchChangeForm : PLC.Control.Forms.PLCForm
 	public _Option MeOption;
 
 	public int Max;
+
+	/// <summary>
+	/// The batch filters: an element of the chosen range [SartDot, EndDot] whose node is named after
+	/// the element kind the filter looks for.
+	/// </summary>
+	private bool IsElement(TreeListNode node, string kind) => node.Index >= SartDot && node.Index <= EndDot && node.Name == kind;
+
+	public bool FindDispenseLine(TreeListNode node) => IsElement(node, "DispenseLine");
+
+	public bool FindSDispenseLine(TreeListNode node) => IsElement(node, "SDispenseLine");
+
+	public bool FindMultDispense(TreeListNode node) => IsElement(node, "MultDispense");
+
+	public bool FindFillDispense(TreeListNode node) => IsElement(node, "FillDispense");
+
+	public bool FindFrameLine(TreeListNode node) => IsElement(node, "FrameLine");
+
+	public bool FindDispenseCircleLine(TreeListNode node) => IsElement(node, "DispenseCircleLine");
+
+	public bool FindDispenseXLine(TreeListNode node) => IsElement(node, "DispenseXLine");
+
+	public bool FindDispenseWordLine(TreeListNode node) => IsElement(node, "DispenseWordLine");
+
+	public bool FindDispenseRectLine(TreeListNode node) => IsElement(node, "DispenseRectLine");
+
+	public bool FindPolyLine(TreeListNode node) => IsElement(node, "PolyLine");
 
 	private System.ComponentModel.IContainer components;
 
@@ -213,7 +238,7 @@ public class BatchChangeForm : PLC.Control.Forms.PLCForm
 			break;
 		case _Option.阀值:
 			Text = "Threshold";
-			unitLabel.Text = "inch";
+			unitLabel.Text = "mV";
 			valueUpDown.Maximum = 100m;
 			valueUpDown.Minimum = 0m;
 			valueUpDown.Value = 0m;

@@ -276,24 +276,24 @@ namespace PLC.Dispensing
                     // Throws if Num is not below Dis.AOI.Count.
                     Dis.AOI[Dis.VisionIndex].Flag = PLC.Dispensing.Dispensing.State.执行;
 
-                    // The target is the taught point plus the program offset and the coefficient
+                    // The target is the taught point plus the array-cell offset and the subroutine
                     // offset, with the camera height added on Z, then converted through CCD_Pos
                     // into the position the camera moves to.
-                    RefPos.X = X + Dis.OP_X + Dis.Coeff.X;
-                    RefPos.Y = Y + Dis.OP_Y + Dis.Coeff.Y;
-                    RefPos.Z = Z + Dis.OP_Z + Dis.Coeff.Z + Dis.CamPos_Z;
+                    RefPos.X = X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
+                    RefPos.Y = Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
+                    RefPos.Z = Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z;
                     PLC.Data.Main.Calculate.OperationPos(RefPos, *Dis.CCD_Pos, ref cameraPos, default);
-                    Dis.point.Type = DJ_Type.AOI;
-                    Dis.point.Position.X = cameraPos.X;
-                    Dis.point.Position.Y = cameraPos.Y;
-                    Dis.point.Position.Z = cameraPos.Z;
-                    Dis.point.A = A;
-                    Dis.point.B = B;
-                    Dis.point.C = C;
+                    Dis.CurrentPos.Type = DJ_Type.AOI;
+                    Dis.CurrentPos.Position.X = cameraPos.X;
+                    Dis.CurrentPos.Position.Y = cameraPos.Y;
+                    Dis.CurrentPos.Position.Z = cameraPos.Z;
+                    Dis.CurrentPos.A = A;
+                    Dis.CurrentPos.B = B;
+                    Dis.CurrentPos.C = C;
                     // LineSpeed is a percentage of MaxSpeed, e.g. 50 with MaxSpeed 400 gives 200.
-                    Dis.point.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100;
-                    Dis.point.MoveSelect = Dis.MoveOffset.Num;
-                    Dis.Conti_Line(Dis.point, false, (uint)i);
+                    Dis.CurrentPos.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100;
+                    Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
+                    Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
                     // The dwell is queued on the same buffer, so it runs after the move.
                     Dis.BufDelay(Delay, (uint)i);
                     return true;

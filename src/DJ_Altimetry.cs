@@ -30,7 +30,7 @@ namespace PLC.Dispensing
             /// </summary>
             public bool ToObj(TreeListNode Node, Dispensing Dis)
             {
-                if (Node.Name == "等高测试" && Node.Nodes.Count > 0)
+                if (Node.Name == "高度检测" && Node.Nodes.Count > 0)
                 {
                     // Resets fields first, so children missing from the tree read as the values
                     // Init sets.
@@ -51,7 +51,7 @@ namespace PLC.Dispensing
                             case "Z":
                                 Z = (double)item.Value;
                                 break;
-                            case "A":
+                            case "A1":
                                 // A only in XYZABC mode, and B and C only in the five-axis modes;
                                 // otherwise a leftover node is ignored.
                                 switch (Dis.Mode)
@@ -61,7 +61,7 @@ namespace PLC.Dispensing
                                         break;
                                 }
                                 break;
-                            case "B":
+                            case "A2":
                                 switch (Dis.Mode)
                                 {
                                     case TableMode.XYZBC:
@@ -79,19 +79,19 @@ namespace PLC.Dispensing
                                         break;
                                 }
                                 break;
-                            case "延迟(毫秒)":
+                            case "检测后延迟":
                                 Delay = (int)item.Value;
                                 break;
-                            case "保存点位":
+                            case "数据分组":
                                 SavePos = (int)item.Value;
                                 break;
-                            case "NG跳转":
+                            case "检测NG跳转行":
                                 NG_Goto = (int)item.Value;
                                 break;
-                            case "同步数组号":
+                            case "协同基材":
                                 FollowArray = (int)item.Value;
                                 break;
-                            case "容差高度":
+                            case "线性度":
                                 // Tolerance must be boxed as a double, unlike the integer fields
                                 // around it.
                                 Tolerance = (double)item.Value;

@@ -277,19 +277,19 @@ namespace PLC.Dispensing
 
             // Camera handlers read TextStr, so it must be set at the top before the job list is
             // filled.
-            cb_TriggerSetup.Items.Clear();
+            myComboBox分割.Items.Clear();
             // Clearing first keeps a repeated Init from listing jobs twice. Item order must match
             // L_jobList, because the trigger handler indexes the job list by SelectedIndex.
             for (int k = 0; k < ZalbetoAvision.Project.Instance.curEngine.L_jobList.Count; k++)
             {
-                cb_TriggerSetup.Items.Add(ZalbetoAvision.Project.Instance.curEngine.L_jobList[k].ProjectInfo.ProjectName);
+                myComboBox分割.Items.Add(ZalbetoAvision.Project.Instance.curEngine.L_jobList[k].ProjectInfo.ProjectName);
             }
 
             // Setting SelectedIndex raises SelectedIndexChanged. Filling the list therefore also
             // sets the camera trigger to the first job. With no jobs the box stays unselected and
             // no trigger is set.
-            if (cb_TriggerSetup.Items.Count > 0)
-                cb_TriggerSetup.SelectedIndex = 0;
+            if (myComboBox分割.Items.Count > 0)
+                myComboBox分割.SelectedIndex = 0;
 
             // Runs last, once all addresses are bound.
             LogNameEx(this, Name);
@@ -308,8 +308,8 @@ namespace PLC.Dispensing
                 if (c_NdividualImage1.TextStr <= 0)
                     return;
                 // 设置相机触发模式
-                if(cb_TriggerSetup.SelectedIndex>=0)
-                Camera.Camera.Cam.SetTrigger(c_NdividualImage1.TextStr - 1, ZalbetoAvision.Project.Instance.curEngine.L_jobList[cb_TriggerSetup.SelectedIndex].ProjectInfo.ProjectID);
+                if(myComboBox分割.SelectedIndex>=0)
+                Camera.Camera.Cam.SetTrigger(c_NdividualImage1.TextStr - 1, ZalbetoAvision.Project.Instance.curEngine.L_jobList[myComboBox分割.SelectedIndex].ProjectInfo.ProjectID);
             }
         }
         private void chk_CameraEnable_Click(object e, EventArgs i)
@@ -324,7 +324,7 @@ namespace PLC.Dispensing
                 // it always shows the camera's state even if the automatic check toggle disagrees.
                 // The index is the one-based number minus 1.
                 Camera.Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool = !Camera.Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool;
-                chk_CameraEnable.Checked = Camera.Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool;
+                plcButton6.Checked = Camera.Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool;
             }
         }
         private void btn_ClearRoi_Click(object e, EventArgs i)

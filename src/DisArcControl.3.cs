@@ -14,9 +14,9 @@ namespace PLC.Dispensing
         private void RedrawRequested(object e, EventArgs i) => base.Invalidate();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DisArcControl_Load(object e, EventArgs i)
+        private void DisArcControl_Enter(object e, EventArgs i)
         {
-            // The designer has no machine or camera, so loading stops here before any camera state
+            // The designer has no machine or camera, so entering stops here before any camera state
             // is read.
             if (base.DesignMode)
             {
@@ -26,7 +26,7 @@ namespace PLC.Dispensing
             {
                 // The vision step index is TextStr minus one, so TextStr is taken as 1-based; 1
                 // reads visionOperates[0], and 0 or a value past the list length throws here.
-                this.IeJmEqKAP.Checked = global::PLC.Dispensing.Camera.Camera.Cam.cloneobject.visionOperates[this.c_NdividualImage1.TextStr - 1].Cambool;
+                this.plcButton6.Checked = global::PLC.Dispensing.Camera.Camera.Cam.cloneobject.visionOperates[this.c_NdividualImage1.TextStr - 1].Cambool;
             }
         }
 
@@ -81,11 +81,11 @@ namespace PLC.Dispensing
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
-            if ((disposing && (this.cYZUyGWAG != null)))
+            if ((disposing && (this.components != null)))
             {
                 // Disposed only on the explicit path; on the finalizer path managed objects are
                 // left alone.
-                this.cYZUyGWAG.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }

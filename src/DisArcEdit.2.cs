@@ -17,7 +17,7 @@ namespace PLC.Dispensing
     {
         //----------------------------为树窗口添加弧点功能---------------------
         //添加初始化功能
-        private void AddInit(DispensingArcEx.DJ_Type e)
+        private void AddNode(DispensingArcEx.DJ_Type e)
         {
             if (Language.SysLanguage == Language.LanguageEnum.Chinese)
             {
@@ -44,7 +44,7 @@ namespace PLC.Dispensing
                     // keeps the Init form of its type.
                     dj.Init(Dis);
                     //--------------------------------------新建一个子节点
-                    TreeViewSave(treeView1);
+                    PushUndoState(treeView1);
                     // Every step type is added the same way: snapshot for undo, insert just after
                     // the selection, log, then select the new node. With nothing selected
                     // (SelectionPosition -1) it is inserted at index 0.
@@ -63,7 +63,7 @@ namespace PLC.Dispensing
                     DispensingArc.DJ_SetMoveSelect dj = new DispensingArc.DJ_SetMoveSelect();
                     dj.Init();
                     //--------------------------------------新建一个子节点
-                    TreeViewSave(treeView1);
+                    PushUndoState(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
                     Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
@@ -77,7 +77,7 @@ namespace PLC.Dispensing
                     DispensingArc.DJ_Circular dj = new DispensingArc.DJ_Circular();
                     dj.Init(Dis);
                     //--------------------------------------新建一个子节点
-                    TreeViewSave(treeView1);
+                    PushUndoState(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
                     Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
@@ -91,7 +91,7 @@ namespace PLC.Dispensing
                     DispensingArc.DJ_Action dj = new DispensingArc.DJ_Action();
                     dj.Init();
                     //--------------------------------------新建一个子节点
-                    TreeViewSave(treeView1);
+                    PushUndoState(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
                     Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
@@ -105,7 +105,7 @@ namespace PLC.Dispensing
                     DispensingArc.DJ_Vision dj = new DispensingArc.DJ_Vision();
                     dj.Init(Dis);
                     //--------------------------------------新建一个子节点
-                    TreeViewSave(treeView1);
+                    PushUndoState(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
                     Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
@@ -119,7 +119,7 @@ namespace PLC.Dispensing
                     DispensingArc.DJ_Calculate dj = new DispensingArc.DJ_Calculate();
                     dj.Init();
                     //--------------------------------------新建一个子节点
-                    TreeViewSave(treeView1);
+                    PushUndoState(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
                     Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
@@ -133,7 +133,7 @@ namespace PLC.Dispensing
                     DispensingArc.DJ_AOI dj = new DispensingArc.DJ_AOI();
                     dj.Init();
                     //--------------------------------------新建一个子节点
-                    TreeViewSave(treeView1);
+                    PushUndoState(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
                     Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
@@ -147,7 +147,7 @@ namespace PLC.Dispensing
                     DispensingArc.DJ_Altimetry dj = new DispensingArc.DJ_Altimetry();
                     dj.Init();
                     //--------------------------------------新建一个子节点
-                    TreeViewSave(treeView1);
+                    PushUndoState(treeView1);
                     treeView1.Nodes[0].Nodes.Insert(SelectionPosition + 1, dj.ToNode(Dis));
                     Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                    LogName, SelectionPosition + 1, treeView1.Nodes[0].Name,
@@ -163,17 +163,17 @@ namespace PLC.Dispensing
         //复制操作
         private void CopyTreeNodes()
         {
-            if (E9VWQJSm53.Count <= 0)
+            if (nodeBuffer.Count <= 0)
                 return;
 
             if (SelectionPosition < 0)
                 return;
 
-            TreeViewSave(treeView1);
+            PushUndoState(treeView1);
             // The buffered nodes are inserted just after the selection; the log then names the
             // node at SelectionPosition, which is the selected node and not one of the inserted
             // ones.
-            treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, E9VWQJSm53.ToArray());
+            treeView1.Nodes[0].Nodes.InsertRange(SelectionPosition + 1, nodeBuffer.ToArray());
             Base.AddLog(string.Format("{0} 操作了 {1}:复制节点 节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName, LogName,
                                            SelectionPosition, treeView1.Nodes[0].Name,
                                            treeView1.Nodes[0].Nodes[SelectionPosition].Name));
@@ -185,7 +185,7 @@ namespace PLC.Dispensing
             if (treeView1.SelectedNodes.Count <= 0)
                 return;
 
-            E9VWQJSm53.Clear();
+            nodeBuffer.Clear();
             // Copy only fills the buffer; the tree is not changed, so no undo snapshot or log
             // entry is made here.
             foreach (TreeListNodeArc it in treeView1.SelectedNodes)
@@ -194,14 +194,14 @@ namespace PLC.Dispensing
                 // the buffer at once; with clones the buffer stays independent of later edits to
                 // the originals.
                 TreeListNodeArc node = (TreeListNodeArc) it.Clone();
-                E9VWQJSm53.Add(node);
+                nodeBuffer.Add(node);
             }
             // Once the buffer holds a node, the paste-related menu items are enabled; they start
             // disabled in DisArcEdit_Load.
-            TmDWeHwxbg.Enabled = true; //有一个节点，可以变更选中节点
-            BFXW3ffFD2.Enabled = true;
-            xbPW11NOAQ.Enabled = true;
-            CZ4WK1YrhG.Enabled = true;
+            menuItem17.Enabled = true; //有一个节点，可以变更选中节点
+            pasteButton.Enabled = true;
+            menuItem18.Enabled = true;
+            ctrlZButton.Enabled = true;
         }
 
         //--------------------------------------------------------------
@@ -216,18 +216,18 @@ namespace PLC.Dispensing
 
                 if (treeView1.SelectedNodes.Count > 0)
                 {
-                    TreeViewSave(treeView1);
+                    PushUndoState(treeView1);
                     // The log is written before the removal because it reads the selected node by
                     // SelectionPosition, and that node is gone afterwards.
                     Base.AddLog(string.Format("{0} 操作了 {1}:剪切节点 节点 {2} 节点[{3}]==>节点[{4}]",
                                                    Base.LoginName, LogName, SelectionPosition,
                                                    treeView1.Nodes[0].Name,
                                                    treeView1.Nodes[0].Nodes[SelectionPosition].Name));
-                    E9VWQJSm53.Clear();
+                    nodeBuffer.Clear();
                     foreach (TreeListNodeArc it in treeView1.SelectedNodes)
                     {
                         TreeListNodeArc node = (TreeListNodeArc) it.Clone();
-                        E9VWQJSm53.Add(node);
+                        nodeBuffer.Add(node);
                     }
 
                     // Removal happens after all clones are taken, so the buffer keeps every
@@ -235,10 +235,10 @@ namespace PLC.Dispensing
                     foreach (TreeListNodeArc node in treeView1.SelectedNodes)
                         treeView1.Nodes[0].Nodes.Remove(node);
 
-                    TmDWeHwxbg.Enabled = true; //有一个节点，可以变更选中节点
-                    BFXW3ffFD2.Enabled = true;
-                    xbPW11NOAQ.Enabled = true;
-                    CZ4WK1YrhG.Enabled = true;
+                    menuItem17.Enabled = true; //有一个节点，可以变更选中节点
+                    pasteButton.Enabled = true;
+                    menuItem18.Enabled = true;
+                    ctrlZButton.Enabled = true;
                 }
             }
             else if (
@@ -247,13 +247,13 @@ namespace PLC.Dispensing
             {
                 if (treeView1.SelectedNodes.Count > 0)
                 {
-                    TreeViewSave(treeView1);
+                    PushUndoState(treeView1);
                     Base.AddLog(string.Format("{0} 操作了 {1}:剪切节点 节点 {2} 节点[{3}]==>节点[{4}]",
                                                    Base.LoginName, LogName, SelectionPosition,
                                                    treeView1.Nodes[0].Name,
                                                    treeView1.Nodes[0].Nodes[SelectionPosition].Name));
                     //--------------------------------
-                    E9VWQJSm53.Clear();
+                    nodeBuffer.Clear();
                     foreach (TreeListNodeArc node in treeView1.SelectedNodes)
                     {
                         // Only this English-language branch resets the height-measurement child
@@ -270,7 +270,7 @@ namespace PLC.Dispensing
                                     node1.Value = 1;
                             }
                         }
-                        E9VWQJSm53.Add(node);
+                        nodeBuffer.Add(node);
                     }
 
                     // Here the removed nodes are the same objects held in the buffer, so later
@@ -278,10 +278,10 @@ namespace PLC.Dispensing
                     foreach (TreeListNodeArc node in treeView1.SelectedNodes)
                         treeView1.Nodes[0].Nodes.Remove(node);
 
-                    TmDWeHwxbg.Enabled = true; //有一个节点，可以变更选中节点
-                    BFXW3ffFD2.Enabled = true;
-                    xbPW11NOAQ.Enabled = true;
-                    CZ4WK1YrhG.Enabled = true;
+                    menuItem17.Enabled = true; //有一个节点，可以变更选中节点
+                    pasteButton.Enabled = true;
+                    menuItem18.Enabled = true;
+                    ctrlZButton.Enabled = true;
                 }
             }
         }
@@ -292,27 +292,27 @@ namespace PLC.Dispensing
             // Only a null buffer stops the paste; an empty buffer still takes an undo snapshot and
             // then reads the node at the insertion index or at Count - 1 for the log, which fails
             // when there are no nodes there.
-            if (E9VWQJSm53 == null)
+            if (nodeBuffer == null)
                 return;
 
             if (SelectionPosition >= 0)
             {
-                TreeViewSave(treeView1);
+                PushUndoState(treeView1);
                 int index = SelectionPosition;
                 // Paste replaces the selected node: it is removed first and the buffer is inserted
                 // at the same index, so with one node in the buffer the count stays the same.
                 treeView1.Nodes[0].Nodes.RemoveAt(index);
-                treeView1.Nodes[0].Nodes.InsertRange(index, E9VWQJSm53.ToArray());
+                treeView1.Nodes[0].Nodes.InsertRange(index, nodeBuffer.ToArray());
                 Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                LogName, index, treeView1.Nodes[0].Name,
                                                treeView1.Nodes[0].Nodes[index].Name));
             }
             else
             {
-                TreeViewSave(treeView1);
+                PushUndoState(treeView1);
                 // With nothing selected (SelectionPosition below zero) the buffer is appended at
                 // the end of the step list instead of replacing anything.
-                treeView1.Nodes[0].Nodes.AddRange(E9VWQJSm53.ToArray());
+                treeView1.Nodes[0].Nodes.AddRange(nodeBuffer.ToArray());
                 Base.AddLog(string.Format("{0} 操作了 {1}:添加节点 节点 {2} 节点[{3}]==>节点[{4}]", Base.LoginName,
                                                LogName, treeView1.Nodes[0].Nodes.Count - 1, treeView1.Nodes[0].Name,
                                                treeView1.Nodes[0].Nodes[treeView1.Nodes[0].Nodes.Count - 1].Name));
@@ -339,7 +339,7 @@ namespace PLC.Dispensing
             {
                 // One undo snapshot covers the whole multi-node delete, so a single undo restores
                 // every removed node.
-                TreeViewSave(treeView1);
+                PushUndoState(treeView1);
                 foreach (TreeListNodeArc node in treeView1.SelectedNodes)
                 {
                     // Each node's Index is logged before Remove, because once the node is detached
@@ -368,7 +368,7 @@ namespace PLC.Dispensing
             // added.
             if (treeView1.Nodes[0].Nodes.Count > 0)
             {
-                TreeViewSave(treeView1);
+                PushUndoState(treeView1);
                 treeView1.Nodes[0].Nodes.Clear();
                 Base.AddLog(Base.LoginName + " 操作了 " + LogName + ":删除全部节点 节点名称 " + treeView1.Nodes[0].Name);
             }
@@ -390,7 +390,7 @@ namespace PLC.Dispensing
             // taken.
             if (SelectionPosition <= 0)
                 return;
-            TreeViewSave(treeView1);
+            PushUndoState(treeView1);
             TreeListNodeArc select = treeView1.SelectedNodes[0];
             TreeListNodeArc sibling = select.PrevNode;
             if (sibling != null && select.Parent != null)
@@ -419,7 +419,7 @@ namespace PLC.Dispensing
                 return;
             if (SelectionPosition < 0)
                 return;
-            TreeViewSave(treeView1);
+            PushUndoState(treeView1);
             TreeListNodeArc select = treeView1.SelectedNodes[0];
             TreeListNodeArc sibling = select.NextNode;
             if (sibling != null && select.Parent != null)
@@ -443,30 +443,30 @@ namespace PLC.Dispensing
                 switch (EditStr[i])
                 {
                     case DispensingArcEx.DJ_Type.Init:
-                        v1ZWv2Ga9C.Visible = true;
+                        initializeMenuItem.Visible = true;
                         break;
                     case DispensingArcEx.DJ_Type.SetMoveSelect:
-                        XYRWgIGplN.Visible = true;
+                        moveSelectMenuItem.Visible = true;
                         break;
                     case DispensingArcEx.DJ_Type.Circular:
-                        RpcW2aeOuy.Visible = true;
+                        otherItemMenuItem.Visible = true;
                         break;
                     case DispensingArcEx.DJ_Type.Vision:
-                        wFmWceagH5.Visible = true;
+                        locatePhotoMenuItem.Visible = true;
                         break;
                     case DispensingArcEx.DJ_Type.Calculate:
-                        bjmWISkHtD.Visible = true;
+                        locateCalcMenuItem.Visible = true;
                         break;
                     case DispensingArcEx.DJ_Type.AOI:
                         // The vision-inspection and action-set items are shown only when Dis has
                         // entries of that kind to point at.
-                        TbNWulafTi.Visible = Dis.AOI.Count > 0;
+                        visionDetectMenuItem.Visible = Dis.AOI.Count > 0;
                         break;
                     case DispensingArcEx.DJ_Type.Altimetry:
-                        dJ6W7Hbohq.Visible = true;
+                        heightMeasureMenuItem.Visible = true;
                         break;
                     case DispensingArcEx.DJ_Type.Action:
-                        UNVW59euKG.Visible = Dis.Action.Count > 0;
+                        actionMenuItem.Visible = Dis.Action.Count > 0;
                         break;
                 }
             }
@@ -475,13 +475,13 @@ namespace PLC.Dispensing
         //------------------------------------------------------
         //窗口初始化函数
         //----------------------------------------------------------------
-        private void DisArcEdit_Load(object sender, EventArgs e)
+        private void LoadSettings()
         {
             // At design time Dis and Main are not set up, so the load stops before touching them.
             if (DesignMode)
                 return;
             //--------------------------------
-            treeView1.MyDispensingArc = Dis;
+            treeView1.DispensingArc = Dis;
             //初始化一些name
             Dis.TreeView = treeView1;
             LogName = "Dispensing Arc DCS " + Dis.GroupIndex;
@@ -490,29 +490,29 @@ namespace PLC.Dispensing
             //--------------------限制用户菜单项
             DisplayCommandType();
             //-----------------------
-            IGVWTTDy34 = false;
+            isUpdating = false;
             // The paste-related items stay disabled until something has been copied or cut.
-            TmDWeHwxbg.Enabled = false;
-            BFXW3ffFD2.Enabled = false;
-            xbPW11NOAQ.Enabled = false;
-            CZ4WK1YrhG.Enabled = false;
-            MeTWtZr069.Enabled = false;
-            MSgWLqPX4c.Enabled = false;
+            menuItem17.Enabled = false;
+            pasteButton.Enabled = false;
+            menuItem18.Enabled = false;
+            ctrlZButton.Enabled = false;
+            undoMenuItem.Enabled = false;
+            redoMenuItem.Enabled = false;
             //-------------------------------------------------
             if (CopyStr.Count > 0)
             {
-                jg0WJpfmBY.Visible = true;
-                VtZWaUpFag.Visible = true;
+                toolStripButton1.Visible = true;
+                toolStripComboBox1.Visible = true;
                 //显示下拉菜单选项
-                VtZWaUpFag.Items.Clear();
+                toolStripComboBox1.Items.Clear();
                 for (int i = 0; i < CopyStr.Count; i++)
-                    VtZWaUpFag.Items.Add("Copy" + CopyStr[i] + "j");
-                VtZWaUpFag.SelectedIndex = 0;
+                    toolStripComboBox1.Items.Add("Copy" + CopyStr[i] + "j");
+                toolStripComboBox1.SelectedIndex = 0;
             }
             else
             {
-                jg0WJpfmBY.Visible = false;
-                VtZWaUpFag.Visible = false;
+                toolStripButton1.Visible = false;
+                toolStripComboBox1.Visible = false;
             }
             //----------------------------------------
             if (Language.SysLanguage == Language.LanguageEnum.Chinese)
@@ -520,20 +520,20 @@ namespace PLC.Dispensing
                 // The Chinese branch fills from StrE and the other from Str; these lists must have
                 // at least Count entries.
                 for (int i = 0; i < Dis.MoveOffset.Count; i++)
-                    JuaWxWotmE.Items.Add(Dis.MoveOffset.StrE[i]);
+                    toolStripComboBox2.Items.Add(Dis.MoveOffset.StrE[i]);
             }
             else
             {
                 for (int i = 0; i < Dis.MoveOffset.Count; i++)
-                    JuaWxWotmE.Items.Add(Dis.MoveOffset.Str[i]);
+                    toolStripComboBox2.Items.Add(Dis.MoveOffset.Str[i]);
             }
             // Index 0 requires at least one MoveOffset entry, otherwise setting it throws.
-            JuaWxWotmE.SelectedIndex = 0;
+            toolStripComboBox2.SelectedIndex = 0;
             //-------------------------------------------------
-            IGVWTTDy34 = true;
+            isUpdating = true;
             // The timer tick clears the flag again, so it stays true only from the end of load
             // until the first tick.
-            LgrWBktkjH.Start();
+            timer1.Start();
         }
 
         //---------------------------------------------------------------
@@ -543,7 +543,7 @@ namespace PLC.Dispensing
 
         void ButtonTimeTick(object sender, EventArgs e)
         {
-            IGVWTTDy34 = false;
+            isUpdating = false;
         }
     }
 }

@@ -18,8 +18,8 @@ namespace PLC.Dispensing
     private void OffsetSelectTimer_Tick(object e, EventArgs i)
     {
       // Stopped first so the timer fires only once per pause.
-      x8vWGatHj8.Stop();
-      if (IGVWTTDy34)
+      timer2.Stop();
+      if (isUpdating)
       {
         SaveChanges();
       }
@@ -27,25 +27,25 @@ namespace PLC.Dispensing
 
     private void TreeView_NodeValueChanged(object e, TreeListNodeArc i)
     {
-      if (IGVWTTDy34)
+      if (isUpdating)
       {
         // Restarting the timer on each change means the route is saved once, after a pause with no
         // further edits.
-        x8vWGatHj8.Stop();
-        x8vWGatHj8.Start();
+        timer2.Stop();
+        timer2.Start();
       }
     }
 
-    private void TreeView_NodeAdded(object e, TreeListNodeArc i)
+    private void TreeView_NodeRemoved(object e, TreeListNodeArc i)
     {
       if (i != null)
       {
         VisitChildren(i);
       }
-      if (IGVWTTDy34)
+      if (isUpdating)
       {
-        x8vWGatHj8.Stop();
-        x8vWGatHj8.Start();
+        timer2.Stop();
+        timer2.Start();
       }
     }
 
@@ -64,17 +64,17 @@ namespace PLC.Dispensing
     private void TreeView_NodeSelected(object e, TreeListNodeArc i)
     {
       treeView1.SelectObjects(new TreeListNodeArc[1] { i });
-      if (IGVWTTDy34)
+      if (isUpdating)
       {
-        x8vWGatHj8.Stop();
-        x8vWGatHj8.Start();
+        timer2.Stop();
+        timer2.Start();
       }
     }
 
     private void SaveChanges()
     {
       // Stopping here keeps a pending tick from saving a second time.
-      x8vWGatHj8.Stop();
+      timer2.Stop();
       Write_db();
     }
 
@@ -84,7 +84,7 @@ namespace PLC.Dispensing
       Position = SelectionPosition;
       try
       {
-        if (IGVWTTDy34)
+        if (isUpdating)
         {
           if (treeView1.Nodes[0].Nodes.Count > 0 && SelectionPosition >= 0)
           {
@@ -104,7 +104,7 @@ namespace PLC.Dispensing
 
     private void MoveOffsetCombo_SelectedIndexChanged(object e, EventArgs i)
     {
-      Dis.Go_MoveOffsetSelect = JuaWxWotmE.SelectedIndex;
+      Dis.Go_MoveOffsetSelect = toolStripComboBox2.SelectedIndex;
     }
 
     /// <summary>
@@ -113,7 +113,7 @@ namespace PLC.Dispensing
     /// </summary>
     internal void AddPoint(object Obj, int LineNum)
     {
-      IGVWTTDy34 = false;
+      isUpdating = false;
       try
       {
         if (Obj is DispensingArc.DJ_Circular)
@@ -194,11 +194,11 @@ namespace PLC.Dispensing
       }
       finally
       {
-        IGVWTTDy34 = true;
+        isUpdating = true;
       }
     }
 
-    private void CopyButton_Click(object e, EventArgs i)
+    private void CopyToButton_Click(object e, EventArgs i)
     {
       try
       {
@@ -206,7 +206,7 @@ namespace PLC.Dispensing
         {
           if (CopyStr.Count > 0)
           {
-            uint num = CopyStr[VtZWaUpFag.SelectedIndex];
+            uint num = CopyStr[toolStripComboBox1.SelectedIndex];
             if (MessageBox.Show(FindForm(), "Determine whether to copy the filename(" + num + ") route to the route list", "Careful", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
               CopyTo((int)num);
@@ -220,7 +220,7 @@ namespace PLC.Dispensing
         }
         else if (CopyStr.Count > 0)
         {
-          uint num = CopyStr[VtZWaUpFag.SelectedIndex];
+          uint num = CopyStr[toolStripComboBox1.SelectedIndex];
           if (MessageBox.Show(FindForm(), "是否将文件名:" + num + "的路线复制到路线列表中？", "请注意", MessageBoxButtons.YesNo) == DialogResult.Yes)
           {
             CopyTo((int)num);
@@ -246,7 +246,7 @@ namespace PLC.Dispensing
         // copied data.
         Write_db((uint)CopyNum);
         DispensingArc.Dis[CopyNum].UpDate = true;
-        boDWY6e1Z2?.Invoke(this, CopyNum, 0);
+        CopyToDis?.Invoke(this, CopyNum, 0);
       }
       catch (Exception ex)
       {
@@ -328,9 +328,9 @@ namespace PLC.Dispensing
 
     protected override void Dispose(bool disposing)
     {
-      if (disposing && cpnWjtXuFW != null)
+      if (disposing && components != null)
       {
-        cpnWjtXuFW.Dispose();
+        components.Dispose();
       }
       base.Dispose(disposing);
     }

@@ -46,17 +46,17 @@ namespace PLC.Dispensing
         internal ToolStripComboBox toolStripComboBox1;
         internal ContextMenuStrip contextMenu;
         internal ToolStripMenuItem insertMenuItem;
-        internal ToolStripMenuItem menuItem1;
-        internal ToolStripMenuItem menuItem2;
-        internal ToolStripMenuItem menuItem3;
-        internal ToolStripMenuItem menuItem4;
-        internal ToolStripMenuItem menuItem5;
-        internal ToolStripMenuItem menuItem6;
-        internal ToolStripMenuItem menuItem7;
-        internal ToolStripMenuItem menuItem8;
-        internal ToolStripMenuItem menuItem9;
-        internal ToolStripMenuItem menuItem10;
-        internal ToolStripMenuItem menuItem11;
+        internal ToolStripMenuItem basicMenuItem;
+        internal ToolStripMenuItem initializeMenuItem;
+        internal ToolStripMenuItem moveSelectMenuItem;
+        internal ToolStripMenuItem actionMenuItem;
+        internal ToolStripMenuItem otherMenuItem;
+        internal ToolStripMenuItem otherItemMenuItem;
+        internal ToolStripMenuItem visionMenuItem;
+        internal ToolStripMenuItem locatePhotoMenuItem;
+        internal ToolStripMenuItem locateCalcMenuItem;
+        internal ToolStripMenuItem visionDetectMenuItem;
+        internal ToolStripMenuItem heightMeasureMenuItem;
         internal ToolStripMenuItem menuItem12;
         internal ToolStripMenuItem menuItem13;
         internal ToolStripSeparator menuSeparator1;
@@ -73,13 +73,13 @@ namespace PLC.Dispensing
         internal ToolStripStatusLabel statusLabel2;
         internal Timer timer1;
         internal Timer timer2;
-        internal ToolStripButton toolStripButton2;
+        internal ToolStripButton holdButton;
         private ToolStripSeparator toolStripSeparator3;
         private ToolStripSeparator toolStripSeparator4;
         internal ToolStripComboBox toolStripComboBox2;
         internal ToolStripButton toolStripButton3;
         private ToolStripSeparator toolStripSeparator5;
-        internal ToolStripMenuItem menuItem19;
+        internal ToolStripMenuItem holdMenuItem;
 
         public event CopyToDisEventHandler CopyToDis;
 
@@ -106,7 +106,7 @@ namespace PLC.Dispensing
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DisArcEdit()
         {
-            a1gWPdygWS();
+            InitializeComponent();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -116,7 +116,7 @@ namespace PLC.Dispensing
             if (DesignMode) return;
             var resources = new ComponentResourceManager(GetType());
             Language.ApplyResouce(contextMenu, resources);
-            EbF1juG5O();
+            LoadSettings();
         }
 
         public DispensingArc.My_Default DefaultValue
@@ -146,56 +146,56 @@ namespace PLC.Dispensing
             // The editing buttons do nothing while no program is loaded, that is, while CurrentID
             // is 0.
             if (PLC.Data.PLC.CurrentID == 0L) return;
-            XRt7c5slF();
+            CopyTreeNodes();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DeleteButton_Click(object e, EventArgs i)
         {
             if (PLC.Data.PLC.CurrentID == 0L) return;
-            eamtuESrL();
+            DeleteNode_Click();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CommandButton_Click(object e, EventArgs i)
         {
             if (PLC.Data.PLC.CurrentID == 0L) return;
-            cu3LsEnac();
+            DeleteAllNodes_Click();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MoveUpButton_Click(object e, EventArgs i)
         {
             if (PLC.Data.PLC.CurrentID == 0L) return;
-            leaqBWc9j();
+            MoveNodeUp();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MoveDownButton_Click(object e, EventArgs i)
         {
             if (PLC.Data.PLC.CurrentID == 0L) return;
-            BQXZTHXdr();
+            MoveNodeDown();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CopyButton_Click(object e, EventArgs i)
         {
             if (PLC.Data.PLC.CurrentID == 0L) return;
-            EAsN6ujPH();
+            CutTreeNodes();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CutButton_Click(object e, EventArgs i)
         {
             if (PLC.Data.PLC.CurrentID == 0L) return;
-            CKn06Vlcg();
+            CutTreeNodes_click();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void PasteButton_Click(object e, EventArgs i)
         {
             if (PLC.Data.PLC.CurrentID == 0L) return;
-            QN0fWhiMA();
+            PasteTreeNodes();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -245,19 +245,19 @@ namespace PLC.Dispensing
                     case Keys.X:
                         // Each shortcut runs only when its matching button is enabled, so keys
                         // follow the same enabled rules as the toolbar.
-                        if (cutButton.Enabled) CKn06Vlcg();
+                        if (cutButton.Enabled) CutTreeNodes_click();
                         break;
                     case Keys.R:
                         if (redoButton.Enabled) Redo(treeView1);
                         break;
                     case Keys.C:
-                        if (copyButton.Enabled) EAsN6ujPH();
+                        if (copyButton.Enabled) CutTreeNodes();
                         break;
                     case Keys.V:
-                        if (pasteButton.Enabled) QN0fWhiMA();
+                        if (pasteButton.Enabled) PasteTreeNodes();
                         break;
                     case Keys.Z:
-                        if (ctrlZButton.Enabled) XRt7c5slF();
+                        if (ctrlZButton.Enabled) CopyTreeNodes();
                         break;
                     case Keys.U:
                         if (undoButton.Enabled) Undo(treeView1);
@@ -271,10 +271,10 @@ namespace PLC.Dispensing
                     // Shift+Up and Shift+Down move the selected rows, again only when the move
                     // buttons are enabled.
                     case Keys.Up:
-                        if (moveUpButton.Enabled) leaqBWc9j();
+                        if (moveUpButton.Enabled) MoveNodeUp();
                         break;
                     case Keys.Down:
-                        if (moveDownButton.Enabled) BQXZTHXdr();
+                        if (moveDownButton.Enabled) MoveNodeDown();
                         break;
                 }
             }
@@ -284,7 +284,7 @@ namespace PLC.Dispensing
                 // branches are taken first.
                 if (i.KeyCode == Keys.Delete)
                     if (deleteButton.Enabled)
-                        eamtuESrL();
+                        DeleteNode_Click();
             }
         }
 
@@ -307,7 +307,7 @@ namespace PLC.Dispensing
             {
                 // Acquires the shared database mutex before the early return. The finally block
                 // releases it on every path, including when CurrentID is 0.
-                DispensingArc.FjBCZ4bn8e.WaitOne();
+                DispensingArc.groupMutex.WaitOne();
                 if (PLC.Data.PLC.CurrentID == 0L) return;
                 // Only the record at level 0 for this program and group is read. Only its first
                 // match is used.
@@ -339,11 +339,11 @@ namespace PLC.Dispensing
                 Write_db();
                 // Loading a program starts a fresh history, so undo and redo cannot cross into
                 // another program.
-                Dis.bpJCHKoKPh.Clear();
-                Dis.RkxCFdC2YS.Clear();
+                Dis.UndoList.Clear();
+                Dis.RedoList.Clear();
                 treeView1.Expand(treeView1.Nodes[0]);
-                redoButton.Enabled = Dis.RkxCFdC2YS.Count > 0;
-                undoButton.Enabled = Dis.bpJCHKoKPh.Count > 0;
+                redoButton.Enabled = Dis.RedoList.Count > 0;
+                undoButton.Enabled = Dis.UndoList.Count > 0;
                 redoMenuItem.Enabled = redoButton.Enabled;
                 undoMenuItem.Enabled = undoButton.Enabled;
             }
@@ -353,7 +353,7 @@ namespace PLC.Dispensing
             }
             finally
             {
-                DispensingArc.FjBCZ4bn8e.ReleaseMutex();
+                DispensingArc.groupMutex.ReleaseMutex();
             }
         }
 
@@ -364,7 +364,7 @@ namespace PLC.Dispensing
             if (PLC.Data.PLC.CurrentID == 0L) return;
             try
             {
-                DispensingArc.FjBCZ4bn8e.WaitOne();
+                DispensingArc.groupMutex.WaitOne();
                 // An empty tree is stored as a zero-length byte array rather than skipping the
                 // record.
                 var Commands = new byte[0];
@@ -407,7 +407,7 @@ namespace PLC.Dispensing
                 // The own group is flagged for refresh and the mutex is released, even if
                 // serialising or saving threw.
                 Dis.UpDate = true;
-                DispensingArc.FjBCZ4bn8e.ReleaseMutex();
+                DispensingArc.groupMutex.ReleaseMutex();
             }
         }
 
@@ -416,7 +416,7 @@ namespace PLC.Dispensing
         {
             try
             {
-                DispensingArc.FjBCZ4bn8e.WaitOne();
+                DispensingArc.groupMutex.WaitOne();
                 var Commands = new byte[0];
                 var DisList = DispensingArc.Dis_db.Find(PLC.Data.PLC.CurrentID, GroupIndex, 0);
                 if (DisList.Count > 0) DispensingArc.Dis_db.Del(DisList[0]);
@@ -433,7 +433,7 @@ namespace PLC.Dispensing
                 // set after the attempt, whether or not the write succeeded.
                 if (DispensingArc.Dis[(int)GroupIndex].TreeView == null) DispensingArc.Dis[(int)GroupIndex].TreeView = new DisArcTreeListView();
                 DispensingArc.Dis[(int)GroupIndex].UpDate = true;
-                DispensingArc.FjBCZ4bn8e.ReleaseMutex();
+                DispensingArc.groupMutex.ReleaseMutex();
             }
         }
 
@@ -443,7 +443,7 @@ namespace PLC.Dispensing
             if (PLC.Data.PLC.CurrentID == 0L) return;
             try
             {
-                DispensingArc.FjBCZ4bn8e.WaitOne();
+                DispensingArc.groupMutex.WaitOne();
                 var Commands = new byte[0];
                 var DisList = DispensingArc.Dis_db.Find(PLC.Data.PLC.CurrentID, Dis.GroupIndex, 0);
                 if (DisList.Count > 0) DispensingArc.Dis_db.Del(DisList[0]);
@@ -476,20 +476,20 @@ namespace PLC.Dispensing
             finally
             {
                 Dis.UpDate = true;
-                DispensingArc.FjBCZ4bn8e.ReleaseMutex();
+                DispensingArc.groupMutex.ReleaseMutex();
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void PushUndoState(DisArcTreeListView TreeList)
         {
-            Dis.bpJCHKoKPh.Add((TreeListNodeArc)TreeList.Nodes[0].Clone());
+            Dis.UndoList.Add((TreeListNodeArc)TreeList.Nodes[0].Clone());
             // Caps the Undo list at 100 snapshots by dropping the oldest. For example, the 101st
             // push removes index 0 and leaves 100.
-            if (Dis.bpJCHKoKPh.Count > 100) Dis.bpJCHKoKPh.RemoveAt(0);
-            Dis.RkxCFdC2YS.Clear();
-            redoButton.Enabled = Dis.RkxCFdC2YS.Count > 0;
-            undoButton.Enabled = Dis.bpJCHKoKPh.Count > 0;
+            if (Dis.UndoList.Count > 100) Dis.UndoList.RemoveAt(0);
+            Dis.RedoList.Clear();
+            redoButton.Enabled = Dis.RedoList.Count > 0;
+            undoButton.Enabled = Dis.UndoList.Count > 0;
             redoMenuItem.Enabled = redoButton.Enabled;
             undoMenuItem.Enabled = undoButton.Enabled;
         }
@@ -499,16 +499,16 @@ namespace PLC.Dispensing
         {
             // The current tree is copied onto the Redo list before it is replaced, so Redo can
             // bring it back. The Redo list is capped at 100 the same way.
-            Dis.RkxCFdC2YS.Add((TreeListNodeArc)TreeList.Nodes[0].Clone());
-            if (Dis.RkxCFdC2YS.Count > 100) Dis.RkxCFdC2YS.RemoveAt(0);
-            if (Dis.bpJCHKoKPh.Count > 0)
+            Dis.RedoList.Add((TreeListNodeArc)TreeList.Nodes[0].Clone());
+            if (Dis.RedoList.Count > 100) Dis.RedoList.RemoveAt(0);
+            if (Dis.UndoList.Count > 0)
             {
                 // The popped snapshot object itself becomes the new root, so it must be removed
                 // from the Undo list next. Otherwise the list would share a node with the live
                 // tree.
                 TreeList.Nodes.Clear();
-                TreeList.Nodes.Add(Dis.bpJCHKoKPh[Dis.bpJCHKoKPh.Count - 1]);
-                Dis.bpJCHKoKPh.RemoveAt(Dis.bpJCHKoKPh.Count - 1);
+                TreeList.Nodes.Add(Dis.UndoList[Dis.UndoList.Count - 1]);
+                Dis.UndoList.RemoveAt(Dis.UndoList.Count - 1);
                 TreeList.Nodes[0].Expand();
                 Base.AddLog(Base.LoginName + " 撤销 " + LogName + " " + treeView1.Nodes[0].Name);
                 // Raises the change notification after the root swap, so listeners see the
@@ -516,8 +516,8 @@ namespace PLC.Dispensing
                 treeView1.OnNodeValueChanged(null);
             }
 
-            redoButton.Enabled = Dis.RkxCFdC2YS.Count > 0;
-            undoButton.Enabled = Dis.bpJCHKoKPh.Count > 0;
+            redoButton.Enabled = Dis.RedoList.Count > 0;
+            undoButton.Enabled = Dis.UndoList.Count > 0;
             redoMenuItem.Enabled = redoButton.Enabled;
             undoMenuItem.Enabled = undoButton.Enabled;
         }
@@ -527,20 +527,20 @@ namespace PLC.Dispensing
         {
             // Mirror of Undo with the two lists swapped. The current tree goes onto the Undo list,
             // and the last Redo snapshot becomes the root.
-            Dis.bpJCHKoKPh.Add((TreeListNodeArc)TreeList.Nodes[0].Clone());
-            if (Dis.bpJCHKoKPh.Count > 100) Dis.bpJCHKoKPh.RemoveAt(0);
-            if (Dis.RkxCFdC2YS.Count > 0)
+            Dis.UndoList.Add((TreeListNodeArc)TreeList.Nodes[0].Clone());
+            if (Dis.UndoList.Count > 100) Dis.UndoList.RemoveAt(0);
+            if (Dis.RedoList.Count > 0)
             {
                 TreeList.Nodes.Clear();
-                TreeList.Nodes.Add(Dis.RkxCFdC2YS[Dis.RkxCFdC2YS.Count - 1]);
-                Dis.RkxCFdC2YS.RemoveAt(Dis.RkxCFdC2YS.Count - 1);
+                TreeList.Nodes.Add(Dis.RedoList[Dis.RedoList.Count - 1]);
+                Dis.RedoList.RemoveAt(Dis.RedoList.Count - 1);
                 TreeList.Nodes[0].Expand();
                 Base.AddLog(Base.LoginName + " 恢复 " + LogName + " " + treeView1.Nodes[0].Name);
                 treeView1.OnNodeValueChanged(null);
             }
 
-            redoButton.Enabled = Dis.RkxCFdC2YS.Count > 0;
-            undoButton.Enabled = Dis.bpJCHKoKPh.Count > 0;
+            redoButton.Enabled = Dis.RedoList.Count > 0;
+            undoButton.Enabled = Dis.UndoList.Count > 0;
             redoMenuItem.Enabled = redoButton.Enabled;
             undoMenuItem.Enabled = undoButton.Enabled;
         }

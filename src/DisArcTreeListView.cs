@@ -54,7 +54,7 @@ namespace PLC.Dispensing
 
         void _init(TreeListNodeArc node)
         {
-            node.DisArcListView = this;
+            node.treeView = this;
             // Only nodes exactly at NoShowLevel get a number, which is their index. A negative
             // level clears the number on every node.
             if (NoShowLevel == node.Level && NoShowLevel >= 0)
@@ -254,7 +254,7 @@ namespace PLC.Dispensing
             // itself is never shown.
             Root = new TreeListNodeArc("Root", "Root", DispensingArcEx.OperationType.None)
             {
-                DisArcListView = this
+                treeView = this
             };
             ReFreshArc();
 
@@ -538,7 +538,7 @@ namespace PLC.Dispensing
                 {
                     // The undo record is taken before the value is overwritten, so it captures the
                     // state prior to this edit.
-                    this.DisEdit.AddRecord(this);
+                    this.DisEdit.PushUndoState(this);
                     // Despite its name, this holds the value just entered on the pad, which is the
                     // new value.
                     var oldValue = Base.NumPad.NumOutput;
@@ -669,7 +669,7 @@ namespace PLC.Dispensing
             else if (item.Value is bool && item.Enumterm == null)
             {
                 var value = (bool)item.Value;
-                this.DisEdit.AddRecord(this);
+                this.DisEdit.PushUndoState(this);
                 var tag = item.Text;
                 var oldValue = value;
                 // A boolean value toggles immediately on double-click, without opening a pad.
@@ -715,7 +715,7 @@ namespace PLC.Dispensing
                 }
                 if (Base.TypePad.ShowDialog(FindForm()) == DialogResult.OK)
                 {
-                    this.DisEdit.AddRecord(this);
+                    this.DisEdit.PushUndoState(this);
                     var tag = item.Text;
                     string oldValue;
                     if (Language.SysLanguage == Language.LanguageEnum.English)

@@ -78,8 +78,8 @@ namespace PLC.Dispensing
                     {
                         // SelectedIndex is -1 when no vision job is picked, which would throw on
                         // the job list lookup.
-                        if (yuR6LX1AMB.SelectedIndex >= 0)
-                            Camera.Camera.Cam.SetTrigger(c_NdividualImage1.TextStr - 1, Project.Instance.curEngine.L_jobList[yuR6LX1AMB.SelectedIndex].ProjectInfo.ProjectID);
+                        if (myComboBox1.SelectedIndex >= 0)
+                            Camera.Camera.Cam.SetTrigger(c_NdividualImage1.TextStr - 1, Project.Instance.curEngine.L_jobList[myComboBox1.SelectedIndex].ProjectInfo.ProjectID);
                     }
                 }
             }
@@ -96,7 +96,7 @@ namespace PLC.Dispensing
                     Camera.Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool = !Camera.Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool;
                     // The check box is set from the stored flag after the flip, so it shows the
                     // camera state rather than its own click.
-                    MfU6q6C3JG.Checked = Camera.Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool;
+                    plcButton6.Checked = Camera.Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool;
                 }
             }
         }
@@ -116,7 +116,7 @@ namespace PLC.Dispensing
         {
             if (DesignMode)
             {
-                u2Y6mZHcXE();
+                UI();
                 return;
             }
             U间隔.Items.Clear();
@@ -135,7 +135,7 @@ namespace PLC.Dispensing
         {
             if (DesignMode) return;
             if (!DesignMode && Camera.Camera.Cam != null)
-                MfU6q6C3JG.Checked = Camera.Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool;
+                plcButton6.Checked = Camera.Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool;
         }
 
         public static void LogNameEx(System.Windows.Forms.Control parent, string Name)
@@ -172,9 +172,9 @@ namespace PLC.Dispensing
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && S8P6fimppH != null)
+            if (disposing && components != null)
             {
-                S8P6fimppH.Dispose();
+                components.Dispose();
             }
             // The base dispose runs for both true and false so the control's own resources are
             // always freed.

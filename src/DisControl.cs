@@ -65,7 +65,7 @@ namespace PLC.Dispensing
                 {
                     doubleY = value;
                     // The panel layout is refreshed only when the value actually changes.
-                    doubleyUI();
+                    UpdateMachineDoubleOrSignle();
                 }
             }
         }
@@ -91,7 +91,7 @@ namespace PLC.Dispensing
                 if (doublepanle != value && DesignMode)
                 {
                     doublepanle = value;
-                    doublepanleUI();
+                    UpdatePanelVisibility();
                 }
             }
         }
@@ -117,7 +117,7 @@ namespace PLC.Dispensing
                 if (cylinderstage != value && DesignMode)
                 {
                     cylinderstage = value;
-                    cylinderstageUI();
+                    UpdatePlatformCylinderVisibility();
                 }
             }
         }
@@ -143,7 +143,7 @@ namespace PLC.Dispensing
                 if (isuv != value && DesignMode)
                 {
                     isuv = value;
-                    isuvUI();
+                    UpdateUVVisibility();
                 }
             }
         }
@@ -169,7 +169,7 @@ namespace PLC.Dispensing
                 if (isUVCylinder != value && DesignMode)
                 {
                     isUVCylinder = value;
-                    isUVCylinderUI();
+                    UpdateUVCylinderVisibility();
                 }
             }
         }
@@ -195,7 +195,7 @@ namespace PLC.Dispensing
                 if (isFOF != value && DesignMode)
                 {
                     isFOF = value;
-                    isFOFUI();
+                    UpdateFOFVisibility();
                 }
             }
         }
@@ -221,7 +221,7 @@ namespace PLC.Dispensing
                 if (isCJCylinder != value && DesignMode)
                 {
                     isCJCylinder = value;
-                    isCJCylinderUI();
+                    UpdateWipeCylinderVisibility();
                 }
             }
         }
@@ -349,13 +349,13 @@ namespace PLC.Dispensing
         {
             // Applies every option flag to the panel. It is used to bring the whole layout in line
             // with the station setup in one pass.
-            doubleyUI();
-            doublepanleUI();
-            cylinderstageUI();
-            isCJCylinderUI();
-            isFOFUI();
-            isuvUI();
-            isUVCylinderUI();
+            UpdateMachineDoubleOrSignle();
+            UpdatePanelVisibility();
+            UpdatePlatformCylinderVisibility();
+            UpdateWipeCylinderVisibility();
+            UpdateFOFVisibility();
+            UpdateUVVisibility();
+            UpdateUVCylinderVisibility();
         }
 
         private IContainer components;

@@ -36,10 +36,10 @@ namespace PLC.Dispensing
                 // The run line gets the offset-subtracted point, while the needle below adds the
                 // offset back. With coord X 100 and offset 5, the trace point is 95 and the needle
                 // sits at 100.
-                Point3D position = new Point3D(coord.Point.X - Dis.MoveOffset.X[Dis.Param.MoveSelect], coord.Point.Y - Dis.MoveOffset.Y[Dis.Param.MoveSelect], coord.Point.Z - Dis.MoveOffset.Z[Dis.Param.MoveSelect]);
+                Point3D position = new Point3D(coord.Point.X - Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], coord.Point.Y - Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], coord.Point.Z - Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect]);
                 if (NeedleModel != null && View3D1.Viewport3D.Children.Contains(NeedleModel))
                 {
-                    Point3D needlePos = new Point3D(position.X + Dis.MoveOffset.X[Dis.Param.MoveSelect], position.Y + Dis.MoveOffset.Y[Dis.Param.MoveSelect], position.Z + Dis.MoveOffset.Z[Dis.Param.MoveSelect]);
+                    Point3D needlePos = new Point3D(position.X + Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], position.Y + Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], position.Z + Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect]);
                     MatrixTransform3D translate = new MatrixTransform3D(new Matrix3D
                     {
                         OffsetX = needlePos.X,
@@ -80,10 +80,10 @@ namespace PLC.Dispensing
             {
                 // Axis positions are made relative to the program origin, and Z is also lowered by
                 // CamPos_Z. With Z 50, origin 10, offset 0 and CamPos_Z 5, the result is 35.
-                Point3D position = new Point3D(Dis.AxisX.Position - Dis.OriginPos->X - Dis.MoveOffset.X[Dis.Param.MoveSelect], Dis.AxisY.Position - Dis.OriginPos->Y - Dis.MoveOffset.Y[Dis.Param.MoveSelect], Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.MoveOffset.Z[Dis.Param.MoveSelect] - Dis.CamPos_Z);
+                Point3D position = new Point3D(Dis.AxisX.Position - Dis.OriginPos->X - Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], Dis.AxisY.Position - Dis.OriginPos->Y - Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect] - Dis.CamPos_Z);
                 if (NeedleModel != null)
                 {
-                    Point3D needlePos = new Point3D(position.X + Dis.MoveOffset.X[Dis.Param.MoveSelect], position.Y + Dis.MoveOffset.Y[Dis.Param.MoveSelect], position.Z + Dis.MoveOffset.Z[Dis.Param.MoveSelect]);
+                    Point3D needlePos = new Point3D(position.X + Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], position.Y + Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], position.Z + Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect]);
                     MatrixTransform3D translate = new MatrixTransform3D(new Matrix3D
                     {
                         OffsetX = needlePos.X,

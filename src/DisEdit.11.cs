@@ -85,7 +85,7 @@ namespace PLC.Dispensing
 
                             // In XYZBC and XYZABC mode the converted coordinates are used. Only
                             // the move offset is subtracted, not OriginPos or CamPos_Z.
-                            Point3D point = new Point3D(runAxis.X - Dis.MoveOffset.X[Dis.Coord_Package.MoveSelect], runAxis.Y - Dis.MoveOffset.Y[Dis.Coord_Package.MoveSelect], runAxis.Z - Dis.MoveOffset.Z[Dis.Coord_Package.MoveSelect]);
+                            Point3D point = new Point3D(runAxis.X - Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], runAxis.Y - Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], runAxis.Z - Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect]);
                             pointsVisual.Points.Add(point);
                             break;
                         }
@@ -93,8 +93,8 @@ namespace PLC.Dispensing
 					{
                             // In the other modes the raw axis positions are used. OriginPos, the
                             // selected move offset and CamPos_Z (on Z only) are subtracted.
-                            Point3D point = new Point3D(Dis.AxisX.Position - Dis.OriginPos->X- Dis.MoveOffset.X[Dis.Coord_Package.MoveSelect], Dis.AxisY.Position - Dis.OriginPos->Y- Dis.MoveOffset.Y[Dis.Coord_Package.MoveSelect],
-                            Dis.AxisZ.Position -Dis.OriginPos->Z- Dis.MoveOffset.Z[Dis.Coord_Package.MoveSelect]-Dis.CamPos_Z);
+                            Point3D point = new Point3D(Dis.AxisX.Position - Dis.OriginPos->X- Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], Dis.AxisY.Position - Dis.OriginPos->Y- Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect],
+                            Dis.AxisZ.Position -Dis.OriginPos->Z- Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect]-Dis.CamPos_Z);
                             pointsVisual.Points.Add(point);
                             break;
 					}

@@ -25,8 +25,8 @@ namespace PLC.Dispensing
             // the outer scan over the tree so that only one target point is taken.
             Boolean flagArrowHead = false;
             // Holds the most recent DJ_Sub seen. If a DJ_SubEnd comes before any DJ_Sub, its Num
-            // and FirstLine are those of this fresh object, so the range that follows runs from
-            // its FirstLine.
+            // and Index_Sub are those of this fresh object, so the range that follows runs from
+            // its Index_Sub.
             DJ_Sub r = new DJ_Sub();
             DJ_Position vPosition = new DJ_Position();
             // The working overlay is emptied up front, so each branch below starts from an empty
@@ -184,25 +184,25 @@ namespace PLC.Dispensing
                         for (Int32 i = 0; i < treeView1.Nodes[0].Nodes.Count; i++)
                         {
                             // Rows are numbered by their index among the root's children.
-                            // FirstLine and EndLine below use that same index.
+                            // Index_Sub and Index_SubEnd below use that same index.
                             Object ob = Dispensing.GetObject(treeView1.Nodes[0].Nodes[i], Dis);
                             if (ob is DJ_Sub)                                       //子程序起点
                             {
                                 DJ_Sub sub = (DJ_Sub)ob;
-                                // r refers to the tree's own DJ_Sub object, so writing FirstLine
-                                // and EndLine changes that object, not a copy.
+                                // r refers to the tree's own DJ_Sub object, so writing Index_Sub
+                                // and Index_SubEnd changes that object, not a copy.
                                 r = sub;
-                                r.FirstLine = i;
+                                r.Index_Sub = i;
                             }
                             else if (ob is DJ_SubEnd)                               //子程序终点
                             {
-                                r.EndLine = i;
+                                r.Index_SubEnd = i;
                                 // A subroutine is matched to the call only by Num. The first
                                 // matching Sub…SubEnd pair in tree order is used.
                                 if (tempObj.Num == r.Num)                           //调用子程序在起点终点之间
                                 {
                                     //显示子程序轨迹
-                                    for (Int32 k = r.FirstLine; k <= r.EndLine; k++)
+                                    for (Int32 k = r.Index_Sub; k <= r.Index_SubEnd; k++)
                                     {
                                         Object ob2 = Dispensing.GetObject(treeView1.Nodes[0].Nodes[k], Dis);
                                         if (ob2 is DJ_Move)                         //记录移动点坐标

@@ -396,7 +396,7 @@ namespace PLC.Dispensing
 			{
 				return;
 			}
-			CADForm cADForm = new CADForm
+			Kuka.CADForm cADForm = new Kuka.CADForm
 			{
 				ParentEdit = this
 			};

@@ -492,7 +492,7 @@ namespace PLC.Dispensing
             this.toolStripMenuItem52});
       this.contextMenuStrip1.Name = "contextMenuStrip1";
       resources.ApplyResources(this.contextMenuStrip1, "contextMenuStrip1");
-      this.contextMenuStrip1.Opened += new System.EventHandler(this.BbE61o1H5K);
+      this.contextMenuStrip1.Opened += new System.EventHandler(this.contextMenuStrip1_Opened);
       // 
       // toolStripMenuItem1
       // 

@@ -29,7 +29,7 @@ namespace PLC.Dispensing
                 if (treeView1.Nodes[0].Nodes.Count <= 0) return;
 
                 BatchChangeForm frm = new BatchChangeForm();
-                frm.dis = this.Dis;
+                frm.dispensing = this.Dis;
                 // Max is the index of the last element, e.g. 8 elements give 0 to 7.
                 frm.Max = treeView1.Nodes[0].Nodes.Count - 1;
     

@@ -134,7 +134,7 @@ namespace PLC.Dispensing
 			{
 				// The mutex is taken inside the try, so the finally releases it even when
 				// CurrentID is zero and the method returns early.
-				Dispensing.NU1QpEVZj5.WaitOne();
+				Dispensing.DbMutex.WaitOne();
 				if (PLC.Data.PLC.CurrentID == 0L)
 				{
 					return;
@@ -147,7 +147,7 @@ namespace PLC.Dispensing
 				{
 					// Only the first matching row is read, and each step is rebuilt through
 					// GetObject and GetNode rather than added as saved.
-					foreach (SaveNode saveNode in SerializerTool.BinarySerializer.Deserialize<SaveNode>(rows[0].Command).Nodes)
+					foreach (SaveNode saveNode in PLC.Data.SerializerTool.BinarySerializer.Deserialize<SaveNode>(rows[0].Command).Nodes)
 					{
 						TreeListNode node = new TreeListNode();
 						node.FormSaveNode(saveNode);
@@ -159,11 +159,11 @@ namespace PLC.Dispensing
 				Write_db();
 				// Both history lists are cleared after loading, so undo cannot step back into
 				// another product or group.
-				Dis.DYMQwQHyg2.Clear();
-				Dis.Cu9QEfHK49.Clear();
+				Dis.UndoList.Clear();
+				Dis.RedoList.Clear();
 				treeView1.Expand(treeView1.Nodes[0]);
-				toolStripButton8.Enabled = Dis.Cu9QEfHK49.Count > 0;
-				toolStripButton7.Enabled = Dis.DYMQwQHyg2.Count > 0;
+				toolStripButton8.Enabled = Dis.RedoList.Count > 0;
+				toolStripButton7.Enabled = Dis.UndoList.Count > 0;
 				toolStripMenuItem30.Enabled = toolStripButton8.Enabled;
 				toolStripMenuItem29.Enabled = toolStripButton7.Enabled;
 			}
@@ -173,7 +173,7 @@ namespace PLC.Dispensing
 			}
 			finally
 			{
-				Dispensing.NU1QpEVZj5.ReleaseMutex();
+				Dispensing.DbMutex.ReleaseMutex();
 			}
 		}
 
@@ -188,7 +188,7 @@ namespace PLC.Dispensing
 			}
 			try
 			{
-				Dispensing.NU1QpEVZj5.WaitOne();
+				Dispensing.DbMutex.WaitOne();
 				// With no root node an empty array is stored, which still replaces the old row and
 				// so clears the saved program.
 				byte[] array = new byte[0];
@@ -199,7 +199,7 @@ namespace PLC.Dispensing
 				}
 				if (treeView1.Nodes.Count > 0)
 				{
-					array = SerializerTool.BinarySerializer.Serialize(treeView1.Nodes[0].ToSaveNode());
+					array = PLC.Data.SerializerTool.BinarySerializer.Serialize(treeView1.Nodes[0].ToSaveNode());
 				}
 				Dispensing.Dis_db.Add(PLC.Data.PLC.CurrentID, Dis.GroupIndex, Dis.EditNum, array);
 				// With no followers the method returns early, and the finally block still sets
@@ -241,7 +241,7 @@ namespace PLC.Dispensing
 			finally
 			{
 				Dis.UpDate = true;
-				Dispensing.NU1QpEVZj5.ReleaseMutex();
+				Dispensing.DbMutex.ReleaseMutex();
 			}
 		}
 
@@ -250,7 +250,7 @@ namespace PLC.Dispensing
 		{
 			try
 			{
-				Dispensing.NU1QpEVZj5.WaitOne();
+				Dispensing.DbMutex.WaitOne();
 				byte[] array = new byte[0];
 				List<Dis_row> rows = Dispensing.Dis_db.Find(PLC.Data.PLC.CurrentID, GroupIndex, (int)Dis.EditNum);
 				if (rows.Count > 0)
@@ -259,7 +259,7 @@ namespace PLC.Dispensing
 				}
 				if (treeView1.Nodes.Count > 0)
 				{
-					array = SerializerTool.BinarySerializer.Serialize(treeView1.Nodes[0].ToSaveNode());
+					array = PLC.Data.SerializerTool.BinarySerializer.Serialize(treeView1.Nodes[0].ToSaveNode());
 				}
 				Dispensing.Dis_db.Add(PLC.Data.PLC.CurrentID, GroupIndex, Dis.EditNum, array);
 			}
@@ -276,7 +276,7 @@ namespace PLC.Dispensing
 					Dispensing.Dis[(int)GroupIndex].TreeView = new DisTreeListView();
 				}
 				Dispensing.Dis[(int)GroupIndex].UpDate = true;
-				Dispensing.NU1QpEVZj5.ReleaseMutex();
+				Dispensing.DbMutex.ReleaseMutex();
 			}
 		}
 
@@ -289,7 +289,7 @@ namespace PLC.Dispensing
 			}
 			try
 			{
-				Dispensing.NU1QpEVZj5.WaitOne();
+				Dispensing.DbMutex.WaitOne();
 				byte[] array = new byte[0];
 				List<Dis_row> rows = Dispensing.Dis_db.Find(PLC.Data.PLC.CurrentID, Dis.GroupIndex, (int)Dis.EditNum);
 				if (rows.Count > 0)
@@ -298,7 +298,7 @@ namespace PLC.Dispensing
 				}
 				if (treeView.Nodes.Count > 0)
 				{
-					array = SerializerTool.BinarySerializer.Serialize(treeView.Nodes[0].ToSaveNode());
+					array = PLC.Data.SerializerTool.BinarySerializer.Serialize(treeView.Nodes[0].ToSaveNode());
 				}
 				// The row for this group is deleted before the new one is added, so each product,
 				// group and edit number keeps one saved row; the caller's tree is saved, not
@@ -336,7 +336,7 @@ namespace PLC.Dispensing
 			finally
 			{
 				Dis.UpDate = true;
-				Dispensing.NU1QpEVZj5.ReleaseMutex();
+				Dispensing.DbMutex.ReleaseMutex();
 			}
 		}
 
@@ -345,14 +345,14 @@ namespace PLC.Dispensing
 		{
 			// Each snapshot is a clone of the whole root, and history is capped at 100 by dropping
 			// the oldest; a new edit clears the redo list.
-			Dis.DYMQwQHyg2.Add((TreeListNode)e.Nodes[0].Clone());
-			if (Dis.DYMQwQHyg2.Count > 100)
+			Dis.UndoList.Add((TreeListNode)e.Nodes[0].Clone());
+			if (Dis.UndoList.Count > 100)
 			{
-				Dis.DYMQwQHyg2.RemoveAt(0);
+				Dis.UndoList.RemoveAt(0);
 			}
-			Dis.Cu9QEfHK49.Clear();
-			toolStripButton8.Enabled = Dis.Cu9QEfHK49.Count > 0;
-			toolStripButton7.Enabled = Dis.DYMQwQHyg2.Count > 0;
+			Dis.RedoList.Clear();
+			toolStripButton8.Enabled = Dis.RedoList.Count > 0;
+			toolStripButton7.Enabled = Dis.UndoList.Count > 0;
 			toolStripMenuItem30.Enabled = toolStripButton8.Enabled;
 			toolStripMenuItem29.Enabled = toolStripButton7.Enabled;
 		}
@@ -362,24 +362,24 @@ namespace PLC.Dispensing
 		{
 			// The current tree is pushed to the redo list before undo, even when there is nothing
 			// to undo.
-			Dis.Cu9QEfHK49.Add((TreeListNode)e.Nodes[0].Clone());
-			if (Dis.Cu9QEfHK49.Count > 100)
+			Dis.RedoList.Add((TreeListNode)e.Nodes[0].Clone());
+			if (Dis.RedoList.Count > 100)
 			{
-				Dis.Cu9QEfHK49.RemoveAt(0);
+				Dis.RedoList.RemoveAt(0);
 			}
-			if (Dis.DYMQwQHyg2.Count > 0)
+			if (Dis.UndoList.Count > 0)
 			{
 				e.Nodes.Clear();
 				// The stored snapshot goes into the tree itself rather than a copy, so it is
 				// removed from history right after.
-				e.Nodes.Add(Dis.DYMQwQHyg2[Dis.DYMQwQHyg2.Count - 1]);
-				Dis.DYMQwQHyg2.RemoveAt(Dis.DYMQwQHyg2.Count - 1);
+				e.Nodes.Add(Dis.UndoList[Dis.UndoList.Count - 1]);
+				Dis.UndoList.RemoveAt(Dis.UndoList.Count - 1);
 				e.Nodes[0].Expand();
 				Base.AddLog(Base.LoginName + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3874) + LogName + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3880) + treeView1.Nodes[0].Name);
 				treeView1.OnNodeValueChanged(null);
 			}
-			toolStripButton8.Enabled = Dis.Cu9QEfHK49.Count > 0;
-			toolStripButton7.Enabled = Dis.DYMQwQHyg2.Count > 0;
+			toolStripButton8.Enabled = Dis.RedoList.Count > 0;
+			toolStripButton7.Enabled = Dis.UndoList.Count > 0;
 			toolStripMenuItem30.Enabled = toolStripButton8.Enabled;
 			toolStripMenuItem29.Enabled = toolStripButton7.Enabled;
 		}
@@ -388,22 +388,22 @@ namespace PLC.Dispensing
 		private void RedoEdit(DisTreeListView e)
 		{
 			// The current tree is pushed to the undo list before redo, with the same cap of 100.
-			Dis.DYMQwQHyg2.Add((TreeListNode)e.Nodes[0].Clone());
-			if (Dis.DYMQwQHyg2.Count > 100)
+			Dis.UndoList.Add((TreeListNode)e.Nodes[0].Clone());
+			if (Dis.UndoList.Count > 100)
 			{
-				Dis.DYMQwQHyg2.RemoveAt(0);
+				Dis.UndoList.RemoveAt(0);
 			}
-			if (Dis.Cu9QEfHK49.Count > 0)
+			if (Dis.RedoList.Count > 0)
 			{
 				e.Nodes.Clear();
-				e.Nodes.Add(Dis.Cu9QEfHK49[Dis.Cu9QEfHK49.Count - 1]);
-				Dis.Cu9QEfHK49.RemoveAt(Dis.Cu9QEfHK49.Count - 1);
+				e.Nodes.Add(Dis.RedoList[Dis.RedoList.Count - 1]);
+				Dis.RedoList.RemoveAt(Dis.RedoList.Count - 1);
 				e.Nodes[0].Expand();
 				Base.AddLog(Base.LoginName + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3874) + LogName + H4goR4giS4n2OdKNTZ.oEjdprn7wu(3902) + treeView1.Nodes[0].Name);
 				treeView1.OnNodeValueChanged(null);
 			}
-			toolStripButton8.Enabled = Dis.Cu9QEfHK49.Count > 0;
-			toolStripButton7.Enabled = Dis.DYMQwQHyg2.Count > 0;
+			toolStripButton8.Enabled = Dis.RedoList.Count > 0;
+			toolStripButton7.Enabled = Dis.UndoList.Count > 0;
 			toolStripMenuItem30.Enabled = toolStripButton8.Enabled;
 			toolStripMenuItem29.Enabled = toolStripButton7.Enabled;
 		}

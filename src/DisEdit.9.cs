@@ -151,13 +151,13 @@ namespace PLC.Dispensing
                     case PLC.DispensingEx.DispensingEx.TableMode.XYZABC:
                     {
                         dynamic coord = Dis.Axis_to_Coord();
-                        Point3D point3D = new Point3D(coord.Position.X - Dis.MoveOffset.X[Dis.MoveParam.MoveSelect], coord.Position.Y - Dis.MoveOffset.Y[Dis.MoveParam.MoveSelect], coord.Position.Z - Dis.MoveOffset.Z[Dis.MoveParam.MoveSelect]);
+                        Point3D point3D = new Point3D(coord.Position.X - Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], coord.Position.Y - Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], coord.Position.Z - Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect]);
                         if (NeedleModel != null && View3D1.Viewport3D.Children.Contains(NeedleModel))
                         {
                             // The move offset subtracted just above is added back, so the model is
                             // placed at the raw coordinate from Axis_to_Coord. The offset only has
                             // an effect on point3D, which is not used elsewhere in this branch.
-                            Point3D point3D2 = new Point3D(point3D.X + Dis.MoveOffset.X[Dis.MoveParam.MoveSelect], point3D.Y + Dis.MoveOffset.Y[Dis.MoveParam.MoveSelect], point3D.Z + Dis.MoveOffset.Z[Dis.MoveParam.MoveSelect]);//矩阵变换
+                            Point3D point3D2 = new Point3D(point3D.X + Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], point3D.Y + Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], point3D.Z + Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect]);//矩阵变换
                             //1、平移矩阵
                             MatrixTransform3D matrixTransform3D = new MatrixTransform3D
                             {
@@ -195,13 +195,13 @@ namespace PLC.Dispensing
                         // The axis positions are taken relative to the origin position and the
                         // selected move offset, and Z is further lowered by the camera height. The
                         // pointer dereference is why the method is unsafe.
-                        dynamic point3D3 = new Point3D(Dis.AxisX.Position - (*Dis.OriginPos).X - Dis.MoveOffset.X[Dis.MoveParam.MoveSelect], Dis.AxisY.Position - (*Dis.OriginPos).Y - Dis.MoveOffset.Y[Dis.MoveParam.MoveSelect], Dis.AxisZ.Position - (*Dis.OriginPos).Z - Dis.MoveOffset.Z[Dis.MoveParam.MoveSelect] - Dis.CamPos_Z);
+                        dynamic point3D3 = new Point3D(Dis.AxisX.Position - (*Dis.OriginPos).X - Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], Dis.AxisY.Position - (*Dis.OriginPos).Y - Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], Dis.AxisZ.Position - (*Dis.OriginPos).Z - Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect] - Dis.CamPos_Z);
                         if (NeedleModel != null && View3D1.Viewport3D.Children.Contains(NeedleModel))
                         {
                             // The move offset is added back again, so the net placement is the
                             // axis position minus the origin position, with Z also minus the
                             // camera height.
-                            Point3D point3D4 = new Point3D(point3D3.X + Dis.MoveOffset.X[Dis.MoveParam.MoveSelect], point3D3.Y + Dis.MoveOffset.Y[Dis.MoveParam.MoveSelect], point3D3.Z + Dis.MoveOffset.Z[Dis.MoveParam.MoveSelect]);
+                            Point3D point3D4 = new Point3D(point3D3.X + Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], point3D3.Y + Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], point3D3.Z + Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect]);
                             //1、平移矩阵实现示例
                             Matrix3D translation3D = new Matrix3D
                             {

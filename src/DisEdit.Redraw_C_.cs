@@ -80,11 +80,11 @@ namespace PLC.Dispensing
 								if (programItems[k] is Dispensing.DJ_Sub foundSub)
 								{
 									sub = foundSub;
-									sub.StartIndex = k;
+									sub.Index_Sub = k;
 								}
 								else if (programItems[k] is Dispensing.DJ_SubEnd)
 								{
-									sub.EndIndex = k;
+									sub.Index_SubEnd = k;
 									subList.Add(sub);
 								}
 							}
@@ -92,12 +92,12 @@ namespace PLC.Dispensing
 							{
 								if (programItems[k] is Dispensing.DJ_ArrayEnd foundEnd)
 								{
-									foundEnd.Index = k;
+									foundEnd.Index_End = k;
 									arrayEndList.Add(foundEnd);
 								}
 							}
 							// An array is paired with the first DJ_ArrayEnd that has the same Num.
-							// If none matches, EndIndex stays at its default.
+							// If none matches, EndLine stays at its default.
 							for (int k = 1; k < programItems.Length; k++)
 							{
 								if (programItems[k] is Dispensing.DJ_Array foundArray)
@@ -106,11 +106,11 @@ namespace PLC.Dispensing
 									{
 										if (arrayEndList[m].Num == foundArray.Num)
 										{
-											foundArray.EndIndex = arrayEndList[m].Index;
+											foundArray.EndLine = arrayEndList[m].Index_End;
 											break;
 										}
 									}
-									foundArray.StartIndex = k;
+									foundArray.StartLine = k;
 									// The counts become the index of the last cell. Three columns
 									// give X_Count 2, so XIndex runs 0, 1, 2, and the limit checks
 									// below compare with <= for that reason.
@@ -125,20 +125,20 @@ namespace PLC.Dispensing
 									{
 										if (arrayEndList[m].Num == foundFollow.Num)
 										{
-											foundFollow.EndIndex = arrayEndList[m].Index;
+											foundFollow.EndLine = arrayEndList[m].Index_End;
 											break;
 										}
 									}
-									foundFollow.StartIndex = k;
+									foundFollow.StartLine = k;
 									// A follower gets its own entry. It has the same Num, but its
-									// StartIndex is the follower's position. Its counts, enables
+									// StartLine is the follower's position. Its counts, enables
 									// and Z data are copied from the source array when the
 									// follower is reached.
 									arrayList.Add(new Dispensing.DJ_Array
 									{
 										Num = foundFollow.Num,
-										StartIndex = foundFollow.StartIndex,
-										EndIndex = foundFollow.EndIndex
+										StartLine = foundFollow.StartLine,
+										EndLine = foundFollow.EndLine
 									});
 								}
 							}
@@ -751,7 +751,7 @@ namespace PLC.Dispensing
 								// No enabled cell is left in this layer, so the walk jumps
 								// straight to the array's DJ_ArrayEnd. That item then resets X and
 								// Y and either moves to the next Z layer or finishes.
-								index = array.EndIndex - 1;
+								index = array.EndLine - 1;
 							}
 							arrayList[arrayPosition] = array;
 						}
@@ -771,8 +771,8 @@ namespace PLC.Dispensing
 							int followIndex = index;
 							// The source is the array entry with the same Num at another position.
 							// The follower entry is the one this follower added in the prepass.
-							Dispensing.DJ_Array sourceArray = arrayList.Find(a => a.Num == arrayFollow.Num && a.StartIndex != followIndex);
-							Dispensing.DJ_Array followArray = arrayList.Find(a => a.Num == arrayFollow.Num && a.StartIndex == followIndex);
+							Dispensing.DJ_Array sourceArray = arrayList.Find(a => a.Num == arrayFollow.Num && a.StartLine != followIndex);
+							Dispensing.DJ_Array followArray = arrayList.Find(a => a.Num == arrayFollow.Num && a.StartLine == followIndex);
 							int followPosition = arrayList.IndexOf(followArray);
 							// The follower walks the same grid as its source: enables, last-cell
 							// counts, angles and Z step are all copied. The counts are already
@@ -828,7 +828,7 @@ namespace PLC.Dispensing
 							}
 							else
 							{
-								index = followArray.EndIndex - 1;
+								index = followArray.EndLine - 1;
 							}
 							arrayList[followPosition] = followArray;
 						}
@@ -846,7 +846,7 @@ namespace PLC.Dispensing
 											if (current.XIndex < current.X_Count)
 											{
 												current.XIndex++;
-												index = current.StartIndex - 1;
+												index = current.StartLine - 1;
 											}
 											else
 											{
@@ -854,7 +854,7 @@ namespace PLC.Dispensing
 												if (current.YIndex < current.Y_Count)
 												{
 													current.YIndex++;
-													index = current.StartIndex - 1;
+													index = current.StartLine - 1;
 												}
 												else
 												{
@@ -862,7 +862,7 @@ namespace PLC.Dispensing
 													if (current.ZIndex < current.Z_Count)
 													{
 														current.ZIndex++;
-														index = current.StartIndex - 1;
+														index = current.StartLine - 1;
 													}
 													else
 													{
@@ -881,7 +881,7 @@ namespace PLC.Dispensing
 											if (current.YIndex < current.Y_Count)
 											{
 												current.YIndex++;
-												index = current.StartIndex - 1;
+												index = current.StartLine - 1;
 											}
 											else
 											{
@@ -889,7 +889,7 @@ namespace PLC.Dispensing
 												if (current.XIndex < current.X_Count)
 												{
 													current.XIndex++;
-													index = current.StartIndex - 1;
+													index = current.StartLine - 1;
 												}
 												else
 												{
@@ -897,7 +897,7 @@ namespace PLC.Dispensing
 													if (current.ZIndex < current.Z_Count)
 													{
 														current.ZIndex++;
-														index = current.StartIndex - 1;
+														index = current.StartLine - 1;
 													}
 													else
 													{
@@ -920,7 +920,7 @@ namespace PLC.Dispensing
 										if (current.ZIndex < current.Z_Count)
 										{
 											current.ZIndex++;
-											index = current.StartIndex - 1;
+											index = current.StartLine - 1;
 										}
 										else
 										{
@@ -972,7 +972,7 @@ namespace PLC.Dispensing
 										// Jumps to the DJ_Sub item, so after the increment the
 										// first item inside the subroutine runs with the call's
 										// offsets.
-										index = subList[k].StartIndex;
+										index = subList[k].Index_Sub;
 										break;
 									}
 								}

@@ -26,14 +26,14 @@ public partial class DisEdit : UserControl
                 // These two modes get the part position from Axis_to_Coord; each component then
                 // has the selected move offset subtracted, so X = 10 with offset 2 plots at 8.
                 dynamic pos = Dis.Axis_to_Coord();
-                Point3D point3D = new Point3D(pos.Position.X - Dis.MoveOffset.X[Dis.F6pQYrn2UX.MoveSelect], pos.Position.Y - Dis.MoveOffset.Y[Dis.F6pQYrn2UX.MoveSelect], pos.Position.Z - Dis.MoveOffset.Z[Dis.F6pQYrn2UX.MoveSelect]);
+                Point3D point3D = new Point3D(pos.Position.X - Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], pos.Position.Y - Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], pos.Position.Z - Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect]);
                 pointsVisual.Points.Add(point3D);
             }
             else
             {
                 // Other modes build the point from raw axis positions minus origin and selected
                 // offset; Z also subtracts CamPos_Z.
-                Point3D point3D2 = new Point3D(Dis.AxisX.Position - Dis.OriginPos->X - Dis.MoveOffset.X[Dis.F6pQYrn2UX.MoveSelect], Dis.AxisY.Position - Dis.OriginPos->Y - Dis.MoveOffset.Y[Dis.F6pQYrn2UX.MoveSelect], Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.MoveOffset.Z[Dis.F6pQYrn2UX.MoveSelect] - Dis.CamPos_Z);
+                Point3D point3D2 = new Point3D(Dis.AxisX.Position - Dis.OriginPos->X - Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], Dis.AxisY.Position - Dis.OriginPos->Y - Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], Dis.AxisZ.Position - Dis.OriginPos->Z - Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect] - Dis.CamPos_Z);
                 pointsVisual.Points.Add(point3D2);
             }
         }

@@ -76,7 +76,7 @@ namespace PLC.Dispensing
                                             throw new ArgumentException("检查点胶程序失败 陣阵列结束指令Num重複定義 行数:" + I2.ToString() + "");
                                     }
                                 }
-                                je1.BeginNum = I2;
+                                je1.Index_End = I2;
                                 ArrayEnds.Add(je1);
                             }
                         }
@@ -112,7 +112,7 @@ namespace PLC.Dispensing
                                     {
                                         if (ArrayEnds[i].Num == je1.Num)
                                         {
-                                            je1.ENDIndex = ArrayEnds[i].BeginNum;
+                                            je1.EndLine = ArrayEnds[i].Index_End;
                                             break;
                                         }
                                         if (i == ArrayEnds.Count - 1)
@@ -133,11 +133,11 @@ namespace PLC.Dispensing
                                 }
 
 
-                                je1.BeginIndex = I2;
+                                je1.StartLine = I2;
                                 je1.X_Count--;
                                 je1.Y_Count--;
                                 je1.Z_Count--;
-                                if (je1.ENDIndex < je1.BeginIndex)
+                                if (je1.EndLine < je1.StartLine)
                                 {
                                     if (Language.SysLanguage == Language.LanguageEnum.TW)
                                         throw new ArgumentException("檢查點膠程序失敗 陣列結束指令Num指向錯誤,請確認陣列開始與結束指令位置Num是否正確 行數:" + I2.ToString() + "");
@@ -177,7 +177,7 @@ namespace PLC.Dispensing
                                         {
                                             if (ArrayEnds[i].Num == je1.Num)
                                             {
-                                                je1.FLW_EndIndex = ArrayEnds[i].BeginNum;
+                                                je1.EndLine = ArrayEnds[i].Index_End;
                                                 break;
                                             }
                                             if (i == ArrayEnds.Count - 1)
@@ -198,8 +198,8 @@ namespace PLC.Dispensing
                                     }
 
 
-                                    je1.FLW_BeginIndex = I2;
-                                    if (je1.FLW_EndIndex < je1.FLW_BeginIndex)
+                                    je1.StartLine = I2;
+                                    if (je1.EndLine < je1.StartLine)
                                     {
                                         if (Language.SysLanguage == Language.LanguageEnum.TW)
                                             throw new ArgumentException("檢查點膠程序失敗 陣列結束指令Num指向錯誤,請確認陣列開始與結束指令位置Num是否正確 行數:" + I2.ToString() + "");
@@ -209,7 +209,7 @@ namespace PLC.Dispensing
 
 
 
-                                    Arrays.Add(new DJ_Array() { Num = je1.Num, BeginIndex = je1.FLW_BeginIndex, ENDIndex = je1.FLW_EndIndex });
+                                    Arrays.Add(new DJ_Array() { Num = je1.Num, StartLine = je1.StartLine, EndLine = je1.EndLine });
                                 }
                             }
                         }
@@ -228,29 +228,29 @@ namespace PLC.Dispensing
                                 {
                                     for (int i2 = 0; i2 < i; i2++)
                                     {
-                                        if (Arrays[i].BeginIndex < Arrays[i2].BeginIndex)
+                                        if (Arrays[i].StartLine < Arrays[i2].StartLine)
                                         {
-                                            if ((Arrays[i].ENDIndex < Arrays[i2].BeginIndex && Arrays[i].ENDIndex < Arrays[i2].ENDIndex) || (Arrays[i].ENDIndex > Arrays[i2].BeginIndex && Arrays[i].ENDIndex > Arrays[i2].ENDIndex))
+                                            if ((Arrays[i].EndLine < Arrays[i2].StartLine && Arrays[i].EndLine < Arrays[i2].EndLine) || (Arrays[i].EndLine > Arrays[i2].StartLine && Arrays[i].EndLine > Arrays[i2].EndLine))
                                             { }
                                             else
                                             {
                                                 if (Language.SysLanguage == Language.LanguageEnum.TW)
-                                                    throw new ArgumentException("陣列交錯無效 陣列開始行數:" + Arrays[i].BeginIndex.ToString() + " 陣列結束行數:" + Arrays[i].ENDIndex.ToString() + "");
+                                                    throw new ArgumentException("陣列交錯無效 陣列開始行數:" + Arrays[i].StartLine.ToString() + " 陣列結束行數:" + Arrays[i].EndLine.ToString() + "");
                                                 else
-                                                    throw new ArgumentException("阵列交错无效 阵列开始行数:" + Arrays[i].BeginIndex.ToString() + " 阵列结束行数:" + Arrays[i].ENDIndex.ToString() + "");
+                                                    throw new ArgumentException("阵列交错无效 阵列开始行数:" + Arrays[i].StartLine.ToString() + " 阵列结束行数:" + Arrays[i].EndLine.ToString() + "");
                                             }
 
                                         }
-                                        if (Arrays[i].BeginIndex > Arrays[i2].BeginIndex)
+                                        if (Arrays[i].StartLine > Arrays[i2].StartLine)
                                         {
-                                            if ((Arrays[i].ENDIndex > Arrays[i2].BeginIndex && Arrays[i].ENDIndex > Arrays[i2].ENDIndex) || (Arrays[i].ENDIndex > Arrays[i2].BeginIndex && Arrays[i].ENDIndex < Arrays[i2].ENDIndex))
+                                            if ((Arrays[i].EndLine > Arrays[i2].StartLine && Arrays[i].EndLine > Arrays[i2].EndLine) || (Arrays[i].EndLine > Arrays[i2].StartLine && Arrays[i].EndLine < Arrays[i2].EndLine))
                                             { }
                                             else
                                             {
                                                 if (Language.SysLanguage == Language.LanguageEnum.TW)
-                                                    throw new ArgumentException("陣列交錯無效 陣列開始行數:" + Arrays[i].BeginIndex.ToString() + " 陣列結束行數:" + Arrays[i].ENDIndex.ToString() + "");
+                                                    throw new ArgumentException("陣列交錯無效 陣列開始行數:" + Arrays[i].StartLine.ToString() + " 陣列結束行數:" + Arrays[i].EndLine.ToString() + "");
                                                 else
-                                                    throw new ArgumentException("阵列交错无效 阵列开始行数:" + Arrays[i].BeginIndex.ToString() + " 阵列结束行数:" + Arrays[i].ENDIndex.ToString() + "");
+                                                    throw new ArgumentException("阵列交错无效 阵列开始行数:" + Arrays[i].StartLine.ToString() + " 阵列结束行数:" + Arrays[i].EndLine.ToString() + "");
                                             }
                                         }
                                     }
@@ -259,28 +259,28 @@ namespace PLC.Dispensing
                                 {
                                     for (int i2 = (i + 1); i2 < Arrays.Count; i2++)
                                     {
-                                        if (Arrays[i].BeginIndex < Arrays[i2].BeginIndex)
+                                        if (Arrays[i].StartLine < Arrays[i2].StartLine)
                                         {
-                                            if ((Arrays[i].ENDIndex < Arrays[i2].BeginIndex && Arrays[i].ENDIndex < Arrays[i2].ENDIndex) || (Arrays[i].ENDIndex > Arrays[i2].BeginIndex && Arrays[i].ENDIndex > Arrays[i2].ENDIndex))
+                                            if ((Arrays[i].EndLine < Arrays[i2].StartLine && Arrays[i].EndLine < Arrays[i2].EndLine) || (Arrays[i].EndLine > Arrays[i2].StartLine && Arrays[i].EndLine > Arrays[i2].EndLine))
                                             { }
                                             else
                                             {
                                                 if (Language.SysLanguage == Language.LanguageEnum.TW)
-                                                    throw new ArgumentException("陣列交錯無效 陣列開始行數:" + Arrays[i].BeginIndex.ToString() + " 陣列結束行數:" + Arrays[i].ENDIndex.ToString() + "");
+                                                    throw new ArgumentException("陣列交錯無效 陣列開始行數:" + Arrays[i].StartLine.ToString() + " 陣列結束行數:" + Arrays[i].EndLine.ToString() + "");
                                                 else
-                                                    throw new ArgumentException("阵列交错无效 阵列开始行数:" + Arrays[i].BeginIndex.ToString() + " 阵列结束行数:" + Arrays[i].ENDIndex.ToString() + "");
+                                                    throw new ArgumentException("阵列交错无效 阵列开始行数:" + Arrays[i].StartLine.ToString() + " 阵列结束行数:" + Arrays[i].EndLine.ToString() + "");
                                             }
                                         }
-                                        if (Arrays[i].BeginIndex > Arrays[i2].BeginIndex)
+                                        if (Arrays[i].StartLine > Arrays[i2].StartLine)
                                         {
-                                            if ((Arrays[i].ENDIndex > Arrays[i2].BeginIndex && Arrays[i].ENDIndex > Arrays[i2].ENDIndex) || (Arrays[i].ENDIndex > Arrays[i2].BeginIndex && Arrays[i].ENDIndex < Arrays[i2].ENDIndex))
+                                            if ((Arrays[i].EndLine > Arrays[i2].StartLine && Arrays[i].EndLine > Arrays[i2].EndLine) || (Arrays[i].EndLine > Arrays[i2].StartLine && Arrays[i].EndLine < Arrays[i2].EndLine))
                                             { }
                                             else
                                             {
                                                 if (Language.SysLanguage == Language.LanguageEnum.TW)
-                                                    throw new ArgumentException("陣列交錯無效 陣列開始行數:" + Arrays[i].BeginIndex.ToString() + " 陣列結束行數:" + Arrays[i].ENDIndex.ToString() + "");
+                                                    throw new ArgumentException("陣列交錯無效 陣列開始行數:" + Arrays[i].StartLine.ToString() + " 陣列結束行數:" + Arrays[i].EndLine.ToString() + "");
                                                 else
-                                                    throw new ArgumentException("阵列交错无效 阵列开始行数:" + Arrays[i].BeginIndex.ToString() + " 阵列结束行数:" + Arrays[i].ENDIndex.ToString() + "");
+                                                    throw new ArgumentException("阵列交错无效 阵列开始行数:" + Arrays[i].StartLine.ToString() + " 阵列结束行数:" + Arrays[i].EndLine.ToString() + "");
                                             }
                                         }
                                     }
@@ -300,7 +300,7 @@ namespace PLC.Dispensing
                             if (j2 is DJ_SubEnd)
                             {
                                 var je1 = (DJ_SubEnd)j2;
-                                je1.Index = I2;
+                                je1.GO = I2;
 
                                 SubEnds.Add(je1);
                             }
@@ -353,7 +353,7 @@ namespace PLC.Dispensing
                                         throw new ArgumentException("检查点胶程序失败 Sub指令没有结束结尾对称 行数:" + I2.ToString() + "");
                                 }
 
-                                je1.BeginIndex = I2;
+                                je1.Index_Sub = I2;
                                 Subs.Add(je1);
                                 continue;
                             }
@@ -382,14 +382,14 @@ namespace PLC.Dispensing
                             if (js[I3] is DJ_CallSub)
                             {
                                 var je1 = (DJ_CallSub)js[I3];
-                                if (Subs.FindAll(p => p.Num == je1.SubNum).Count == 0)
+                                if (Subs.FindAll(p => p.Num == je1.Num).Count == 0)
                                 {
                                     if (Language.SysLanguage == Language.LanguageEnum.TW)
                                         throw new ArgumentException("檢查點膠程序失敗 無此指定Sub副程式Num宣告 行數:" + I3.ToString() + "");
                                     else
                                         throw new ArgumentException("检查点胶程序失败 无此指定Sub副程式Num宣告 行数:" + I3.ToString() + "");
                                 }
-                                if (Subs.FindAll(p => p.SubEndNum == je1.SubNum).Count > 0)
+                                if (Subs.FindAll(p => p.SubEndNum == je1.Num).Count > 0)
                                 {
                                     if (Language.SysLanguage == Language.LanguageEnum.TW)
                                         throw new ArgumentException("檢查點膠程序失敗 不可呼叫結束Num指令 行數:" + I3.ToString() + "");

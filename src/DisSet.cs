@@ -95,7 +95,7 @@ public partial class  DisSet : UserControl
     {
         // GroupIndex must be set before Init runs, because the IsDoubleY, IsDoublePanle and IsUV
         // getters index Bit_Base with it.
-        GroupIndex = Dis.GroupIndex;
+        GroupIndex = (int)Dis.GroupIndex;
         LZ等待位置.Addr = Dis.LZ等待位置.Addr;
         L针头尺寸.Addr = Dis.L针头尺寸.Addr;
         L针头抬升.Addr = Dis.L针头抬升.Addr;

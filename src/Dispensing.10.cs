@@ -245,17 +245,16 @@ namespace PLC.Dispensing
                 DJ_Position position = new DJ_Position();
                 BaseStructure.XYZPosition offPos = new BaseStructure.XYZPosition();
                 BaseStructure.XYZPosition Pos = new BaseStructure.XYZPosition();
-                Dis.DJinfo = new DJ_Info();
-                offPos.X = (this.X + Dis.DJXOffset()) + Dis.PosOffset.X;
-                offPos.Y = (this.Y + Dis.DJYOffset()) + Dis.PosOffset.Y;
-                // Z collects the Z correction, camera height, global Z offset, position offset and
-                // the height offset of the active move offset. The 3-axis plunge adds
-                // GetMoveOffsetZ once more to Pos.Z.
-                offPos.Z = ((((this.Z + Dis.DJZOffset()) + Dis.CamPos_Z) + Dis.ZOffset) + Dis.PosOffset.Z) + Dis.GetMoveOffsetZ(Dis.MoveOffset.Num);
+                Dis.LastEndObj = new PathObject(EndObj_Type.None);
+                offPos.X = (this.X + Dis.SumArrayOffsetX()) + Dis.SubOffset.X;
+                offPos.Y = (this.Y + Dis.SumArrayOffsetY()) + Dis.SubOffset.Y;
+                // Z collects the array cell offset, camera height, global Z offset, subroutine
+                // offset and the height offset of the active move offset.
+                offPos.Z = ((((this.Z + Dis.SumArrayOffsetZ()) + Dis.CamPos_Z) + Dis.ZOffset) + Dis.SubOffset.Z) + Dis.GetLiftOffset(Dis.MoveOffset.Num);
                 // Pos receives the working position after applying the CCD position to offPos.
                 // Every queued move below is built from Pos, not from the raw X/Y/Z.
                 Calculate.OperationPos(offPos, *Dis.CCD_Pos, ref Pos, new BaseStructure.XYPosition());
-                Dis.RunPos.Type = DJ_Type.Start;
+                Dis.CurrentPos.Type = DJ_Type.Start;
                 if ((Dis.Mode == TableMode.XYZBC) || (Dis.Mode == TableMode.XYZABC))
                 {
                     XYZABC xyzabc2 = new XYZABC();
@@ -272,26 +271,26 @@ namespace PLC.Dispensing
                     xyzabc2.B = this.B;
                     xyzabc2.C = this.C;
                     XYZABC xyzabc3 = Dis.AxisZ_ArriveTo(Dis.GroupIndex, xyzabc2, xyzabc.Z);
-                    Dis.RunPos.Position.X = xyzabc3.X;
-                    Dis.RunPos.Position.Y = -xyzabc3.Y;
-                    Dis.RunPos.Position.Z = -xyzabc3.Z;
-                    Dis.RunPos.A = xyzabc3.A;
-                    Dis.RunPos.B = xyzabc3.B;
-                    Dis.RunPos.C = xyzabc3.C;
+                    Dis.CurrentPos.Position.X = xyzabc3.X;
+                    Dis.CurrentPos.Position.Y = -xyzabc3.Y;
+                    Dis.CurrentPos.Position.Z = -xyzabc3.Z;
+                    Dis.CurrentPos.A = xyzabc3.A;
+                    Dis.CurrentPos.B = xyzabc3.B;
+                    Dis.CurrentPos.C = xyzabc3.C;
                     // Speeds are percentages of MaxSpeed. For example, MoveSpeed 50 with MaxSpeed
                     // 200 gives Vel 100. Travel uses MoveSpeed and the plunge uses AxixZSpeed.
-                    Dis.RunPos.Vel = (Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed) / 100.0;
-                    Dis.Conti_Line(Dis.RunPos, false, (uint) i);
+                    Dis.CurrentPos.Vel = (Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed) / 100.0;
+                    Dis.Conti_Line(Dis.CurrentPos, false, (uint) i);
 
                     // The second move descends straight to Pos with the stored A/B/C angles.
-                    Dis.RunPos.Position.X = Pos.X;
-                    Dis.RunPos.Position.Y = Pos.Y;
-                    Dis.RunPos.Position.Z = Pos.Z;
-                    Dis.RunPos.A = this.A;
-                    Dis.RunPos.B = this.B;
-                    Dis.RunPos.C = this.C;
-                    Dis.RunPos.Vel = (Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed) / 100.0;
-                    Dis.Conti_Line(Dis.RunPos, false, (uint) i);
+                    Dis.CurrentPos.Position.X = Pos.X;
+                    Dis.CurrentPos.Position.Y = Pos.Y;
+                    Dis.CurrentPos.Position.Z = Pos.Z;
+                    Dis.CurrentPos.A = this.A;
+                    Dis.CurrentPos.B = this.B;
+                    Dis.CurrentPos.C = this.C;
+                    Dis.CurrentPos.Vel = (Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed) / 100.0;
+                    Dis.Conti_Line(Dis.CurrentPos, false, (uint) i);
                 }
                 else
                 {
@@ -315,33 +314,31 @@ namespace PLC.Dispensing
                     // heights are measured against it.
                     position.MoveSelect = Dis.MoveOffset.Num;
                     Dis.Conti_Line(position, false, (uint) i);
-                    Dis.RunPos.Type = DJ_Type.Start;
-                    Dis.RunPos.Position.X = Pos.X;
-                    Dis.RunPos.Position.Y = Pos.Y;
-                    // If RunPos already uses the start dot's offset, Position.Z keeps its previous
+                    Dis.CurrentPos.Type = DJ_Type.Start;
+                    Dis.CurrentPos.Position.X = Pos.X;
+                    Dis.CurrentPos.Position.Y = Pos.Y;
+                    // If CurrentPos already uses the start dot's offset, Position.Z keeps its previous
                     // value for this move. Here the offset difference is applied with the opposite
                     // sign to the first move. Keep both formulas if either is changed.
-                    if (Dis.StartDot.MoveSelect != Dis.RunPos.MoveSelect)
+                    if (Dis.StartDot.MoveSelect != Dis.CurrentPos.MoveSelect)
                     {
-                        Dis.RunPos.Position.Z = Dis.StartDot.Position.Z - Dis.MoveOffset.Z[Dis.RunPos.MoveSelect] + Dis.MoveOffset.Z[Dis.StartDot.MoveSelect];
+                        Dis.CurrentPos.Position.Z = Dis.StartDot.Position.Z - Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect] + Dis.MoveOffset.Z[Dis.StartDot.MoveSelect];
                     }
-                    Dis.RunPos.MoveSelect = Dis.MoveOffset.Num;
-                    Dis.RunPos.A = this.A;
-                    Dis.RunPos.B = this.B;
-                    Dis.RunPos.C = this.C;
-                    Dis.RunPos.Vel = (Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed) / 100.0;
-                    Dis.Conti_Line(Dis.RunPos, false, (uint) i);
+                    Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
+                    Dis.CurrentPos.A = this.A;
+                    Dis.CurrentPos.B = this.B;
+                    Dis.CurrentPos.C = this.C;
+                    Dis.CurrentPos.Vel = (Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed) / 100.0;
+                    Dis.Conti_Line(Dis.CurrentPos, false, (uint) i);
 
-                    Dis.RunPos.Position.X = Pos.X;
-                    Dis.RunPos.Position.Y = Pos.Y;
-                    // The plunge target includes the move-offset height a second time, on top of
-                    // the amount already in offPos.Z.
-                    Dis.RunPos.Position.Z = Pos.Z + Dis.GetMoveOffsetZ(Dis.MoveOffset.Num);
-                    Dis.RunPos.A = this.A;
-                    Dis.RunPos.B = this.B;
-                    Dis.RunPos.C = this.C;
-                    Dis.RunPos.Vel = (Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed) / 100.0;
-                    Dis.Conti_Line(Dis.RunPos, false, (uint) i);
+                    Dis.CurrentPos.Position.X = Pos.X;
+                    Dis.CurrentPos.Position.Y = Pos.Y;
+                    Dis.CurrentPos.Position.Z = Pos.Z;
+                    Dis.CurrentPos.A = this.A;
+                    Dis.CurrentPos.B = this.B;
+                    Dis.CurrentPos.C = this.C;
+                    Dis.CurrentPos.Vel = (Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed) / 100.0;
+                    Dis.Conti_Line(Dis.CurrentPos, false, (uint) i);
                 }
                 // The run delay is buffered under the same index, after the moves, so it takes
                 // effect once the head reaches the start point.

@@ -17,11 +17,11 @@ namespace PLC.Dispensing
                 // the end point rather than trailing along the backtrack; the (uint)i index ties
                 // every queued step to the same buffer slot.
                 if (Dis.ValveEN) Dis.Output_Valve(0, -1, (uint)i);
-                Dis.Single.Type = DJ_Type.End;
-                Dis.Single.Position.X = Dis.StartDot.Position.X;
-                Dis.Single.Position.Y = Dis.StartDot.Position.Y;
-                Dis.Single.Position.Z = Dis.StartDot.Position.Z;
-                Dis.Single.MoveSelect = Dis.MoveOffset.Num;
+                Dis.CurrentPos.Type = DJ_Type.End;
+                Dis.CurrentPos.Position.X = Dis.StartDot.Position.X;
+                Dis.CurrentPos.Position.Y = Dis.StartDot.Position.Y;
+                Dis.CurrentPos.Position.Z = Dis.StartDot.Position.Z;
+                Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
 
                 // The lift delay is buffered after the valve-off and before any motion, so the
                 // head dwells at the end point for Up_Delay before retracting.
@@ -31,24 +31,24 @@ namespace PLC.Dispensing
                 var P2 = new List<Trajectory.XYZABC>();
                 // When no end object is set, P1 and P2 stay empty and the default branch skips the
                 // backtrack entirely, going straight to the lift.
-                if (Dis.CalculatePoint.Type != EndObj_Type.None)
+                if (Dis.LastEndObj.ObjType != EndObj_Type.None)
                 {
-                    for (var k = 0; k < Dis.CalculatePoint.ObjPoint.Count; k++)
+                    for (var k = 0; k < Dis.LastEndObj.Points.Count; k++)
                         P1.Add(new Trajectory.XYZABC
                         {
-                            X = Dis.CalculatePoint.ObjPoint[k].Position.X,
-                            Y = Dis.CalculatePoint.ObjPoint[k].Position.Y,
-                            Z = Dis.CalculatePoint.ObjPoint[k].Position.Z,
-                            A = Dis.CalculatePoint.ObjPoint[k].A,
-                            B = Dis.CalculatePoint.ObjPoint[k].B,
-                            C = Dis.CalculatePoint.ObjPoint[k].C
+                            X = Dis.LastEndObj.Points[k].Position.X,
+                            Y = Dis.LastEndObj.Points[k].Position.Y,
+                            Z = Dis.LastEndObj.Points[k].Position.Z,
+                            A = Dis.LastEndObj.Points[k].A,
+                            B = Dis.LastEndObj.Points[k].B,
+                            C = Dis.LastEndObj.Points[k].C
                         });
                     // With backtracking disabled, P2 gets a single point directly above the end
                     // point, raised by BacktrackGap; in the default branch this becomes one
                     // straight move. Example: end Z 12.0 and gap 0.5 give Z 11.5, because smaller
                     // Z is higher in this frame, as the later Z -= Slow_L lift shows.
                     if (Dis.DJINIT.BacktrackType != Trajectory.BacktrackType.None)
-                        switch (Dis.CalculatePoint.Type)
+                        switch (Dis.LastEndObj.ObjType)
                         {
                             case EndObj_Type.Line:
                                 // The gap is passed negated so the retract point lies on the lift
@@ -73,7 +73,7 @@ namespace PLC.Dispensing
                             case EndObj_Type.Curve:
                                 // Curves with fewer than two points have no segment to trace back
                                 // along, so P2 stays empty and no backtrack move is queued.
-                                switch (Dis.CalculatePoint.ObjPoint.Count)
+                                switch (Dis.LastEndObj.Points.Count)
                                 {
                                     case 0:
                                     case 1:
@@ -98,8 +98,8 @@ namespace PLC.Dispensing
                                 break;
                         }
                     else
-                        P2.Add(new Trajectory.XYZABC(Dis.Single.Position.X, Dis.Single.Position.Y,
-                            Dis.Single.Position.Z - Dis.DJINIT.BacktrackGap));
+                        P2.Add(new Trajectory.XYZABC(Dis.CurrentPos.Position.X, Dis.CurrentPos.Position.Y,
+                            Dis.CurrentPos.Position.Z - Dis.DJINIT.BacktrackGap));
                 }
 
                 // Rotary-table modes ignore P2 and do no backtrack; they lift along the tool axis
@@ -125,19 +125,19 @@ namespace PLC.Dispensing
                             if (Slow_L > 0)
                             {
                                 var xyz2 = Garretor.Motion.TrajectoryPlanning.AxisZ_Raise(Dis.GroupIndex, xyz1, Slow_L);
-                                Dis.Single.Type = DJ_Type.End;
-                                Dis.Single.Position.X = xyz2.X;
-                                Dis.Single.Position.Y = -xyz2.Y;
-                                Dis.Single.Position.Z = -xyz2.Z;
-                                Dis.Single.A = xyz2.A;
-                                Dis.Single.B = xyz2.B;
-                                Dis.Single.C = xyz2.C;
+                                Dis.CurrentPos.Type = DJ_Type.End;
+                                Dis.CurrentPos.Position.X = xyz2.X;
+                                Dis.CurrentPos.Position.Y = -xyz2.Y;
+                                Dis.CurrentPos.Position.Z = -xyz2.Z;
+                                Dis.CurrentPos.A = xyz2.A;
+                                Dis.CurrentPos.B = xyz2.B;
+                                Dis.CurrentPos.C = xyz2.C;
 
-                                Dis.Single.Vel = Slow;
+                                Dis.CurrentPos.Vel = Slow;
                                 // The true flag keeps the slow lift blended into the next move;
                                 // the final standby move passes false to end the continuous
                                 // sequence.
-                                Dis.Conti_Line(Dis.Single, true, (uint)i);
+                                Dis.Conti_Line(Dis.CurrentPos, true, (uint)i);
 
                                 #region Z轴抬升到待机位置
 
@@ -145,30 +145,30 @@ namespace PLC.Dispensing
                                 // not from xyz2, so WaitPosZ is reached the same way whether or
                                 // not the slow lift ran.
                                 var xyz3 = Dis.AxisZ_ArriveTo(Dis.GroupIndex, xyz1, WaitPosZ);
-                                Dis.Single.Position.X = xyz3.X;
-                                Dis.Single.Position.Y = -xyz3.Y;
-                                Dis.Single.Position.Z = -xyz3.Z;
-                                Dis.Single.A = xyz3.A;
-                                Dis.Single.B = xyz3.B;
-                                Dis.Single.C = xyz3.C;
+                                Dis.CurrentPos.Position.X = xyz3.X;
+                                Dis.CurrentPos.Position.Y = -xyz3.Y;
+                                Dis.CurrentPos.Position.Z = -xyz3.Z;
+                                Dis.CurrentPos.A = xyz3.A;
+                                Dis.CurrentPos.B = xyz3.B;
+                                Dis.CurrentPos.C = xyz3.C;
                                 // AxixZSpeed is a percentage of MaxSpeed. Example: 50 and 200 give
                                 // 100.
-                                Dis.Single.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-                                Dis.Conti_Line(Dis.Single, false, (uint)i);
+                                Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                                Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
 
                                 #endregion
                             }
                             else
                             {
                                 var xyz2 = Dis.AxisZ_ArriveTo(Dis.GroupIndex, xyz1, WaitPosZ);
-                                Dis.Single.Position.X = xyz2.X;
-                                Dis.Single.Position.Y = -xyz2.Y;
-                                Dis.Single.Position.Z = -xyz2.Z;
-                                Dis.Single.A = xyz2.A;
-                                Dis.Single.B = xyz2.B;
-                                Dis.Single.C = xyz2.C;
-                                Dis.Single.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-                                Dis.Conti_Line(Dis.Single, false, (uint)i);
+                                Dis.CurrentPos.Position.X = xyz2.X;
+                                Dis.CurrentPos.Position.Y = -xyz2.Y;
+                                Dis.CurrentPos.Position.Z = -xyz2.Z;
+                                Dis.CurrentPos.A = xyz2.A;
+                                Dis.CurrentPos.B = xyz2.B;
+                                Dis.CurrentPos.C = xyz2.C;
+                                Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                                Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
                             }
 
                             break;
@@ -179,35 +179,35 @@ namespace PLC.Dispensing
                             // sequence stays open so the lift that follows blends in.
                             if (P2.Count == 1)
                             {
-                                Dis.Single.Type = DJ_Type.End;
-                                Dis.Single.Position.X = P2[0].X;
-                                Dis.Single.Position.Y = P2[0].Y;
-                                Dis.Single.Position.Z = P2[0].Z;
-                                Dis.Single.Vel = Dis.DJINIT.BacktrackSpeed;
-                                Dis.Single.MoveSelect = Dis.MoveOffset.Num;
-                                Dis.Conti_Line(Dis.Single, true, (uint)i);
+                                Dis.CurrentPos.Type = DJ_Type.End;
+                                Dis.CurrentPos.Position.X = P2[0].X;
+                                Dis.CurrentPos.Position.Y = P2[0].Y;
+                                Dis.CurrentPos.Position.Z = P2[0].Z;
+                                Dis.CurrentPos.Vel = Dis.DJINIT.BacktrackSpeed;
+                                Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
+                                Dis.Conti_Line(Dis.CurrentPos, true, (uint)i);
                             }
                             else if (P2.Count > 1)
                             {
-                                switch (Dis.CalculatePoint.Type)
+                                switch (Dis.LastEndObj.ObjType)
                                 {
                                     case EndObj_Type.Line:
                                     case EndObj_Type.Curve:
                                         for (var k = 0; k < P2.Count; k++)
                                         {
-                                            Dis.Single.Type = DJ_Type.End;
-                                            Dis.Single.Position.X = P2[k].X;
-                                            Dis.Single.Position.Y = P2[k].Y;
-                                            Dis.Single.Position.Z = P2[k].Z;
-                                            Dis.Single.Vel = Dis.DJINIT.BacktrackSpeed;
-                                            Dis.Single.MoveSelect = Dis.MoveOffset.Num;
+                                            Dis.CurrentPos.Type = DJ_Type.End;
+                                            Dis.CurrentPos.Position.X = P2[k].X;
+                                            Dis.CurrentPos.Position.Y = P2[k].Y;
+                                            Dis.CurrentPos.Position.Z = P2[k].Z;
+                                            Dis.CurrentPos.Vel = Dis.DJINIT.BacktrackSpeed;
+                                            Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
                                             // Only the last retract point closes the continuous
                                             // run; the earlier ones pass true so the traced path
                                             // flows without stopping.
                                             if (k == P2.Count - 1)
-                                                Dis.Conti_Line(Dis.Single, false, (uint)i);
+                                                Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
                                             else
-                                                Dis.Conti_Line(Dis.Single, true, (uint)i);
+                                                Dis.Conti_Line(Dis.CurrentPos, true, (uint)i);
                                         }
 
                                         break;
@@ -219,24 +219,24 @@ namespace PLC.Dispensing
                                         // third are ignored.
                                         if (P2.Count > 2)
                                         {
-                                            Dis.Single.Type = DJ_Type.End;
-                                            Dis.Single.Position.X = P2[0].X;
-                                            Dis.Single.Position.Y = P2[0].Y;
-                                            Dis.Single.Position.Z = P2[0].Z;
-                                            Dis.Single.Vel = Dis.DJINIT.BacktrackSpeed;
-                                            Dis.Single.MoveSelect = Dis.MoveOffset.Num;
-                                            Dis.Conti_Line(Dis.Single, true, (uint)i);
+                                            Dis.CurrentPos.Type = DJ_Type.End;
+                                            Dis.CurrentPos.Position.X = P2[0].X;
+                                            Dis.CurrentPos.Position.Y = P2[0].Y;
+                                            Dis.CurrentPos.Position.Z = P2[0].Z;
+                                            Dis.CurrentPos.Vel = Dis.DJINIT.BacktrackSpeed;
+                                            Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
+                                            Dis.Conti_Line(Dis.CurrentPos, true, (uint)i);
 
                                             var P3 = new DJ_Position();
                                             P3.Position.X = P2[1].X;
                                             P3.Position.Y = P2[1].Y;
                                             P3.Position.Z = P2[1].Z;
                                             P3.MoveSelect = Dis.MoveOffset.Num;
-                                            Dis.Single.Position.X = P2[2].X;
-                                            Dis.Single.Position.Y = P2[2].Y;
-                                            Dis.Single.Position.Z = P2[2].Z;
-                                            Dis.Single.Vel = Dis.DJINIT.BacktrackSpeed;
-                                            Dis.Conti_Helix_Pass(P3, Dis.Single, false, (uint)i);
+                                            Dis.CurrentPos.Position.X = P2[2].X;
+                                            Dis.CurrentPos.Position.Y = P2[2].Y;
+                                            Dis.CurrentPos.Position.Z = P2[2].Z;
+                                            Dis.CurrentPos.Vel = Dis.DJINIT.BacktrackSpeed;
+                                            Dis.Conti_Helix_Pass(P3, Dis.CurrentPos, false, (uint)i);
                                         }
                                         else
                                         {
@@ -247,19 +247,19 @@ namespace PLC.Dispensing
                                             P3.Position.Y = P2[0].Y;
                                             P3.Position.Z = P2[0].Z;
                                             P3.MoveSelect = Dis.MoveOffset.Num;
-                                            Dis.Single.Position.X = P2[1].X;
-                                            Dis.Single.Position.Y = P2[1].Y;
-                                            Dis.Single.Position.Z = P2[1].Z;
-                                            Dis.Single.Vel = Dis.DJINIT.BacktrackSpeed;
-                                            Dis.Single.MoveSelect = Dis.MoveOffset.Num;
-                                            Dis.Conti_Helix_Pass(P3, Dis.Single, false, (uint)i);
+                                            Dis.CurrentPos.Position.X = P2[1].X;
+                                            Dis.CurrentPos.Position.Y = P2[1].Y;
+                                            Dis.CurrentPos.Position.Z = P2[1].Z;
+                                            Dis.CurrentPos.Vel = Dis.DJINIT.BacktrackSpeed;
+                                            Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
+                                            Dis.Conti_Helix_Pass(P3, Dis.CurrentPos, false, (uint)i);
                                         }
 
                                         break;
                                 }
                             }
 
-                            // Dis.Single still holds the last retract point here, so the lift
+                            // Dis.CurrentPos still holds the last retract point here, so the lift
                             // starts from where the backtrack ended. If there was no backtrack, it
                             // starts from the end point set at the top of Run.
                             if (Slow_L > 0)
@@ -271,12 +271,12 @@ namespace PLC.Dispensing
                                 {
                                     #region Z轴慢速抬升
 
-                                    Dis.Single.Type = DJ_Type.End;
+                                    Dis.CurrentPos.Type = DJ_Type.End;
                                     // Subtracting raises the head, because smaller Z is higher in
                                     // this frame.
-                                    Dis.Single.Position.Z -= Slow_L;
-                                    Dis.Single.Vel = Slow;
-                                    Dis.Conti_Line(Dis.Single, true, (uint)i);
+                                    Dis.CurrentPos.Position.Z -= Slow_L;
+                                    Dis.CurrentPos.Vel = Slow;
+                                    Dis.Conti_Line(Dis.CurrentPos, true, (uint)i);
 
                                     #endregion
 
@@ -285,23 +285,23 @@ namespace PLC.Dispensing
                                     // Standby height is offset by CamPos_Z, so WaitPosZ is
                                     // measured relative to the camera position rather than as an
                                     // absolute machine coordinate.
-                                    Dis.Single.Position.Z = WaitPosZ + Dis.CamPos_Z;
-                                    Dis.Single.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-                                    Dis.Conti_Line(Dis.Single, false, (uint)i);
+                                    Dis.CurrentPos.Position.Z = WaitPosZ + Dis.CamPos_Z;
+                                    Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                                    Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
 
                                     #endregion
                                 }
                                 else
                                 {
-                                    Dis.Single.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-                                    Dis.Conti_Line(Dis.Single, false, (uint)i);
+                                    Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                                    Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
                                 }
                             }
                             else
                             {
-                                Dis.Single.Position.Z = WaitPosZ + Dis.CamPos_Z;
-                                Dis.Single.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-                                Dis.Conti_Line(Dis.Single, false, (uint)i);
+                                Dis.CurrentPos.Position.Z = WaitPosZ + Dis.CamPos_Z;
+                                Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                                Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
                             }
 
                             break;

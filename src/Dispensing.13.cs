@@ -33,36 +33,38 @@ namespace PLC.Dispensing
                 XYZPosition end = new XYZPosition();
                 DJ_Position Line_Xyz = new DJ_Position();
 
-                start.X = Start.X + Dis.GetJogPosX() + Dis.JogOffset.X;
-                start.Y = Start.Y + Dis.GetJogPosY() + Dis.JogOffset.Y;
+                start.X = Start.X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
+                start.Y = Start.Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
                 // Z adds the camera Z, the global Z offset and the offset of the selected move, on
-                // top of the same jog terms used for X and Y.
-                start.Z = Start.Z + Dis.GetJogPosZ() + Dis.JogOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetMove(Dis.MoveOffset.Num);
+                // top of the same array and subroutine offsets used for X and Y.
+                start.Z = Start.Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetLiftOffset(Dis.MoveOffset.Num);
 
                 // Both ends are converted against the first camera position, so CCD_Pos must hold
                 // at least one entry.
-                Calculate.OperationPos(start, Dis.CCD_Pos[0], out XYZPosition V_Pos, new XYPosition());
+                XYZPosition V_Pos = new XYZPosition();
+                Calculate.OperationPos(start, Dis.CCD_Pos[0], ref V_Pos, new XYPosition());
 
-                end.X = End.X + Dis.GetJogPosX() + Dis.JogOffset.X;
-                end.Y = End.Y + Dis.GetJogPosY() + Dis.JogOffset.Y;
-                end.Z = End.Z + Dis.GetJogPosZ() + Dis.JogOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetMove(Dis.MoveOffset.Num);
+                end.X = End.X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
+                end.Y = End.Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
+                end.Z = End.Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetLiftOffset(Dis.MoveOffset.Num);
 
-                Calculate.OperationPos(end, Dis.CCD_Pos[0], out XYZPosition V_Pos2, new XYPosition());
+                XYZPosition V_Pos2 = new XYZPosition();
+                Calculate.OperationPos(end, Dis.CCD_Pos[0], ref V_Pos2, new XYPosition());
 
                 // Start and end must differ in XY, because a zero-length segment has no direction
                 // to extend along; in that case no approach move is queued and no valve output is
-                // set, and only the Conti_Pos move below is issued.
+                // set, and only the CurrentPos move below is issued.
                 if (Calculate.GetDistance(new XYPosition(V_Pos.X, V_Pos.Y), new XYPosition(V_Pos2.X, V_Pos2.Y)) > 0)
                 {
                     // The approach segment is extended backwards from the start by Extend_F -
                     // Shift, so the head moves to a point before the line start and runs up to it;
                     // Line_Xyz stays default when start and end share the same XY point.
-                    Dispensing.LineExtend(V_Pos2, V_Pos, Extend_F - Shift, out Line_Xyz);
+                    Dispensing.LineExtend(V_Pos2, V_Pos, Extend_F - Shift, ref Line_Xyz);
                     // The trace segment runs from the start and is extended past the end by
                     // Extend_R + Shift; Shift moves both ends the same way along the line, e.g.
                     // Extend_F 2, Extend_R 1, Shift 0.5 gives 1.5 before the start and 1.5 past
                     // the end.
-                    Dispensing.LineExtend(V_Pos, V_Pos2, Extend_R + Shift, out Dis.Conti_Pos);
+                    Dispensing.LineExtend(V_Pos, V_Pos2, Extend_R + Shift, ref Dis.CurrentPos);
                     
                     
                     // Speeds are percentages of MaxSpeed, e.g. MoveSpeed 50 with MaxSpeed 400
@@ -156,24 +158,24 @@ namespace PLC.Dispensing
                 // MaxSpeed.
                 if (Speed > 0)
                 {
-                    Dis.Conti_Pos.Vel = Speed * Dis.DJINIT.MaxSpeed / 100;
+                    Dis.CurrentPos.Vel = Speed * Dis.DJINIT.MaxSpeed / 100;
                 }
                 else
                 {
-                    Dis.Conti_Pos.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100;
+                    Dis.CurrentPos.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100;
                 }
-                Dis.Conti_Pos.MoveSelect = Dis.MoveOffset.Num;
-                Dis.Conti_Pos.A = 0;
-                Dis.Conti_Pos.B = 0;
-                Dis.Conti_Pos.C = 0;
+                Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
+                Dis.CurrentPos.A = 0;
+                Dis.CurrentPos.B = 0;
+                Dis.CurrentPos.C = 0;
 
                 // The approach and trace segments are kept as the last path so later steps can use
                 // them.
-                Dis.last = new DJ_GroupPath(Line_Xyz, Dis.Conti_Pos);
+                Dis.LastEndObj = new PathObject(Line_Xyz, Dis.CurrentPos);
 
-                // Conti_Pos is sent even when the line had zero length; it then keeps whatever
+                // CurrentPos is sent even when the line had zero length; it then keeps whatever
                 // value the previous step left in it.
-                Dis.Conti_Line(Dis.Conti_Pos, false, (uint)i);
+                Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
             }
 
         }

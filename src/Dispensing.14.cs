@@ -51,15 +51,15 @@ namespace PLC.Dispensing
                         // children with unknown names are skipped.
                         switch (x.Name)
                         {
-                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714):
+                            case var _ when x.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714):
                                 // Each case unboxes Value directly, so the boxed type must match
                                 // the field exactly. An int value in a uint field would throw.
                                 Num = (int)x.Value;
                                 break;
-                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48780):
+                            case var _ when x.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48780):
                                 State = (bool)x.Value;
                                 break;
-                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618):
+                            case var _ when x.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618):
                                 Mode = (CmpareMode)(x.Value);
                                 // Count, OnDistance and OffDistance are read only from the mode
                                 // node's children and only in DOT mode. In every other mode they
@@ -70,23 +70,23 @@ namespace PLC.Dispensing
                                     {
                                         switch (nd.Name)
                                         {
-                                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8432):
+                                            case var _ when nd.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8432):
                                                 Count = (uint)nd.Value;
                                                 break;
-                                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8446):
+                                            case var _ when nd.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8446):
                                                 OnDistance = (double)nd.Value;
                                                 break;
-                                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8470):
+                                            case var _ when nd.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8470):
                                                 OffDistance = (double)nd.Value;
                                                 break;
                                         }
                                     }
                                 }
                                 break;
-                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48644):
+                            case var _ when x.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48644):
                                 LineCount = (uint)x.Value;
                                 break;
-                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48666):
+                            case var _ when x.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48666):
                                TimeDistRate = (Double)x.Value;
                                 break;
                         }
@@ -126,7 +126,7 @@ namespace PLC.Dispensing
                         100, 1.0, ""));
                     // The DOT sub-settings are placed under the mode node Fn, not directly under
                     // r, which is why ToObj reads them from x.Nodes.
-                    TreeListNode Fn = new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), (int)Mode, CmpareModeStr, Control.Utility.Utility.ToArray<CmpareMode>());
+                    TreeListNode Fn = new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), (int)Mode, CmpareModeStr, GetEnumNames<CmpareMode>());
                     switch (Mode)
                     {
                         case CmpareMode.DOT_NORMAL:
@@ -173,7 +173,7 @@ namespace PLC.Dispensing
                     r.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48780), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48850), State));
                     r.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48644), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48756), LineCount, 0,
                         100, 1.0, ""));
-                    TreeListNode Fn = new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45692), (int)Mode, CmpareModeStr, Control.Utility.Utility.ToArray<CmpareMode>());
+                    TreeListNode Fn = new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45692), (int)Mode, CmpareModeStr, GetEnumNames<CmpareMode>());
                     switch (Mode)
                     {
                         case CmpareMode.DOT_NORMAL:
@@ -251,10 +251,10 @@ namespace PLC.Dispensing
                     {
                         switch (x.Name)
                         {
-                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714):
+                            case var _ when x.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714):
                                 Num = (int)x.Value;
                                 break;
-                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618):
+                            case var _ when x.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618):
                                 Mode = (YKM_TrigMode)x.Value;
                                 break;
                         }
@@ -282,14 +282,14 @@ namespace PLC.Dispensing
                     {
                         // Num is bounded by XIn.Count - 1, the inputs that are configured, not the
                         // outputs.
-                        Nodes = { new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714), Num, 0, Dis.XIn.Count - 1, -1.0, ""), new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), (int)Mode, YKM_TrigModeStr, Control.Utility.Utility.ToArray<YKM_TrigMode>()) }
+                        Nodes = { new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714), Num, 0, Dis.XIn.Count - 1, -1.0, ""), new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), (int)Mode, YKM_TrigModeStr, GetEnumNames<YKM_TrigMode>()) }
                     };
                 }
                 else
                 {
                     return new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9934), string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48886), Num), (int)OperationType.Command)
                     {
-                        Nodes = { new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45824), Num, 0, Dis.XIn.Count - 1, -1.0, ""), new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45692), (int)Mode, YKM_TrigModeStr, Control.Utility.Utility.ToArray<YKM_TrigMode>()) }
+                        Nodes = { new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45824), Num, 0, Dis.XIn.Count - 1, -1.0, ""), new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45692), (int)Mode, YKM_TrigModeStr, GetEnumNames<YKM_TrigMode>()) }
                     };
                 }
             }
@@ -347,16 +347,16 @@ namespace PLC.Dispensing
                     {
                         switch (x.Name)
                         {
-                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48970):
+                            case var _ when x.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48970):
                                 AxisNum = (int)x.Value;
                                 break;
-                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48988):
+                            case var _ when x.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48988):
                                 ItemType = (YKM_AxisItemType)x.Value;
                                 break;
-                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49008):
+                            case var _ when x.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49008):
                                 TrigMode = (YKM_TrigMode)x.Value;
                                 break;
-                            case LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49028):
+                            case var _ when x.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49028):
                                 TrigValue = (double)x.Value;
                                 break;
                         }
@@ -377,8 +377,8 @@ namespace PLC.Dispensing
                     {
                         Nodes = {
                             new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48970), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48970), AxisNum, 0, Dis.AxisExt.Count - 1, -1.0, ""),
-                            new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48988), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48988), (int)ItemType, YKM_AxisItemTypeStr, Control.Utility.Utility.ToArray<YKM_AxisItemType>()),
-                            new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49008), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49008), (int)TrigMode, YKM_TrigModeStr, Control.Utility.Utility.ToArray<YKM_TrigMode>()),
+                            new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48988), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48988), (int)ItemType, YKM_AxisItemTypeStr, GetEnumNames<YKM_AxisItemType>()),
+                            new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49008), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49008), (int)TrigMode, YKM_TrigModeStr, GetEnumNames<YKM_TrigMode>()),
                             new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49028),LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49028) , TrigValue, 2, 2000, -2000, "")
                         }
                     };
@@ -389,8 +389,8 @@ namespace PLC.Dispensing
                     {
                         Nodes = {
                             new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48970), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49090), AxisNum, 0, Dis.AxisExt.Count - 1, -1.0, ""),
-                            new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48988), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(39294), (int)ItemType, YKM_AxisItemTypeStr, Control.Utility.Utility.ToArray<YKM_AxisItemType>()),
-                            new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49008), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45692), (int)TrigMode, YKM_TrigModeStr, Control.Utility.Utility.ToArray<YKM_TrigMode>()),
+                            new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(48988), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(39294), (int)ItemType, YKM_AxisItemTypeStr, GetEnumNames<YKM_AxisItemType>()),
+                            new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49008), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45692), (int)TrigMode, YKM_TrigModeStr, GetEnumNames<YKM_TrigMode>()),
                             new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49028), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(39374), TrigValue, 2, 2000, -2000, "")
                         }
                     };

@@ -30,6 +30,8 @@ namespace PLC.Dispensing
             internal int Index_follow;
             internal int Num_Count;
             internal bool Follow_Started;
+            internal int StartLine;
+            internal int EndLine;
 
             /// <summary>
             /// 判断此参数是否属于本指令的节点，如果是则加载此参数，返回True
@@ -102,7 +104,7 @@ namespace PLC.Dispensing
                     {
                         new TreeListNode("序号", "序号", Num, 0,99, 0, ""),
                         new TreeListNode("跟随者", "跟随者", FollowNum, 0,99, 0, ""),
-                        new TreeListNode("跳延时","跳延时", Delay, 0,1000000, 0,"us"),
+                        new TreeListNode("跳延时","跳延时", FirstDelay, 0,1000000, 0,"us"),
                         new TreeListNode("点延时","点延时", Delay, 0,1000000, 0,"us")
                     }
                     };
@@ -115,7 +117,7 @@ namespace PLC.Dispensing
                     {
                         new TreeListNode("序号", "Num", Num, 0,99, 0, ""),
                         new TreeListNode("跟随者", "Follower", FollowNum, 0,99, 0, ""),
-                        new TreeListNode("跳延时","Hop delay", Delay, 0,1000000, 0,"us"),
+                        new TreeListNode("跳延时","Hop delay", FirstDelay, 0,1000000, 0,"us"),
                         new TreeListNode("点延时","Point delay", Delay, 0,1000000, 0,"us")
                     }
                     };
@@ -149,8 +151,8 @@ namespace PLC.Dispensing
                 // Both arrays are looked up by their Num field, not by list position. The follower
                 // is the one that gets updated and executed; the main array only supplies the
                 // layout.
-                DJ_Array mArray = Dis.DJArray.Find(e => e.Num == num);
-                DJ_Array fArray = Dis.DJArray.Find(e => e.Num == followNum);
+                DJ_Array mArray = Dis.DJArray.Find(e => e.Num == followNum);
+                DJ_Array fArray = Dis.DJArray.Find(e => e.Num == num);
 
                 //获取跟随阵列对象
                 var Index = Dis.DJArray.IndexOf(fArray);
@@ -190,18 +192,18 @@ namespace PLC.Dispensing
                         {
                             // Grid indices are inclusive, so a row has X_Count + 1 points. In
                             // bow-shape mode, odd rows run backwards. For example, with X_Count =
-                            // 3 on row 1, X_Index 0 maps to column 3.
-                            if (fArray.Y_Index % 2 == 0 || !fArray.IsBowShape)
+                            // 3 on row 1, XIndex 0 maps to column 3.
+                            if (fArray.YIndex % 2 == 0 || !fArray.IsBowShape)
                             {
-                                i2 = fArray.X_Index;
+                                i2 = fArray.XIndex;
                             }
                             else
                             {
-                                i2 = fArray.X_Count - fArray.X_Index;
+                                i2 = fArray.X_Count - fArray.XIndex;
                             }
 
 
-                            j2 = fArray.Y_Index;
+                            j2 = fArray.YIndex;
 
                             if (fArray.Enables[i2, j2])
                             {
@@ -220,12 +222,12 @@ namespace PLC.Dispensing
                                 }
                                 break;
                             }
-                            fArray.X_Index = fArray.X_Index + 1;
-                            if (fArray.X_Index > fArray.X_Count)
+                            fArray.XIndex = fArray.XIndex + 1;
+                            if (fArray.XIndex > fArray.X_Count)
                             {
-                                fArray.X_Index = 0;
-                                fArray.Y_Index = fArray.Y_Index + 1;
-                                if (fArray.Y_Index > fArray.Y_Count)
+                                fArray.XIndex = 0;
+                                fArray.YIndex = fArray.YIndex + 1;
+                                if (fArray.YIndex > fArray.Y_Count)
                                 {
                                     break;
                                 }
@@ -242,15 +244,15 @@ namespace PLC.Dispensing
                         while (true)
                         {
 
-                            i2 = fArray.X_Index;
+                            i2 = fArray.XIndex;
 
-                            if (fArray.X_Index % 2 == 0 || !fArray.IsBowShape)
+                            if (fArray.XIndex % 2 == 0 || !fArray.IsBowShape)
                             {
-                                j2 = fArray.Y_Index;
+                                j2 = fArray.YIndex;
                             }
                             else
                             {
-                                j2 = fArray.Y_Count - fArray.Y_Index;
+                                j2 = fArray.Y_Count - fArray.YIndex;
                             }
 
                             if (fArray.Enables[i2, j2])
@@ -267,12 +269,12 @@ namespace PLC.Dispensing
                                 }
                                 break;
                             }
-                            fArray.Y_Index = fArray.Y_Index + 1;
-                            if (fArray.Y_Index > fArray.Y_Count)
+                            fArray.YIndex = fArray.YIndex + 1;
+                            if (fArray.YIndex > fArray.Y_Count)
                             {
-                                fArray.Y_Index = 0;
-                                fArray.X_Index = fArray.X_Index + 1;
-                                if (fArray.X_Index > fArray.X_Count)
+                                fArray.YIndex = 0;
+                                fArray.XIndex = fArray.XIndex + 1;
+                                if (fArray.XIndex > fArray.X_Count)
                                 {
                                     break;
                                 }
@@ -287,12 +289,13 @@ namespace PLC.Dispensing
                 }
 
                 // An index past its count means the grid is used up. The offset is cleared and
-                // execution jumps to the follower's EndIndex, skipping the rest of the array body.
-                if (fArray.X_Index > fArray.X_Count || fArray.Y_Index > fArray.Y_Count)
+                // execution jumps to the follower's EndLine, skipping the rest of the array body.
+                if (fArray.XIndex > fArray.X_Count || fArray.YIndex > fArray.Y_Count)
                 {
-                    fArray.Current_Offset.X = 0;
-                    fArray.Current_Offset.Y = 0;
-                    i = fArray.EndIndex;
+                    fArray.CurrentOffset.X = 0;
+                    fArray.CurrentOffset.Y = 0;
+                    fArray.CurrentOffset.Z = 0;
+                    i = fArray.EndLine;
                 }
                 else
                 {
@@ -300,44 +303,44 @@ namespace PLC.Dispensing
                     {
                         //X行优先
                         case ArrayMode.XY_Sort:
-                            if (fArray.Y_Index % 2 == 0 || !fArray.IsBowShape)
+                            if (fArray.YIndex % 2 == 0 || !fArray.IsBowShape)
                             {
                                 // Each axis steps by X_Offset and Y_Offset per index, including
                                 // cross terms for a skewed grid. For example, with X_Offset.X = 2,
-                                // X_Index = 3, Y_Offset.X = 0.5 and Y_Index = 1, the X offset is
+                                // XIndex = 3, Y_Offset.X = 0.5 and YIndex = 1, the X offset is
                                 // 2*3 + 0.5*1 = 6.5.
-                                fArray.Current_Offset.X = fArray.X_Offset.X * fArray.X_Index + fArray.Y_Offset.X * fArray.Y_Index;
-                                fArray.Current_Offset.Y = fArray.Y_Offset.Y * fArray.Y_Index + fArray.X_Offset.Y * fArray.X_Index;
+                                fArray.CurrentOffset.X = fArray.X_Offset.X * fArray.XIndex + fArray.Y_Offset.X * fArray.YIndex;
+                                fArray.CurrentOffset.Y = fArray.Y_Offset.Y * fArray.YIndex + fArray.X_Offset.Y * fArray.XIndex;
                             }
                             else
                             {
                                 // On reversed rows, the X term uses the mirrored column (X_Count -
-                                // X_Index), so the offset matches the point chosen in the scan.
-                                fArray.Current_Offset.X = fArray.X_Offset.X * (fArray.X_Count - fArray.X_Index) + fArray.Y_Offset.X * fArray.Y_Index;
-                                fArray.Current_Offset.Y = fArray.Y_Offset.Y * fArray.Y_Index + fArray.X_Offset.Y * (fArray.X_Count - fArray.X_Index);
+                                // XIndex), so the offset matches the point chosen in the scan.
+                                fArray.CurrentOffset.X = fArray.X_Offset.X * (fArray.X_Count - fArray.XIndex) + fArray.Y_Offset.X * fArray.YIndex;
+                                fArray.CurrentOffset.Y = fArray.Y_Offset.Y * fArray.YIndex + fArray.X_Offset.Y * (fArray.X_Count - fArray.XIndex);
                             }
                             // Z is not scanned here. It uses the current layer index set by the
                             // array end instruction.
-                            fArray.Current_Offset.Z = fArray.Z_Offset * fArray.Z_Index;
+                            fArray.CurrentOffset.Z = fArray.Z_Offset * fArray.ZIndex;
                             break;
 
                         //Y行优先
                         case ArrayMode.YX_Sort:
 
-                            if (fArray.X_Index % 2 == 0 || !fArray.IsBowShape)
+                            if (fArray.XIndex % 2 == 0 || !fArray.IsBowShape)
                             {
-                                fArray.Current_Offset.Y = fArray.Y_Offset.Y * fArray.Y_Index + fArray.X_Offset.Y * fArray.X_Index;
-                                fArray.Current_Offset.X = fArray.X_Offset.X * fArray.X_Index + fArray.Y_Offset.X * fArray.Y_Index;
+                                fArray.CurrentOffset.Y = fArray.Y_Offset.Y * fArray.YIndex + fArray.X_Offset.Y * fArray.XIndex;
+                                fArray.CurrentOffset.X = fArray.X_Offset.X * fArray.XIndex + fArray.Y_Offset.X * fArray.YIndex;
                             }
                             else
                             {
                                 // On reversed columns, the Y term uses the mirrored row (Y_Count -
-                                // Y_Index).
-                                fArray.Current_Offset.Y = fArray.Y_Offset.Y * (fArray.Y_Count - fArray.Y_Index) + fArray.X_Offset.Y * fArray.X_Index;
-                                fArray.Current_Offset.X = fArray.X_Offset.X * fArray.X_Index + fArray.Y_Offset.X * (fArray.Y_Count - fArray.Y_Index);
+                                // YIndex).
+                                fArray.CurrentOffset.Y = fArray.Y_Offset.Y * (fArray.Y_Count - fArray.YIndex) + fArray.X_Offset.Y * fArray.XIndex;
+                                fArray.CurrentOffset.X = fArray.X_Offset.X * fArray.XIndex + fArray.Y_Offset.X * (fArray.Y_Count - fArray.YIndex);
                             }
 
-                            fArray.Current_Offset.Z = fArray.Z_Offset * fArray.Z_Index;
+                            fArray.CurrentOffset.Z = fArray.Z_Offset * fArray.ZIndex;
 
                             break;
 
@@ -464,25 +467,25 @@ namespace PLC.Dispensing
 
                 // An index already past its count means the follow scan used up the grid. Both
                 // indices are reset, and only the Z layer decides whether to loop again.
-                if (Array0.X_Index > Array0.X_Count || Array0.Y_Index > Array0.Y_Count)
+                if (Array0.XIndex > Array0.X_Count || Array0.YIndex > Array0.Y_Count)
                 {
-                    Array0.X_Index = 0;
-                    Array0.Y_Index = 0;
+                    Array0.XIndex = 0;
+                    Array0.YIndex = 0;
 
-                    if (Array0.Z_Index < Array0.Z_Count)
+                    if (Array0.ZIndex < Array0.Z_Count)
                     {
-                        Array0.Z_Index++;
-                        // The step is set one before StartIndex, matching how GOTO stores Goto -
+                        Array0.ZIndex++;
+                        // The step is set one before StartLine, matching how GOTO stores Goto -
                         // 1, so execution resumes at the array start.
-                        i = Array0.StartIndex - 1;
+                        i = Array0.StartLine - 1;
                     }
                     else
                     {
-                        Array0.Z_Index = 0;
+                        Array0.ZIndex = 0;
 
-                        Array0.Current_Offset.X = 0;
-                        Array0.Current_Offset.Y = 0;
-                        Array0.Current_Offset.Z = 0;
+                        Array0.CurrentOffset.X = 0;
+                        Array0.CurrentOffset.Y = 0;
+                        Array0.CurrentOffset.Z = 0;
 
                     }
 
@@ -495,32 +498,32 @@ namespace PLC.Dispensing
                         case ArrayMode.XY_Sort:
 
                             // Z is the innermost loop. Each XY point is repeated for Z_Count + 1
-                            // layers before X advances, and Z_Index returns to 0 whenever X or Y
+                            // layers before X advances, and ZIndex returns to 0 whenever X or Y
                             // moves on.
-                            if (Array0.Z_Index < Array0.Z_Count)
+                            if (Array0.ZIndex < Array0.Z_Count)
                             {
-                                Array0.Z_Index = Array0.Z_Index + 1;
-                                i = Array0.StartIndex - 1;
+                                Array0.ZIndex = Array0.ZIndex + 1;
+                                i = Array0.StartLine - 1;
 
                             }
                             else
                             {
-                                Array0.Z_Index = 0;
+                                Array0.ZIndex = 0;
                                 // In XY_Sort, X advances within a row. Y advances only after X
                                 // wraps back to 0.
-                                if (Array0.X_Index < Array0.X_Count)
+                                if (Array0.XIndex < Array0.X_Count)
                                 {
-                                    Array0.X_Index = Array0.X_Index + 1;
-                                    i = Array0.StartIndex - 1;
+                                    Array0.XIndex = Array0.XIndex + 1;
+                                    i = Array0.StartLine - 1;
                                 }
                                 else
                                 {
-                                    Array0.X_Index = 0;
-                                    if (Array0.Y_Index < Array0.Y_Count)
+                                    Array0.XIndex = 0;
+                                    if (Array0.YIndex < Array0.Y_Count)
                                     {
-                                        Array0.Y_Index = Array0.Y_Index + 1;
+                                        Array0.YIndex = Array0.YIndex + 1;
 
-                                        i = Array0.StartIndex - 1;
+                                        i = Array0.StartLine - 1;
                                     }
                                     else
                                     {
@@ -528,10 +531,10 @@ namespace PLC.Dispensing
                                         // is left unchanged, so execution continues past the
                                         // array, and a later pass starts from the first point
                                         // again.
-                                        Array0.Y_Index = 0;
-                                        Array0.Current_Offset.X = 0;
-                                        Array0.Current_Offset.Y = 0;
-                                        Array0.Current_Offset.Z = 0;
+                                        Array0.YIndex = 0;
+                                        Array0.CurrentOffset.X = 0;
+                                        Array0.CurrentOffset.Y = 0;
+                                        Array0.CurrentOffset.Z = 0;
 
 
                                     }
@@ -542,36 +545,36 @@ namespace PLC.Dispensing
                             break;
                         case ArrayMode.YX_Sort:
 
-                            if (Array0.Z_Index < Array0.Z_Count)
+                            if (Array0.ZIndex < Array0.Z_Count)
                             {
-                                Array0.Z_Index = Array0.Z_Index + 1;
-                                i = Array0.StartIndex - 1;
+                                Array0.ZIndex = Array0.ZIndex + 1;
+                                i = Array0.StartLine - 1;
                             }
                             else
                             {
-                                Array0.Z_Index = 0;
+                                Array0.ZIndex = 0;
                                 // In YX_Sort, Y is the inner index and X advances only after Y
                                 // wraps.
-                                if (Array0.Y_Index < Array0.Y_Count)
+                                if (Array0.YIndex < Array0.Y_Count)
                                 {
-                                    Array0.Y_Index = Array0.Y_Index + 1;
-                                    i = Array0.StartIndex - 1;
+                                    Array0.YIndex = Array0.YIndex + 1;
+                                    i = Array0.StartLine - 1;
                                 }
                                 else
                                 {
-                                    Array0.Y_Index = 0;
-                                    if (Array0.X_Index < Array0.X_Count)
+                                    Array0.YIndex = 0;
+                                    if (Array0.XIndex < Array0.X_Count)
                                     {
-                                        Array0.X_Index = Array0.X_Index + 1;
+                                        Array0.XIndex = Array0.XIndex + 1;
 
-                                        i = Array0.StartIndex - 1;
+                                        i = Array0.StartLine - 1;
                                     }
                                     else
                                     {
-                                        Array0.X_Index = 0;
-                                        Array0.Current_Offset.X = 0;
-                                        Array0.Current_Offset.Y = 0;
-                                        Array0.Current_Offset.Z = 0;
+                                        Array0.XIndex = 0;
+                                        Array0.CurrentOffset.X = 0;
+                                        Array0.CurrentOffset.Y = 0;
+                                        Array0.CurrentOffset.Z = 0;
 
                                     }
                                 }
@@ -802,6 +805,7 @@ namespace PLC.Dispensing
             internal int Index_Sub;
 
             internal int Index_SubEnd;
+            internal int SubEndNum;
 
             /// <summary>
             /// 判断此参数是否属于本指令的节点，如果是则加载此参数，返回True
@@ -885,7 +889,7 @@ namespace PLC.Dispensing
             internal void Run(ref int i, Dispensing Dis)
             {
                 //如果当前不在子程序段
-                if (Dis.CurrentSubIndex < 0)
+                if (Dis.SubReturnIndex < 0)
                 {
                     // Index_SubEnd is not set by ToObj. It must be filled in before Run, or the
                     // jump goes to line -1.
@@ -925,7 +929,7 @@ namespace PLC.Dispensing
             {
                 // This instruction has no parameters. Matching the node name is all the loading
                 // there is.
-                if (Node.Name == "子结束")
+                if (Node.Name == "返回主程序")
                 {
                     return true;
                 }

@@ -146,7 +146,7 @@ namespace PLC.Dispensing
                             new TreeListNode("BacktrackLength","回退长度", BacktrackLength,0,100,0, "mm"),
                             new TreeListNode("BacktrackGap","回退间隔", BacktrackGap, 0, 10, 0, "mm"),
                             new TreeListNode("BacktrackSpeed","回退速度", BacktrackSpeed, 0, 500, 0.1, "mm/s"),
-                            new TreeListNode("BacktrackType", "回退方式", (int)BacktrackType, Dispensing.BacktrackTypeStr, Dispensing.GetEnumValues<PlaneAlogrithm.Trajectory.BacktrackType>())
+                            new TreeListNode("BacktrackType", "回退方式", (int)BacktrackType, Dispensing.BacktrackTypeStr, Dispensing.GetEnumNames<PlaneAlogrithm.Trajectory.BacktrackType>())
                         }
                     };
                 }
@@ -159,7 +159,7 @@ namespace PLC.Dispensing
                             new TreeListNode("BacktrackLength","Backtrack Length", BacktrackLength,3,100,0, "mm"),
                             new TreeListNode("BacktrackGap","Backtrack Gap", BacktrackGap, 3, 10, 0, "mm"),
                             new TreeListNode("BacktrackSpeed","Backtrack Speed", BacktrackSpeed, 2, 500, 0.1, "mm/s"),
-                            new TreeListNode("BacktrackType", "Backtrack Method", (int)BacktrackType, Dispensing.BacktrackTypeStr, Dispensing.GetEnumValues<PlaneAlogrithm.Trajectory.BacktrackType>())
+                            new TreeListNode("BacktrackType", "Backtrack Method", (int)BacktrackType, Dispensing.BacktrackTypeStr, Dispensing.GetEnumNames<PlaneAlogrithm.Trajectory.BacktrackType>())
                         }
                     };
                 }

@@ -50,7 +50,7 @@ namespace PLC.Dispensing
         public void WorkEx1()
         {
             //工位独立工作状态 
-            YK_Controler.DisBase.Bit_Base[GroupIndex].Status = IcjQOWOgaf.Status;
+            YK_Controler.DisBase.Bit_Base[GroupIndex].Status = _runTask.Status;
 
             //工作控制            
             GetState();
@@ -60,14 +60,14 @@ namespace PLC.Dispensing
             // RunEn stays set, and Run is retried every cycle, until Run returns true.
             if (YK_Controler.DisBase.Bit_Base[GroupIndex].RunEn) if (Run()) YK_Controler.DisBase.Bit_Base[GroupIndex].RunEn = false;
             //运动偏置补偿
-            if(MoveOffset.X[1] != oMrQK1y4Js.X || MoveOffset.Y[1] != oMrQK1y4Js.Y || MoveOffset.Z[1] != oMrQK1y4Js.Z)
+            if(MoveOffset.X[1] != _moveOffsetBackup.X || MoveOffset.Y[1] != _moveOffsetBackup.Y || MoveOffset.Z[1] != _moveOffsetBackup.Z)
             {
                 // The cached copy is updated before the call, so YSVYgvwiCR runs once per change
                 // of offset.
-                oMrQK1y4Js.X = MoveOffset.X[1];
-                oMrQK1y4Js.Y = MoveOffset.Y[1];
-                oMrQK1y4Js.Z = MoveOffset.Z[1];
-                YSVYgvwiCR();
+                _moveOffsetBackup.X = MoveOffset.X[1];
+                _moveOffsetBackup.Y = MoveOffset.Y[1];
+                _moveOffsetBackup.Z = MoveOffset.Z[1];
+                MoveOffsetChangeRaise();
             }
 
             //触摸屏坐标赋值
@@ -107,15 +107,18 @@ namespace PLC.Dispensing
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Stop()
         {
-            // Stop only clears Busy; it issues no motion command here.
+            // Clearing Busy stops the group on the card and ends the run loop; RunStop follows.
             if (!Busy) return;            
             Busy = false;
+            RunStopRaise();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Pause()
         {
             if (!Busy) return;
             RetCode ret;
+            // RunStart is raised again once the resumed run passes the line it was paused on.
+            _emergencyStopComplete = CurMark + 1;
             switch (Mode)
             {
                 case TableMode.XY:
@@ -130,7 +133,7 @@ namespace PLC.Dispensing
                                 // Each valve's output is saved before it is forced off so Resume
                                 // can restore it. Entries that are not YK_Y are skipped and keep
                                 // their output.
-                                OavQ3tAA3t[i] = valvei.Out;
+                                ValveOn[i] = valvei.Out;
                                 valvei.Out = false;
                             }
                         }
@@ -163,7 +166,7 @@ namespace PLC.Dispensing
                             if (valvei != null)
                             {
                                 // Restores the state that Pause saved for the same index.
-                                valvei.Out = OavQ3tAA3t[i];
+                                valvei.Out = ValveOn[i];
                             }
                         }
                     }
@@ -171,7 +174,7 @@ namespace PLC.Dispensing
                     PLC.Data.PLC.ErrProcess("继续：", ret, true);
                     break;
                 default:
-                    ret = ProCon.YKM_StartGroup(this.GroupIndex);
+                    ret = FiveAxisLib.ProConEx.YKM_StartGroup(this.GroupIndex);
                     PLC.Data.PLC.ErrProcess("继续：", ret, true);
                     break;
             }
@@ -183,7 +186,7 @@ namespace PLC.Dispensing
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal double GetLiftOffset(int index) => (1 != index? 0.0: -L针头抬升.Value);
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static string[] GetEnumNames<TEnum>()
+        internal static string[] GetEnumNames<TEnum>()
         {
             List<string> list = new List<string>();
             foreach (string name in Enum.GetNames(typeof(TEnum)))

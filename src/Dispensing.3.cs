@@ -685,7 +685,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 		{
 			// All database access in this class takes the same mutex, so a copy cannot interleave
 			// with a load or a node read.
-			NU1QpEVZj5.WaitOne();
+			DbMutex.WaitOne();
 			Dis_db.Del(ProductID);
 			List<Dis_row> list = Dis_db.Find(PLC.Data.PLC.CurrentID);
 			if (list.Count > 0)
@@ -706,7 +706,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 		{
 			// Released in finally so a failed delete or insert does not leave the mutex held and
 			// block later reads.
-			NU1QpEVZj5.ReleaseMutex();
+			DbMutex.ReleaseMutex();
 		}
 	}
 
@@ -718,7 +718,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 	{
 		try
 		{
-			NU1QpEVZj5.WaitOne();
+			DbMutex.WaitOne();
 			// A non-short-circuit OR, so both flags are read; either one set is enough to reload.
 			if (base.UpDate | UpDate)
 			{
@@ -739,7 +739,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 		}
 		finally
 		{
-			NU1QpEVZj5.ReleaseMutex();
+			DbMutex.ReleaseMutex();
 		}
 	}
 
@@ -750,7 +750,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 	{
 		try
 		{
-			NU1QpEVZj5.WaitOne();
+			DbMutex.WaitOne();
 			if (base.UpDate | Update)
 			{
 				// UseNum changes only when a load actually happens. With no pending or forced
@@ -769,7 +769,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 		}
 		finally
 		{
-			NU1QpEVZj5.ReleaseMutex();
+			DbMutex.ReleaseMutex();
 		}
 	}
 
@@ -781,7 +781,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 	{
 		try
 		{
-			NU1QpEVZj5.WaitOne();
+			DbMutex.WaitOne();
 			List<Dis_row> list = Dis_db.Find(PLC.Data.PLC.CurrentID, GroupIndex, Num);
 			if (list.Count > 0)
 			{
@@ -806,7 +806,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 		}
 		finally
 		{
-			NU1QpEVZj5.ReleaseMutex();
+			DbMutex.ReleaseMutex();
 		}
 	}
 

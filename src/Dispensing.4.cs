@@ -143,7 +143,7 @@ namespace PLC.Dispensing
                 case TableMode.XYZBC:
                 case TableMode.XYZABC:
                     {
-                        KT_RetCode kT_RetCode = SetStructDataAfterCameraChanged(GroupIndex, CalibrationPath + LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(32418) + GroupIndex, NpiontsDot, out UjdQRuqHKT);
+                        KT_RetCode kT_RetCode = SetStructDataAfterCameraChanged(GroupIndex, CalibrationPath + LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(32418) + GroupIndex, NpiontsDot, out CameraStatus);
                         if (kT_RetCode != KT_RetCode.KT_RET_OK)
                         {
                             throw new ArgumentException(string.Format(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(32468), kT_RetCode));
@@ -151,7 +151,7 @@ namespace PLC.Dispensing
 
                         // A value of -1.0 signals that calibration data was not set. In that case
                         // limits and the initial position are left untouched.
-                        if (UjdQRuqHKT == -1.0)
+                        if (CameraStatus == -1.0)
                         {
                             return false;
                         }
@@ -170,8 +170,8 @@ namespace PLC.Dispensing
                         // The position is captured only after every limit succeeds. Coord_to_Axis
                         // later uses its C value as a reference.
                         Save_InitPos(true);
-                        F6pQYrn2UX.FixedAxisB = false;
-                        F6pQYrn2UX.FixedAxisB_Pos = 0.0;
+                        CurrentPos.FixedAxisB = false;
+                        CurrentPos.FixedAxisB_Pos = 0.0;
                         MoveOffset.Num = MoveSelect;
                         break;
                     }
@@ -240,10 +240,10 @@ namespace PLC.Dispensing
             if (!Busy)
             {
                 Read_db(false);
-                oHAQCvfmFU.X = (*OriginPos).X;
-                oHAQCvfmFU.Y = (*OriginPos).Y;
-                oHAQCvfmFU.Z = (*OriginPos).Z;
-                oHAQCvfmFU.C = (*OriginPos).C;
+                CurrentXyzcPosition.X = (*OriginPos).X;
+                CurrentXyzcPosition.Y = (*OriginPos).Y;
+                CurrentXyzcPosition.Z = (*OriginPos).Z;
+                CurrentXyzcPosition.C = (*OriginPos).C;
                 // When two Y axes exist, the one selected by AxisY_Num replaces AxisY.
                 if (AxisYx.Count == 2 && AxisYx[AxisY_Num] != AxisY)
                 {
@@ -284,14 +284,14 @@ namespace PLC.Dispensing
                 // A new task starts only when the previous one is not running. The Busy bit is set
                 // before Start. If a task is already running, the method still sets the flag and
                 // returns true.
-                if (IcjQOWOgaf.Status != TaskStatus.Running)
+                if (_runTask.Status != TaskStatus.Running)
                 {
                     YKM.YK_Controler.DisBase.Bit_Base[(int)GroupIndex].Busy = true;
-                    IcjQOWOgaf = new Task(MtmYbZNDI5);
-                    IcjQOWOgaf.Start();
+                    _runTask = new Task(RunProgram);
+                    _runTask.Start();
                 }
 
-                bo2QsPQIbx[0] = true;
+                StepFlag[0] = true;
                 return true;
             }
 

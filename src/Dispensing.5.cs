@@ -38,7 +38,7 @@ namespace PLC.Dispensing
                 Thread.Sleep(100);
             }
             #endregion
-            TroubleShoot();
+            DisStartRaise();
             // The whole program runs while the group's Busy flag is set. Clearing it from anywhere
             // ends the run, and the shutdown block then runs.
             while (YK_Controler.DisBase.Bit_Base[this.GroupIndex].Busy)
@@ -949,6 +949,10 @@ namespace PLC.Dispensing
                                 x_DJ_LineSpeed.Run(context.Index, this);
                                 #endregion
                             }
+                            else if (Continue_Obj[context.Index] is DJ_LineParameter x_DJ_LineParameter)
+                            {
+                                x_DJ_LineParameter.Run(context.Index, this);
+                            }
 
                             #region ForTest
                             // If another thread clears Busy, generation stops at once, before any
@@ -1080,20 +1084,20 @@ namespace PLC.Dispensing
                                 if (vision.FollowArray >= 0)
                                 {
                                     //找到跟随的阵列
-                                    DJ_Array P_DJ_Array = DJArray.Find(P => P.ArrayNum == vision.FollowArray);
+                                    DJ_Array P_DJ_Array = DJArray.Find(P => P.Num == vision.FollowArray);
                                     if (P_DJ_Array.Mode == ArrayMode.XY_Sort)
                                     {
                                         // In XY mode the point number runs row by row, and each
                                         // row holds X_Count + 1 points. For example, X_Count = 3,
                                         // CurrentY = 2 and CurrentX = 1 give 2 * 4 + 1 = 9.
-                                        x_FollowIndex = P_DJ_Array.CurrentY * (P_DJ_Array.X_Count + 1) + P_DJ_Array.CurrentX;
+                                        x_FollowIndex = P_DJ_Array.YIndex * (P_DJ_Array.X_Count + 1) + P_DJ_Array.XIndex;
                                     }
                                     else
                                     {
                                         // In the other mode the point number runs column by column
                                         // with Y_Count + 1 points per column. For example, Y_Count
                                         // = 4, CurrentX = 1 and CurrentY = 2 give 1 * 5 + 2 = 7.
-                                        x_FollowIndex = P_DJ_Array.CurrentX * (P_DJ_Array.Y_Count + 1) + P_DJ_Array.CurrentY;
+                                        x_FollowIndex = P_DJ_Array.XIndex * (P_DJ_Array.Y_Count + 1) + P_DJ_Array.YIndex;
                                     }
                                 }
                                 // This sets how many taught slots one array position takes for the
@@ -1168,31 +1172,31 @@ namespace PLC.Dispensing
                                 if (isAltimetry && IsEn)
                                 {
                                     #region 测高
-                                    ReadAltimetry();
+                                    GetAltimetryRaise();
+                                    int x_FollowIndex = 0;
+                                    if (altimetry.FollowArray >= 0)
+                                    {
+                                        //找到跟随的阵列
+                                        DJ_Array P_DJ_Array = DJArray.Find(P => P.Num == altimetry.FollowArray);
+                                        if (P_DJ_Array.Mode == ArrayMode.XY_Sort)
+                                        {
+                                            x_FollowIndex = P_DJ_Array.YIndex * (P_DJ_Array.X_Count + 1) + P_DJ_Array.XIndex;
+                                        }
+                                        else
+                                        {
+                                            x_FollowIndex = P_DJ_Array.XIndex * (P_DJ_Array.Y_Count + 1) + P_DJ_Array.YIndex;
+                                        }
+                                    }
+                                    // A height check takes one slot per array position, so
+                                    // there is no multiplier here. SavePos = 5 with follow
+                                    // index 9 gives slot 14.
+                                    PosIndex = altimetry.SavePos /* 点号值 */ + x_FollowIndex;
                                     // The reading passes only if it is valid and within
                                     // ±Tolerance. For example, with Tolerance 0.2, a value of
                                     // -0.15 passes and 0.25 fails.
                                     if (Altimetry.IsEn && Altimetry.Value >= -altimetry.Tolerance && Altimetry.Value <= altimetry.Tolerance)
                                     {
                                         #region  高度检查成功
-                                        int x_FollowIndex = 0;
-                                        if (altimetry.FollowArray >= 0)
-                                        {
-                                            //找到跟随的阵列
-                                            DJ_Array P_DJ_Array = DJArray.Find(P => P.ArrayNum == altimetry.FollowArray);
-                                            if (P_DJ_Array.Mode == ArrayMode.XY_Sort)
-                                            {
-                                                x_FollowIndex = P_DJ_Array.CurrentY * (P_DJ_Array.X_Count + 1) + P_DJ_Array.CurrentX;
-                                            }
-                                            else
-                                            {
-                                                x_FollowIndex = P_DJ_Array.CurrentX * (P_DJ_Array.Y_Count + 1) + P_DJ_Array.CurrentY;
-                                            }
-                                        }
-                                        // A height check takes one slot per array position, so
-                                        // there is no multiplier here. SavePos = 5 with follow
-                                        // index 9 gives slot 14.
-                                        PosIndex = altimetry.SavePos /* 点号值 */ + x_FollowIndex;
                                         CCD_Pos_List[PosIndex].Zp = Altimetry.Value;
                                         CCD_Pos_List[PosIndex].OK = true;
                                         StepFlag[2] = false;
@@ -1210,7 +1214,7 @@ namespace PLC.Dispensing
                                     else
                                     {
                                         #region 高度检查失败
-                                        // On failure the slot at the current PosIndex is marked
+                                        // On failure the slot of this step is marked
                                         // not valid.
                                         CCD_Pos_List[PosIndex].OK = false;
                                         ALM_Code = DJ_ALM.ALM05;
@@ -1365,11 +1369,11 @@ namespace PLC.Dispensing
                                     // The taught position, the compensation and the camera offset
                                     // are stored with each point. The found offset (Xp, Yp, Cp) is
                                     // kept separately so it can be applied later.
-                                    CCD_Pos_List[PosIndex + i].X = context.Vision.X + GetCompensateX() + CameraOffset.X;
-                                    CCD_Pos_List[PosIndex + i].Y = context.Vision.Y + GetCompensateY() + CameraOffset.Y;
+                                    CCD_Pos_List[PosIndex + i].X = context.Vision.X + SumArrayOffsetX() + SubOffset.X;
+                                    CCD_Pos_List[PosIndex + i].Y = context.Vision.Y + SumArrayOffsetY() + SubOffset.Y;
                                     CCD_Pos_List[PosIndex + i].Z = context.Vision.Z;
-                                    CCD_Pos_List[PosIndex + i].Xp = points[i].X + context.Vision.ResultOffset.X;
-                                    CCD_Pos_List[PosIndex + i].Yp = points[i].Y + context.Vision.ResultOffset.Y;
+                                    CCD_Pos_List[PosIndex + i].Xp = points[i].X + context.Vision.VisionPosition.X;
+                                    CCD_Pos_List[PosIndex + i].Yp = points[i].Y + context.Vision.VisionPosition.Y;
                                     CCD_Pos_List[PosIndex + i].Cp = points[i].Angle;
                                     CCD_Pos_List[PosIndex + i].OK = true;
                                 }
@@ -1440,11 +1444,11 @@ namespace PLC.Dispensing
                         {
                             if (PLC.Dispensing.Camera.Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults.Count > 0)
                             {
-                                CCD_Pos_List[PosIndex].X = context.Vision.X + GetCompensateX() + CameraOffset.X;
-                                CCD_Pos_List[PosIndex].Y = context.Vision.Y + GetCompensateY() + CameraOffset.Y;
+                                CCD_Pos_List[PosIndex].X = context.Vision.X + SumArrayOffsetX() + SubOffset.X;
+                                CCD_Pos_List[PosIndex].Y = context.Vision.Y + SumArrayOffsetY() + SubOffset.Y;
                                 CCD_Pos_List[PosIndex].Z = context.Vision.Z;
-                                CCD_Pos_List[PosIndex].Xp = Camera.Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_COL / 1000 + context.Vision.ResultOffset.X;
-                                CCD_Pos_List[PosIndex].Yp = Camera.Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_ROW / 1000 + context.Vision.ResultOffset.Y;
+                                CCD_Pos_List[PosIndex].Xp = Camera.Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_COL / 1000 + context.Vision.VisionPosition.X;
+                                CCD_Pos_List[PosIndex].Yp = Camera.Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_ROW / 1000 + context.Vision.VisionPosition.Y;
                                 // A point entered by hand carries no angle, so Cp is set to 0.
                                 CCD_Pos_List[PosIndex].Cp = 0;
                                 CCD_Pos_List[PosIndex].OK = true;
@@ -1681,8 +1685,8 @@ namespace PLC.Dispensing
                 }
                 finally
                 {
-                    // CloseTlog always runs, even when shutting down throws an exception.
-                    CloseTlog();
+                    // RunComplete is always raised, even when shutting down throws an exception.
+                    RunCompleteRaise();
                 }
                 #endregion
             }//停机程序结尾

@@ -93,7 +93,7 @@ namespace PLC.Dispensing
                             para.time_dist_on = 0;
                             para.time_dist_off = 0;
                             para.alter_unit = 0;
-                            GetHH(para);
+                            Crd_Do(para);
                         }
                     }
                 }
@@ -114,7 +114,7 @@ namespace PLC.Dispensing
                         para.time_dist_on = 0;
                         para.time_dist_off = 0;
                         para.alter_unit = 0;
-                        GetHH(para);
+                        Crd_Do(para);
                     }
                 }
 
@@ -184,7 +184,7 @@ namespace PLC.Dispensing
                                     }
                                     break;
                             }
-                            GetHH(para);
+                            Crd_Do(para);
                         }
                     }
                 }
@@ -233,7 +233,7 @@ namespace PLC.Dispensing
                                 }
                                 break;
                         }
-                        GetHH(para);
+                        Crd_Do(para);
                     }
                 }
             }
@@ -294,7 +294,7 @@ namespace PLC.Dispensing
                                     }
                                     break;
                             }
-                            GetHH(para);
+                            Crd_Do(para);
                         }
                     }
                 }
@@ -341,7 +341,7 @@ namespace PLC.Dispensing
                                 }
                                 break;
                         }
-                        GetHH(para);
+                        Crd_Do(para);
                     }
                 }
 
@@ -462,7 +462,7 @@ namespace PLC.Dispensing
         /// Sends one digital-output command into the group buffer through the library that matches
         /// the table mode; errors go to ErrProcess.
         /// </summary>
-        void GetHH(YKM_CrdDoConfig para)
+        internal void Crd_Do(YKM_CrdDoConfig para)
         {
             switch (Mode)
             {

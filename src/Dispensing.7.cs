@@ -129,7 +129,7 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ToObj(TreeListNode Node, Dispensing Dis)
         {
-            if (Node.Name == "值初始化" && Node.Nodes.Count > 0)
+            if (Node.Name == "XYZ_Speed_Control_Parameter" && Node.Nodes.Count > 0)
             {
                 // Init runs before the tree is read, so any setting missing from the tree keeps
                 // the value Init gave it. Unknown names are ignored, and if a name appears twice
@@ -139,24 +139,24 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
                 {
                     switch (node.Name)
                     {
-                        case "最大速度":
+                        case "MaxSpeed":
                             // Each cast unboxes, so a node holding a different boxed type, such as
                             // an int where a double is expected, throws InvalidCastException.
                             MaxSpeed = (double)node.Value;
                             break;
-                        case "空走速度":
+                        case "MoveSpeed":
                             MoveSpeed = (double)node.Value;
                             break;
-                        case "走胶速度":
+                        case "LineSpeed":
                             LineSpeed = (double)node.Value;
                             break;
-                        case "上下轴基本速度":
+                        case "AxisZSpeed":
                             AxixZSpeed = (double)node.Value;
                             break;
-                        case "拐点阈值":
+                        case "CornerDistance":
                             CornerDistance = (double)node.Value;
                             break;
-                        case "视觉进枪延时后走法":
+                        case "DataInitTree":
                             // Without a camera (CameraNum below zero), this setting is skipped and
                             // keeps its Init value.
                             if (Dis.CameraNum >= 0)
@@ -164,7 +164,7 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
                                 DataInti = (DataInit_Type)node.Value;
                             }
                             break;
-                        case "空走策略":
+                        case "MoveSelectTree":
                             MoveSelect = (int)node.Value;
                             // Negative values are clamped to zero, but there is no upper bound
                             // here.
@@ -173,7 +173,7 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
                                 MoveSelect = 0;
                             }
                             break;
-                        case "胶水参数":
+                        case "GlueControlParameters":
                             {
                                 // Only the children of this group are read. An unknown child name
                                 // is ignored.
@@ -181,28 +181,28 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
                                 {
                                     switch (node2.Name)
                                     {
-                                        case "开阀时间":
+                                        case "OnTimeTree":
                                             OnTime = (int)node2.Value;
                                             break;
-                                        case "关阀时间":
+                                        case "OffTimeTree":
                                             OffTime = (int)node2.Value;
                                             break;
-                                        case "开阀次数":
+                                        case "DotCountTree":
                                             DotCount = (int)node2.Value;
                                             break;
-                                        case "开阀延时":
+                                        case "ON_DelayTree":
                                             ON_Delay = (int)node2.Value;
                                             break;
-                                        case "关阀延时":
+                                        case "Up_DelayTree":
                                             Up_Delay = (int)node2.Value;
                                             break;
-                                        case "过圆慢速系数":
+                                        case "SlowTree":
                                             Slow = (double)node2.Value;
                                             break;
-                                        case "线转弧慢速系数":
+                                        case "Slow_LTreeTree":
                                             Slow_L = (double)node2.Value;
                                             break;
-                                        case "等待位置":
+                                        case "WaitPosZTreeTree":
                                             WaitPosZ = (double)node2.Value;
                                             break;
                                     }
@@ -210,22 +210,22 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
 
                                 break;
                             }
-                        case "回吸参数":
+                        case "BacktrackTree":
                             {
                                 foreach (TreeListNode node3 in node.Nodes)
                                 {
                                     switch (node3.Name)
                                     {
-                                        case "回抽时间":
+                                        case "BacktrackDistanceTree":
                                             BacktrackLength = (double)node3.Value;
                                             break;
-                                        case "回抽间隙":
+                                        case "BacktrackGapTree":
                                             BacktrackGap = (double)node3.Value;
                                             break;
-                                        case "回抽速度":
+                                        case "BacktrackSpeedTree":
                                             BacktrackSpeed = (double)node3.Value;
                                             break;
-                                        case "回抽方式":
+                                        case "BacktrakeTypeTree":
                                             BacktrackType = (BacktrackType)node3.Value;
                                             break;
                                     }

@@ -28,7 +28,7 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
 				// The data-init choice is shown only when CameraNum is zero or more.
 				if (Dis.CameraNum >= 0)
 				{
-					treeListNode.Nodes.Add(new TreeListNode("DataInitTree", "DataInitTree", (int)DataInti, DataInitStr, EnumStrings<DataInit_Type>()));
+					treeListNode.Nodes.Add(new TreeListNode("DataInitTree", "DataInitTree", (int)DataInti, DataInitStr, GetEnumNames<DataInit_Type>()));
 				}
 				// MoveSelect options come from the machine's MoveOffset string lists rather than
 				// an enum.
@@ -52,7 +52,7 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
 				treeListNode3.Nodes.Add(new TreeListNode("BacktrackDistanceTree", "BacktrackDistanceTree_En", BacktrackLength, 3, 100.0, 0.0, "MillimetreTree"));
 				treeListNode3.Nodes.Add(new TreeListNode("BacktrackGapTree", "BacktrackGapTree_En", BacktrackGap, 3, 10.0, 0.0, "MillimetreTree"));
 				treeListNode3.Nodes.Add(new TreeListNode("BacktrackSpeedTree", "BacktrackSpeedTree_En", BacktrackSpeed, 2, 500.0, 0.1, "RateE"));
-				treeListNode3.Nodes.Add(new TreeListNode("BacktrakeTypeTree", "BacktrakeTypeTree_En", (int)BacktrackType, BacktrackTypeStr, EnumStrings<PlaneAlogrithm.Trajectory.BacktrackType>()));
+				treeListNode3.Nodes.Add(new TreeListNode("BacktrakeTypeTree", "BacktrakeTypeTree_En", (int)BacktrackType, BacktrackTypeStr, GetEnumNames<PlaneAlogrithm.Trajectory.BacktrackType>()));
 				treeListNode.Nodes.Add(treeListNode3);
 				return treeListNode;
 			}
@@ -64,7 +64,7 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
 			treeListNode4.Nodes.Add(new TreeListNode("CornerDistance", "CornerDistanceY", CornerDistance, 3, 100.0, 0.0, "MillimetreTree"));
 			if (Dis.CameraNum >= 0)
 			{
-				treeListNode4.Nodes.Add(new TreeListNode("DataInitTree", "DataInitTree_Cn", (int)DataInti, DataInitStr, EnumStrings<DataInit_Type>()));
+				treeListNode4.Nodes.Add(new TreeListNode("DataInitTree", "DataInitTree_Cn", (int)DataInti, DataInitStr, GetEnumNames<DataInit_Type>()));
 			}
 			treeListNode4.Nodes.Add(new TreeListNode("MoveSelectTree", "MoveSelectTree_Cn", MoveSelect, Dis.MoveOffset.Str.data, Dis.MoveOffset.StrE.data));
 			TreeListNode treeListNode5 = new TreeListNode("GlueControlParameters", "GlueControlParameters_Cn", OperationType.None);
@@ -81,7 +81,7 @@ public partial class Dispensing : PLC.DispensingEx.DispensingEx
 			treeListNode6.Nodes.Add(new TreeListNode("BacktrackDistanceTree", "BacktrackDistanceTree_Cn", BacktrackLength, 3, 100.0, 0.0, "MillimetreTree"));
 			treeListNode6.Nodes.Add(new TreeListNode("BacktrackGapTree", "BacktrackGapTree_Cn", BacktrackGap, 3, 10.0, 0.0, "MillimetreTree"));
 			treeListNode6.Nodes.Add(new TreeListNode("BacktrackSpeedTree", "BacktrackSpeedTree_Cn", BacktrackSpeed, 2, 500.0, 0.1, "RateE"));
-			treeListNode6.Nodes.Add(new TreeListNode("BacktrakeTypeTree", "BacktrakeTypeTree_Cn", (int)BacktrackType, BacktrackTypeStr, EnumStrings<PlaneAlogrithm.Trajectory.BacktrackType>()));
+			treeListNode6.Nodes.Add(new TreeListNode("BacktrakeTypeTree", "BacktrakeTypeTree_Cn", (int)BacktrackType, BacktrackTypeStr, GetEnumNames<PlaneAlogrithm.Trajectory.BacktrackType>()));
 			treeListNode4.Nodes.Add(treeListNode6);
 			return treeListNode4;
 		}

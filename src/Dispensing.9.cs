@@ -291,37 +291,36 @@ namespace PLC.Dispensing
 			{
 				PLC.Data.Main.BaseStructure.XYZPosition target = default(PLC.Data.Main.BaseStructure.XYZPosition);
 				PLC.Data.Main.BaseStructure.XYZPosition operation = default(PLC.Data.Main.BaseStructure.XYZPosition);
-				// The target is the taught point plus the offset from GetOffset and the
-				// program-wide shift. Z also adds CamPos_Z before the position is converted
-				// against CCD_Pos.
-				target.X = X + Dis.GetOffsetX() + Dis.ProgramOffset.X;
-				target.Y = Y + Dis.GetOffsetY() + Dis.ProgramOffset.Y;
-				target.Z = Z + Dis.GetOffsetZ() + Dis.CamPos_Z + Dis.ProgramOffset.Z;
+				// The target is the taught point plus the array cell offset and the subroutine
+				// offset. Z also adds CamPos_Z before the position is converted against CCD_Pos.
+				target.X = X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
+				target.Y = Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
+				target.Z = Z + Dis.SumArrayOffsetZ() + Dis.CamPos_Z + Dis.SubOffset.Z;
 				PLC.Data.Main.Calculate.OperationPos(target, *Dis.CCD_Pos, ref operation, default(PLC.Data.Main.BaseStructure.XYPosition));
-				Dis.MoveDot.Type = DJ_Type.Line;
-				Dis.MoveDot.Position.X = operation.X;
-				Dis.MoveDot.Position.Y = operation.Y;
-				Dis.MoveDot.Position.Z = operation.Z;
+				Dis.CurrentPos.Type = DJ_Type.Line;
+				Dis.CurrentPos.Position.X = operation.X;
+				Dis.CurrentPos.Position.Y = operation.Y;
+				Dis.CurrentPos.Position.Z = operation.Z;
 				// A, B and C pass through unchanged and get none of the X/Y/Z offsets or
 				// conversion.
-				Dis.MoveDot.A = A;
-				Dis.MoveDot.B = B;
-				Dis.MoveDot.C = C;
+				Dis.CurrentPos.A = A;
+				Dis.CurrentPos.B = B;
+				Dis.CurrentPos.C = C;
 				// Speed is a percentage of MaxSpeed. For example, Speed 25 with MaxSpeed 400 gives
 				// Vel 100. A Speed of zero or less falls back to the MoveSpeed percentage from
 				// DJINIT.
 				if (Speed > 0d)
 				{
-					Dis.MoveDot.Vel = Speed * Dis.DJINIT.MaxSpeed / 100d;
+					Dis.CurrentPos.Vel = Speed * Dis.DJINIT.MaxSpeed / 100d;
 				}
 				else
 				{
-					Dis.MoveDot.Vel = Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed / 100d;
+					Dis.CurrentPos.Vel = Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed / 100d;
 				}
 				// Tags the segment with the offset currently chosen by the most recent
 				// SetMoveSelect step.
-				Dis.MoveDot.MoveSelect = Dis.MoveOffset.Num;
-				Dis.Conti_Line(Dis.MoveDot, Smooth, (uint)i);
+				Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
+				Dis.Conti_Line(Dis.CurrentPos, Smooth, (uint)i);
 				Dis.BufDelay(EndDelay, (uint)i);
 			}
 		}

@@ -225,24 +225,24 @@ namespace PLC.Dispensing
                 // The programmed point is shifted by the global offsets and the position offset. Z
                 // also adds CamPos_Z. The result is then converted through CCD_Pos[0] into machine
                 // coordinates in MR.
-                PR.X = X + Dis.OffsetX() + Dis.PosOffset.X;
-                PR.Y = Y + Dis.OffsetY() + Dis.PosOffset.Y;
-                PR.Z = Z + Dis.OffsetZ() + Dis.PosOffset.Z + Dis.CamPos_Z;
+                PR.X = X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
+                PR.Y = Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
+                PR.Z = Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z;
                 Data.Main.Calculate.OperationPos(PR, Dis.CCD_Pos[0], ref MR, new Data.Main.BaseStructure.XYPosition());
-                Dis.MoveCmd.Type = DJ_Type.Altimetry;
-                Dis.MoveCmd.Position.X = MR.X;
-                Dis.MoveCmd.Position.Y = MR.Y;
-                Dis.MoveCmd.Position.Z = MR.Z;
-                Dis.MoveCmd.A = A;
-                Dis.MoveCmd.B = B;
-                Dis.MoveCmd.C = C;
+                Dis.CurrentPos.Type = DJ_Type.Altimetry;
+                Dis.CurrentPos.Position.X = MR.X;
+                Dis.CurrentPos.Position.Y = MR.Y;
+                Dis.CurrentPos.Position.Z = MR.Z;
+                Dis.CurrentPos.A = A;
+                Dis.CurrentPos.B = B;
+                Dis.CurrentPos.C = C;
                 // LineSpeed is used as a percentage of MaxSpeed. For example, 50 with a MaxSpeed
                 // of 200 gives 100.
-                Dis.MoveCmd.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100;
-                Dis.MoveCmd.MoveSelect = Dis.MoveOffset.Num;
+                Dis.CurrentPos.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100;
+                Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
                 // The move and the delay use the same index i, so the delay is queued after the
                 // move on the same buffer. Swapping these two lines changes when the wait happens.
-                Dis.Conti_Line(Dis.MoveCmd, false, (UInt32)i);
+                Dis.Conti_Line(Dis.CurrentPos, false, (UInt32)i);
                 Dis.BufDelay(Delay, (UInt32)i);
             }
         }
@@ -479,10 +479,10 @@ namespace PLC.Dispensing
             internal Int32 XIndex;
             internal Int32 YIndex;
             internal Int32 ZIndex;
-            internal Int32 CurrentIndex;
-            internal Int32 TotalCount;
+            internal Int32 StartLine;
+            internal Int32 EndLine;
             internal PLC.Data.Main.BaseStructure.XYZPosition CurrentOffset;
-            internal bool CurrentEnable;
+            internal bool FirstDone;
             /// <summary>
             /// X从A到C的坐标偏差
             /// </summary>

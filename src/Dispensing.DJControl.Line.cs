@@ -134,49 +134,49 @@ namespace PLC.Dispensing
             {
                 BaseStructure.XYZPosition position_XYZ = default(BaseStructure.XYZPosition);
                 BaseStructure.XYZPosition XYZ_Pos = default(BaseStructure.XYZPosition);
-                // The target is the taught point plus the camera offset plus the current mark
-                // position Dis.Pos, so the same entry follows a shifted workpiece.
-                position_XYZ.X = X + Dis.GetCamOffset_X() + Dis.Pos.X;//获得相机偏移后的运动目标X
-                position_XYZ.Y = Y + Dis.GetCamOffset_Y() + Dis.Pos.Y;//获得相机偏移后的运动目标Y
-                // Z also adds the camera Z, the global Z offset and a speed-dependent offset
+                // The target is the taught point plus the array cell offset plus the subroutine
+                // offset, so the same entry follows a shifted cell or subroutine call.
+                position_XYZ.X = X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;//获得相机偏移后的运动目标X
+                position_XYZ.Y = Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;//获得相机偏移后的运动目标Y
+                // Z also adds the camera Z, the global Z offset and the lift of the offset slot
                 // chosen by MoveOffset.Num. The same selector is stored in MoveSelect below, so
                 // both must stay in step.
-                position_XYZ.Z = Z + Dis.GetCamOffset_Z() + Dis.Pos.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetVelOffset_Z(Dis.MoveOffset.Num);
+                position_XYZ.Z = Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetLiftOffset(Dis.MoveOffset.Num);
                 // The offset target is then transformed with CCD_Pos into XYZ_Pos. Only the
                 // transformed result goes into the buffer.
                 Calculate.OperationPos(position_XYZ, *Dis.CCD_Pos, ref XYZ_Pos);
                 #region 代入运算数据
-                Dis.Buf_0.Type = DJ_Type.Line;
-                Dis.Buf_0.Position.X = XYZ_Pos.X;
-                Dis.Buf_0.Position.Y = XYZ_Pos.Y;
-                Dis.Buf_0.Position.Z = XYZ_Pos.Z;
+                Dis.CurrentPos.Type = DJ_Type.Line;
+                Dis.CurrentPos.Position.X = XYZ_Pos.X;
+                Dis.CurrentPos.Position.Y = XYZ_Pos.Y;
+                Dis.CurrentPos.Position.Z = XYZ_Pos.Z;
                 // The rotary values are passed as taught, without any camera or mark offset.
-                Dis.Buf_0.A = A;
-                Dis.Buf_0.B = B;
-                Dis.Buf_0.C = C;
+                Dis.CurrentPos.A = A;
+                Dis.CurrentPos.B = B;
+                Dis.CurrentPos.C = C;
                 // Speed is a percentage of MaxSpeed. For example, Speed 50 with MaxSpeed 200 gives
                 // Vel 100. A Speed of 0 or less falls back to the default LineSpeed percentage.
                 if (Speed > 0)
                 {
-                    Dis.Buf_0.Vel = Speed * Dis.DJINIT.MaxSpeed / 100;
+                    Dis.CurrentPos.Vel = Speed * Dis.DJINIT.MaxSpeed / 100;
                 }
                 else
                 {
-                    Dis.Buf_0.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100;//运动速度
+                    Dis.CurrentPos.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100;//运动速度
                 }
-                Dis.Buf_0.MoveSelect = Dis.MoveOffset.Num;
+                Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
                 #endregion
                 // The trapezoid rate is reset before every segment so a value left by an earlier
                 // step is not reused.
-                Dis.DJStruct.TimeDistRate = 0;//梯形规划位移/时间结构体
+                Dis.DispensingSync.TimeDistRate = 0;//梯形规划位移/时间结构体
                 #region
-                // The start point and the filled Buf_0 are recorded here. This must come after
-                // Buf_0 is fully set and before the motion is queued.
-                Dis.DisName = new Buf(Dis.StartDot, Dis.Buf_0);
+                // The start point and the filled CurrentPos are recorded as the last path. This
+                // must come after CurrentPos is fully set and before the motion is queued.
+                Dis.LastEndObj = new PathObject(Dis.StartDot, Dis.CurrentPos);
                 #endregion
                 // The segment is queued into continuous buffer i. Smooth controls whether the end
                 // blends into the next segment.
-                Dis.Conti_Line(Dis.Buf_0, Smooth, (uint)i);//开启绝对位置轨迹运动
+                Dis.Conti_Line(Dis.CurrentPos, Smooth, (uint)i);//开启绝对位置轨迹运动
                 // The delay is queued into the same buffer after the motion, so it runs once the
                 // segment ends. A delay of zero or less queues nothing.
                 if (EndDelay > 0)//运动操作完成后的延时操作

@@ -55,6 +55,7 @@ namespace PLC.Dispensing
             public double X_Offset;
             public double Y_Offset;
             public double Z_Offset;
+            internal int Led;
             public bool ToObj(TreeListNode Node, Dispensing Dis)
             {
                 // Matches on the fixed Chinese Name, which is the same in both languages; only
@@ -167,7 +168,7 @@ namespace PLC.Dispensing
                             Dis.SubReturnIndex = i;
                             // The offsets are set before the jump so that every step of the
                             // subroutine runs shifted by X/Y/Z_Offset until SubEnd clears them.
-                            i = Dis.DJSub[j].StartIndex;
+                            i = Dis.DJSub[j].Index_Sub;
                             return;
                         }
                     }
@@ -467,7 +468,7 @@ namespace PLC.Dispensing
             /// <returns></returns>
             public bool ToObj(TreeListNode Node, Dispensing Dis)
             {
-                if (Node.Name == "直線參數設定" && Node.Nodes.Count > 0)
+                if (Node.Name == "LineParameter" && Node.Nodes.Count > 0)
                 {
                     // Fields absent from the node keep the Init defaults. BacktrackType is cast
                     // straight from the boxed value, so the stored value must be that enum type.
@@ -476,16 +477,16 @@ namespace PLC.Dispensing
                     {
                         switch (Data.Name)
                         {
-                            case "回抽會多長的膠":
+                            case "BacktrackLength":
                                 BacktrackLength = (double)Data.Value;
                                 break;
-                            case "回抽點和後一個出膠點距離":
+                            case "BacktrackGap":
                                 BacktrackGap = (double)Data.Value;
                                 break;
-                            case "回抽速度":
+                            case "BacktrackSpeed":
                                 BacktrackSpeed = (double)Data.Value;
                                 break;
-                            case "回抽模式":
+                            case "BacktrackType":
                                 BacktrackType = (PlaneAlogrithm.Trajectory.BacktrackType)Data.Value;
                                 break;
                         }

@@ -438,67 +438,67 @@ namespace PLC.Dispensing
                 if (Position.Count > 0)
                 {
                     //创建结束工位缓存步骤
-                    Dis.CurEndObj = new EndObjStep(EndObj_Type.Curve);
+                    Dis.LastEndObj = new PathObject(EndObj_Type.Curve);
                     //添加起始穴位坐标
-                    Dis.CurEndObj.Dots.Add(Dis.StartDot);
+                    Dis.LastEndObj.Points.Add(Dis.StartDot);
 
                     //更新曲线位置到运行结构体
                     for (int k = 0; k < Position.Count; k++)
                     {
                         //设定补偿后的机械坐标位置
-                        TempPos.X = Position[k].X + Dis.GetOffsetX() + Dis.WorkOffset.X;
-                        // Y gets the same offsets as X: the per-axis offset from GetOffsetY plus
-                        // the workpiece offset.
-                        TempPos.Y = Position[k].Y + Dis.GetOffsetY() + Dis.WorkOffset.Y;
+                        TempPos.X = Position[k].X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
+                        // Y gets the same offsets as X: the array cell offset plus the
+                        // subroutine offset.
+                        TempPos.Y = Position[k].Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
                         // Z carries more terms than X and Y: the camera Z position, a fixed Z
                         // offset, and an offset picked by the move selection, so a change to
                         // MoveOffset.Num shifts the height of every point in the curve.
-                        TempPos.Z = Position[k].Z + Dis.GetOffsetZ() + Dis.WorkOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetMoveOffsetZ(Dis.MoveOffset.Num);
+                        TempPos.Z = Position[k].Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetLiftOffset(Dis.MoveOffset.Num);
 
                         //转换点胶坐标系
                         Data.Main.Calculate.OperationPos(TempPos, *Dis.CCD_Pos, ref TempDJPos, new Data.Main.BaseStructure.XYPosition());
 
                         //设定曲线插补类型
-                        Dis.CurDJPos.Type = DJ_Type.Curve;
+                        Dis.CurrentPos.Type = DJ_Type.Curve;
 
-                        // CurDJPos is a shared field written again for every point; it is added to
+                        // CurrentPos is a shared field written again for every point; it is added to
                         // both lists below by value or by reference depending on how DJ_Position
                         // is declared, so the order of writing and adding must stay as it is.
-                        Dis.CurDJPos.Position.X = TempDJPos.X;
+                        Dis.CurrentPos.Position.X = TempDJPos.X;
                         // Only the converted Y is taken here; the XY offset passed to OperationPos
                         // is a new zero-valued XYPosition.
-                        Dis.CurDJPos.Position.Y = TempDJPos.Y;
+                        Dis.CurrentPos.Position.Y = TempDJPos.Y;
                         // Z is also taken from the converted position rather than the raw point.
-                        Dis.CurDJPos.Position.Z = TempDJPos.Z;
+                        Dis.CurrentPos.Position.Z = TempDJPos.Z;
 
                         //设定双轴差
-                        Dis.CurDJPos.A = Position[k].A;
+                        Dis.CurrentPos.A = Position[k].A;
                         // A, B and C are copied from the stored point without the offsets and
                         // conversion applied to X, Y and Z.
-                        Dis.CurDJPos.B = Position[k].B;
+                        Dis.CurrentPos.B = Position[k].B;
                         // C goes through unchanged, just like A and B.
-                        Dis.CurDJPos.C = Position[k].C;
+                        Dis.CurrentPos.C = Position[k].C;
 
                         //曲线速度
                         if (Speed > 0)
                         {
                             //设定值速度
-                            Dis.CurDJPos.Vel = Speed * Dis.DJINIT.MaxSpeed / 100;
+                            Dis.CurrentPos.Vel = Speed * Dis.DJINIT.MaxSpeed / 100;
                         }
                         else
                         {
                             //继承外部速度
-                            Dis.CurDJPos.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100;
+                            Dis.CurrentPos.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100;
                         }
 
                         //设定运动方式
-                        Dis.CurDJPos.MoveSelect = Dis.MoveOffset.Num;
+                        Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
 
                         //将点胶驱动源数据存储进结束工位缓存步骤
-                        Dis.CurEndObj.Dots.Add(Dis.CurDJPos);
+                        Dis.LastEndObj.Points.Add(Dis.CurrentPos);
 
                         //将当前XY轴添加进临时XY轴数组
-                        TempXY.Add(Dis.CurDJPos);
+                        TempXY.Add(Dis.CurrentPos);
                     }
 
                     //按插补类型执行

@@ -57,7 +57,7 @@ namespace PLC.Dispensing
                 Dis.DJSub.Clear();
                 Dis.DJSubEnd.Clear();
                 Dis.ArrayIndex = -1;
-                Dis.SubIndex = -1;
+                Dis.SubReturnIndex = -1;
                 Dis.ClearCount = 0;
                 // One flag per valve, all false, sized to the current valve count.
                 Dis.ValveOn = new bool[Dis.Valve.Count];
@@ -77,7 +77,7 @@ namespace PLC.Dispensing
                             }
                         }
 
-                        Arr_A.LineIndex = IterationCount;
+                        Arr_A.Index_End = IterationCount;
                         Dis.DJArrayEnd.Add(Arr_A);
                     }
                 }
@@ -109,7 +109,7 @@ namespace PLC.Dispensing
                             {
                                 if (Dis.DJArrayEnd[LoopCounter].Num == Arr_A.Num)
                                 {
-                                    Arr_A.EndLine = Dis.DJArrayEnd[LoopCounter].LineIndex;
+                                    Arr_A.EndLine = Dis.DJArrayEnd[LoopCounter].Index_End;
                                     break;
                                 }
 
@@ -165,7 +165,7 @@ namespace PLC.Dispensing
                             {
                                 if (Dis.DJArrayEnd[LoopCounter].Num == Arr_F.Num)
                                 {
-                                    Arr_F.EndLine = Dis.DJArrayEnd[LoopCounter].LineIndex;
+                                    Arr_F.EndLine = Dis.DJArrayEnd[LoopCounter].Index_End;
                                     break;
                                 }
 
@@ -272,7 +272,7 @@ namespace PLC.Dispensing
                 {
                     if (Dis.Continue_Obj[IterationCount] is DJ_SubEnd Sub_E)
                     {
-                        Sub_E.LineIndex = IterationCount;
+                        Sub_E.GO = IterationCount;
                         Dis.DJSubEnd.Add(Sub_E);
                     }
                     else
@@ -318,7 +318,7 @@ namespace PLC.Dispensing
                             throw new ArgumentException("子程序" + IterationCount.ToString() + "没有结束标志");
                         }
 
-                        Sub.LineIndex = IterationCount;
+                        Sub.Index_Sub = IterationCount;
                         Dis.DJSub.Add(Sub);
                     }
                     else
@@ -368,7 +368,7 @@ namespace PLC.Dispensing
                 }
 
                 //复位输出
-                Dis.OutReset.Init();
+                Dis.DispensingSync.Init();
                 //初始化AOI
                 for (int k = 0; k < Dis.AOI.Count; k++)
                 {
@@ -423,9 +423,9 @@ namespace PLC.Dispensing
                     Dis.MoveOffset.Num = MoveSelect;
                     // In the other modes the position is the axis reading minus the base offset
                     // and the selected tool offset; Z uses the wait height instead of the axis.
-                    Dis.CurrentPos.Position.X = Dis.AxisX.Position - Dis.BaseOffset.X - Dis.MoveOffset.X[Dis.MoveOffset.Num];
-                    Dis.CurrentPos.Position.Y = Dis.AxisY.Position - Dis.BaseOffset.Y - Dis.MoveOffset.Y[Dis.MoveOffset.Num];
-                    Dis.CurrentPos.Position.Z = Dis.WaitPos_Z - Dis.BaseOffset.Z - Dis.MoveOffset.Z[Dis.MoveOffset.Num];
+                    Dis.CurrentPos.Position.X = Dis.AxisX.Position - Dis.CurrentXyzcPosition.X - Dis.MoveOffset.X[Dis.MoveOffset.Num];
+                    Dis.CurrentPos.Position.Y = Dis.AxisY.Position - Dis.CurrentXyzcPosition.Y - Dis.MoveOffset.Y[Dis.MoveOffset.Num];
+                    Dis.CurrentPos.Position.Z = Dis.WaitPos_Z - Dis.CurrentXyzcPosition.Z - Dis.MoveOffset.Z[Dis.MoveOffset.Num];
                     Dis.CurrentPos.Type = DJ_Type.Init;
                     Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
                     Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;

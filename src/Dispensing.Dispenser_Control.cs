@@ -264,29 +264,29 @@ namespace PLC.Dispensing
                 case ArrayMode.XY_Sort:
                     while (true)
                     {
-                        // In bow-shape mode, rows with an odd IpWJM6PrSq are walked in reverse.
-                        // The column becomes X_Count - F6WJj3CVP5. With X_Count = 3, F6WJj3CVP5 =
+                        // In bow-shape mode, rows with an odd YIndex are walked in reverse.
+                        // The column becomes X_Count - XIndex. With X_Count = 3, XIndex =
                         // 0 maps to column 3 and 3 maps to 0.
-                        if (dJ_Array.IpWJM6PrSq % 2 == 0 || !dJ_Array.IsBowShape)
+                        if (dJ_Array.YIndex % 2 == 0 || !dJ_Array.IsBowShape)
                         {
-                            num5 = dJ_Array.F6WJj3CVP5;
+                            num5 = dJ_Array.XIndex;
                         }
                         else
                         {
-                            num5 = dJ_Array.X_Count - dJ_Array.F6WJj3CVP5;
+                            num5 = dJ_Array.X_Count - dJ_Array.XIndex;
                         }
-                        num3 = dJ_Array.IpWJM6PrSq;
+                        num3 = dJ_Array.YIndex;
                         // Disabled cells are skipped without any delay. Only the first enabled
                         // cell found ends the search.
                         if (dJ_Array.Enables[num5, num3])
                         {
-                            // The first enabled cell of a pass gets FirstDelay. Setting yvwJEgQkh0
+                            // The first enabled cell of a pass gets FirstDelay. Setting FirstDone
                             // makes every later cell get Delay instead, until that flag is
                             // cleared.
-                            if (!dJ_Array.yvwJEgQkh0)
+                            if (!dJ_Array.FirstDone)
                             {
                                 Dis.BufDelay(dJ_Array.FirstDelay, (uint)i);
-                                dJ_Array.yvwJEgQkh0 = true;
+                                dJ_Array.FirstDone = true;
                             }
                             else
                             {
@@ -294,14 +294,14 @@ namespace PLC.Dispensing
                             }
                             break;
                         }
-                        // F6WJj3CVP5 runs from 0 to X_Count inclusive before IpWJM6PrSq advances.
-                        // When IpWJM6PrSq passes Y_Count, the loop ends with no cell found.
-                        dJ_Array.F6WJj3CVP5++;
-                        if (dJ_Array.F6WJj3CVP5 > dJ_Array.X_Count)
+                        // XIndex runs from 0 to X_Count inclusive before YIndex advances.
+                        // When YIndex passes Y_Count, the loop ends with no cell found.
+                        dJ_Array.XIndex++;
+                        if (dJ_Array.XIndex > dJ_Array.X_Count)
                         {
-                            dJ_Array.F6WJj3CVP5 = 0;
-                            dJ_Array.IpWJM6PrSq++;
-                            if (dJ_Array.IpWJM6PrSq > dJ_Array.Y_Count)
+                            dJ_Array.XIndex = 0;
+                            dJ_Array.YIndex++;
+                            if (dJ_Array.YIndex > dJ_Array.Y_Count)
                             {
                                 break;
                             }
@@ -309,26 +309,26 @@ namespace PLC.Dispensing
                     }
                     break;
                 case ArrayMode.YX_Sort:
-                    // This is the column-first mirror of the XY_Sort search. IpWJM6PrSq is the
-                    // inner counter, and odd F6WJj3CVP5 columns are reversed when IsBowShape is
+                    // This is the column-first mirror of the XY_Sort search. YIndex is the
+                    // inner counter, and odd XIndex columns are reversed when IsBowShape is
                     // set.
                     do
                     {
-                        num5 = dJ_Array.F6WJj3CVP5;
-                        if (dJ_Array.F6WJj3CVP5 % 2 == 0 || !dJ_Array.IsBowShape)
+                        num5 = dJ_Array.XIndex;
+                        if (dJ_Array.XIndex % 2 == 0 || !dJ_Array.IsBowShape)
                         {
-                            num3 = dJ_Array.IpWJM6PrSq;
+                            num3 = dJ_Array.YIndex;
                         }
                         else
                         {
-                            num3 = dJ_Array.Y_Count - dJ_Array.IpWJM6PrSq;
+                            num3 = dJ_Array.Y_Count - dJ_Array.YIndex;
                         }
                         if (dJ_Array.Enables[num5, num3])
                         {
-                            if (!dJ_Array.yvwJEgQkh0)
+                            if (!dJ_Array.FirstDone)
                             {
                                 Dis.BufDelay(dJ_Array.FirstDelay, (uint)i);
-                                dJ_Array.yvwJEgQkh0 = true;
+                                dJ_Array.FirstDone = true;
                             }
                             else
                             {
@@ -336,12 +336,12 @@ namespace PLC.Dispensing
                             }
                             break;
                         }
-                        dJ_Array.IpWJM6PrSq++;
-                        if (dJ_Array.IpWJM6PrSq > dJ_Array.Y_Count)
+                        dJ_Array.YIndex++;
+                        if (dJ_Array.YIndex > dJ_Array.Y_Count)
                         {
-                            dJ_Array.IpWJM6PrSq = 0;
-                            dJ_Array.F6WJj3CVP5++;
-                            if (dJ_Array.F6WJj3CVP5 > dJ_Array.X_Count)
+                            dJ_Array.YIndex = 0;
+                            dJ_Array.XIndex++;
+                            if (dJ_Array.XIndex > dJ_Array.X_Count)
                             {
                                 break;
                             }
@@ -350,14 +350,15 @@ namespace PLC.Dispensing
                     while (true);
                     break;
                 }
-                // A counter past its count means no enabled cell is left. In that case the X and Y
-                // of OI0JwLh435 are zeroed, and i is redirected to V9WJTDeBlj instead of computing
-                // a position.
-                if (dJ_Array.F6WJj3CVP5 > dJ_Array.X_Count || dJ_Array.IpWJM6PrSq > dJ_Array.Y_Count)
+                // A counter past its count means no enabled cell is left. In that case
+                // CurrentOffset is zeroed, and i is redirected to EndLine instead of computing a
+                // position.
+                if (dJ_Array.XIndex > dJ_Array.X_Count || dJ_Array.YIndex > dJ_Array.Y_Count)
                 {
-                    dJ_Array.OI0JwLh435.X = 0.0;
-                    dJ_Array.OI0JwLh435.Y = 0.0;
-                    i = dJ_Array.V9WJTDeBlj;
+                    dJ_Array.CurrentOffset.X = 0.0;
+                    dJ_Array.CurrentOffset.Y = 0.0;
+                    dJ_Array.CurrentOffset.Z = 0.0;
+                    i = dJ_Array.EndLine;
                 }
                 else
                 {
@@ -367,37 +368,37 @@ namespace PLC.Dispensing
                     switch (Mode)
                     {
                     case ArrayMode.XY_Sort:
-                        if (dJ_Array.IpWJM6PrSq % 2 == 0 || !IsBowShape)
+                        if (dJ_Array.YIndex % 2 == 0 || !IsBowShape)
                         {
-                            dJ_Array.OI0JwLh435.X = dJ_Array.X_Offset.X * dJ_Array.F6WJj3CVP5 + dJ_Array.Y_Offset.X * dJ_Array.IpWJM6PrSq + dJ_Array.Offset[dJ_Array.F6WJj3CVP5, dJ_Array.IpWJM6PrSq].X;
-                            dJ_Array.OI0JwLh435.Y = dJ_Array.Y_Offset.Y * dJ_Array.IpWJM6PrSq + dJ_Array.X_Offset.Y * dJ_Array.F6WJj3CVP5 + dJ_Array.Offset[dJ_Array.F6WJj3CVP5, dJ_Array.IpWJM6PrSq].Y;
-                            // Z is Z_Offset times rXBJUnOUk2, plus the cell's own Z offset. With
-                            // Z_Offset = 0.5 and rXBJUnOUk2 = 4, the first term is 2.0.
-                            dJ_Array.OI0JwLh435.Z = dJ_Array.Z_Offset * dJ_Array.rXBJUnOUk2 + dJ_Array.Offset[dJ_Array.F6WJj3CVP5, dJ_Array.IpWJM6PrSq].Z;
+                            dJ_Array.CurrentOffset.X = dJ_Array.X_Offset.X * dJ_Array.XIndex + dJ_Array.Y_Offset.X * dJ_Array.YIndex + dJ_Array.Offset[dJ_Array.XIndex, dJ_Array.YIndex].X;
+                            dJ_Array.CurrentOffset.Y = dJ_Array.Y_Offset.Y * dJ_Array.YIndex + dJ_Array.X_Offset.Y * dJ_Array.XIndex + dJ_Array.Offset[dJ_Array.XIndex, dJ_Array.YIndex].Y;
+                            // Z is Z_Offset times ZIndex, plus the cell's own Z offset. With
+                            // Z_Offset = 0.5 and ZIndex = 4, the first term is 2.0.
+                            dJ_Array.CurrentOffset.Z = dJ_Array.Z_Offset * dJ_Array.ZIndex + dJ_Array.Offset[dJ_Array.XIndex, dJ_Array.YIndex].Z;
                         }
                         else
                         {
                             // The reversed column index must match the one used during the search,
                             // so the same enabled cell is both chosen and positioned.
-                            dJ_Array.OI0JwLh435.X = dJ_Array.X_Offset.X * (dJ_Array.X_Count - dJ_Array.F6WJj3CVP5) + dJ_Array.Y_Offset.X * dJ_Array.IpWJM6PrSq + dJ_Array.Offset[dJ_Array.X_Count - dJ_Array.F6WJj3CVP5, dJ_Array.IpWJM6PrSq].X;
-                            dJ_Array.OI0JwLh435.Y = dJ_Array.Y_Offset.Y * dJ_Array.IpWJM6PrSq + dJ_Array.X_Offset.Y * (dJ_Array.X_Count - dJ_Array.F6WJj3CVP5) + dJ_Array.Offset[dJ_Array.X_Count - dJ_Array.F6WJj3CVP5, dJ_Array.IpWJM6PrSq].Y;
-                            dJ_Array.OI0JwLh435.Z = dJ_Array.Z_Offset * dJ_Array.rXBJUnOUk2 + dJ_Array.Offset[dJ_Array.X_Count - dJ_Array.F6WJj3CVP5, dJ_Array.IpWJM6PrSq].Z;
+                            dJ_Array.CurrentOffset.X = dJ_Array.X_Offset.X * (dJ_Array.X_Count - dJ_Array.XIndex) + dJ_Array.Y_Offset.X * dJ_Array.YIndex + dJ_Array.Offset[dJ_Array.X_Count - dJ_Array.XIndex, dJ_Array.YIndex].X;
+                            dJ_Array.CurrentOffset.Y = dJ_Array.Y_Offset.Y * dJ_Array.YIndex + dJ_Array.X_Offset.Y * (dJ_Array.X_Count - dJ_Array.XIndex) + dJ_Array.Offset[dJ_Array.X_Count - dJ_Array.XIndex, dJ_Array.YIndex].Y;
+                            dJ_Array.CurrentOffset.Z = dJ_Array.Z_Offset * dJ_Array.ZIndex + dJ_Array.Offset[dJ_Array.X_Count - dJ_Array.XIndex, dJ_Array.YIndex].Z;
                         }
                         break;
                     case ArrayMode.YX_Sort:
-                        if (dJ_Array.F6WJj3CVP5 % 2 == 0 || !IsBowShape)
+                        if (dJ_Array.XIndex % 2 == 0 || !IsBowShape)
                         {
-                            dJ_Array.OI0JwLh435.Y = dJ_Array.Y_Offset.Y * dJ_Array.IpWJM6PrSq + dJ_Array.X_Offset.Y * dJ_Array.F6WJj3CVP5 + dJ_Array.Offset[dJ_Array.F6WJj3CVP5, dJ_Array.IpWJM6PrSq].Y;
-                            dJ_Array.OI0JwLh435.X = dJ_Array.X_Offset.X * dJ_Array.F6WJj3CVP5 + dJ_Array.Y_Offset.X * dJ_Array.IpWJM6PrSq + dJ_Array.Offset[dJ_Array.F6WJj3CVP5, dJ_Array.IpWJM6PrSq].X;
-                            dJ_Array.OI0JwLh435.Z = dJ_Array.Z_Offset * dJ_Array.rXBJUnOUk2 + dJ_Array.Offset[dJ_Array.F6WJj3CVP5, dJ_Array.IpWJM6PrSq].Z;
+                            dJ_Array.CurrentOffset.Y = dJ_Array.Y_Offset.Y * dJ_Array.YIndex + dJ_Array.X_Offset.Y * dJ_Array.XIndex + dJ_Array.Offset[dJ_Array.XIndex, dJ_Array.YIndex].Y;
+                            dJ_Array.CurrentOffset.X = dJ_Array.X_Offset.X * dJ_Array.XIndex + dJ_Array.Y_Offset.X * dJ_Array.YIndex + dJ_Array.Offset[dJ_Array.XIndex, dJ_Array.YIndex].X;
+                            dJ_Array.CurrentOffset.Z = dJ_Array.Z_Offset * dJ_Array.ZIndex + dJ_Array.Offset[dJ_Array.XIndex, dJ_Array.YIndex].Z;
                         }
                         else
                         {
                             // In reversed columns of YX_Sort, the row index becomes Y_Count -
-                            // IpWJM6PrSq, mirroring the search at line 292.
-                            dJ_Array.OI0JwLh435.Y = dJ_Array.Y_Offset.Y * (dJ_Array.Y_Count - dJ_Array.IpWJM6PrSq) + dJ_Array.X_Offset.Y * dJ_Array.F6WJj3CVP5 + dJ_Array.Offset[dJ_Array.F6WJj3CVP5, dJ_Array.Y_Count - dJ_Array.IpWJM6PrSq].Y;
-                            dJ_Array.OI0JwLh435.X = dJ_Array.X_Offset.X * dJ_Array.F6WJj3CVP5 + dJ_Array.Y_Offset.X * (dJ_Array.Y_Count - dJ_Array.IpWJM6PrSq) + dJ_Array.Offset[dJ_Array.F6WJj3CVP5, dJ_Array.Y_Count - dJ_Array.IpWJM6PrSq].X;
-                            dJ_Array.OI0JwLh435.Z = dJ_Array.Z_Offset * dJ_Array.rXBJUnOUk2 + dJ_Array.Offset[dJ_Array.F6WJj3CVP5, dJ_Array.Y_Count - dJ_Array.IpWJM6PrSq].Z;
+                            // YIndex, mirroring the search at line 292.
+                            dJ_Array.CurrentOffset.Y = dJ_Array.Y_Offset.Y * (dJ_Array.Y_Count - dJ_Array.YIndex) + dJ_Array.X_Offset.Y * dJ_Array.XIndex + dJ_Array.Offset[dJ_Array.XIndex, dJ_Array.Y_Count - dJ_Array.YIndex].Y;
+                            dJ_Array.CurrentOffset.X = dJ_Array.X_Offset.X * dJ_Array.XIndex + dJ_Array.Y_Offset.X * (dJ_Array.Y_Count - dJ_Array.YIndex) + dJ_Array.Offset[dJ_Array.XIndex, dJ_Array.Y_Count - dJ_Array.YIndex].X;
+                            dJ_Array.CurrentOffset.Z = dJ_Array.Z_Offset * dJ_Array.ZIndex + dJ_Array.Offset[dJ_Array.XIndex, dJ_Array.Y_Count - dJ_Array.YIndex].Z;
                         }
                         break;
                     }

@@ -44,7 +44,7 @@ namespace PLC.Dispensing
 					treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45428), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45428), T_Num, 0, 999.0, 0.0, ""));
 					treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49408), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49408), FindCount, 0, 1000.0, 1.0, ""));
 					treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49430), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49430), IsBowShape));
-					treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45442), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45442), (int)CalculateMode, yteYfWVa6j<PLC.Data.PLC.CalculateMode>(), PLC.DispensingEx.DispensingEx.CalculateModeStrEn));
+					treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45442), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45442), (int)CalculateMode, GetEnumNames<PLC.Data.PLC.CalculateMode>(), PLC.DispensingEx.DispensingEx.CalculateModeStrEn));
 					treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9892), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9892), Delay, 0, 100000.0, 0.0, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8418)));
 					treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45472), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45472), SavePos, 0, 9999.0, 0.0, ""));
 					treeListNode.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49454), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49454), NG_Goto, 0, 999.0, 0.0, ""));
@@ -77,7 +77,7 @@ namespace PLC.Dispensing
 				treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45428), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45582), T_Num, 0, 999.0, 0.0, ""));
 				treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49408), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49540), FindCount, 0, 1000.0, 1.0, ""));
 				treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49430), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49552), IsBowShape));
-				treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45442), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45594), (int)CalculateMode, yteYfWVa6j<PLC.Data.PLC.CalculateMode>(), PLC.DispensingEx.DispensingEx.CalculateModeStrEn));
+				treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45442), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45594), (int)CalculateMode, GetEnumNames<PLC.Data.PLC.CalculateMode>(), PLC.DispensingEx.DispensingEx.CalculateModeStrEn));
 				treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9892), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9550), Delay, 0, 100000.0, 0.0, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8418)));
 				treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45472), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45606), SavePos, 0, 9999.0, 0.0, ""));
 				treeListNode2.Nodes.Add(new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49454), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49564), NG_Goto, 0, 999.0, 0.0, ""));
@@ -204,44 +204,44 @@ namespace PLC.Dispensing
 				// gives 42.5.
 				PLC.Data.Main.BaseStructure.XYZPosition x = new PLC.Data.Main.BaseStructure.XYZPosition
 				{
-					X = X + Dis.bcrYuuZmc5() + Dis.r4qQnuHyEP.X,
-					Y = Y + Dis.FLmY7JspTm() + Dis.r4qQnuHyEP.Y,
-					Z = Z + Dis.fD4YN6ookH() + Dis.r4qQnuHyEP.Z + Dis.CamPos_Z
+					X = X + Dis.SumArrayOffsetX() + Dis.SubOffset.X,
+					Y = Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y,
+					Z = Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z
 				};
 				if (Follow)
 				{
 					// With Follow set, OperationPos supplies the final X, Y and Z from the CCD_Pos
 					// result. Z here comes from that output, not from x.Z.
 					PLC.Data.Main.Calculate.OperationPos(x, *Dis.CCD_Pos, ref xYZPosition, Dis.DefaultValue.Cen);
-					// GCtJYQkxkr holds how far the vision correction moved the target in X and Y.
+					// VisionPosition holds how far the vision correction moved the target in X and Y.
 					// It is zeroed when Follow is off, so later steps see no shift.
-					GCtJYQkxkr.X = xYZPosition.X - x.X;
-					GCtJYQkxkr.Y = xYZPosition.Y - x.Y;
+					VisionPosition.X = xYZPosition.X - x.X;
+					VisionPosition.Y = xYZPosition.Y - x.Y;
 				}
 				else
 				{
 					xYZPosition.X = x.X;
 					xYZPosition.Y = x.Y;
 					xYZPosition.Z = x.Z;
-					GCtJYQkxkr.X = 0.0;
-					GCtJYQkxkr.Y = 0.0;
+					VisionPosition.X = 0.0;
+					VisionPosition.Y = 0.0;
 				}
 				// Offset slot 0 is selected before it is copied into MoveSelect below. Changing
 				// the order would send a stale selection.
 				Dis.MoveOffset.Num = 0;
-				Dis.F6pQYrn2UX.Type = DJ_Type.Vision;
-				Dis.F6pQYrn2UX.Position.X = xYZPosition.X;
-				Dis.F6pQYrn2UX.Position.Y = xYZPosition.Y;
-				Dis.F6pQYrn2UX.Position.Z = xYZPosition.Z;
-				Dis.F6pQYrn2UX.A = A;
-				Dis.F6pQYrn2UX.B = B;
-				Dis.F6pQYrn2UX.C = C;
-				Dis.F6pQYrn2UX.MoveSelect = Dis.MoveOffset.Num;
+				Dis.CurrentPos.Type = DJ_Type.Vision;
+				Dis.CurrentPos.Position.X = xYZPosition.X;
+				Dis.CurrentPos.Position.Y = xYZPosition.Y;
+				Dis.CurrentPos.Position.Z = xYZPosition.Z;
+				Dis.CurrentPos.A = A;
+				Dis.CurrentPos.B = B;
+				Dis.CurrentPos.C = C;
+				Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
 				// MoveSpeed is a percentage of MaxSpeed. For example, 50 and 800 give 400.
-				Dis.F6pQYrn2UX.Vel = Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+				Dis.CurrentPos.Vel = Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed / 100.0;
 				// The move is buffered on channel i, and the delay after it holds the camera still
 				// before capture.
-				Dis.Conti_Line(Dis.F6pQYrn2UX, false, (uint)i);
+				Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
 				Dis.BufDelay(Delay, (uint)i);
 				// This check runs only after the move and delay for step i are already buffered.
 				// With Mode_RotateC and no C axis, the exception is thrown with those commands
@@ -332,7 +332,7 @@ namespace PLC.Dispensing
 					{
 						Nodes = 
 						{
-							new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), (int)Mode, yteYfWVa6j<PLC.Data.PLC.CalculateMode>(), PLC.DispensingEx.DispensingEx.CalculateModeStrEn),
+							new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), (int)Mode, GetEnumNames<PLC.Data.PLC.CalculateMode>(), PLC.DispensingEx.DispensingEx.CalculateModeStrEn),
 							new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49454), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49454), NG_Goto, 0, 999.0, 0.0, ""),
 							new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45656), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45656), SavePos0, 0, 9999.0, 0.0, ""),
 							new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49680), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49680), SavePos1, 0, 9999.0, 0.0, ""),
@@ -345,7 +345,7 @@ namespace PLC.Dispensing
 				{
 					Nodes = 
 					{
-						new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45692), (int)Mode, yteYfWVa6j<PLC.Data.PLC.CalculateMode>(), PLC.DispensingEx.DispensingEx.CalculateModeStrEn),
+						new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45692), (int)Mode, GetEnumNames<PLC.Data.PLC.CalculateMode>(), PLC.DispensingEx.DispensingEx.CalculateModeStrEn),
 						new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49454), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49564), NG_Goto, 0, 999.0, 0.0, ""),
 						new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45656), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45700), SavePos0, 0, 9999.0, 0.0, ""),
 						new TreeListNode(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49680), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49720), SavePos1, 0, 9999.0, 0.0, ""),
@@ -366,6 +366,87 @@ namespace PLC.Dispensing
 				SavePos1 = 0;
 				SavePos2 = 0;
 				FollowArray = -1;
+			}
+
+			/// <summary>
+			/// Fills CCD_Pos from the vision results stored in CCD_Pos_List: slot SavePos0 gives the
+			/// reference point (taught X/Y/Z[0], found deviation Xp/Yp/Zp[0]); the modes that store
+			/// two or three slots per array position (as DJ_Vision does) turn the line from that
+			/// point to SavePos1 (and SavePos2) into the rotation XYC.C (radians); the P-point modes
+			/// that turn about an axis take the found angle of the single point. With FollowArray
+			/// the slots of the array's current cell are read. A slot without a result fails.
+			/// </summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal unsafe PLC.Data.PLC.ResultType Run(int i, Dispensing Dis)
+			{
+				Dis.CCD_Pos->Init();
+				int count;
+				switch (Mode)
+				{
+					case PLC.Data.PLC.CalculateMode.P点寻址_绕R轴:
+					case PLC.Data.PLC.CalculateMode.P点寻址_绕C轴:
+					case PLC.Data.PLC.CalculateMode.P点寻址_不绕轴:
+					case PLC.Data.PLC.CalculateMode.L点寻址:
+						count = 1;
+						break;
+					case PLC.Data.PLC.CalculateMode.L点寻址_二维旋转:
+					case PLC.Data.PLC.CalculateMode.L点寻址_补偿_2点:
+						count = 3;
+						break;
+					default:
+						count = 2;
+						break;
+				}
+				int followIndex = 0;
+				if (FollowArray >= 0)
+				{
+					int followNum = FollowArray;
+					DJ_Array array = Dis.DJArray.Find(a => a.Num == followNum);
+					if (array.Mode == ArrayMode.XY_Sort)
+					{
+						followIndex = array.YIndex * (array.X_Count + 1) + array.XIndex;
+					}
+					else
+					{
+						followIndex = array.XIndex * (array.Y_Count + 1) + array.YIndex;
+					}
+				}
+				int[] slots = { SavePos0, SavePos1, SavePos2 };
+				PLC.Data.Main.BaseStructure.XYZ_XpYpZpCp_Position[] p = new PLC.Data.Main.BaseStructure.XYZ_XpYpZpCp_Position[count];
+				for (int k = 0; k < count; k++)
+				{
+					p[k] = Dis.CCD_Pos_List[slots[k] + followIndex * count];
+					if (!p[k].OK)
+					{
+						return PLC.Data.PLC.ResultType.AnalysisFail;
+					}
+				}
+				double c = 0.0;
+				if (count > 1)
+				{
+					for (int k = 1; k < count; k++)
+					{
+						double taught = Math.Atan2(p[k].Y - p[0].Y, p[k].X - p[0].X);
+						double found = Math.Atan2(p[k].Y + p[k].Yp - p[0].Y - p[0].Yp, p[k].X + p[k].Xp - p[0].X - p[0].Xp);
+						c += Math.IEEERemainder(found - taught, 2.0 * Math.PI);
+					}
+					c /= count - 1;
+				}
+				else if (Mode == PLC.Data.PLC.CalculateMode.P点寻址_绕R轴 || Mode == PLC.Data.PLC.CalculateMode.P点寻址_绕C轴)
+				{
+					c = p[0].Cp * (Math.PI / 180.0);
+				}
+				Dis.CCD_Pos->X[0] = p[0].X;
+				Dis.CCD_Pos->Y[0] = p[0].Y;
+				Dis.CCD_Pos->Z[0] = p[0].Z;
+				Dis.CCD_Pos->Xp[0] = p[0].Xp;
+				Dis.CCD_Pos->Yp[0] = p[0].Yp;
+				Dis.CCD_Pos->Zp[0] = p[0].Zp;
+				Dis.CCD_Pos->Cp[0] = c;
+				Dis.CCD_Pos->XYC.C = c;
+				Dis.CCD_Pos->Mode = Mode;
+				Dis.CCD_Pos->IsCalculateComplete = true;
+				return PLC.Data.PLC.ResultType.OK;
 			}
 		}
 	}

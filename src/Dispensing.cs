@@ -16,8 +16,8 @@ namespace PLC.Dispensing
 {
     public partial class Dispensing : DispensingEx.DispensingEx
     {
-        public static Dis_db Dis_db = new Dis_db();
-        public DisForm DisForm;
+        public static Dis_db Dis_db = new Dis_db("Dis", 0);
+        public Kuka.DisForm DisForm;
         public DisTreeListView TreeView;
 
         #region 事件
@@ -84,7 +84,7 @@ namespace PLC.Dispensing
 
         #region 公共变量
 
-        public static List<Dispensing> Dis;
+        public static List<Dispensing> Dis = new List<Dispensing>();
 
         public My_Default DefaultValue = new My_Default();
 
@@ -289,39 +289,39 @@ namespace PLC.Dispensing
         /// An empty DJArray gives 0. Example: X offsets of 1.5 and -0.5 sum to 1.0. The Y and Z
         /// sums below work the same way.
         /// </summary>
-        private double SumArrayOffsetX()
+        internal double SumArrayOffsetX()
         {
             double offset1 = 0.0;
             if(DJArray.Count > 0)
             {
                 for (int numjdexs = 0; numjdexs < DJArray.Count; numjdexs++) {
-                    offset1 += DJArray[numjdexs].OI0JwLh435.X;
+                    offset1 += DJArray[numjdexs].CurrentOffset.X;
                 }
             }
             
             return offset1;
         }
-        private double SumArrayOffsetY()
+        internal double SumArrayOffsetY()
         {
             double offset2 = 0.0;
             if (DJArray.Count > 0)
             {
                 for (int numjdexs = 0; numjdexs < DJArray.Count; numjdexs++)
                 {
-                    offset2 += DJArray[numjdexs].OI0JwLh435.Y;
+                    offset2 += DJArray[numjdexs].CurrentOffset.Y;
                 }
             }
             
             return offset2;
         }
-        private double SumArrayOffsetZ()
+        internal double SumArrayOffsetZ()
         {
             double offset3 = 0.0;
             if (DJArray.Count > 0)
             {
                 for (int numjdexs = 0; numjdexs < DJArray.Count; numjdexs++)
                 {
-                    offset3 += DJArray[numjdexs].OI0JwLh435.Z;
+                    offset3 += DJArray[numjdexs].CurrentOffset.Z;
                 }
             }
             
@@ -348,7 +348,7 @@ namespace PLC.Dispensing
         {
             _emergencyStopComplete = -1;
             _markNo = -1;
-            _runTask = new Task(MtmYbZNDI5);
+            _runTask = new Task(RunProgram);
             // Axes 0 to 2 get ±2000, axes 3 and 4 get ±100, and axis 5 is left unbounded.
             Axis_MinPos[0] = -2000;
             Axis_MaxPos[0] = 2000;
@@ -368,8 +368,8 @@ namespace PLC.Dispensing
             {
                 NpiontsDot.Add(new XYZABC());
             }
-            // GroupIndex is the current count of Dis plus StartNum. Dis must therefore exist
-            // before the first instance is built, and its count must grow between constructions.
+            // GroupIndex is the current count of Dis plus StartNum, so each group must be added to
+            // Dis before the next one is built.
             // Two instances built at the same count get the same index and the same mutex name.
             // Example: StartNum 1 with three groups already in Dis gives index 4.
             this.GroupIndex = (uint)(Dis.Count + StartNum);
@@ -394,8 +394,8 @@ namespace PLC.Dispensing
 
             // These handlers of the instance itself are attached first, so they run before any
             // handler attached later from outside.
-            RunComplete += XREYqXmPAm;
-            DisStart += RG9YZqiLQn;
+            RunComplete += OnRunComplete;
+            DisStart += OnDisStart;
             UpDate = true;
         }
 
@@ -535,7 +535,7 @@ namespace PLC.Dispensing
         #region 创建数据
         private int _continueIndex = 0;
 
-        private int _runCounter;
+        internal int RunStep;
 
         #endregion
 
@@ -544,27 +544,26 @@ namespace PLC.Dispensing
         #region 常用定义
 
 
-        private readonly bool[] _stateFlags = new bool[15];
+        internal readonly bool[] StepFlag = new bool[15];
 
-        private bool _operateAbnormal = false;
+        internal bool AlarmFlag = false;
         private bool _isCurActionComplete = false;
 
         public DJ_Init DJINIT = new DJ_Init();
         public DJ_Position StartDot = new DJ_Position();
 
         internal DJ_Position ArrayStartDot = new DJ_Position();
-        internal imLs4j6DUmrF7nfjff ArrayHandler = new imLs4j6DUmrF7nfjff();
-        private int _arrayIndex = 0;
+        internal int ArrayIndex = 0;
 
-        private readonly List<DJ_ArrayEnd> _arrayEnds = new List<DJ_ArrayEnd>();
-        private readonly List<DJ_SubEnd> _subEnds = new List<DJ_SubEnd>();
+        internal readonly List<DJ_ArrayEnd> DJArrayEnd = new List<DJ_ArrayEnd>();
+        internal readonly List<DJ_SubEnd> DJSubEnd = new List<DJ_SubEnd>();
 
         public XYZABC InitAxisPos = new XYZABC();
 
         internal readonly int[] Counts = new int[100];
 
-        internal readonly List<TreeListNode> ArrayNodes = new List<TreeListNode>();
-        internal readonly List<TreeListNode> SubNodes = new List<TreeListNode>();
+        public readonly List<TreeListNode> UndoList = new List<TreeListNode>();
+        public readonly List<TreeListNode> RedoList = new List<TreeListNode>();
 
         public TreeListNode DataRow = new TreeListNode();
 
@@ -577,7 +576,7 @@ namespace PLC.Dispensing
 
         private XYZPosition _tempPosition;
 
-        private bool[] _flags;
+        internal bool[] ValveOn;
 
         #endregion
         #endregion
@@ -591,7 +590,7 @@ namespace PLC.Dispensing
         #region 修枝表修改
 
         private int _emergencyStopComplete = -1;
-        DJ_Actuate _actuate = new DJ_Actuate();
+        internal DJ_Actuate DispensingSync = new DJ_Actuate();
         #region 自定义线程
 
 

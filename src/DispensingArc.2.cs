@@ -22,7 +22,7 @@ namespace PLC.Dispensing
             // Resume applies only to a group that is still busy. Otherwise it does nothing.
             if (!Busy) return;
             // The valve output is restored before the group is restarted.
-            Valve.Out = J5IC9BWw8m;
+            Valve.Out = valveOutBeforePause;
             YKCat2.RetCode rRXIERzWL = YKCat2.ProCon.YKM_StartGroup(GroupIndex);
             // Any failing return code from the group start is passed on to the shared error
             // handler.
@@ -35,30 +35,34 @@ namespace PLC.Dispensing
             string name = Node.Name;
             // Node.Name must match one of these labels exactly. An unknown name, or a ToObj that
             // returns false, yields null.
+            if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4716))
+            {
+                DJ_Vision ResultVis = new DJ_Vision();
+                if(ResultVis.ToObj(Node,Dis)) return ResultVis;else return null;
+            }
+            if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(7856))
+            {
+                DJ_Calculate ResultCal = new DJ_Calculate();
+                if (ResultCal.ToObj(Node,Dis)) return ResultCal;else return null;
+            }
             switch (name)
             {
-                case "初始化":
+                case "DJ_Init":
                     DJ_Init ResultInit = new DJ_Init();
                     if (ResultInit.ToObj(Node,Dis)) return ResultInit; else return null;
-                case "移动选择":
+                case "No_0":
                     DJ_SetMoveSelect ResultSet = new DJ_SetMoveSelect();
                     if(ResultSet.ToObj(Node,Dis)) return ResultSet;else return null;
-                case "圆弧线":
+                case "画圆_2":
                     DJ_Circular Result = new DJ_Circular();
                     if (Result.ToObj(Node,Dis)) return Result; else return null;
-                case "视觉":
-                    DJ_Vision ResultVis = new DJ_Vision();
-                    if(ResultVis.ToObj(Node,Dis)) return ResultVis;else return null;
-                case "计算":
-                    DJ_Calculate ResultCal = new DJ_Calculate();
-                    if (ResultCal.ToObj(Node,Dis)) return ResultCal;else return null;
-                case "AOI":
+                case "排列组合":
                     DJ_AOI ResultAOI = new DJ_AOI();
                     if (ResultAOI.ToObj(Node,Dis)) return ResultAOI;else return null;
-                case "闭环":
+                case "取料高度补偿":
                     DJ_Altimetry ResultAlt = new DJ_Altimetry();
                     if(ResultAlt.ToObj(Node,Dis)) return ResultAlt;else return null;
-                case "动作":
+                case "流程模块":
                     DJ_Action ResultAction=new DJ_Action();
                     if(ResultAction.ToObj(Node,Dis)) return ResultAction;else return null;
             }
@@ -102,7 +106,7 @@ namespace PLC.Dispensing
             {
                 // The same mutex guards every database access in this class, and the finally block
                 // releases it on every path, including when an exception is swallowed.
-                FjBCZ4bn8e .WaitOne();
+                groupMutex.WaitOne();
                 // The target product's rows are deleted before the copy. If the current product
                 // has no rows, the target ends up empty rather than keeping its old program.
                 Dis_db.Del(ProductID);
@@ -124,7 +128,7 @@ namespace PLC.Dispensing
             }
             finally
             {
-               FjBCZ4bn8e .ReleaseMutex();
+               groupMutex.ReleaseMutex();
             }
         }
 
@@ -133,7 +137,7 @@ namespace PLC.Dispensing
         {
             try
             {
-                FjBCZ4bn8e .WaitOne();
+                groupMutex.WaitOne();
                 // Reloads only when the instance flag or the caller asks for it. If Find or
                 // Deserialize throws, the flag stays set, so the next call tries again.
                 if (this.UpDate || UpDate)
@@ -154,7 +158,7 @@ namespace PLC.Dispensing
             }
             finally
             {
-                FjBCZ4bn8e .ReleaseMutex();
+                groupMutex.ReleaseMutex();
             }
         }
 
@@ -163,7 +167,7 @@ namespace PLC.Dispensing
         {
             try
             {
-                FjBCZ4bn8e .WaitOne();
+                groupMutex.WaitOne();
 
                 // The row is looked up by Index, and then the child at that same Index is taken
                 // from the restored tree. Both must line up for a step to be returned.
@@ -193,7 +197,7 @@ namespace PLC.Dispensing
             }
             finally
             {
-              FjBCZ4bn8e .ReleaseMutex();
+              groupMutex.ReleaseMutex();
             }
         }
 
@@ -218,21 +222,21 @@ namespace PLC.Dispensing
                 Read_db();
                 // The origin is copied field by field through the pointer before the task starts.
                 // OriginPos must point to valid memory here.
-                YJ2Cqc78Of.X = (*OriginPos).X;
-                YJ2Cqc78Of.Y = (*OriginPos).Y;
-                YJ2Cqc78Of.Z = (*OriginPos).Z;
-                YJ2Cqc78Of.C = (*OriginPos).C;
+                tempPosition.X = (*OriginPos).X;
+                tempPosition.Y = (*OriginPos).Y;
+                tempPosition.Z = (*OriginPos).Z;
+                tempPosition.C = (*OriginPos).C;
                 // A new task is created only if the previous one has finished, so two runs never
                 // execute concurrently.
-                if (QHUCGmvSQN.Status != TaskStatus.Running)
+                if (workTask.Status != TaskStatus.Running)
                 {
                     // The Busy bit is set before Start, so the group reads as busy from the moment
                     // the task exists.
                     YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = true;
-                    QHUCGmvSQN = new Task(SRfCvqPKF2);
-                    QHUCGmvSQN.Start();
+                    workTask = new Task(ProcessLoop);
+                    workTask.Start();
                 }
-                YjMCbOag17[0] = true;
+                stepFlags[0] = true;
                 return true;
             }
             return false;

@@ -31,7 +31,7 @@ namespace PLC.Dispensing
                 Thread.Sleep(100);
             }
 
-            InitRun();
+            DisStartEvent();
             while (YK_Controler.DisBase.Bit_Base[GroupIndex].Busy)
             {
                 try
@@ -39,11 +39,11 @@ namespace PLC.Dispensing
                     // Results are only taken while all seven axes report in position, so a camera
                     // trigger or height read never happens mid-move.
                     onsoft = AxisX.INP && AxisY.INP && AxisZ.INP && AxisC.INP && AxisA.INP  && AxisX1.INP && AxisY1.INP;
-                    // The YjMCbOag17 flags form the stage machine: 0 loads steps and resets state,
+                    // The stepFlags flags form the stage machine: 0 loads steps and resets state,
                     // 1 queues steps, 2 waits for the buffer and dispatches the stopping step, 3
                     // waits for a camera result, 5 runs AOI, 6 runs an action. Normally only one
                     // stage is set at a time.
-                    if (YjMCbOag17[0] == true)
+                    if (stepFlags[0] == true)
                     {
                         // With Obj_UpdateEN the step list is rebuilt from DataRow on every start;
                         // otherwise the list from the previous run is reused. An empty list fails
@@ -73,14 +73,14 @@ namespace PLC.Dispensing
                         AxisY1.Busy = false;
                         ALM_Code = DJ_ALM.Ok;
                         modelt = false;
-                        jYhC0pqO0r = -1;
+                        dotIndex = -1;
                         NowStep = 0;
                         flagj = 0;
-                        YjMCbOag17[0] = false;
-                        YjMCbOag17[1] = true;
+                        stepFlags[0] = false;
+                        stepFlags[1] = true;
                     }
 
-                    if (YjMCbOag17[1] == true)
+                    if (stepFlags[1] == true)
                     {
                         // Resumes at flagj, so after a vision, altimetry, AOI or action step
                         // finishes, the walk continues from the step after it instead of from step
@@ -129,17 +129,17 @@ namespace PLC.Dispensing
                                 DJ_Calculate step = (DJ_Calculate)Continue_Obj[NowStep];
                                 var cs = step.Run(NowStep, this);
 
-                                // NotUse means no calculation applied and leaves the alarm clear;
-                                // Ok leaves it clear too and any other result gives Code_14. Both ending
+                                // OK applies the calculation and the walk goes on; NotUse leaves the
+                                // alarm clear too and any other result gives Code_14. Both ending
                                 // cases wait for the buffer to drain and then end the run.
-                                if (cs == ResultType.NotUse)
+                                if (cs == ResultType.OK)
                                 { ALM_Code = DJ_ALM.Ok; }
-                                else if (cs == ResultType.OK)
+                                else if (cs == ResultType.NotUse)
                                 { ALM_Code = DJ_ALM.Ok; }
                                 else
                                 { ALM_Code = DJ_ALM.Code_14; }
 
-                                if (cs != ResultType.NotUse)
+                                if (cs != ResultType.OK)
                                 {
                                     while (!CheckBufferOK())
                                     {
@@ -150,9 +150,9 @@ namespace PLC.Dispensing
 
 
 
-                                // In vision-only mode a step that does nothing still ends the run
-                                // here, so no motion follows.
-                                if (YK_Controler.DisBase.Bit_Base[GroupIndex].OnlyVision && cs == ResultType.NotUse && YK_Controler.DisBase.Bit_Base[GroupIndex].Busy)
+                                // In vision-only mode a successful calculation ends the run here, so
+                                // no motion follows.
+                                if (YK_Controler.DisBase.Bit_Base[GroupIndex].OnlyVision && cs == ResultType.OK && YK_Controler.DisBase.Bit_Base[GroupIndex].Busy)
                                 {
                                     YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
                                 }
@@ -214,40 +214,40 @@ namespace PLC.Dispensing
                         {
                             break;
                         }
-                        YjMCbOag17[1] = false;
-                        YjMCbOag17[2] = true;
+                        stepFlags[1] = false;
+                        stepFlags[2] = true;
                     }
 
                     // Runs only after every queued move has left the buffer, so the machine stands
                     // at the position of the step that broke the walk.
-                    if (YjMCbOag17[2] == true && CheckBufferOK())
+                    if (stepFlags[2] == true && CheckBufferOK())
                     {
                         // NowStep reaching Count means the walk ended with no stopping step, so
                         // the run is finished.
                         if (NowStep >= Continue_Obj.Count)
                         {
-                            YjMCbOag17[2] = false;
+                            stepFlags[2] = false;
                             YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
                         }
                         else if ((Continue_Obj[NowStep] is DJ_Vision) && onsoft)
                         {
                             init_vision = (DJ_Vision)Continue_Obj[NowStep];
 
-                            Bo8C1a1ubZ = init_vision.SavePos;
-                            gwCCBsS8Vu = init_vision.T_Num;
+                            posIndex = init_vision.SavePos;
+                            triggerNum = init_vision.T_Num;
                             // In simulation the camera result is replaced by the taught position
                             // with zero offsets, and the step always passes.
                             if (VisionSimulation)
                             {
                                 YK_Camera.Cam.UpdateImage(CameraNum);
-                                CCD_Pos_List[Bo8C1a1ubZ].X = init_vision.X;
-                                CCD_Pos_List[Bo8C1a1ubZ].Y = init_vision.Y;
-                                CCD_Pos_List[Bo8C1a1ubZ].Z = init_vision.Z;
-                                CCD_Pos_List[Bo8C1a1ubZ].Xp =  0;
-                                CCD_Pos_List[Bo8C1a1ubZ].Yp = 0;
-                                CCD_Pos_List[Bo8C1a1ubZ].Cp = 0;
-                                CCD_Pos_List[Bo8C1a1ubZ].OK = true;
-                                YjMCbOag17[2] = false;
+                                CCD_Pos_List[posIndex].X = init_vision.X;
+                                CCD_Pos_List[posIndex].Y = init_vision.Y;
+                                CCD_Pos_List[posIndex].Z = init_vision.Z;
+                                CCD_Pos_List[posIndex].Xp =  0;
+                                CCD_Pos_List[posIndex].Yp = 0;
+                                CCD_Pos_List[posIndex].Cp = 0;
+                                CCD_Pos_List[posIndex].OK = true;
+                                stepFlags[2] = false;
                                 // When the step is the last one the run ends; otherwise the walk
                                 // resumes after it. The same pattern appears for each step kind
                                 // below.
@@ -259,29 +259,29 @@ namespace PLC.Dispensing
                                 {
                                     flagj = NowStep + 1;
 
-                                    YjMCbOag17[1] = true;
+                                    stepFlags[1] = true;
                                 }
                             }
                             else
                             {
-                                YK_Camera.Cam.SetTrigger(CameraNum, gwCCBsS8Vu);
-                                YjMCbOag17[2] = false;
-                                YjMCbOag17[3] = true;
+                                YK_Camera.Cam.SetTrigger(CameraNum, triggerNum);
+                                stepFlags[2] = false;
+                                stepFlags[3] = true;
                             }
                         }
                         else if ((Continue_Obj[NowStep] is DJ_Altimetry )&& onsoft)
                         {
                             DJ_Altimetry initp = (DJ_Altimetry)Continue_Obj[NowStep];
-                            WaitTime();
+                            GetAltimetryEvent();
                             // The reading passes only when the sensor is enabled and the value
                             // lies within ±Tolerance; for example, with Tolerance 0.2, -0.15
                             // passes and 0.25 fails.
                             if (Altimetry.IsEn && Altimetry.Value >= -initp.Tolerance && Altimetry.Value <= initp.Tolerance)
                             {
-                                Bo8C1a1ubZ = initp.SavePos;
-                                CCD_Pos_List[Bo8C1a1ubZ].Zp = Altimetry.Value;
-                                CCD_Pos_List[Bo8C1a1ubZ].OK = true;
-                                YjMCbOag17[2] = false;
+                                posIndex = initp.SavePos;
+                                CCD_Pos_List[posIndex].Zp = Altimetry.Value;
+                                CCD_Pos_List[posIndex].OK = true;
+                                stepFlags[2] = false;
                                 if (NowStep >= Continue_Obj.Count - 1)
                                 {
                                     YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
@@ -289,15 +289,15 @@ namespace PLC.Dispensing
                                 else
                                 {
                                     flagj = NowStep + 1;
-                                    YjMCbOag17[1] = true;
+                                    stepFlags[1] = true;
                                 }
                             }
                             else
                             {
-                                Bo8C1a1ubZ = initp.SavePos;
-                                CCD_Pos_List[Bo8C1a1ubZ].OK = false;
+                                posIndex = initp.SavePos;
+                                CCD_Pos_List[posIndex].OK = false;
                                 ALM_Code = DJ_ALM.Code_04;
-                                YjMCbOag17[2] = false;
+                                stepFlags[2] = false;
                                 if (NowStep >= Continue_Obj.Count - 1)
                                 {
                                     YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
@@ -311,14 +311,14 @@ namespace PLC.Dispensing
                         else if ((Continue_Obj[NowStep] is DJ_AOI) && onsoft)
                         {
                             DJ_AOI init_aoi = (DJ_AOI)Continue_Obj[NowStep];
-                            gwCCBsS8Vu = init_aoi.T_Num;
+                            triggerNum = init_aoi.T_Num;
                             // In AOI simulation the current AOI is marked successful at once,
                             // without inspection.
                             if (AoiSimulation)
                             {
                                 YK_Camera.Cam.UpdateImage(CameraNum);
-                                AOI[wKJCyKXS2A].Flag = Dispensing.State.成功;
-                                YjMCbOag17[2] = false;
+                                AOI[runIndex].Flag = Dispensing.State.成功;
+                                stepFlags[2] = false;
                                 if (NowStep >= Continue_Obj.Count - 1)
                                 {
                                     YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
@@ -326,13 +326,13 @@ namespace PLC.Dispensing
                                 else
                                 {
                                     flagj = NowStep + 1;
-                                    YjMCbOag17[1] = true;
+                                    stepFlags[1] = true;
                                 }
                             }
                             else
                             {
-                                AOI[wKJCyKXS2A].Flag = Dispensing.State.执行;
-                                bktCLyVTS9 = init_aoi.Num;
+                                AOI[runIndex].Flag = Dispensing.State.执行;
+                                actionNum = init_aoi.Num;
                                 // The step's data is copied into ContinueData so that Work at line
                                 // 399 receives it on each pass until the flag changes.
                                 ContinueData.Clear();
@@ -341,14 +341,14 @@ namespace PLC.Dispensing
                                 {
                                     ContinueData.Add(init_aoi.Data[i]);
                                 }
-                                YjMCbOag17[2] = false;
-                                YjMCbOag17[5] = true;
+                                stepFlags[2] = false;
+                                stepFlags[5] = true;
                             }
                         }
                         else if (Continue_Obj[NowStep] is DJ_Action)
                         {
                             DJ_Action step = (DJ_Action)Continue_Obj[NowStep];
-                            bktCLyVTS9 = step.Num;
+                            actionNum = step.Num;
                             ContinueData.Clear();
 
                             for (int i = 0; i < step.Data.Length; i++)
@@ -356,14 +356,14 @@ namespace PLC.Dispensing
                                 ContinueData.Add(step.Data[i]);
                             }
                             // Actions run with trigger number -1, with no camera trigger.
-                            gwCCBsS8Vu = -1;
+                            triggerNum = -1;
 
-                            YjMCbOag17[2] = false;
-                            YjMCbOag17[6] = true;
+                            stepFlags[2] = false;
+                            stepFlags[6] = true;
                         }
                     }
 
-                    if ((YjMCbOag17[3] == true))
+                    if ((stepFlags[3] == true))
                     {
                         // Waits for the camera to finish. A finished grab with no result ends the
                         // run with Code_14.
@@ -371,16 +371,16 @@ namespace PLC.Dispensing
                         {
                             if (YK_Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults.Count > 0)
                             {
-                                CCD_Pos_List[Bo8C1a1ubZ].X = init_vision.X;
-                                CCD_Pos_List[Bo8C1a1ubZ].Y = init_vision.Y;
-                                CCD_Pos_List[Bo8C1a1ubZ].Z = init_vision.Z;
+                                CCD_Pos_List[posIndex].X = init_vision.X;
+                                CCD_Pos_List[posIndex].Y = init_vision.Y;
+                                CCD_Pos_List[posIndex].Z = init_vision.Z;
                                 // Q_COL and Q_ROW are divided by 1000; for example, a Q_COL of
                                 // 1500 is stored as Xp 1.5. Cp takes Q_Angle unscaled.
-                                CCD_Pos_List[Bo8C1a1ubZ].Xp = YK_Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_COL / 1000;
-                                CCD_Pos_List[Bo8C1a1ubZ].Yp = YK_Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_ROW / 1000;
-                                CCD_Pos_List[Bo8C1a1ubZ].Cp = YK_Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_Angle;
-                                CCD_Pos_List[Bo8C1a1ubZ].OK = true;
-                                YjMCbOag17[3] = false;
+                                CCD_Pos_List[posIndex].Xp = YK_Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_COL / 1000;
+                                CCD_Pos_List[posIndex].Yp = YK_Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_ROW / 1000;
+                                CCD_Pos_List[posIndex].Cp = YK_Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[0].Q_Angle;
+                                CCD_Pos_List[posIndex].OK = true;
+                                stepFlags[3] = false;
                                 if (NowStep >= Continue_Obj.Count - 1)
                                 {
                                     YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
@@ -388,13 +388,13 @@ namespace PLC.Dispensing
                                 else
                                 {
                                     flagj = NowStep + 1;
-                                    YjMCbOag17[1] = true;
+                                    stepFlags[1] = true;
                                 }
                             }
                             else
                             {
                                 ALM_Code = DJ_ALM.Code_14;
-                                YjMCbOag17[3] = false;
+                                stepFlags[3] = false;
                                 YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
                             }
                         }
@@ -402,13 +402,13 @@ namespace PLC.Dispensing
 
                     // AOI stage: any flag other than success, failure or manual confirm calls Work
                     // again on each pass until one of them is reached.
-                    if (YjMCbOag17[5] == true && YK_Controler.DisBase.Bit_Base[GroupIndex].Busy)
+                    if (stepFlags[5] == true && YK_Controler.DisBase.Bit_Base[GroupIndex].Busy)
                     {
-                        switch (AOI[wKJCyKXS2A].Flag)
+                        switch (AOI[runIndex].Flag)
                         {
                             case Dispensing.State.成功:
-                                AOI[wKJCyKXS2A].Flag = Dispensing.State.无效;
-                                YjMCbOag17[5] = false;
+                                AOI[runIndex].Flag = Dispensing.State.无效;
+                                stepFlags[5] = false;
                                 if (NowStep >= Continue_Obj.Count - 1)
                                 {
                                     YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
@@ -416,13 +416,13 @@ namespace PLC.Dispensing
                                 else
                                 {
                                     flagj = NowStep + 1;
-                                    YjMCbOag17[1] = true;
+                                    stepFlags[1] = true;
                                 }
                                 break;
                             case Dispensing.State.失败:
-                                AOI[wKJCyKXS2A].Flag = Dispensing.State.无效;
+                                AOI[runIndex].Flag = Dispensing.State.无效;
                                 ALM_Code = DJ_ALM.Code_12;
-                                YjMCbOag17[5] = false;
+                                stepFlags[5] = false;
                                 YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
                                 break;
                             // While Man is set for this camera the operator is still deciding, so
@@ -438,29 +438,29 @@ namespace PLC.Dispensing
                                     // A retry sets the flag back to the running state, so the
                                     // default branch calls Work again.
                                     if (IsRetry)
-                                        AOI[wKJCyKXS2A].Flag = Dispensing.State.执行;
+                                        AOI[runIndex].Flag = Dispensing.State.执行;
                                     else
-                                        AOI[wKJCyKXS2A].Flag = Dispensing.State.成功;
+                                        AOI[runIndex].Flag = Dispensing.State.成功;
                                 }
                                 else
                                 {
-                                    AOI[wKJCyKXS2A].Flag = Dispensing.State.失败;
+                                    AOI[runIndex].Flag = Dispensing.State.失败;
                                 }
                                 break;
                             default:
-                                AOI[wKJCyKXS2A].Work(GroupIndex, bktCLyVTS9, ContinueData.ToArray(), gwCCBsS8Vu);
+                                AOI[runIndex].Work(GroupIndex, actionNum, ContinueData.ToArray(), triggerNum);
                                 break;
                         }
                     }
 
                     // Action stage: handled like the AOI stage but with no retry path.
-                    if (YjMCbOag17[6] && YK_Controler.DisBase.Bit_Base[GroupIndex].Busy)
+                    if (stepFlags[6] && YK_Controler.DisBase.Bit_Base[GroupIndex].Busy)
                     {
-                        switch (Action[wKJCyKXS2A].Flag)
+                        switch (Action[runIndex].Flag)
                         {
                             case Dispensing.State.成功:
-                                Action[wKJCyKXS2A].Flag = Dispensing.State.无效;
-                                YjMCbOag17[6] = false;
+                                Action[runIndex].Flag = Dispensing.State.无效;
+                                stepFlags[6] = false;
                                 if (NowStep >= Continue_Obj.Count - 1)
                                 {
                                     YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
@@ -468,13 +468,13 @@ namespace PLC.Dispensing
                                 else
                                 {
                                     flagj = NowStep + 1;
-                                    YjMCbOag17[1] = true;
+                                    stepFlags[1] = true;
                                 }
                                 break;
                             case Dispensing.State.失败:
-                                Action[wKJCyKXS2A].Flag = Dispensing.State.无效;
+                                Action[runIndex].Flag = Dispensing.State.无效;
                                 ALM_Code = DJ_ALM.Code_12;
-                                YjMCbOag17[6] = false;
+                                stepFlags[6] = false;
                                 YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
                                 break;
                             case Dispensing.State.手动确认:
@@ -484,15 +484,15 @@ namespace PLC.Dispensing
                                 }
                                 if (YK_Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults.Count > 0)
                                 {
-                                    Action[wKJCyKXS2A].Flag = Dispensing.State.成功; ;
+                                    Action[runIndex].Flag = Dispensing.State.成功; ;
                                 }
                                 else
                                 {
-                                    Action[wKJCyKXS2A].Flag = Dispensing.State.失败;
+                                    Action[runIndex].Flag = Dispensing.State.失败;
                                 }
                                 break;
                             default:
-                                Action[wKJCyKXS2A].Work(GroupIndex, bktCLyVTS9, ContinueData.ToArray(), gwCCBsS8Vu);
+                                Action[runIndex].Work(GroupIndex, actionNum, ContinueData.ToArray(), triggerNum);
                                 break;
                         }
                     }
@@ -519,7 +519,7 @@ namespace PLC.Dispensing
                     modelt = true;
                     Valve.Y_EX = false;
                     Valve.Out = false;
-                    Array.Clear(YjMCbOag17, 0, YjMCbOag17.Length);
+                    Array.Clear(stepFlags, 0, stepFlags.Length);
                     NowStep = 0;
                 }
             }
@@ -531,8 +531,8 @@ namespace PLC.Dispensing
             }
             finally
             {
-                // test2 runs even if the stop or valve shutdown throws.
-                test2();
+                // RunComplete is raised even if the stop or valve shutdown throws.
+                RunCompleteEvent();
             }
         }
 
@@ -620,11 +620,11 @@ namespace PLC.Dispensing
             YKM_MoveLinearAbsoluteConfigEx.velocity = EndDot.Vel;
 
             YKM_MoveLinearAbsoluteConfigEx.position = new double[32];
-            // X, Y and Z add the YJ2Cqc78Of offset and the MoveOffset entry chosen by
+            // X, Y and Z add the tempPosition offset and the MoveOffset entry chosen by
             // EndDot.MoveSelect; A, C and the PtPos axes are sent as given.
-            YKM_MoveLinearAbsoluteConfigEx.position[0] = EndDot.Position.X + YJ2Cqc78Of.X + MoveOffset.X[EndDot.MoveSelect];
-            YKM_MoveLinearAbsoluteConfigEx.position[1] = EndDot.Position.Y + YJ2Cqc78Of.Y + MoveOffset.Y[EndDot.MoveSelect];
-            YKM_MoveLinearAbsoluteConfigEx.position[2] = EndDot.Position.Z + YJ2Cqc78Of.Z + MoveOffset.Z[EndDot.MoveSelect];
+            YKM_MoveLinearAbsoluteConfigEx.position[0] = EndDot.Position.X + tempPosition.X + MoveOffset.X[EndDot.MoveSelect];
+            YKM_MoveLinearAbsoluteConfigEx.position[1] = EndDot.Position.Y + tempPosition.Y + MoveOffset.Y[EndDot.MoveSelect];
+            YKM_MoveLinearAbsoluteConfigEx.position[2] = EndDot.Position.Z + tempPosition.Z + MoveOffset.Z[EndDot.MoveSelect];
             YKM_MoveLinearAbsoluteConfigEx.position[3] = EndDot.A;
             YKM_MoveLinearAbsoluteConfigEx.position[4] = EndDot.C;
             YKM_MoveLinearAbsoluteConfigEx.position[5] = EndDot.PtPos.X;

@@ -271,7 +271,7 @@ namespace PLC.Dispensing {
             // Target Z adds the offset of the needle named by EndDot.MoveSelect, so the same
             // stored Z gives a different axis position for each needle. The middle term is a class
             // member used as it stands.
-            lineConfig.position[0] = EndDot.Position.Z + YJ2Cqc78Of.Z + MoveOffset.Z[EndDot.MoveSelect];
+            lineConfig.position[0] = EndDot.Position.Z + tempPosition.Z + MoveOffset.Z[EndDot.MoveSelect];
             retcode = ProCon.YKM_MoveLinearAbsoluteEx((ushort)GroupIndex, lineConfig);
             PLC.Data.PLC.ErrProcess("Z轴直线运动", retcode);
 

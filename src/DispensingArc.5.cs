@@ -42,14 +42,14 @@ namespace PLC.Dispensing
 				// next three lines index the offset tables with this number.
 				Dis.MoveOffset.Num = 0;
 				// The wait point is the current X/Y axis position converted back to program
-				// coordinates by subtracting the valve offset and the active compensation set, so
+				// coordinates by subtracting the origin (added back by Conti_Line) and the active set, so
 				// the move keeps X/Y in place and changes only the height.
-				Dis.WaitDot.Position.X = Dis.AxisX.Position - Dis.ValveOffset.X - Dis.MoveOffset.X[Dis.MoveOffset.Num];
-				Dis.WaitDot.Position.Y = Dis.AxisY.Position - Dis.ValveOffset.Y - Dis.MoveOffset.Y[Dis.MoveOffset.Num];
+				Dis.WaitDot.Position.X = Dis.AxisX.Position - Dis.tempPosition.X - Dis.MoveOffset.X[Dis.MoveOffset.Num];
+				Dis.WaitDot.Position.Y = Dis.AxisY.Position - Dis.tempPosition.Y - Dis.MoveOffset.Y[Dis.MoveOffset.Num];
 				// Z comes from WaitPos_Z rather than the current axis, so this first move always
 				// rises or drops to the configured safe height. For example, WaitPos_Z 20 with
-				// valve Z offset 2 and set Z offset 0.5 gives 17.5.
-				Dis.WaitDot.Position.Z = Dis.WaitPos_Z - Dis.ValveOffset.Z - Dis.MoveOffset.Z[Dis.MoveOffset.Num];
+				// origin Z 2 and set Z offset 0.5 gives 17.5.
+				Dis.WaitDot.Position.Z = Dis.WaitPos_Z - Dis.tempPosition.Z - Dis.MoveOffset.Z[Dis.MoveOffset.Num];
 				Dis.WaitDot.Type = DJ_Type.Init;
 				// AxixZSpeed is a percentage of MaxSpeed. For example, 30 and 200 give 60.
 				Dis.WaitDot.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100d;
@@ -352,9 +352,9 @@ namespace PLC.Dispensing
 				}
 				Node.Nodes[2].Value = Z;
 				// The list view refresh is skipped when the node is not shown in a view.
-				if (Node.OLV != null)
+				if (Node.TreeView != null)
 				{
-					Node.OLV.RefreshObject(Node);
+					Node.TreeView.RefreshObject(Node);
 				}
 			}
 		}

@@ -77,20 +77,20 @@ namespace PLC.Dispensing
 				position.Vel = Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed / 100.0;
 				position.MoveSelect = Dis.MoveOffset.Num;
 				Dis.Conti_Line(position, false, (uint)i);
-				Dis.GjWCeLenyc.Type = DJ_Type.Circular;
-				Dis.GjWCeLenyc.Position.X = xyzposition.X;
-				Dis.GjWCeLenyc.Position.Y = xyzposition.Y;
-				Dis.GjWCeLenyc.Position.Z = xyzposition.Z;
-				Dis.GjWCeLenyc.A = this.A;
-				Dis.GjWCeLenyc.C = this.C;
-				Dis.GjWCeLenyc.PtPos.X = xyposition2.X;
-				Dis.GjWCeLenyc.PtPos.Y = xyposition2.Y;
-				Dis.GjWCeLenyc.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-				Dis.GjWCeLenyc.MoveSelect = Dis.MoveOffset.Num;
+				Dis.MovePoint.Type = DJ_Type.Circular;
+				Dis.MovePoint.Position.X = xyzposition.X;
+				Dis.MovePoint.Position.Y = xyzposition.Y;
+				Dis.MovePoint.Position.Z = xyzposition.Z;
+				Dis.MovePoint.A = this.A;
+				Dis.MovePoint.C = this.C;
+				Dis.MovePoint.PtPos.X = xyposition2.X;
+				Dis.MovePoint.PtPos.Y = xyposition2.Y;
+				Dis.MovePoint.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+				Dis.MovePoint.MoveSelect = Dis.MoveOffset.Num;
 				// This second move only changes Z, down to the computed height, at the Z axis
 				// speed. The first move must reach XY first, so swapping these two moves changes
 				// the approach path.
-				Dis.Conti_Line(Dis.GjWCeLenyc, false, (uint)i);
+				Dis.Conti_Line(Dis.MovePoint, false, (uint)i);
 				// WaitDelay is buffered after the plunge and before the valve events, so glue
 				// starts only after the nozzle has settled.
 				Dis.BufDelay(this.WaitDelay, (uint)i);
@@ -111,28 +111,28 @@ namespace PLC.Dispensing
 				{
 					Dis.Output_Valve(false, (uint)i, this.OffAngle, YKCat2.YKM_CrdCmpareMode.COMPARE_DISTANCE);
 				}
-				Dis.GjWCeLenyc.C = this.C;
+				Dis.MovePoint.C = this.C;
 				// The arc is the C rotation itself. C is set again here because it is the value
 				// the rotation uses.
-				Dis.Conti_C(Dis.GjWCeLenyc, false, (uint)i);
+				Dis.Conti_C(Dis.MovePoint, false, (uint)i);
 				Dis.BufDelay(this.LiftDelay, (uint)i);
 				if (this.LiftDistance > 0.0)
 				{
 					// The lift is relative to the dispensing Z and runs at LiftVel. After it, Z
 					// returns to the default Z speed for the absolute move to the wait height.
-					Dis.GjWCeLenyc.Position.Z -= this.LiftDistance;
-					Dis.GjWCeLenyc.Vel = this.LiftVel;
-					Dis.Conti_Z(Dis.GjWCeLenyc, true, (uint)i);
-					Dis.GjWCeLenyc.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-					Dis.GjWCeLenyc.Position.Z = this.Z_WaitPosition + Dis.CamPos_Z;
-					Dis.Conti_Z(Dis.GjWCeLenyc, false, (uint)i);
+					Dis.MovePoint.Position.Z -= this.LiftDistance;
+					Dis.MovePoint.Vel = this.LiftVel;
+					Dis.Conti_Z(Dis.MovePoint, true, (uint)i);
+					Dis.MovePoint.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+					Dis.MovePoint.Position.Z = this.Z_WaitPosition + Dis.CamPos_Z;
+					Dis.Conti_Z(Dis.MovePoint, false, (uint)i);
 					// Returning here keeps the wait-height move below from being queued a second
 					// time.
 					return;
 				}
-				Dis.GjWCeLenyc.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-				Dis.GjWCeLenyc.Position.Z = this.Z_WaitPosition + Dis.CamPos_Z;
-				Dis.Conti_Z(Dis.GjWCeLenyc, false, (uint)i);
+				Dis.MovePoint.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+				Dis.MovePoint.Position.Z = this.Z_WaitPosition + Dis.CamPos_Z;
+				Dis.Conti_Z(Dis.MovePoint, false, (uint)i);
 			}
 		}
 
@@ -230,7 +230,7 @@ namespace PLC.Dispensing
 				// T_Num is limited to 0 to 999 and SavePos to 0 to 9999. SavePos must still be a
 				// valid index into CCD_Pos_List when the step runs.
 				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45428), chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45428) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45582), this.T_Num, 0, 999.0, 0.0, ""));
-				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45442), chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45442) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45594), (int)this.CalculateMode, JXaCdB0SfF<CalculateMode>(), CalculateModeStrEn));
+				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45442), chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45442) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45594), (int)this.CalculateMode, GetEnumNames<CalculateMode>(), CalculateModeStrEn));
 				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9892), chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9892) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9550), this.Delay, 0, 100000.0, 0.0, LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8418)));
 				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45472), chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45472) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45606), this.SavePos, 0, 9999.0, 0.0, ""));
 				return node;
@@ -273,9 +273,9 @@ namespace PLC.Dispensing
 				}
 				Node.Nodes[2].Value = this.Z;
 				// The list view is refreshed only when the node is attached to one.
-				if (Node.SEaCzqjv9j != null)
+				if (Node.TreeView != null)
 				{
-					((ObjectListView)Node.SEaCzqjv9j).RefreshObject(Node);
+					((ObjectListView)Node.TreeView).RefreshObject(Node);
 				}
 			}
 
@@ -306,20 +306,20 @@ namespace PLC.Dispensing
 				// This resets the offset slot to 0. Later circular steps compare their start dot's
 				// slot against this value when computing Z.
 				Dis.MoveOffset.Num = 0;
-				Dis.GjWCeLenyc.Type = DJ_Type.Vision;
+				Dis.MovePoint.Type = DJ_Type.Vision;
 				// Position stays at zero and the target is carried in PtPos. A and C are zeroed so
 				// the rotary axes return to their home angle for the camera.
-				Dis.GjWCeLenyc.Position.X = 0.0;
-				Dis.GjWCeLenyc.Position.Y = 0.0;
+				Dis.MovePoint.Position.X = 0.0;
+				Dis.MovePoint.Position.Y = 0.0;
 				// The camera Z offset is added so that Z is stored relative to the camera height.
-				Dis.GjWCeLenyc.Position.Z = this.Z + Dis.CamPos_Z;
-				Dis.GjWCeLenyc.PtPos.X = this.X;
-				Dis.GjWCeLenyc.PtPos.Y = this.Y;
-				Dis.GjWCeLenyc.A = 0.0;
-				Dis.GjWCeLenyc.C = 0.0;
-				Dis.GjWCeLenyc.MoveSelect = Dis.MoveOffset.Num;
-				Dis.GjWCeLenyc.Vel = Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-				Dis.Conti_Line(Dis.GjWCeLenyc, false, (uint)i);
+				Dis.MovePoint.Position.Z = this.Z + Dis.CamPos_Z;
+				Dis.MovePoint.PtPos.X = this.X;
+				Dis.MovePoint.PtPos.Y = this.Y;
+				Dis.MovePoint.A = 0.0;
+				Dis.MovePoint.C = 0.0;
+				Dis.MovePoint.MoveSelect = Dis.MoveOffset.Num;
+				Dis.MovePoint.Vel = Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+				Dis.Conti_Line(Dis.MovePoint, false, (uint)i);
 				Dis.BufDelay(this.Delay, (uint)i);
 			}
 
@@ -373,7 +373,7 @@ namespace PLC.Dispensing
 			{
 				bool chinese = Language.SysLanguage == Language.LanguageEnum.Chinese;
 				TreeListNodeArc node = new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(7856), chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45630) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45676), "");
-				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45692), (int)this.Mode, JXaCdB0SfF<CalculateMode>(), CalculateModeStrEn));
+				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618), chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45692), (int)this.Mode, GetEnumNames<CalculateMode>(), CalculateModeStrEn));
 				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45472), chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45472) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45700), this.SavePos, 0, 9999.0, 0.0, ""));
 				return node;
 			}
@@ -466,7 +466,7 @@ namespace PLC.Dispensing
 				{
 					this.Data = new int[10];
 				}
-				if (Node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4732) && Node.Nodes.Count > 0)
+				if (Node.Name == "排列组合" && Node.Nodes.Count > 0)
 				{
 					// Init runs before the children are read, so any child that is missing keeps
 					// its default value.
@@ -474,36 +474,36 @@ namespace PLC.Dispensing
 					foreach (TreeListNodeArc treeListNodeArc in Node.Nodes)
 					{
 						string name = treeListNodeArc.Name;
-						if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8638))
+						if (name == "位置X")
 						{
 							this.X = (double)treeListNodeArc.Value;
 						}
-						else if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8644))
+						else if (name == "位置Y")
 						{
 							this.Y = (double)treeListNodeArc.Value;
 						}
-						else if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8650))
+						else if (name == "位置Z")
 						{
 							this.Z = (double)treeListNodeArc.Value;
 						}
-						else if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714))
+						else if (name == "模块ID")
 						{
 							this.Num = (int)treeListNodeArc.Value;
 						}
-						else if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45428))
+						else if (name == "次数")
 						{
 							this.T_Num = (int)treeListNodeArc.Value;
 						}
-						else if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9892))
+						else if (name == "延时")
 						{
 							this.Delay = (int)treeListNodeArc.Value;
 						}
-						else if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45724))
+						else if (name == "输出控制")
 						{
 							int num2 = 0;
 							foreach (TreeListNodeArc treeListNodeArc2 in treeListNodeArc.Nodes)
 							{
-								string text = LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45724) + num2.ToString();
+								string text = "输出控制" + num2.ToString();
 								// The index counts every child, including ones whose name does not
 								// match. Data slots therefore follow child position, and only
 								// indices 0 to 9 fit.

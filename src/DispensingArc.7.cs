@@ -92,9 +92,9 @@ namespace PLC.Dispensing
 				this.Z=Node.Nodes[2].Minimum;
 				}
 			Node.Nodes[2].Value=this.Z;
-			if(Node.OwnerListView!=null)
+			if(Node.TreeView!=null)
 			{
-				((ObjectListView)Node.OwnerListView).RefreshObject(Node);
+				((ObjectListView)Node.TreeView).RefreshObject(Node);
 				}
 			}
 		/// <summary>
@@ -124,8 +124,8 @@ namespace PLC.Dispensing
 			// non-negative Num must be a valid index into Dis.AOI.
 			if(this.Num>=0)
 			{
-				Dis.RunIndex=Num;
-				Dis.AOI[Dis.RunIndex].Flag=Dispensing.State.执行;
+				Dis.runIndex=Num;
+				Dis.AOI[Dis.runIndex].Flag=Dispensing.State.执行;
 				PLC.Data.Main.BaseStructure.XYPosition Pt=new PLC.Data.Main.BaseStructure.XYPosition();
 				Pt.X=X;
 				Pt.Y=Y;
@@ -278,9 +278,9 @@ namespace PLC.Dispensing
 				this.Z=Node.Nodes[2].Minimum;
 				}
 			Node.Nodes[2].Value=this.Z;
-			if(Node.OwnerListView!=null)
+			if(Node.TreeView!=null)
 			{
-				((ObjectListView)Node.OwnerListView).RefreshObject(Node);
+				((ObjectListView)Node.TreeView).RefreshObject(Node);
 				}
 			}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -425,7 +425,7 @@ namespace PLC.Dispensing
 			// returned and nothing is flagged.
 			if(Num>=0&&Dis.Action.Count>0)
 			{
-				Dis.RunIndex=Num;
+				Dis.runIndex=Num;
 				// The selected module is marked 无效, while the placed-point step marks its module
 				// 执行.
 				Dis.Action[Num].Flag=Dispensing.State.无效;

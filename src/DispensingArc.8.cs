@@ -49,18 +49,5 @@ namespace PLC.Dispensing
 			Distance
 		}
 
-		public delegate void DisStartEventHandler(DispensingArc Dis);
-
-		public delegate AltimetryStatic GetAltimetryEventHandler(DispensingArc Dis);
-
-		public delegate void MarkChangeEventHandler(DispensingArc Dis, int CurMark);
-
-		public delegate void MoveOffsetChangeEventHandler(DispensingArc Dis);
-
-		public delegate void RunCompleteEventHandler(DispensingArc Dis, DJ_ALM ALM_Code);
-
-		public delegate void RunStartEventHandler(DispensingArc Dis);
-
-		public delegate void RunStopEventHandler(DispensingArc Dis);
 	}
 }

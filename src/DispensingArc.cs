@@ -22,8 +22,10 @@ namespace PLC.Dispensing
         #region Parameter
         public static Dis_db Dis_db=null;
         public static List<DispensingArc> Dis;
-        public DisForm DisForm=null;
+        public Kuka.DisForm DisForm=null;
         public DisArcTreeListView TreeView;
+        public List<TreeListNodeArc> UndoList = new List<TreeListNodeArc>();
+        public List<TreeListNodeArc> RedoList = new List<TreeListNodeArc>();
         #endregion
         #region Event
         /// <summary>
@@ -39,7 +41,7 @@ namespace PLC.Dispensing
         /// 获取高度信息事件
         /// </summary>
         public event GetAltimetryEventHandler GetAltimetry;
-        public delegate AltimetryData GetAltimetryEventHandler(DispensingArc controler);
+        public delegate AltimetryStatic GetAltimetryEventHandler(DispensingArc controler);
         private void GetAltimetryEvent()
         {
             // Altimetry is required, so a missing handler raises instead of leaving stale height
@@ -219,7 +221,8 @@ namespace PLC.Dispensing
         private readonly bool[] stepFlags = new bool[15];
         public DJ_Init DJINIT;
         public DJ_Position StartDot;
-        internal DJ_Position lastDot;
+        public DJ_Position WaitDot;
+        internal DJ_Position MovePoint;
         private int dotIndex;
         public XYZABC InitAxisPos;
         internal readonly int[] markTable = new int[100];
@@ -227,6 +230,9 @@ namespace PLC.Dispensing
         internal readonly List<TreeListNodeArc> actionNodes = new List<TreeListNodeArc>();
         private int runIndex;
         private int runCount;
+        private int posIndex;
+        private int triggerNum;
+        private int actionNum;
         private Task workTask;
         public TreeListNodeArc DataRow = new TreeListNodeArc();
         public XYZ_XpYpZpCp_Position[] CCD_Pos_List = new XYZ_XpYpZpCp_Position[10000];
@@ -238,7 +244,7 @@ namespace PLC.Dispensing
         {
             // The task is created but not started here; its Status is mirrored to the shared bit
             // block on every poll.
-            workTask = new Task(DispensingWork);
+            workTask = new Task(ProcessLoop);
             // The group index follows from the number of groups already in Dis plus StartNum, so
             // Dis must be created before the first instance and each new instance appended in
             // order.

@@ -41,7 +41,7 @@ namespace PLC.Dispensing
 							Distance = (double)node.Value;
 							break;
 						case "WZMOD":
-							AxisMode = (ExtAxisMode)node.Value;
+							AxisMode = (ExtAxisMode)(int)node.Value;
 							break;
 						case "WZDIS":
 							PositionDistance = (double)node.Value;
@@ -72,10 +72,10 @@ namespace PLC.Dispensing
 						Nodes = 
 						{
 							new TreeListNode("OAXIS", "OAXIS", AxisNum, 0, Dis.AxisExt.Count - 1, -1.0, ""),
-							new TreeListNode("TXZDX", "TXZDX", (int)Mode, CmpareModeStr, GetEnumAddressAll<CmpareMode>()),
+							new TreeListNode("TXZDX", "TXZDX", (int)Mode, CmpareModeStr, GetEnumNames<CmpareMode>()),
 							new TreeListNode("TXCF", "TXCF", LineCount, 0, 100.0, 0.0, ""),
 							new TreeListNode("DJDIS", "DJDIS", Distance, 3, 1000.0, 0.0, "(mm)"),
-							new TreeListNode("WZMOD", "WZMOD", (int)AxisMode, GetEnumAddressAll<ExtAxisMode>(), GetEnumAddressAll<ExtAxisMode>()),
+							new TreeListNode("WZMOD", "WZMOD", (int)AxisMode, GetEnumNames<ExtAxisMode>(), GetEnumNames<ExtAxisMode>()),
 							new TreeListNode("WZDIS", "WZDIS", PositionDistance, 3, 2000.0, -2000.0, "(mm)"),
 							new TreeListNode("ZXSD", "ZXSD", Speed, 2, 1000.0, 0.01, "(mm/s)"),
 							new TreeListNode("DDTH", "DDTH", WaitStop)
@@ -87,10 +87,10 @@ namespace PLC.Dispensing
 					Nodes = 
 					{
 						new TreeListNode("OAXIS", "外部轴", AxisNum, 0, Dis.AxisExt.Count - 1, -1.0, ""),
-						new TreeListNode("TXZDX", "TX比较值大小方向", (int)Mode, CmpareModeStr, GetEnumAddressAll<CmpareMode>()),
+						new TreeListNode("TXZDX", "TX比较值大小方向", (int)Mode, CmpareModeStr, GetEnumNames<CmpareMode>()),
 						new TreeListNode("TXCF", "间隔行数", LineCount, 0, 100.0, 0.0, ""),
 						new TreeListNode("DJDIS", "比较值", Distance, 3, 1000.0, 0.0, "(mm)"),
-						new TreeListNode("WZMOD", "移动模式", (int)AxisMode, GetEnumAddressAll<ExtAxisMode>(), GetEnumAddressAll<ExtAxisMode>()),
+						new TreeListNode("WZMOD", "移动模式", (int)AxisMode, GetEnumNames<ExtAxisMode>(), GetEnumNames<ExtAxisMode>()),
 						new TreeListNode("WZDIS", "移动距离/位置", PositionDistance, 3, 2000.0, -2000.0, "(mm)"),
 						new TreeListNode("ZXSD", "移动速度", Speed, 2, 1000.0, 0.01, "(mm/s)"),
 						new TreeListNode("DDTH", "外部轴到达后触发", WaitStop)
@@ -221,7 +221,7 @@ namespace PLC.Dispensing
 
 			public bool ToObj(TreeListNode Node, Dispensing Dis)
 			{
-				if (Node.Name == "SBMD" && Node.Nodes.Count > 0)
+				if (Node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4716) && Node.Nodes.Count > 0)
 				{
 					// Init(Dis) resets the fields before reading, so any child not present keeps
 					// its default.
@@ -230,16 +230,16 @@ namespace PLC.Dispensing
 					{
 						switch (node.Name)
 						{
-						case "NX":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8638):
 							X = (double)node.Value;
 							break;
-						case "NY":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8644):
 							Y = (double)node.Value;
 							break;
-						case "NZ":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8650):
 							Z = (double)node.Value;
 							break;
-						case "DJNA":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10342):
 							// A is read only for the ABC table, while B and C are read for every
 							// mode from XYZBC upward; in other modes the Init values are
 							// kept.
@@ -248,49 +248,49 @@ namespace PLC.Dispensing
 								A = (double)node.Value;
 							}
 							break;
-						case "DJNB":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(10356):
 							if (Dis.Mode >= TableMode.XYZBC)
 							{
 								B = (double)node.Value;
 							}
 							break;
-						case "DJNC":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(13290):
 							if (Dis.Mode >= TableMode.XYZBC)
 							{
 								C = (double)node.Value;
 							}
 							break;
-						case "MDYS":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9892):
 							Delay = (int)node.Value;
 							break;
-						case "TSLH":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45428):
 							T_Num = (int)node.Value;
 							break;
-						case "FINDCOUNT":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49408):
 							FindCount = (int)node.Value;
 							break;
-						case "BOWSHAPE":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49430):
 							IsBowShape = (bool)node.Value;
 							break;
-						case "JSMD":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45442):
 							CalculateMode = (PLC.Data.PLC.CalculateMode)node.Value;
 							break;
-						case "BCWZH":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45472):
 							SavePos = (int)node.Value;
 							break;
-						case "NGGOTO":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49454):
 							NG_Goto = (int)node.Value;
 							break;
-						case "FOLLOW":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49472):
 							Follow = (bool)node.Value;
 							break;
-						case "ARRAYNUM":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49488):
 							FollowArray = (int)node.Value;
 							break;
-						case "TXZDX":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45618):
 							Mode = (ArrayMode)node.Value;
 							break;
-						case "XZJJ":
+						case var _ when node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(49514):
 							LineSpacing = (double)node.Value;
 							break;
 						}

@@ -106,8 +106,8 @@ namespace PLC.Dispensing
                     Center.Nodes.Add(new TreeListNode("Y", "Y", Cen.Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                     Node.Nodes.Add(Center);
 
-                    Node.Nodes.Add(new TreeListNode("走弧方向", "走弧方向", (int)ArcDir, Dispensing.GetEnumList<PLC.Data.PLC.Arc_Dir>(), new string[] { "顺时针", "逆时针" }));
-                    Node.Nodes.Add(new TreeListNode("弧线类型", "弧线类型", (int)Type, new string[] { "Arc(单点)", "Helix(连续)", "Cen360(固定圆心)" }, Dispensing.GetEnumList<ArcType>()));
+                    Node.Nodes.Add(new TreeListNode("走弧方向", "走弧方向", (int)ArcDir, Dispensing.GetEnumNames<PLC.Data.PLC.Arc_Dir>(), new string[] { "顺时针", "逆时针" }));
+                    Node.Nodes.Add(new TreeListNode("弧线类型", "弧线类型", (int)Type, new string[] { "Arc(单点)", "Helix(连续)", "Cen360(固定圆心)" }, Dispensing.GetEnumNames<ArcType>()));
                     // Circle accepts 0 to 100 with 0 decimals. Speed accepts 0 to 100 % with 2
                     // decimals.
                     Node.Nodes.Add(new TreeListNode("圈数", "圈数", Circle, 0, 100, 0, "圈"));
@@ -141,8 +141,8 @@ namespace PLC.Dispensing
                     Center.Nodes.Add(new TreeListNode("X", "X", Cen.X, 3, Dis.X_Max, Dis.X_Min, "mm"));
                     Center.Nodes.Add(new TreeListNode("Y", "Y", Cen.Y, 3, Dis.Y_Max, Dis.Y_Min, "mm"));
                     Node.Nodes.Add(Center);
-                    Node.Nodes.Add(new TreeListNode("走弧方向", "ArcDirection", (int)ArcDir, Dispensing.GetEnumList<PLC.Data.PLC.Arc_Dir>(), new string[] { "顺时针", "逆时针" }));
-                    Node.Nodes.Add(new TreeListNode("弧线类型", "ArcType", (int)Type, new string[] { "Arc(Single)", "Helix(Continuously)", "Cen360(Fixed Center)" }, Dispensing.GetEnumList<ArcType>()));
+                    Node.Nodes.Add(new TreeListNode("走弧方向", "ArcDirection", (int)ArcDir, Dispensing.GetEnumNames<PLC.Data.PLC.Arc_Dir>(), new string[] { "顺时针", "逆时针" }));
+                    Node.Nodes.Add(new TreeListNode("弧线类型", "ArcType", (int)Type, new string[] { "Arc(Single)", "Helix(Continuously)", "Cen360(Fixed Center)" }, Dispensing.GetEnumNames<ArcType>()));
                     Node.Nodes.Add(new TreeListNode("圈数", "Circle", Circle, 0, 100, 0, "Circle"));
                     Node.Nodes.Add(new TreeListNode("速度", "Speed", Speed, 2, 100, 0, "%"));
                     Node.Nodes.Add(new TreeListNode("圆滑", "Smooth", Smooth));
@@ -266,14 +266,13 @@ namespace PLC.Dispensing
                 XYZPosition M = new XYZPosition();
                 XYZPosition Temp = new XYZPosition();
                 // The start point is built from the centre coordinates, not from a separate start
-                // field. The same centre and position offsets used for the end point are added, so
-                // both points stay in one frame.
-                M.X = Cen.X + Dis.CenterOffsetX() + Dis.PosOffset.X;
-                M.Y = Cen.Y + Dis.CenterOffsetY() + Dis.PosOffset.Y;
-                // The start Z also adds ZOffset and MoveZOffset for the selected move offset, but
-                // the end Z at line 253 does not. Changing either sum changes the height
-                // difference the helix covers.
-                M.Z = Z + Dis.HeightOffset() + Dis.PosOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.MoveZOffset(Dis.MoveOffset.Num);
+                // field. The same array and subroutine offsets used for the end point are added,
+                // so both points stay in one frame.
+                M.X = Cen.X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
+                M.Y = Cen.Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
+                // Z also adds ZOffset and the lift of the selected move offset, for the start and
+                // the end point alike.
+                M.Z = Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetLiftOffset(Dis.MoveOffset.Num);
                 // Temp is reused for the end point below, so the start values must be copied out
                 // of it before the second OperationPos call.
                 Calculate.OperationPos(M, Dis.CCD_Pos[0], ref Temp, new XYPosition());
@@ -283,31 +282,31 @@ namespace PLC.Dispensing
                 Start.Position.Z = Temp.Z;
                 Start.MoveSelect = Dis.MoveOffset.Num;
 
-                M.X = X + Dis.CenterOffsetX() + Dis.PosOffset.X;
-                M.Y = Y + Dis.CenterOffsetY() + Dis.PosOffset.Y;
-                M.Z = Z + Dis.HeightOffset() + Dis.PosOffset.Z + Dis.CamPos_Z;
+                M.X = X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
+                M.Y = Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
+                M.Z = Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetLiftOffset(Dis.MoveOffset.Num);
                 Calculate.OperationPos(M, Dis.CCD_Pos[0], ref Temp, new XYPosition());
-                Dis.CurEndPos.Type = DJ_Type.Arc_Cen;
-                Dis.CurEndPos.Position.X = Temp.X;
-                Dis.CurEndPos.Position.Y = Temp.Y;
-                Dis.CurEndPos.Position.Z = Temp.Z;
-                Dis.CurEndPos.A = A;
-                Dis.CurEndPos.B = B;
-                Dis.CurEndPos.C = C;
+                Dis.CurrentPos.Type = DJ_Type.Arc_Cen;
+                Dis.CurrentPos.Position.X = Temp.X;
+                Dis.CurrentPos.Position.Y = Temp.Y;
+                Dis.CurrentPos.Position.Z = Temp.Z;
+                Dis.CurrentPos.A = A;
+                Dis.CurrentPos.B = B;
+                Dis.CurrentPos.C = C;
                 // Speed is a percentage of DJINIT.MaxSpeed. For example, Speed 50 with MaxSpeed
                 // 200 gives Vel 100. A Speed of 0 or less falls back to DJINIT.LineSpeed as the
                 // percentage instead.
                 if (Speed > 0)
-                    Dis.CurEndPos.Vel = Speed * Dis.DJINIT.MaxSpeed / 100.0;
+                    Dis.CurrentPos.Vel = Speed * Dis.DJINIT.MaxSpeed / 100.0;
                 else
-                    Dis.CurEndPos.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-                Dis.CurEndPos.MoveSelect = Dis.MoveOffset.Num;
-                // CurveEnd is replaced before the helix is queued. It records the previous
+                    Dis.CurrentPos.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
+                // LastEndObj is replaced before the helix is queued. It records the previous
                 // StartDot, this end point and the computed start point, tagged as an ArcCen end.
-                Dis.CurveEnd = new DJ_Curve_End(Dis.StartDot, Dis.CurEndPos, Start, EndObj_Type.ArcCen);//重置结束位置
+                Dis.LastEndObj = new PathObject(Dis.StartDot, Dis.CurrentPos, Start, EndObj_Type.ArcCen);//重置结束位置
                 // The instruction index i is passed as the buffer tag for both the helix and the
                 // optional delay, so both entries carry the same index.
-                Dis.Conti_Helix_Center(Start, Dis.CurEndPos, ArcDir, Circle, Type, Smooth, (uint)i);
+                Dis.Conti_Helix_Center(Start, Dis.CurrentPos, ArcDir, Circle, Type, Smooth, (uint)i);
                 // A delay is queued only for a positive EndDelay. The node editor allows 0 to
                 // 100000 ms.
                 if (EndDelay > 0)

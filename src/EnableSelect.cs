@@ -105,48 +105,29 @@ namespace PLC.Dispensing
         }
 
         /// <summary>
-        /// Takes the point offsets into the array's A, B and C: A moves by the first point's
-        /// offset, and the pitches by the change of offset along the first row and column; every
-        /// offset then keeps only what the new A, B and C do not cover, so no point moves.
+        /// Learns the X/Y offsets of all points from the three corner points A (first point), B
+        /// (last point of the first row) and C (last point of the first column): their offsets are
+        /// spread linearly over the grid and replace the offsets set before.
         /// </summary>
         public void LearnABC()
         {
-            int columns = Columns, rows = Rows;
-            if (dJArray.Offset == null || columns == 0 || rows == 0)
+            var offset = dJArray.Offset;
+            if (offset == null || offset.Length == 0)
             {
                 return;
             }
-            var offset = dJArray.Offset;
+            int columns = offset.GetLength(0), rows = offset.GetLength(1);
             var a = offset[0, 0];
-            double dxX = columns > 1 ? (offset[columns - 1, 0].X - a.X) / (columns - 1) : 0;
-            double dxY = columns > 1 ? (offset[columns - 1, 0].Y - a.Y) / (columns - 1) : 0;
-            double dyX = rows > 1 ? (offset[0, rows - 1].X - a.X) / (rows - 1) : 0;
-            double dyY = rows > 1 ? (offset[0, rows - 1].Y - a.Y) / (rows - 1) : 0;
-            var xPitch = dJArray.X_Offset;
-            var yPitch = dJArray.Y_Offset;
-            bool xySort = dJArray.Mode == Dispensing.ArrayMode.XY_Sort;
-            dJArray.A.X += a.X;
-            dJArray.A.Y += a.Y;
-            // X_Offset is (B - A) / X_Count in XY order and (C - A) / X_Count otherwise; Y_Offset
-            // uses the other point with Y_Count.
-            double bX = dJArray.A.X + (xPitch.X + dxX) * dJArray.X_Count, bY = dJArray.A.Y + (xPitch.Y + dxY) * dJArray.X_Count;
-            double cX = dJArray.A.X + (yPitch.X + dyX) * dJArray.Y_Count, cY = dJArray.A.Y + (yPitch.Y + dyY) * dJArray.Y_Count;
-            if (xySort)
+            var b = offset[columns - 1, 0];
+            var c = offset[0, rows - 1];
+            for (int i = 0; i < columns; i++)
             {
-                dJArray.B.X = bX; dJArray.B.Y = bY;
-                dJArray.C.X = cX; dJArray.C.Y = cY;
-            }
-            else
-            {
-                dJArray.C.X = bX; dJArray.C.Y = bY;
-                dJArray.B.X = cX; dJArray.B.Y = cY;
-            }
-            for (int i = 0; i < offset.GetLength(0); i++)
-            {
-                for (int j = 0; j < offset.GetLength(1); j++)
+                for (int j = 0; j < rows; j++)
                 {
-                    offset[i, j].X -= a.X + i * dxX + j * dyX;
-                    offset[i, j].Y -= a.Y + i * dxY + j * dyY;
+                    double u = columns > 1 ? (double)i / (columns - 1) : 0;
+                    double v = rows > 1 ? (double)j / (rows - 1) : 0;
+                    offset[i, j].X = a.X + (b.X - a.X) * u + (c.X - a.X) * v;
+                    offset[i, j].Y = a.Y + (b.Y - a.Y) * u + (c.Y - a.Y) * v;
                 }
             }
             Invalidate();

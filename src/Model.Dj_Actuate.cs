@@ -123,7 +123,7 @@ namespace PLC.Dispensing
                     NNN.Nodes.Add(new TreeListNode("Num", "Num", this.Num, 0, Dis.Valve.Count - 1, -1, ""));
                     NNN.Nodes.Add(new TreeListNode("Value", "Value", this.Value, 2, 100, 0, SameAs.Pulse));
                     NNN.Nodes.Add(new TreeListNode("LineCount", "LineCount", this.LineCount, 0, 100, 1, ""));
-                    TreeListNode RNNN = new TreeListNode("Cmpare", "Cmpare", (int)this.Mode, CmpareModeStr, GetEnumValues<CmpareMode>());
+                    TreeListNode RNNN = new TreeListNode("Cmpare", "Cmpare", (int)this.Mode, CmpareModeStr, GetEnumNames<CmpareMode>());
                     switch (this.Mode)
                     {
                         case CmpareMode.DOT_NORMAL:
@@ -173,7 +173,7 @@ namespace PLC.Dispensing
                     NNN.Nodes.Add(new TreeListNode("Num", "Valve", this.Num, 0, Dis.Valve.Count - 1, -1, ""));
                     NNN.Nodes.Add(new TreeListNode("Value", "Value", this.Value, 2, 100, 0, SameAs.Pulse));
                     NNN.Nodes.Add(new TreeListNode("LineCount", "LiDis Time", this.LineCount, 0, 100, 1, ""));
-                    TreeListNode RNNN = new TreeListNode("Cmpare", "Trigger", (int)this.Mode, CmpareModeStr, GetEnumValues<CmpareMode>());
+                    TreeListNode RNNN = new TreeListNode("Cmpare", "Trigger", (int)this.Mode, CmpareModeStr, GetEnumNames<CmpareMode>());
                     switch (this.Mode)
                     {
                         case CmpareMode.DOT_NORMAL:

@@ -30,13 +30,13 @@ namespace PLC.Dispensing
                     Dis.Output_Valve(0, this.ActuateNum, (uint)i);
                 }
 
-                // The dot coordinate is offset by the current axis reading and the table origin.
-                // For example X = 5, axis X = 100 and table X = 20 give 125.
-                posInfo_0.X = X + Dis.GetAxis_X() + Dis.TableXYZ.X;
-                posInfo_0.Y = Y + Dis.GetAxis_Y() + Dis.TableXYZ.Y;
-                // Z also adds the camera Z, the global Z offset and the per-line Z offset of the
-                // active offset slot, so the tip height follows whichever offset is selected.
-                posInfo_0.Z = Z + Dis.GetAxis_Z() + Dis.TableXYZ.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetLineOffsetZ(Dis.MoveOffset.Num);
+                // The dot coordinate is offset by the array cell offset and the subroutine offset.
+                // For example X = 5, cell offset 100 and subroutine offset 20 give 125.
+                posInfo_0.X = X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
+                posInfo_0.Y = Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
+                // Z also adds the camera Z, the global Z offset and the lift of the active offset
+                // slot, so the tip height follows whichever offset is selected.
+                posInfo_0.Z = Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetLiftOffset(Dis.MoveOffset.Num);
 
                 // Converts the summed position through the CCD calibration into the machine
                 // position used by every move below.
@@ -50,14 +50,14 @@ namespace PLC.Dispensing
                         {
                             // In this branch Y and Z are negated when moving between coordinate
                             // space and axis space, and negated back before being written to
-                            // PosInfo.
+                            // CurrentPos.
                             XYZABC ABC_0;
                             ABC_0 = default(XYZABC);
 
                             // The start dot converted to axes supplies the Z height that the
                             // approach stops at.
                             XYZABC ABC = Dis.Coord_to_Axis(Dis.StartDot, false);
-                            Dis.PosInfo.Type = DJ_Type.End;
+                            Dis.CurrentPos.Type = DJ_Type.End;
 
                             ABC_0.X = posInfo_1.X;
                             ABC_0.Y = -posInfo_1.Y;
@@ -69,25 +69,25 @@ namespace PLC.Dispensing
                             // 等Z轴走得差不多才发出点动结束指令
                             XYZABC _ABC2 = Dis.AxisZ_ArriveTo(Dis.GroupIndex, ABC_0, ABC.Z);
 
-                            Dis.PosInfo.Position.X = _ABC2.X;
-                            Dis.PosInfo.Position.Y = -_ABC2.Y;
-                            Dis.PosInfo.Position.Z = -_ABC2.Z;
-                            Dis.PosInfo.A = _ABC2.A;
-                            Dis.PosInfo.B = _ABC2.B;
-                            Dis.PosInfo.C = _ABC2.C;
+                            Dis.CurrentPos.Position.X = _ABC2.X;
+                            Dis.CurrentPos.Position.Y = -_ABC2.Y;
+                            Dis.CurrentPos.Position.Z = -_ABC2.Z;
+                            Dis.CurrentPos.A = _ABC2.A;
+                            Dis.CurrentPos.B = _ABC2.B;
+                            Dis.CurrentPos.C = _ABC2.C;
                             // Speeds are a percentage of MaxSpeed. For example MoveSpeed 50 with
                             // MaxSpeed 200 gives 100.
-                            Dis.PosInfo.Vel = Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-                            Dis.Conti_Line(Dis.PosInfo, false, (uint)i);
+                            Dis.CurrentPos.Vel = Dis.DJINIT.MoveSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                            Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
 
-                            Dis.PosInfo.Position.X = posInfo_1.X;
-                            Dis.PosInfo.Position.Y = posInfo_1.Y;
-                            Dis.PosInfo.Position.Z = posInfo_1.Z;
-                            ABC_0.A = A;
-                            ABC_0.B = B;
-                            ABC_0.C = C;
-                            Dis.PosInfo.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-                            Dis.Conti_Line(Dis.PosInfo, false, (uint)i);
+                            Dis.CurrentPos.Position.X = posInfo_1.X;
+                            Dis.CurrentPos.Position.Y = posInfo_1.Y;
+                            Dis.CurrentPos.Position.Z = posInfo_1.Z;
+                            Dis.CurrentPos.A = A;
+                            Dis.CurrentPos.B = B;
+                            Dis.CurrentPos.C = C;
+                            Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                            Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
                             // ON_Delay runs once after arrival, before the first pulse.
                             Dis.BufDelay(Dis.DJINIT.ON_Delay, (uint)i);
                             // Each pulse opens the valve for OnTime and then closes it for
@@ -125,39 +125,39 @@ namespace PLC.Dispensing
                             if (Dis.DJINIT.Slow_L > 0)
                             {
                                 _ABC2 = Garretor.Motion.TrajectoryPlanning.AxisZ_Raise(Dis.GroupIndex, ABC, Dis.DJINIT.Slow_L);//先慢升降距离
-                                Dis.PosInfo.Position.X = _ABC2.X;
-                                Dis.PosInfo.Position.Y = -_ABC2.Y;
-                                Dis.PosInfo.Position.Z = -_ABC2.Z;
-                                Dis.PosInfo.A = _ABC2.A;
-                                Dis.PosInfo.B = _ABC2.B;
-                                Dis.PosInfo.C = _ABC2.C;
-                                Dis.PosInfo.Vel = Dis.DJINIT.Slow;
+                                Dis.CurrentPos.Position.X = _ABC2.X;
+                                Dis.CurrentPos.Position.Y = -_ABC2.Y;
+                                Dis.CurrentPos.Position.Z = -_ABC2.Z;
+                                Dis.CurrentPos.A = _ABC2.A;
+                                Dis.CurrentPos.B = _ABC2.B;
+                                Dis.CurrentPos.C = _ABC2.C;
+                                Dis.CurrentPos.Vel = Dis.DJINIT.Slow;
                                 // This is the only move in this branch queued with the true flag,
                                 // and it is the slow lift segment.
-                                Dis.Conti_Line(Dis.PosInfo, true, (uint)i);
+                                Dis.Conti_Line(Dis.CurrentPos, true, (uint)i);
 
                                 _ABC2 = Dis.AxisZ_ArriveTo(Dis.GroupIndex, ABC, Dis.DJINIT.WaitPosZ);
-                                Dis.PosInfo.Position.X = _ABC2.X;
-                                Dis.PosInfo.Position.Y = -_ABC2.Y;
-                                Dis.PosInfo.Position.Z = -_ABC2.Z;
-                                Dis.PosInfo.A = _ABC2.A;
-                                Dis.PosInfo.B = _ABC2.B;
-                                Dis.PosInfo.C = _ABC2.C;
+                                Dis.CurrentPos.Position.X = _ABC2.X;
+                                Dis.CurrentPos.Position.Y = -_ABC2.Y;
+                                Dis.CurrentPos.Position.Z = -_ABC2.Z;
+                                Dis.CurrentPos.A = _ABC2.A;
+                                Dis.CurrentPos.B = _ABC2.B;
+                                Dis.CurrentPos.C = _ABC2.C;
 
-                                Dis.PosInfo.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-                                Dis.Conti_Line(Dis.PosInfo, false, (uint)i);
+                                Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                                Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
                             }
                             else
                             {
                                 _ABC2 = Dis.AxisZ_ArriveTo(Dis.GroupIndex, ABC, Dis.DJINIT.WaitPosZ);
-                                Dis.PosInfo.Position.X = _ABC2.X;
-                                Dis.PosInfo.Position.Y = -_ABC2.Y;
-                                Dis.PosInfo.Position.Z = -_ABC2.Z;
-                                Dis.PosInfo.A = _ABC2.A;
-                                Dis.PosInfo.B = _ABC2.B;
-                                Dis.PosInfo.C = _ABC2.C;
-                                Dis.PosInfo.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-                                Dis.Conti_Line(Dis.PosInfo, false, (uint)i);
+                                Dis.CurrentPos.Position.X = _ABC2.X;
+                                Dis.CurrentPos.Position.Y = -_ABC2.Y;
+                                Dis.CurrentPos.Position.Z = -_ABC2.Z;
+                                Dis.CurrentPos.A = _ABC2.A;
+                                Dis.CurrentPos.B = _ABC2.B;
+                                Dis.CurrentPos.C = _ABC2.C;
+                                Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                                Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
                             }
                         }
                         break;
@@ -190,17 +190,17 @@ namespace PLC.Dispensing
                             posInfo.MoveSelect = Dis.MoveOffset.Num;//移动
                             Dis.Conti_Line(posInfo, false, (uint)i);
 
-                            Dis.PosInfo.Type = Dispensing.DJ_Type.End;
-                            Dis.PosInfo.Position.X = posInfo_1.X;
-                            Dis.PosInfo.Position.Y = posInfo_1.Y;
-                            Dis.PosInfo.Position.Z = posInfo_1.Z;
+                            Dis.CurrentPos.Type = Dispensing.DJ_Type.End;
+                            Dis.CurrentPos.Position.X = posInfo_1.X;
+                            Dis.CurrentPos.Position.Y = posInfo_1.Y;
+                            Dis.CurrentPos.Position.Z = posInfo_1.Z;
                             // A, B and C are forced to 0 for the drop onto the dot in this mode.
-                            Dis.PosInfo.A = 0;
-                            Dis.PosInfo.B = 0;
-                            Dis.PosInfo.C = 0;
-                            Dis.PosInfo.Vel =Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-                            Dis.PosInfo.MoveSelect = Dis.MoveOffset.Num;//移动
-                            Dis.Conti_Line(Dis.PosInfo, false, (uint)i);
+                            Dis.CurrentPos.A = 0;
+                            Dis.CurrentPos.B = 0;
+                            Dis.CurrentPos.C = 0;
+                            Dis.CurrentPos.Vel =Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                            Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;//移动
+                            Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
 
                             Dis.BufDelay(Dis.DJINIT.ON_Delay, (uint)i);
                             for (int jj = 0; jj < Dis.DJINIT.DotCount; jj++)
@@ -228,26 +228,26 @@ namespace PLC.Dispensing
                                     // Subtracting lifts the head, because Z here is the
                                     // down-positive coordinate. The lift stops Slow_L above the
                                     // dot.
-                                    Dis.PosInfo.Position.Z -= Dis.DJINIT.Slow_L;
-                                    Dis.PosInfo.Vel = Dis.DJINIT.Slow;
-                                    Dis.Conti_Line(Dis.PosInfo, true, (uint)i);
-                                    Dis.PosInfo.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                                    Dis.CurrentPos.Position.Z -= Dis.DJINIT.Slow_L;
+                                    Dis.CurrentPos.Vel = Dis.DJINIT.Slow;
+                                    Dis.Conti_Line(Dis.CurrentPos, true, (uint)i);
+                                    Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
                                     // The wait height is measured from the camera Z, matching the
                                     // camera term added at the approach.
-                                    Dis.PosInfo.Position.Z = Dis.DJINIT.WaitPosZ + Dis.CamPos_Z;
-                                    Dis.Conti_Line(Dis.PosInfo, false, (uint)i);
+                                    Dis.CurrentPos.Position.Z = Dis.DJINIT.WaitPosZ + Dis.CamPos_Z;
+                                    Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
                                 }
                                 else
                                 {
-                                    Dis.PosInfo.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-                                    Dis.Conti_Line(Dis.PosInfo, false, (uint)i);
+                                    Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                                    Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
                                 }
                             }
                             else
                             {
-                                Dis.PosInfo.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
-                                Dis.PosInfo.Position.Z = Dis.DJINIT.WaitPosZ + Dis.CamPos_Z;
-                                Dis.Conti_Line(Dis.PosInfo, false, (uint)i);
+                                Dis.CurrentPos.Vel = Dis.DJINIT.AxixZSpeed * Dis.DJINIT.MaxSpeed / 100.0;
+                                Dis.CurrentPos.Position.Z = Dis.DJINIT.WaitPosZ + Dis.CamPos_Z;
+                                Dis.Conti_Line(Dis.CurrentPos, false, (uint)i);
                             }
                         }
                         break;
@@ -255,7 +255,7 @@ namespace PLC.Dispensing
 
                 // Records that the last program step was a dot, so the next step knows how the
                 // previous one ended.
-                Dis.LastEndObj = new EndObj(PLC.Dispensing.Dispensing.EndObj_Type.Dot);
+                Dis.LastEndObj = new PathObject(PLC.Dispensing.Dispensing.EndObj_Type.Dot);
 
             }
         }

@@ -12,7 +12,7 @@ namespace PLC.Dispensing
 
         public System.Windows.Forms.Control InputControl;
         public Point InputControlOffset;
-        public DJ_Array DJArray;
+        public Dispensing.DJ_Array DJArray;
 
         private bool _loaded = false;
         private int col_select; //选中的列
@@ -39,6 +39,8 @@ namespace PLC.Dispensing
         /// </summary>
         private void OffsetEditForm_Load(object sender, EventArgs e)
         {
+            // The same form instance is shown again for other arrays.
+            _loaded = false;
             if (InputControl != null)
             {
                 Point location = InputControlLoaction(InputControl);

@@ -10,7 +10,7 @@ namespace PLC.Dispensing
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ToObj(TreeListNode Node, Dispensing Dis)
             {
-                if (Node.Name == "Arc_Center")
+                if (Node.Name == "圆心弧线")
                 {
                     if (Node.Nodes.Count > 0)
                     {
@@ -35,7 +35,7 @@ namespace PLC.Dispensing
                                     break;
                                 // The centre offset is a group node. Only its X and Y children are
                                 // read, and any other child is ignored.
-                                case "Bounding_Center":
+                                case "圆心坐标":
                                     {
                                         foreach (TreeListNode Temp2 in Temp.Nodes)
                                         {
@@ -52,22 +52,22 @@ namespace PLC.Dispensing
                                         }
                                         break;
                                     }
-                                case "Arc_Dir":
+                                case "走弧方向":
                                     this.ArcDir = (Data.PLC.Arc_Dir)Temp.Value;
                                     break;
-                                case "Arc_Type":
+                                case "弧线类型":
                                     this.Type = (ArcType)Temp.Value;
                                     break;
-                                case "Arc_Count":
+                                case "圈数":
                                     this.Circle = (int)Temp.Value;
                                     break;
-                                case "Speed":
+                                case "速度":
                                     this.Speed = (double)Temp.Value;
                                     break;
-                                case "滑順銜接":
+                                case "圆滑":
                                     this.Smooth = (bool)Temp.Value;
                                     break;
-                                case "止點延遲":
+                                case "结束延时":
                                     this.EndDelay = (int)Temp.Value;
                                     break;
                                 // A is read only in XYZABC mode. B and C are read in XYZBC and
@@ -230,17 +230,17 @@ namespace PLC.Dispensing
                 DJ_Position Start = new DJ_Position();
                 Data.Main.BaseStructure.XYZPosition plc_XYZPos = new Data.Main.BaseStructure.XYZPosition();
                 Data.Main.BaseStructure.XYZPosition Pass_XYZPos = new Data.Main.BaseStructure.XYZPosition();
-                // Every point gets the theta correction plus the global XYZ offset before camera
+                // Every point gets the array cell offset plus the subroutine offset before camera
                 // correction, and the pass point and the end point use the same offsets, which
                 // keeps the arc's shape.
-                plc_XYZPos.X = Pass.X + Dis.OffsetTheta_X() + Dis.OffsetXYZ.X;
-                plc_XYZPos.Y = Pass.Y + Dis.OffsetTheta_Y() + Dis.OffsetXYZ.Y;
-                // Z adds focus offset, camera Z, ZOffset and the per-offset-set lift from AddZList
-                // on top of the step value, so a step Z of 0 is not machine Z 0.
-                plc_XYZPos.Z = Pass.Z + Dis.OffsetFocus() + Dis.OffsetXYZ.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.AddZList(Dis.MoveOffset.Num);
+                plc_XYZPos.X = Pass.X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
+                plc_XYZPos.Y = Pass.Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
+                // Z adds the array Z offset, camera Z, ZOffset and the lift of the selected offset
+                // slot on top of the step value, so a step Z of 0 is not machine Z 0.
+                plc_XYZPos.Z = Pass.Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetLiftOffset(Dis.MoveOffset.Num);
                 // OperationPos is called twice with the same Pass_XYZPos as output, so the pass
-                // point's corrected values must be copied into Start before line 237 reuses it for
-                // the end point.
+                // point's corrected values must be copied into Start before it is reused for the
+                // end point.
                 Data.Main.Calculate.OperationPos(plc_XYZPos, *Dis.CCD_Pos, ref Pass_XYZPos, default(Data.Main.BaseStructure.XYPosition));
                 Dis.StartDot.Type = DJ_Type.Arc_Pass;
                 Start.Type = DJ_Type.Arc_Pass;
@@ -248,34 +248,34 @@ namespace PLC.Dispensing
                 Start.Position.Y = Pass_XYZPos.Y;
                 Start.Position.Z = Pass_XYZPos.Z;
                 Start.MoveSelect = Dis.MoveOffset.Num;
-                plc_XYZPos.X = X + Dis.OffsetTheta_X() + Dis.OffsetXYZ.X;
-                plc_XYZPos.Y = Y + Dis.OffsetTheta_Y() + Dis.OffsetXYZ.Y;
-                plc_XYZPos.Z = Z + Dis.OffsetFocus() + Dis.OffsetXYZ.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.AddZList(Dis.MoveOffset.Num);
+                plc_XYZPos.X = X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
+                plc_XYZPos.Y = Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
+                plc_XYZPos.Z = Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetLiftOffset(Dis.MoveOffset.Num);
                 Data.Main.Calculate.OperationPos(plc_XYZPos, *Dis.CCD_Pos, ref Pass_XYZPos, default(Data.Main.BaseStructure.XYPosition));
-                Dis.Dot.Type = DJ_Type.Arc_Pass;
-                Dis.Dot.Position.X = Pass_XYZPos.X;
-                Dis.Dot.Position.Y = Pass_XYZPos.Y;
-                Dis.Dot.Position.Z = Pass_XYZPos.Z;
-                Dis.Dot.A = A;
-                Dis.Dot.B = B;
-                Dis.Dot.C = C;
+                Dis.CurrentPos.Type = DJ_Type.Arc_Pass;
+                Dis.CurrentPos.Position.X = Pass_XYZPos.X;
+                Dis.CurrentPos.Position.Y = Pass_XYZPos.Y;
+                Dis.CurrentPos.Position.Z = Pass_XYZPos.Z;
+                Dis.CurrentPos.A = A;
+                Dis.CurrentPos.B = B;
+                Dis.CurrentPos.C = C;
                 if (Speed > 0)
                 {
                     // Speed is a percentage of MaxSpeed, for example Speed 40 with MaxSpeed 500
                     // gives 40 * 500 / 100 = 200.
-                    Dis.Dot.Vel = Speed * Dis.DJINIT.MaxSpeed / 100;
+                    Dis.CurrentPos.Vel = Speed * Dis.DJINIT.MaxSpeed / 100;
                 }
                 else
                 {
                     // A Speed of zero or below falls back to the configured LineSpeed percentage,
                     // so an unset step never commands a velocity of zero.
-                    Dis.Dot.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100;
+                    Dis.CurrentPos.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100;
                 }
-                Dis.Dot.MoveSelect = Dis.MoveOffset.Num;
-                // EndDot_Obj must be built before Conti_Helix_Pass so it records the previous
+                Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
+                // LastEndObj must be built before Conti_Helix_Pass so it records the previous
                 // StartDot, the pass point and this end point as one arc.
-                Dis.EndDot_Obj = new EndDot_Struct(Dis.StartDot, Start, Dis.Dot, EndObj_Type.Arc);
-                Dis.Conti_Helix_Pass(Start, Dis.Dot, Smooth, (uint)i);
+                Dis.LastEndObj = new PathObject(Dis.StartDot, Start, Dis.CurrentPos, EndObj_Type.Arc);
+                Dis.Conti_Helix_Pass(Start, Dis.CurrentPos, Smooth, (uint)i);
                 // The delay is queued only after the arc on the same index i, so it runs at the
                 // arc's end point. Zero or negative values add no delay.
                 if (EndDelay > 0) Dis.BufDelay(EndDelay, (uint)i);

@@ -39,4 +39,15 @@ namespace PLC.Dispensing
     {
         public static string Get(int n) => "#" + n;
     }
+
+    public static class TextResource
+    {
+        public static string Get(int n) => StringTable.Get(n);
+    }
+
+    /// <summary>The string decoder reached as <c>Program.dd(n, key)</c>: the token is made from the first number.</summary>
+    public static class Program
+    {
+        public static string dd(int n, int key) => StringTable.Get(n);
+    }
 }

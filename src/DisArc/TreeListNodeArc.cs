@@ -9,7 +9,7 @@ using PLC.Data.SerializerTool;
 using PLC.DispensingEx;
 using PLC.Control.Main;
 
-namespace PLC.Dispensing.DisArc
+namespace PLC.Dispensing
 {
     [Serializable]
     public class TreeListNodeArc
@@ -53,11 +53,10 @@ namespace PLC.Dispensing.DisArc
         internal DisArcTreeListView FindTreeView()
         {
             TreeListNodeArc treeListNode = this;
-            // Walks to the top-level node, whose treeView field holds the view. Because of the
-            // Parent rule above, a node parented directly under the root never climbs past it.
-            while (treeListNode.Parent != null)
+            // Walks the parent links to the topmost node, whose treeView field holds the view.
+            while (treeListNode.parent != null)
             {
-                treeListNode = treeListNode.Parent;
+                treeListNode = treeListNode.parent;
             }
             return treeListNode.treeView;
         }
@@ -102,10 +101,9 @@ namespace PLC.Dispensing.DisArc
         {
             get
             {
-                // Parent is null for top-level nodes, so these two properties throw for a
-                // top-level node that has a neighbour to step to. PrevNode at index 0 returns null
+                // A top-level node has no Parent and gets null. PrevNode at index 0 returns null
                 // without touching Parent.
-                if (Index + 1 < Parent.Nodes.Count)
+                if (Parent != null && Index + 1 < Parent.Nodes.Count)
                 {
                     return Parent.Nodes[Index + 1];
                 }
@@ -140,7 +138,7 @@ namespace PLC.Dispensing.DisArc
                 // A node whose parent is the view's hidden root reports no parent. Top-level nodes
                 // therefore have Level 0 and Index 0, and they stop the upward walk in
                 // FindTreeView.
-                if (TreeView != null && parent == TreeView.rootNode)
+                if (TreeView != null && parent == TreeView.Root)
                 {
                     return null;
                 }

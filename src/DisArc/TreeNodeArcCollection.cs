@@ -5,7 +5,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using BrightIdeasSoftware;
 
-namespace PLC.Dispensing.DisArc
+namespace PLC.Dispensing
 {
 	/// <summary>
 	/// This class represents the node collection of a TreeListNode
@@ -30,8 +30,8 @@ namespace PLC.Dispensing.DisArc
 		{
 			// Walks the whole subtree so every descendant takes the view of the new parent; a null
 			// parent leaves the view null for all of them.
-			node.XPWvoTW4mA = parent;
-            node.XuCv3kfubS = parent != null ? parent.XuCv3kfubS : null;
+			node.parent = parent;
+            node.treeView = parent != null ? parent.treeView : null;
 			if(node.Nodes.Count > 0){
 				foreach(TreeListNodeArc child in node.Nodes){
 					SetParent(node,child);
@@ -53,13 +53,13 @@ namespace PLC.Dispensing.DisArc
                     c.Add(this[i]);
                 }
                 base.Clear();
-                if (owner != null && owner.XuCv3kfubS != null)
+                if (owner != null && owner.treeView != null)
                 {
-                    owner.XuCv3kfubS.EFEu2HJClC();
-                    ((ObjectListView)owner.XuCv3kfubS).RefreshObject(owner);
+                    owner.treeView.ReFreshArc();
+                    ((ObjectListView)owner.treeView).RefreshObject(owner);
                     for(int i = 0; i < c.Count; i++)
                     {
-                        owner.XuCv3kfubS.OnNodeRemove(c[i]);
+                        owner.treeView.OnNodeRemove(c[i]);
                     }
                 }
             }
@@ -73,12 +73,12 @@ namespace PLC.Dispensing.DisArc
             TreeListNodeArc node = (TreeListNodeArc)item.Clone();
             SetParent(owner, node);
             base.Add(node);
-			if(owner != null && owner.XuCv3kfubS != null){
+			if(owner != null && owner.treeView != null){
 				// The view is refreshed before each node is reported, the same order used by every
 				// add and removal here.
-				owner.XuCv3kfubS.EFEu2HJClC();
-                ((ObjectListView)owner.XuCv3kfubS).RefreshObject(owner);
-				owner.XuCv3kfubS.OnNodeAdd(node);
+				owner.treeView.ReFreshArc();
+                ((ObjectListView)owner.treeView).RefreshObject(owner);
+				owner.treeView.OnNodeAdd(node);
 			}
 		}
 
@@ -95,11 +95,11 @@ namespace PLC.Dispensing.DisArc
 				SetParent(owner, nodes[i]);
 			}
 			base.AddRange(nodes);
-			if(owner != null && owner.XuCv3kfubS != null){
-				owner.XuCv3kfubS.EFEu2HJClC();
-                ((ObjectListView)owner.XuCv3kfubS).RefreshObject(owner);
+			if(owner != null && owner.treeView != null){
+				owner.treeView.ReFreshArc();
+                ((ObjectListView)owner.treeView).RefreshObject(owner);
 				for(int i = 0; i < a; i++){
-					owner.XuCv3kfubS.OnNodeAdd(nodes[i]);
+					owner.treeView.OnNodeAdd(nodes[i]);
 				}
 			}
 		}
@@ -110,10 +110,10 @@ namespace PLC.Dispensing.DisArc
             TreeListNodeArc node = (TreeListNodeArc)item.Clone();
             SetParent(owner, node);
             base.Insert(index,node);
-			if(owner != null && owner.XuCv3kfubS != null){
-				owner.XuCv3kfubS.EFEu2HJClC();
-                ((ObjectListView)owner.XuCv3kfubS).RefreshObject(owner);
-				owner.XuCv3kfubS.OnNodeAdd(node);
+			if(owner != null && owner.treeView != null){
+				owner.treeView.ReFreshArc();
+                ((ObjectListView)owner.treeView).RefreshObject(owner);
+				owner.treeView.OnNodeAdd(node);
 			}
 		}
 
@@ -128,11 +128,11 @@ namespace PLC.Dispensing.DisArc
 				SetParent(owner, nodes[i]);
 			}
 			base.InsertRange(index, nodes);
-			if(owner != null && owner.XuCv3kfubS != null){
-				owner.XuCv3kfubS.EFEu2HJClC();
-                ((ObjectListView)owner.XuCv3kfubS).RefreshObject(owner);
+			if(owner != null && owner.treeView != null){
+				owner.treeView.ReFreshArc();
+                ((ObjectListView)owner.treeView).RefreshObject(owner);
 				for(int i = 0; i < a; i++){
-					owner.XuCv3kfubS.OnNodeAdd(nodes[i]);
+					owner.treeView.OnNodeAdd(nodes[i]);
 				}
 			}
 		}
@@ -142,11 +142,11 @@ namespace PLC.Dispensing.DisArc
 		{
 			//*** We don't clone the item because if the object doesnt exist in the collection it wont be found ***//
 			bool retVal = base.Remove(item);
-			if(owner != null && owner.XuCv3kfubS != null){
-				owner.XuCv3kfubS.EFEu2HJClC();
-                ((ObjectListView)owner.XuCv3kfubS).RefreshObject(owner);
+			if(owner != null && owner.treeView != null){
+				owner.treeView.ReFreshArc();
+                ((ObjectListView)owner.treeView).RefreshObject(owner);
 				// Reports item even when base.Remove returned false and nothing was removed.
-				owner.XuCv3kfubS.OnNodeRemove(item);
+				owner.treeView.OnNodeRemove(item);
 			}
 			return retVal;
 		}
@@ -163,11 +163,11 @@ namespace PLC.Dispensing.DisArc
 				nodes.Add(item);
 			}
 			int retVal = base.RemoveAll(match);
-			if(owner != null && owner.XuCv3kfubS != null){
-				owner.XuCv3kfubS.EFEu2HJClC();
-                ((ObjectListView)owner.XuCv3kfubS).RefreshObject(owner);
+			if(owner != null && owner.treeView != null){
+				owner.treeView.ReFreshArc();
+                ((ObjectListView)owner.treeView).RefreshObject(owner);
 				for(int i=0;i<nodes.Count;i++){
-					owner.XuCv3kfubS.OnNodeRemove(nodes[i]);
+					owner.treeView.OnNodeRemove(nodes[i]);
 				}
 			}
 			return retVal;
@@ -177,13 +177,13 @@ namespace PLC.Dispensing.DisArc
         public new void RemoveAt(int index)
 		{
 			//*** We don't clone the item because if the object doesnt exist in the collection it wont be found ***//
-			if(owner != null && owner.XuCv3kfubS != null){
-				owner.XuCv3kfubS.EFEu2HJClC();
-                ((ObjectListView)owner.XuCv3kfubS).RefreshObject(owner);
+			if(owner != null && owner.treeView != null){
+				owner.treeView.ReFreshArc();
+                ((ObjectListView)owner.treeView).RefreshObject(owner);
 				// The node is reported before base.RemoveAt, because this[index] can only be read
 				// while it is still in the list; an out-of-range index throws here before anything
 				// is removed.
-				owner.XuCv3kfubS.OnNodeRemove(this[index]);
+				owner.treeView.OnNodeRemove(this[index]);
 			}
 			base.RemoveAt(index);
 		}
@@ -199,11 +199,11 @@ namespace PLC.Dispensing.DisArc
 				nodes.Add(this[i]);
 			}
 			base.RemoveRange(index, count);
-			if(owner != null && owner.XuCv3kfubS != null){
-				owner.XuCv3kfubS.EFEu2HJClC();
-                ((ObjectListView)owner.XuCv3kfubS).RefreshObject(owner);
+			if(owner != null && owner.treeView != null){
+				owner.treeView.ReFreshArc();
+                ((ObjectListView)owner.treeView).RefreshObject(owner);
 				for(int i=0;i<nodes.Count;i++){
-					owner.XuCv3kfubS.OnNodeRemove(nodes[i]);
+					owner.treeView.OnNodeRemove(nodes[i]);
 				}
 			}
 		}

@@ -183,7 +183,7 @@ namespace PLC.Dispensing.Kuka
         private void InitializeComponent()
         {
             this.tableLayoutPanelMain = new System.Windows.Forms.TableLayoutPanel();
-            this.disEditKuka1 = new PLC.Dispensing.Kuka.DisEditKuka();
+            this.disEditKuka1 = new PLC.Dispensing.DisEdit();
             this.panelRight = new System.Windows.Forms.Panel();
             this.tableLayoutPanelButtons = new System.Windows.Forms.TableLayoutPanel();
             this.pGTC测试 = new PLC.Control.Control.PLCButton();
@@ -247,7 +247,7 @@ namespace PLC.Dispensing.Kuka
             // 
             this.disEditKuka1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
             this.disEditKuka1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.disEditKuka1.CurrTheme = PLC.Control.Main.BaseTheme.ThemeType.Light;
+            this.CurrTheme = PLC.Control.Main.BaseTheme.ThemeType.Light;
             this.disEditKuka1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.disEditKuka1.Font = new System.Drawing.Font(hpSLowwKBMZgbUAv217.BR5LKLbZDB(4898), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.disEditKuka1.ForeColor = System.Drawing.Color.White;
@@ -1391,7 +1391,7 @@ namespace PLC.Dispensing.Kuka
         private PLC.Control.Control.PLCLamp plcLamp3;
         private PLC.Control.Control.PLCLamp plcLamp2;
         private Panel panelRight;
-        public PLC.Dispensing.Kuka.DisEditKuka disEditKuka1;
+        public PLC.Dispensing.DisEdit disEditKuka1;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanelButtons;
         public PLC.Control.Control.PLCButton p单元启用;
         public PLC.Control.Control.PLCButton p定位启用;

@@ -10,7 +10,7 @@ namespace PLC.Dispensing.Kuka
 	{
 		public bool CloseHide;
 		private IContainer components;
-		public DisEditKuka DisEdit;
+		public DisEdit DisEdit;
 
 		public DisForm()
 		{
@@ -60,7 +60,7 @@ namespace PLC.Dispensing.Kuka
 
 		private void InitializeComponent()
 		{
-			DisEdit = new DisEditKuka();
+			DisEdit = new DisEdit();
 			SuspendLayout();
 			DisEdit.BackColor = Color.FromArgb(40, 40, 40);
 			DisEdit.BorderStyle = BorderStyle.FixedSingle;

@@ -31,38 +31,38 @@ namespace PLC
                     {
                         for (int k = 0; k < Position.Count; k++)
                         {
-                            Pos.X = Position[k].X + Dis.X_MarkOffset() + Dis.MachineOffset.X;
-                            Pos.Y = Position[k].Y + Dis.Y_MarkOffset() + Dis.MachineOffset.Y;
+                            Pos.X = Position[k].X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
+                            Pos.Y = Position[k].Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
                             // Z adds the camera height, the global Z offset and the shift for the
-                            // selected move set on top of the mark and machine offsets that X and
-                            // Y also get.
-                            Pos.Z = Position[k].Z + Dis.Z_MarkOffset() + Dis.MachineOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.ZMoveShiftOffset(Dis.MoveOffset.Num);
+                            // selected move set on top of the array and subroutine offsets that X
+                            // and Y also get.
+                            Pos.Z = Position[k].Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetLiftOffset(Dis.MoveOffset.Num);
                             // Converts the offset point through the CCD position into machine
                             // coordinates; the empty XY position passes a zero extra shift.
                             Data.Main.Calculate.OperationPos(Pos, *Dis.CCD_Pos, ref OutPos, new BaseStructure.XYPosition());
-                            Dis.AddPos.Type = DJ_Type.Lines;      //模式為直接指定點膠坐標，非VPP
-                            Dis.AddPos.Position.X = OutPos.X;
-                            Dis.AddPos.Position.Y = OutPos.Y;
-                            Dis.AddPos.Position.Z = OutPos.Z;
-                            Dis.AddPos.A = Position[k].A;
-                            Dis.AddPos.B = Position[k].B;
-                            Dis.AddPos.C = Position[k].C;
+                            Dis.CurrentPos.Type = DJ_Type.Lines;      //模式為直接指定點膠坐標，非VPP
+                            Dis.CurrentPos.Position.X = OutPos.X;
+                            Dis.CurrentPos.Position.Y = OutPos.Y;
+                            Dis.CurrentPos.Position.Z = OutPos.Z;
+                            Dis.CurrentPos.A = Position[k].A;
+                            Dis.CurrentPos.B = Position[k].B;
+                            Dis.CurrentPos.C = Position[k].C;
                             // Speed is a percentage of the maximum speed, e.g. Speed 25 with
                             // MaxSpeed 400 gives 100. Zero or negative falls back to the
                             // configured line speed percentage.
-                            if (Speed > 0) { Dis.AddPos.Vel = Speed * Dis.DJINIT.MaxSpeed / 100.0; }
-                            else { Dis.AddPos.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100.0; }
-                            Dis.AddPos.MoveSelect = Dis.MoveOffset.Num;
+                            if (Speed > 0) { Dis.CurrentPos.Vel = Speed * Dis.DJINIT.MaxSpeed / 100.0; }
+                            else { Dis.CurrentPos.Vel = Dis.DJINIT.LineSpeed * Dis.DJINIT.MaxSpeed / 100.0; }
+                            Dis.CurrentPos.MoveSelect = Dis.MoveOffset.Num;
                             // The queued command pairs the previous start point with this one, so
                             // StartDot must be updated after queueing, not before, to keep each
                             // segment's start correct.
-                            Dis.StackCmd_DJ = new Dispensing.DJ_AddCmd(Dis.StartDot, Dis.AddPos);
-                            Dis.StartDot = Dis.AddPos;
+                            Dis.LastEndObj = new PathObject(Dis.StartDot, Dis.CurrentPos);
+                            Dis.StartDot = Dis.CurrentPos;
                             // Every point except the last is blended into the next; only the last
                             // one uses the command's own Smooth setting, so the path can stop or
                             // blend into the following command.
-                            if (k == Position.Count - 1) { Dis.Conti_Line(Dis.AddPos, Smooth, (uint)i); }
-                            else { Dis.Conti_Line(Dis.AddPos, true, (uint)i); }
+                            if (k == Position.Count - 1) { Dis.Conti_Line(Dis.CurrentPos, Smooth, (uint)i); }
+                            else { Dis.Conti_Line(Dis.CurrentPos, true, (uint)i); }
                         }
                         // The end delay is buffered after all points, so it runs once per command
                         // and only when at least one point exists.

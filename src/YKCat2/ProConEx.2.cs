@@ -43,6 +43,11 @@ namespace FiveAxisLib
             return ProCon.YKM_StartGroup(groupIndex);
         }
 
+        public static RetCode YKM_MoveLinearAbsoluteEx(uint groupIndex, YKM_MoveLinearAbsoluteConfigEx config)
+        {
+            return ProCon.YKM_MoveLinearAbsoluteEx(groupIndex, config);
+        }
+
         public static RetCode YKM_PauseGroup(uint groupIndex)
         {
             return ProCon.YKM_PauseGroup(groupIndex);

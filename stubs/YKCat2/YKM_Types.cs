@@ -47,13 +47,13 @@ namespace YKCat2
         CMP_AUX_CMD_POS,
     }
 
-    public enum YKM_TrigMode : uint
+    public enum YKM_TrigMode
     {
         TRIG_IMMEDIATELY = 0,
         YKM_HIGH_LEVEL,
     }
 
-    public enum YKM_AxisItemType : uint
+    public enum YKM_AxisItemType
     {
         YKM_AXIS_POS = 0,
         AXIS_NOT_BUSY,
