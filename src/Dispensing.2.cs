@@ -107,10 +107,12 @@ namespace PLC.Dispensing
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Stop()
         {
-            // Clearing Busy stops the group on the card and ends the run loop; RunStop follows.
+            // Clearing Busy stops the group on the card and ends the run loop. RunStop is raised
+            // only when this cuts a running program short, not when the loop ends by itself.
             if (!Busy) return;            
+            bool running = YK_Controler.DisBase.Bit_Base[GroupIndex].Busy;
             Busy = false;
-            RunStopRaise();
+            if (running) RunStopRaise();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Pause()

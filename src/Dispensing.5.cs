@@ -47,7 +47,6 @@ namespace PLC.Dispensing
                 {
                     #region 判断位置 Pr_Ready
                     // Each table mode uses a different set of axes for the in-position check.
-                    // Modes not listed leave IsEn as it was.
                     switch (this.Mode)
                     {
                         case TableMode.XY:
@@ -76,6 +75,9 @@ namespace PLC.Dispensing
                             break;
                         case TableMode.XYZBC:
                             IsEn = this.AxisX.INP && this.AxisY.INP && this.AxisZ.INP && this.AxisC.INP && this.AxisB.INP;
+                            break;
+                        case TableMode.XYZABC:
+                            IsEn = this.AxisX.INP && this.AxisY.INP && this.AxisZ.INP && this.AxisA.INP && this.AxisB.INP && this.AxisC.INP;
                             break;
                         default:
                             break;
@@ -1051,6 +1053,19 @@ namespace PLC.Dispensing
                             // Generation then goes on after DJ_End, unless DJ_End is the last
                             // line.
                             EndAsyncQueue();
+                            StepFlag[2] = false;
+                            if (context.Index >= Continue_Obj.Count - 1)
+                            {
+                                YK_Controler.DisBase.Bit_Base[this.GroupIndex].Busy = false;
+                            }
+                            else
+                            {
+                                context.StartIndex = context.Index + 1;
+                                StepFlag[1] = true;
+                            }
+                        }
+                        else if (Continue_Obj[context.Index] is DJ_Clear) //清针完成
+                        {
                             StepFlag[2] = false;
                             if (context.Index >= Continue_Obj.Count - 1)
                             {

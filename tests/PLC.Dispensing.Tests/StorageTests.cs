@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using PLC.Control.Main;
 using PLC.Data.SerializerTool;
 using PLC.DispensingEx;
@@ -15,29 +16,47 @@ namespace PLC.Dispensing.Tests
             Base.AppDataPath = Path.Combine(Path.GetTempPath(), "dis-tests-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
         }
 
-        private static SaveNode Program()
+        private static TreeListNode Program()
         {
-            SaveNode root = new SaveNode("Root", "program", null, true);
-            SaveNode line = new SaveNode("Line", "line", null, true);
-            line.Nodes.Add(new SaveNode("X", "x", 1.5, true));
-            line.Nodes.Add(new SaveNode("Cells", "cells", new bool[,] { { true, false } }, false));
-            root.Nodes.Add(new SaveNode("Init", "init", 3, true));
+            TreeListNode root = new TreeListNode("Root", "program");
+            TreeListNode line = new TreeListNode("Line", "line");
+            line.Nodes.Add(new TreeListNode("X", "x", (object)1.5, 3, 100.0, -100.0, "mm"));
+            line.Nodes.Add(new TreeListNode("Cells", "cells", new bool[,] { { true, false } }) { Enabled = false });
+            root.Nodes.Add(new TreeListNode("Init", "init", (object)3));
             root.Nodes.Add(line);
             return root;
         }
 
-        [Fact]
-        public void ProgramStoredWithAddIsFoundAgainAfterRestart()
+        private static string Shape(TreeListNode node)
         {
-            new Dis_db("Dis", 0).Add(7, 1, 2, BinarySerializer.Serialize(Program()));
+            string values = node.Value is bool[,] cells ? string.Join(",", cells.Cast<bool>()) : Convert.ToString(node.Value);
+            return node.Name + "(" + values + "," + node.Enabled + ")[" + string.Join(";", node.Nodes.Select(Shape)) + "]";
+        }
+
+        [Fact]
+        public void ProgramTreeStoredWithAddIsReadBackAfterRestart()
+        {
+            TreeListNode program = Program();
+            new Dis_db("Dis", 0).Add(7, 1, 2, BinarySerializer.Serialize(program.ToSaveNode()));
 
             List<Dis_row> rows = new Dis_db("Dis", 0).Find(7, 1, 2);
 
-            Assert.Single(rows);
-            SaveNode root = BinarySerializer.Deserialize<SaveNode>(rows[0].Command);
-            Assert.Equal(new[] { "Init", "Line" }, root.Nodes.ConvertAll(n => n.Name));
-            Assert.Equal(1.5, root.Nodes[1].Nodes[0].Value);
-            Assert.False(((bool[,])root.Nodes[1].Nodes[1].Value)[0, 1]);
+            TreeListNode loaded = new TreeListNode();
+            loaded.FormSaveNode(BinarySerializer.Deserialize<SaveNode>(Assert.Single(rows).Command));
+            Assert.Equal("Root(,True)[Init(3,True)[];Line(,True)[X(1.5,True)[];Cells(True,False,False)[]]]", Shape(loaded));
+        }
+
+        [Fact]
+        public void CloneIsIndependentOfTheOriginal()
+        {
+            TreeListNode program = Program();
+
+            TreeListNode copy = (TreeListNode)program.Clone();
+            copy.Nodes[1].Nodes[0].Value = 9.0;
+            copy.Nodes.RemoveAt(0);
+
+            Assert.Equal(Shape(Program()), Shape(program));
+            Assert.Equal("Root(,True)[Line(,True)[X(9,True)[];Cells(True,False,False)[]]]", Shape(copy));
         }
 
         [Fact]
