@@ -237,7 +237,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			}
 			return null;
 		}
-		case "阀垛_点胶垛":
+		case string name when name == StringTable.Get(4316):
 		{
 			DJ_Array item = default(DJ_Array);
 			if (item.ToObj(Node, Dis))

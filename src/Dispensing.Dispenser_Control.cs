@@ -20,9 +20,9 @@ namespace PLC.Dispensing
             [MethodImpl(MethodImplOptions.NoInlining)]
             public bool ToObj(TreeListNode Node, Dispensing Dis)
             {
-                // Only a node keyed "阀垛_点胶垛" is read. Any other node, or one with no children,
+                // Only a node keyed StringTable.Get(4316) is read. Any other node, or one with no children,
                 // returns false and leaves this struct unchanged.
-                if (Node.Name == "阀垛_点胶垛")
+                if (Node.Name == StringTable.Get(4316))
                 {
                     if (Node.Nodes.Count <= 0)
                     {
@@ -43,10 +43,10 @@ namespace PLC.Dispensing
                             // double where int is expected.
                             Num = (int)node.Value;
                             break;
-                        case "Enable":
+                        case var _ when node.Name == StringTable.Get(37524):
                             Enables = (bool[,])node.Value;
                             break;
-                        case "offset":
+                        case var _ when node.Name == StringTable.Get(10326):
                             // A PointF grid only supplies the dimensions. X_Count and Y_Count are
                             // taken from its sizes, and the offsets start at zero, so the PointF
                             // values themselves are dropped.
@@ -58,7 +58,7 @@ namespace PLC.Dispensing
                             }
                             else
                             {
-                                // If "X_Count" or "Y_Count" come later in the tree, they overwrite
+                                // If the X and Y counts come later in the tree, they overwrite
                                 // the counts set from the grid above. Child order therefore
                                 // matters.
                                 Offset = (XYZ[,])node.Value;
@@ -67,10 +67,10 @@ namespace PLC.Dispensing
                         case "弓字":
                             IsBowShape = (bool)node.Value;
                             break;
-                        case "X_Count":
+                        case var _ when node.Name == StringTable.Get(4330):
                             X_Count = (int)node.Value;
                             break;
-                        case "Y_Count":
+                        case var _ when node.Name == StringTable.Get(4348):
                             Y_Count = (int)node.Value;
                             break;
                         case "Z_Count":
@@ -161,16 +161,16 @@ namespace PLC.Dispensing
                //中文
                     if (PLC.Control.Main.Language.SysLanguage == PLC.Control.Main.Language.LanguageEnum.Chinese)
                     {
-                        TreeListNode treeListNode = new TreeListNode("阀垛_点胶垛", $"点胶阵列 {Num}")
+                        TreeListNode treeListNode = new TreeListNode(StringTable.Get(4316), $"点胶阵列 {Num}")
                         {
                             Nodes = 
                     {
                         new TreeListNode("Num_编号", "Num_编号", Num, 0, 99.0),
-                        new TreeListNode("Enable", "Enable", Enables),
-                        new TreeListNode("offset", "offset", Offset),
+                        new TreeListNode(StringTable.Get(37524), "Enable", Enables),
+                        new TreeListNode(StringTable.Get(10326), "offset", Offset),
                         new TreeListNode("弓字", "弓字", IsBowShape),
-                        new TreeListNode("X_Count", "X_Count", X_Count, 0, 100.0, 1.0),
-                        new TreeListNode("Y_Count", "Y_Count", Y_Count, 0, 100.0, 1.0),
+                        new TreeListNode(StringTable.Get(4330), "X_Count", X_Count, 0, 100.0, 1.0),
+                        new TreeListNode(StringTable.Get(4348), "Y_Count", Y_Count, 0, 100.0, 1.0),
                         new TreeListNode("Z_Count", "Z_Count", Z_Count, 0, 100.0, 1.0),
                         new TreeListNode("Z_Offset", "Z_Offset", Z_Offset, 3, 100.0, -100.0),
                         new TreeListNode("第一个延迟", "第一个延迟", FirstDelay, 0, 1000000.0, 0.0, "ms"),
@@ -194,16 +194,16 @@ namespace PLC.Dispensing
                         return treeListNode;
                     }
                    //英文
-                        TreeListNode treeListNode5 = new TreeListNode("阀垛_点胶垛", $"D Array {Num}")
+                        TreeListNode treeListNode5 = new TreeListNode(StringTable.Get(4316), $"D Array {Num}")
                         {
                             Nodes = 
                     {
                         new TreeListNode("Num_编号", "Num", Num, 0, 99.0),
-                        new TreeListNode("Enable", "Enable", Enables),
-                        new TreeListNode("offset", "Delta", Offset),
+                        new TreeListNode(StringTable.Get(37524), "Enable", Enables),
+                        new TreeListNode(StringTable.Get(10326), "Delta", Offset),
                         new TreeListNode("弓字", "BowShape", IsBowShape),
-                        new TreeListNode("X_Count", "X_Count", X_Count, 0, 100.0, 1.0),
-                        new TreeListNode("Y_Count", "Y_Count", Y_Count, 0, 100.0, 1.0),
+                        new TreeListNode(StringTable.Get(4330), "X_Count", X_Count, 0, 100.0, 1.0),
+                        new TreeListNode(StringTable.Get(4348), "Y_Count", Y_Count, 0, 100.0, 1.0),
                         new TreeListNode("Z_Count", "Z_Count", Z_Count, 0, 100.0, 1.0),
                         new TreeListNode("Z_Offset", "Z_Offset", Z_Offset, 3, 100.0, -100.0),
                         new TreeListNode("第一个延迟", "FirstDelay", FirstDelay, 0, 1000000.0, 0.0, "ms"),
