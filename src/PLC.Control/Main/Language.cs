@@ -123,26 +123,26 @@ namespace PLC.Control.Main
         }
 
         // Names and captions of the line step's tree nodes; the node names are matched in switch
-        // statements, so they are constants.
-        public const string Str_RunSet = "Line";
-        public const string Str_Line = "Line";
-        public const string Str_RunPosition = "Position";
-        public const string Str_Operational_Point_Set = "Operational point set";
-        public const string Str_RunPoint = "Point";
-        public const string Str_X = "X";
-        public const string Str_Y = "Y";
-        public const string Str_Z = "Z";
-        public const string Str_A = "A";
-        public const string Str_B = "B";
-        public const string Str_C = "C";
-        public const string Str_Speed = "Speed";
-        public const string Str_Speed_Ratio = "Speed ratio";
-        public const string Str_Form = "Smooth";
-        public const string Str_Smooth = "Smooth";
-        public const string Str_Delay = "Delay";
-        public const string Str_Delay_Action_After_Finish = "Delay after finish";
-        public const string Str_Click_To_Change_Value = "Click to change the value";
-        public const string Str_Click_To_Change_Value_ms = "Click to change the value (ms)";
-        public const string Str_Click_To_Select_Value = "Click to select the value";
+        // statements, so they are constants. Their texts are not in the module: each holds its own name.
+        public const string Str_RunSet = nameof(Str_RunSet);
+        public const string Str_Line = nameof(Str_Line);
+        public const string Str_RunPosition = nameof(Str_RunPosition);
+        public const string Str_Operational_Point_Set = nameof(Str_Operational_Point_Set);
+        public const string Str_RunPoint = nameof(Str_RunPoint);
+        public const string Str_X = nameof(Str_X);
+        public const string Str_Y = nameof(Str_Y);
+        public const string Str_Z = nameof(Str_Z);
+        public const string Str_A = nameof(Str_A);
+        public const string Str_B = nameof(Str_B);
+        public const string Str_C = nameof(Str_C);
+        public const string Str_Speed = nameof(Str_Speed);
+        public const string Str_Speed_Ratio = nameof(Str_Speed_Ratio);
+        public const string Str_Form = nameof(Str_Form);
+        public const string Str_Smooth = nameof(Str_Smooth);
+        public const string Str_Delay = nameof(Str_Delay);
+        public const string Str_Delay_Action_After_Finish = nameof(Str_Delay_Action_After_Finish);
+        public const string Str_Click_To_Change_Value = nameof(Str_Click_To_Change_Value);
+        public const string Str_Click_To_Change_Value_ms = nameof(Str_Click_To_Change_Value_ms);
+        public const string Str_Click_To_Select_Value = nameof(Str_Click_To_Select_Value);
     }
 }
