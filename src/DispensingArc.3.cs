@@ -501,6 +501,7 @@ namespace PLC.Dispensing
                 {
                     // Any exception in a pass is appended to the group's error log and sets
                     // Code_11, then the run ends by clearing Busy.
+                    Directory.CreateDirectory(Base.AppDataPath + "logTxt");
                     File.AppendAllText(Base.AppDataPath + @"logTxt\Error" + GroupIndex + ".txt", DateTime.Now.ToString() + "||" + e.ToString() + "\n");
                     ALM_Code = DJ_ALM.Code_11;
                     YK_Controler.DisBase.Bit_Base[GroupIndex].Busy = false;
@@ -526,6 +527,7 @@ namespace PLC.Dispensing
             
             catch (Exception e)
             {
+                Directory.CreateDirectory(Base.AppDataPath + "logTxt");
                 File.AppendAllText(Base.AppDataPath + @"logTxt\Error" + GroupIndex + ".txt", DateTime.Now.ToString() + "||" + e.ToString() + "\n");
                 ALM_Code = DJ_ALM.Code_11;
             }
