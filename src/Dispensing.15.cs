@@ -156,6 +156,7 @@ namespace PLC.Dispensing
 
                 //获取跟随阵列对象
                 var Index = Dis.DJArray.IndexOf(fArray);
+                Dis.ArrayIndex = Index;
 
                 //调用跟随阵列的阵列参数刷新掉原来的
                 fArray.Enables = (bool[,])mArray.Enables.Clone();
@@ -879,6 +880,8 @@ namespace PLC.Dispensing
             public void Init()
             {
                 Num = 0;
+                // SubEndNum has no node of its own; -1 matches no called number (the editor's check).
+                SubEndNum = -1;
             }
 
             /// <summary>

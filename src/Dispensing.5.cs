@@ -1533,6 +1533,7 @@ namespace PLC.Dispensing
                                     //判断是否属于阵列指令跟随中,如果是则跳转到阵列结束处
                                     if (context.Index > DJArray[ArrayIndex].StartLine && context.Index <= DJArray[ArrayIndex].EndLine)
                                     {
+                                        ALM_Code = DJ_ALM.ALM00;
                                         context.StartIndex = DJArray[ArrayIndex].EndLine;
                                         StepFlag[1] = true; //跳转
                                     }
@@ -1605,6 +1606,7 @@ namespace PLC.Dispensing
                                     //判断是否属于阵列指令跟随中,如果是则跳转到阵列结束处
                                     if (context.Index > DJArray[ArrayIndex].StartLine && context.Index <= DJArray[ArrayIndex].EndLine)
                                     {
+                                        ALM_Code = DJ_ALM.ALM00;
                                         context.StartIndex = DJArray[ArrayIndex].EndLine;
                                         StepFlag[1] = true; //跳转
                                     }

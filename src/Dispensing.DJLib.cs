@@ -144,6 +144,8 @@ namespace PLC.Dispensing
                 X_Offset = 0;
                 Y_Offset = 0;
                 Z_Offset = 0;
+                // Led has no node of its own; -1 matches no subroutine number (DJ_Init's check).
+                Led = -1;
             }
             /// <summary>
             /// 執行目錄節點

@@ -253,10 +253,12 @@ namespace PLC.Dispensing
             {
                 int num2 = Num;
                 // DJ_Array is a struct, so Find returns a copy of the stored entry. Every change
-                // below is made on that copy and only takes effect when line 361 writes it back at
+                // below is made on that copy and only takes effect when the end of Run writes it back at
                 // index num.
                 DJ_Array dJ_Array = Dis.DJArray.Find(a => a.Num == num2);
                 int num = Dis.DJArray.IndexOf(dJ_Array);
+                // The array whose lines run now: an AOI or Action failing in them jumps to its end.
+                Dis.ArrayIndex = num;
                 int num3;
                 int num5;
                 switch (dJ_Array.Mode)
@@ -395,7 +397,7 @@ namespace PLC.Dispensing
                         else
                         {
                             // In reversed columns of YX_Sort, the row index becomes Y_Count -
-                            // YIndex, mirroring the search at line 292.
+                            // YIndex, mirroring the YX_Sort search above.
                             dJ_Array.CurrentOffset.Y = dJ_Array.Y_Offset.Y * (dJ_Array.Y_Count - dJ_Array.YIndex) + dJ_Array.X_Offset.Y * dJ_Array.XIndex + dJ_Array.Offset[dJ_Array.XIndex, dJ_Array.Y_Count - dJ_Array.YIndex].Y;
                             dJ_Array.CurrentOffset.X = dJ_Array.X_Offset.X * dJ_Array.XIndex + dJ_Array.Y_Offset.X * (dJ_Array.Y_Count - dJ_Array.YIndex) + dJ_Array.Offset[dJ_Array.XIndex, dJ_Array.Y_Count - dJ_Array.YIndex].X;
                             dJ_Array.CurrentOffset.Z = dJ_Array.Z_Offset * dJ_Array.ZIndex + dJ_Array.Offset[dJ_Array.XIndex, dJ_Array.Y_Count - dJ_Array.YIndex].Z;
