@@ -1,6 +1,7 @@
 // Stands in for ObjectListView (BrightIdeasSoftware), which no registry serves: a WinForms ListView
 // in details mode whose rows are model objects, with only the members this program calls.
 using System;
+using System.ComponentModel;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
@@ -16,7 +17,7 @@ namespace BrightIdeasSoftware
     /// always built in full (VirtualMode is kept but not used). RefreshObject(s) rebuild the rows from
     /// the models and keep the selection, the focused row and the top row.
     /// </summary>
-    public class ObjectListView : ListView
+    public class ObjectListView : ListView, ISupportInitialize
     {
         private readonly Dictionary<object, OLVListItem> itemOfModel = new Dictionary<object, OLVListItem>();
 
@@ -26,6 +27,15 @@ namespace BrightIdeasSoftware
         {
             View = View.Details;
             FullRowSelect = true;
+        }
+
+        // The designers bracket their settings with BeginInit/EndInit; nothing needs deferring here.
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         /// <summary>Kept for the designer; the standard header is used.</summary>
