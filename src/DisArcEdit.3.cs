@@ -54,7 +54,7 @@ private void RefreshTimer_Tick(object sender, EventArgs e) {
     // matches one of the four listed names, and homing has finished for this program.
     if (hasSelection && treeView1.SelectedNodes.Count > 0 && treeView1.SelectedNodes[0].Level == 1) {
         string name = treeView1.SelectedNodes[0].Name;
-        if (name == "画圆_2" || name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4716) || name == "排列组合" || name == "取料高度补偿") {
+        if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4696) || name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4716) || name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4732) || name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4742)) {
             holdButton.Enabled = PLC.Data.PLC.回零完成[Dis.ProgramNum];
             holdMenuItem.Enabled = PLC.Data.PLC.回零完成[Dis.ProgramNum];
         }

@@ -3,67 +3,10 @@ namespace PLC.Dispensing;
 using System.Drawing;
 using System.Windows.Forms;
 using PLC.Control.Control;
+using static PLC.Dispensing.ControlPanelLayout;
 
 partial class DisControl
 {
-    void SetupPage(TabPage page, string text, int tabIndex, int height)
-    {
-        page.BackColor = Color.FromArgb(40, 40, 40);
-        page.Location = new Point(4, 34);
-        page.Name = text;
-        page.Padding = new System.Windows.Forms.Padding(3);
-        page.Size = new Size(452, height);
-        page.TabIndex = tabIndex;
-        page.Text = text;
-    }
-
-    void SetupTabControl(MyTabControl tab, string name, int x, int y, int height, int tabIndex)
-    {
-        tab.CustomBackColor = Color.FromArgb(60, 60, 60);
-        tab.CustomForeColor = Color.White;
-        tab.DrawMode = TabDrawMode.OwnerDrawFixed;
-        tab.ItemSize = new Size(100, 30);
-        tab.Location = new Point(x, y);
-        tab.Name = name;
-        tab.SelectedIndex = 0;
-        tab.Size = new Size(460, height);
-        tab.TabIndex = tabIndex;
-    }
-
-    void SetupGroupBox(MyGroupBox box, string name, int x, int y, int width, int height, int tabIndex)
-    {
-        box.BorderColor = Color.White;
-        box.FlatStyle = FlatStyle.Flat;
-        box.Location = new Point(x, y);
-        box.Name = name;
-        box.Size = new Size(width, height);
-        box.TabIndex = tabIndex;
-        box.TabStop = false;
-        box.UserClass = PLC.Data.PLC.UserClass.Operator;
-    }
-
-    /// <summary>
-    /// Places a machine button in the five-column grid of the operation page; its captions are
-    /// the button's name without the "p" prefix.
-    /// </summary>
-    void SetupButton(PLCButton button, string name, int index)
-    {
-        string text = name.StartsWith("p") ? name.Substring(1) : name;
-        button.BackColor = Color.FromArgb(60, 60, 60);
-        button.ForeColor = Color.White;
-        button.Location = new Point(4 + index % 5 * 89, 4 + index / 5 * 30);
-        button.LogName = name;
-        button.Name = name;
-        button.OffShowText = text;
-        button.OnShowText = text;
-        button.Size = new Size(86, 28);
-        button.TabIndex = index;
-        button.TabStop = false;
-        button.Text = text;
-        button.UserClass = PLC.Data.PLC.UserClass.Operator;
-        操作tabPage.Controls.Add(button);
-    }
-
     void SetupInput(PLCNumInput input, string name, int x, int y, ushort decimalPlaces, int tabIndex, PLC.Data.PLC.UserClass userClass)
     {
         input.AddrMaxMin = -1;
@@ -301,55 +244,55 @@ partial class DisControl
         SetupTabControl(操作myTabControl, nameof(操作myTabControl), 0, 0, 350, 0);
         SetupPage(操作tabPage, "操作", 0, 312);
         int index = 0;
-        SetupButton(JogXL, nameof(JogXL), index++);
-        SetupButton(JogXR, nameof(JogXR), index++);
-        SetupButton(JogAYU, nameof(JogAYU), index++);
-        SetupButton(JogAYD, nameof(JogAYD), index++);
-        SetupButton(JogBYU, nameof(JogBYU), index++);
-        SetupButton(JogBYD, nameof(JogBYD), index++);
-        SetupButton(JogZU, nameof(JogZU), index++);
-        SetupButton(JogZD, nameof(JogZD), index++);
-        SetupButton(p单元A启用, nameof(p单元A启用), index++);
-        SetupButton(p单元B启用, nameof(p单元B启用), index++);
-        SetupButton(p出胶有效, nameof(p出胶有效), index++);
-        SetupButton(p路径测试, nameof(p路径测试), index++);
-        SetupButton(p检测1, nameof(p检测1), index++);
-        SetupButton(p检测2, nameof(p检测2), index++);
-        SetupButton(pFOF启用, nameof(pFOF启用), index++);
-        SetupButton(pFOF检测1, nameof(pFOF检测1), index++);
-        SetupButton(pFOF检测2, nameof(pFOF检测2), index++);
-        SetupButton(p基准A1, nameof(p基准A1), index++);
-        SetupButton(p基准A2, nameof(p基准A2), index++);
-        SetupButton(p基准B1, nameof(p基准B1), index++);
-        SetupButton(p基准B2, nameof(p基准B2), index++);
-        SetupButton(p校准A, nameof(p校准A), index++);
-        SetupButton(p校准B, nameof(p校准B), index++);
-        SetupButton(p擦胶, nameof(p擦胶), index++);
-        SetupButton(p喷液, nameof(p喷液), index++);
-        SetupButton(p胶阀, nameof(p胶阀), index++);
-        SetupButton(pZ轴点胶, nameof(pZ轴点胶), index++);
-        SetupButton(pZ轴等待, nameof(pZ轴等待), index++);
-        SetupButton(p擦胶位置, nameof(p擦胶位置), index++);
-        SetupButton(p排胶位置, nameof(p排胶位置), index++);
-        SetupButton(p擦胶电机, nameof(p擦胶电机), index++);
-        SetupButton(p擦胶气缸, nameof(p擦胶气缸), index++);
-        SetupButton(p取料A位置, nameof(p取料A位置), index++);
-        SetupButton(p放料A位置, nameof(p放料A位置), index++);
-        SetupButton(p取料B位置, nameof(p取料B位置), index++);
-        SetupButton(p放料B位置, nameof(p放料B位置), index++);
-        SetupButton(p平台A升降, nameof(p平台A升降), index++);
-        SetupButton(p平台A真空1, nameof(p平台A真空1), index++);
-        SetupButton(p平台A真空2, nameof(p平台A真空2), index++);
-        SetupButton(p平台B升降, nameof(p平台B升降), index++);
-        SetupButton(p平台B真空1, nameof(p平台B真空1), index++);
-        SetupButton(p平台B真空2, nameof(p平台B真空2), index++);
-        SetupButton(p固化启用, nameof(p固化启用), index++);
-        SetupButton(p固化A位置, nameof(p固化A位置), index++);
-        SetupButton(p固化A升降, nameof(p固化A升降), index++);
-        SetupButton(pUVA, nameof(pUVA), index++);
-        SetupButton(p固化B位置, nameof(p固化B位置), index++);
-        SetupButton(p固化B升降, nameof(p固化B升降), index++);
-        SetupButton(pUVB, nameof(pUVB), index++);
+        SetupButton(操作tabPage, JogXL, nameof(JogXL), index++);
+        SetupButton(操作tabPage, JogXR, nameof(JogXR), index++);
+        SetupButton(操作tabPage, JogAYU, nameof(JogAYU), index++);
+        SetupButton(操作tabPage, JogAYD, nameof(JogAYD), index++);
+        SetupButton(操作tabPage, JogBYU, nameof(JogBYU), index++);
+        SetupButton(操作tabPage, JogBYD, nameof(JogBYD), index++);
+        SetupButton(操作tabPage, JogZU, nameof(JogZU), index++);
+        SetupButton(操作tabPage, JogZD, nameof(JogZD), index++);
+        SetupButton(操作tabPage, p单元A启用, nameof(p单元A启用), index++);
+        SetupButton(操作tabPage, p单元B启用, nameof(p单元B启用), index++);
+        SetupButton(操作tabPage, p出胶有效, nameof(p出胶有效), index++);
+        SetupButton(操作tabPage, p路径测试, nameof(p路径测试), index++);
+        SetupButton(操作tabPage, p检测1, nameof(p检测1), index++);
+        SetupButton(操作tabPage, p检测2, nameof(p检测2), index++);
+        SetupButton(操作tabPage, pFOF启用, nameof(pFOF启用), index++);
+        SetupButton(操作tabPage, pFOF检测1, nameof(pFOF检测1), index++);
+        SetupButton(操作tabPage, pFOF检测2, nameof(pFOF检测2), index++);
+        SetupButton(操作tabPage, p基准A1, nameof(p基准A1), index++);
+        SetupButton(操作tabPage, p基准A2, nameof(p基准A2), index++);
+        SetupButton(操作tabPage, p基准B1, nameof(p基准B1), index++);
+        SetupButton(操作tabPage, p基准B2, nameof(p基准B2), index++);
+        SetupButton(操作tabPage, p校准A, nameof(p校准A), index++);
+        SetupButton(操作tabPage, p校准B, nameof(p校准B), index++);
+        SetupButton(操作tabPage, p擦胶, nameof(p擦胶), index++);
+        SetupButton(操作tabPage, p喷液, nameof(p喷液), index++);
+        SetupButton(操作tabPage, p胶阀, nameof(p胶阀), index++);
+        SetupButton(操作tabPage, pZ轴点胶, nameof(pZ轴点胶), index++);
+        SetupButton(操作tabPage, pZ轴等待, nameof(pZ轴等待), index++);
+        SetupButton(操作tabPage, p擦胶位置, nameof(p擦胶位置), index++);
+        SetupButton(操作tabPage, p排胶位置, nameof(p排胶位置), index++);
+        SetupButton(操作tabPage, p擦胶电机, nameof(p擦胶电机), index++);
+        SetupButton(操作tabPage, p擦胶气缸, nameof(p擦胶气缸), index++);
+        SetupButton(操作tabPage, p取料A位置, nameof(p取料A位置), index++);
+        SetupButton(操作tabPage, p放料A位置, nameof(p放料A位置), index++);
+        SetupButton(操作tabPage, p取料B位置, nameof(p取料B位置), index++);
+        SetupButton(操作tabPage, p放料B位置, nameof(p放料B位置), index++);
+        SetupButton(操作tabPage, p平台A升降, nameof(p平台A升降), index++);
+        SetupButton(操作tabPage, p平台A真空1, nameof(p平台A真空1), index++);
+        SetupButton(操作tabPage, p平台A真空2, nameof(p平台A真空2), index++);
+        SetupButton(操作tabPage, p平台B升降, nameof(p平台B升降), index++);
+        SetupButton(操作tabPage, p平台B真空1, nameof(p平台B真空1), index++);
+        SetupButton(操作tabPage, p平台B真空2, nameof(p平台B真空2), index++);
+        SetupButton(操作tabPage, p固化启用, nameof(p固化启用), index++);
+        SetupButton(操作tabPage, p固化A位置, nameof(p固化A位置), index++);
+        SetupButton(操作tabPage, p固化A升降, nameof(p固化A升降), index++);
+        SetupButton(操作tabPage, pUVA, nameof(pUVA), index++);
+        SetupButton(操作tabPage, p固化B位置, nameof(p固化B位置), index++);
+        SetupButton(操作tabPage, p固化B升降, nameof(p固化B升降), index++);
+        SetupButton(操作tabPage, pUVB, nameof(pUVB), index++);
 
         // 监控: axis positions and counters
         监控myTabControl.Controls.Add(监控tabPage);

@@ -1572,7 +1572,7 @@ namespace PLC.Dispensing
                         Dis.Go_B = xyzAppend.B;
                         Dis.Go_C = xyzAppend.C;
                     }
-                    // The move type is Arc_Center for both the centre and the end point.
+                    // The move type is Arc_Cen for both the centre and the end point.
                     Dis.Go_Type = PLC.DispensingEx.DispensingEx.DJ_Type.Arc_Cen;
                 }
                 else if (Obj is DJ_Vision)                                          //记录视觉

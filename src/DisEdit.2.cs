@@ -398,7 +398,7 @@ namespace PLC.Dispensing
 			}
 			Kuka.CADForm cADForm = new Kuka.CADForm
 			{
-				ParentEdit = this
+				disEdit = this
 			};
 			try
 			{

@@ -249,7 +249,8 @@ namespace PLC.Dispensing
                 offPos.X = (this.X + Dis.SumArrayOffsetX()) + Dis.SubOffset.X;
                 offPos.Y = (this.Y + Dis.SumArrayOffsetY()) + Dis.SubOffset.Y;
                 // Z collects the array cell offset, camera height, global Z offset, subroutine
-                // offset and the height offset of the active move offset.
+                // offset and the height offset of the active move offset. The 3-axis plunge adds
+                // GetLiftOffset once more to Pos.Z.
                 offPos.Z = ((((this.Z + Dis.SumArrayOffsetZ()) + Dis.CamPos_Z) + Dis.ZOffset) + Dis.SubOffset.Z) + Dis.GetLiftOffset(Dis.MoveOffset.Num);
                 // Pos receives the working position after applying the CCD position to offPos.
                 // Every queued move below is built from Pos, not from the raw X/Y/Z.
@@ -333,7 +334,9 @@ namespace PLC.Dispensing
 
                     Dis.CurrentPos.Position.X = Pos.X;
                     Dis.CurrentPos.Position.Y = Pos.Y;
-                    Dis.CurrentPos.Position.Z = Pos.Z;
+                    // The plunge target includes the move-offset height a second time, on top of
+                    // the amount already in offPos.Z.
+                    Dis.CurrentPos.Position.Z = Pos.Z + Dis.GetLiftOffset(Dis.MoveOffset.Num);
                     Dis.CurrentPos.A = this.A;
                     Dis.CurrentPos.B = this.B;
                     Dis.CurrentPos.C = this.C;

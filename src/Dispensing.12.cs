@@ -172,7 +172,7 @@ namespace PLC.Dispensing
                     TreeListNode Node = new TreeListNode("Dispensing.cs[321]:直线", $"Line(START X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)};END X:{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.Command);
                     #region 开始坐标
                     // 创建<开始点>节点
-                    TreeListNode Node_Start = new TreeListNode("Dispensing.cs[331]:动作序号", $"START:(X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)})", OperationType.Position);
+                    TreeListNode Node_Start = new TreeListNode("Dispensing.cs[331]:动作序号", $"START:(X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)})", OperationType.Command);
                     // 创建子节点——X
                     Node_Start.Nodes.Add(new TreeListNode("X", "X", Start.X, 3, Dis.X_Max, Dis.X_Min, "位置"));
                     // 创建子节点——Y
@@ -184,7 +184,7 @@ namespace PLC.Dispensing
                     #endregion
                     #region 结束坐标
                     // 创建<结束点>节点
-                    TreeListNode Node_End = new TreeListNode("Dispensing.cs[356],宽度", $"END:(X{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.Position);
+                    TreeListNode Node_End = new TreeListNode("Dispensing.cs[356],宽度", $"END:(X{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.Command);
                     // 创建子节点——X
                     Node_End.Nodes.Add(new TreeListNode("X", "X", End.X, 3, Dis.X_Max, Dis.X_Min, "位置"));
                     // 创建子节点——Y
@@ -221,7 +221,7 @@ namespace PLC.Dispensing
                     TreeListNode Node = new TreeListNode("Dispensing.cs[321]:直线", $"直线(开始 X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)};终止 X:{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.Command);
                     #region 开始坐标
                     // 创建<开始点>节点
-                    TreeListNode Node_Start = new TreeListNode("Dispensing.cs[331]:动作序号", $"开始点: (X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)})", OperationType.Position);
+                    TreeListNode Node_Start = new TreeListNode("Dispensing.cs[331]:动作序号", $"开始点: (X:{Math.Round(Start.X, 3)}, Y:{Math.Round(Start.Y, 3)}, Z:{Math.Round(Start.Z, 3)})", OperationType.Command);
                     // 创建子节点——X
                     Node_Start.Nodes.Add(new TreeListNode("X", "X", Start.X, 3, Dis.X_Max, Dis.X_Min, "位置"));
                     // 创建子节点——Y
@@ -233,7 +233,7 @@ namespace PLC.Dispensing
                     #endregion
                     #region 结束坐标
                     // 创建<结束点>节点
-                    TreeListNode Node_End = new TreeListNode("Dispensing.cs[356],宽度", $"结束点: (X{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.Position);
+                    TreeListNode Node_End = new TreeListNode("Dispensing.cs[356],宽度", $"结束点: (X{Math.Round(End.X, 3)}, Y:{Math.Round(End.Y, 3)}, Z:{Math.Round(End.Z, 3)})", OperationType.Command);
                     // 创建子节点——X
                     Node_End.Nodes.Add(new TreeListNode("X", "X", End.X, 3, Dis.X_Max, Dis.X_Min, "位置"));
                     // 创建子节点——Y

@@ -62,7 +62,7 @@ namespace PLC.Dispensing
             //运动偏置补偿
             if(MoveOffset.X[1] != _moveOffsetBackup.X || MoveOffset.Y[1] != _moveOffsetBackup.Y || MoveOffset.Z[1] != _moveOffsetBackup.Z)
             {
-                // The cached copy is updated before the call, so YSVYgvwiCR runs once per change
+                // The cached copy is updated before the call, so MoveOffsetChangeRaise runs once per change
                 // of offset.
                 _moveOffsetBackup.X = MoveOffset.X[1];
                 _moveOffsetBackup.Y = MoveOffset.Y[1];

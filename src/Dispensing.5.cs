@@ -47,6 +47,7 @@ namespace PLC.Dispensing
                 {
                     #region 判断位置 Pr_Ready
                     // Each table mode uses a different set of axes for the in-position check.
+                    // Modes not listed leave IsEn as it was.
                     switch (this.Mode)
                     {
                         case TableMode.XY:
@@ -75,9 +76,6 @@ namespace PLC.Dispensing
                             break;
                         case TableMode.XYZBC:
                             IsEn = this.AxisX.INP && this.AxisY.INP && this.AxisZ.INP && this.AxisC.INP && this.AxisB.INP;
-                            break;
-                        case TableMode.XYZABC:
-                            IsEn = this.AxisX.INP && this.AxisY.INP && this.AxisZ.INP && this.AxisA.INP && this.AxisB.INP && this.AxisC.INP;
                             break;
                         default:
                             break;
@@ -1104,14 +1102,14 @@ namespace PLC.Dispensing
                                     {
                                         // In XY mode the point number runs row by row, and each
                                         // row holds X_Count + 1 points. For example, X_Count = 3,
-                                        // CurrentY = 2 and CurrentX = 1 give 2 * 4 + 1 = 9.
+                                        // YIndex = 2 and XIndex = 1 give 2 * 4 + 1 = 9.
                                         x_FollowIndex = P_DJ_Array.YIndex * (P_DJ_Array.X_Count + 1) + P_DJ_Array.XIndex;
                                     }
                                     else
                                     {
                                         // In the other mode the point number runs column by column
                                         // with Y_Count + 1 points per column. For example, Y_Count
-                                        // = 4, CurrentX = 1 and CurrentY = 2 give 1 * 5 + 2 = 7.
+                                        // = 4, XIndex = 1 and YIndex = 2 give 1 * 5 + 2 = 7.
                                         x_FollowIndex = P_DJ_Array.XIndex * (P_DJ_Array.Y_Count + 1) + P_DJ_Array.YIndex;
                                     }
                                 }
@@ -1348,7 +1346,7 @@ namespace PLC.Dispensing
                                 for (int i = 0; i < Camera.Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults.Count; i++)
                                 {
                                     // The vision results are divided by 1000 before use. Xp, Yp
-                                    // and ResultOffset are then added in that divided unit.
+                                    // and VisionPosition are then added in that divided unit.
                                     points.Add(new Arrangement.Point2f(Camera.Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[i].Q_COL / 1000, Camera.Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[i].Q_ROW / 1000, Camera.Camera.Cam.cloneobject.visionOperates[CameraNum].VisionResults[i].Q_Angle));
                                 }
                                 //相机处理完成

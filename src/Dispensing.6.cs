@@ -71,7 +71,7 @@ namespace PLC.Dispensing
             if (Valve.Count > 0)
             {
                 // One config object is reused for every valve in the loop; every field it sends is
-                // set again before each GetHH call.
+                // set again before each Crd_Do call.
                 YKM_CrdDoConfig para = new YKM_CrdDoConfig();
                 if (Num < 0)
                 {

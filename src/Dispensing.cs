@@ -562,6 +562,8 @@ namespace PLC.Dispensing
 
         internal readonly int[] Counts = new int[100];
 
+        internal readonly List<TreeListNode> ArrayNodes = new List<TreeListNode>();
+        internal readonly List<TreeListNode> SubNodes = new List<TreeListNode>();
         public readonly List<TreeListNode> UndoList = new List<TreeListNode>();
         public readonly List<TreeListNode> RedoList = new List<TreeListNode>();
 

@@ -53,13 +53,13 @@ namespace PLC.Dispensing
                 case "No_0":
                     DJ_SetMoveSelect ResultSet = new DJ_SetMoveSelect();
                     if(ResultSet.ToObj(Node,Dis)) return ResultSet;else return null;
-                case "画圆_2":
+                case string n when n == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4696):
                     DJ_Circular Result = new DJ_Circular();
                     if (Result.ToObj(Node,Dis)) return Result; else return null;
-                case "排列组合":
+                case string n when n == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4732):
                     DJ_AOI ResultAOI = new DJ_AOI();
                     if (ResultAOI.ToObj(Node,Dis)) return ResultAOI;else return null;
-                case "取料高度补偿":
+                case string n when n == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4742):
                     DJ_Altimetry ResultAlt = new DJ_Altimetry();
                     if(ResultAlt.ToObj(Node,Dis)) return ResultAlt;else return null;
                 case "流程模块":

@@ -87,7 +87,7 @@ namespace PLC.Dispensing
                         // 0.
                         for (NowStep = flagj; NowStep < Continue_Obj.Count; NowStep++)
                         {
-                            // Step 0 must be DJ_Init, and line 88 rejects a DJ_Init at any later
+                            // Step 0 must be DJ_Init, and the check below rejects a DJ_Init at any later
                             // index, so DJINIT is set before any move reads CornerDistance.
                             if (NowStep == 0 && (!(Continue_Obj[NowStep] is DJ_Init))) throw new System.ArgumentException("Out Of Step 0:IndexOf" + NowStep+":DJ_Init");
                             if (Continue_Obj[NowStep] is DJ_Init)

@@ -96,7 +96,7 @@ namespace PLC.Dispensing
 					}
 					if (Language.SysLanguage == Language.LanguageEnum.Chinese)
 					{
-						// StrE is used when the language is CHS and Str otherwise, the same way
+						// StrE is used when the language is Chinese and Str otherwise, the same way
 						// round as in ToNode, so the caption matches whichever tree built the
 						// node.
 						Node.Text = "顶针补偿" + Dis.MoveOffset.StrE[MoveSelect];
@@ -175,7 +175,7 @@ namespace PLC.Dispensing
 			{
 				// A node with no children is refused, so Init does not wipe an existing step with
 				// defaults.
-				if (Node.Name == "画圆_2" && Node.Nodes.Count > 0)
+				if (Node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4696) && Node.Nodes.Count > 0)
 				{
 					// Fields are reset first so any field whose child node is missing keeps its
 					// default value instead of a value left from an earlier step.
@@ -248,7 +248,7 @@ namespace PLC.Dispensing
 			{
 				if (Language.SysLanguage == Language.LanguageEnum.Chinese)
 				{
-					return new TreeListNodeArc("画圆_2", string.Format("画圆(X:{0:f3},Y:{1:f3},Z:{2:f3})", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), PLC.DispensingEx.DispensingArcEx.OperationType.Command)
+					return new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4696), string.Format("画圆(X:{0:f3},Y:{1:f3},Z:{2:f3})", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), PLC.DispensingEx.DispensingArcEx.OperationType.Command)
 					{
 						// The child order matters: NodePositionUpdate reaches X, Y and Z by index
 						// 0, 1 and 2.
@@ -274,7 +274,7 @@ namespace PLC.Dispensing
 				}
 				else
 				{
-					return new TreeListNodeArc("画圆_2", string.Format("Centered Painting(X:{0:f3},Y:{1:f3},Z:{2:f3})", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), PLC.DispensingEx.DispensingArcEx.OperationType.Command)
+					return new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4696), string.Format("Centered Painting(X:{0:f3},Y:{1:f3},Z:{2:f3})", Math.Round(X, 3), Math.Round(Y, 3), Math.Round(Z, 3)), PLC.DispensingEx.DispensingArcEx.OperationType.Command)
 					{
 						Nodes =
 							{

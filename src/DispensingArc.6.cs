@@ -223,7 +223,7 @@ namespace PLC.Dispensing
 				// The node caption shows X, Y and Z rounded to three decimals, in the current UI
 				// language.
 				string text = string.Format(chinese ? LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45490) : LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45538), Math.Round(this.X, 3), Math.Round(this.Y, 3), Math.Round(this.Z, 3));
-				TreeListNodeArc node = new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4716), text, OperationType.Command);
+				TreeListNodeArc node = new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4716), text, OperationType.Position);
 				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8638), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8638), this.X, 3, Dis.X_Max, Dis.X_Min, lengthUnit));
 				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8644), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8644), this.Y, 3, Dis.Y_Max, Dis.Y_Min, lengthUnit));
 				node.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8650), LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8650), this.Z, 3, Dis.Z_Max, Dis.Z_Min, lengthUnit));
@@ -466,7 +466,7 @@ namespace PLC.Dispensing
 				{
 					this.Data = new int[10];
 				}
-				if (Node.Name == "排列组合" && Node.Nodes.Count > 0)
+				if (Node.Name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4732) && Node.Nodes.Count > 0)
 				{
 					// Init runs before the children are read, so any child that is missing keeps
 					// its default value.
@@ -474,36 +474,36 @@ namespace PLC.Dispensing
 					foreach (TreeListNodeArc treeListNodeArc in Node.Nodes)
 					{
 						string name = treeListNodeArc.Name;
-						if (name == "位置X")
+						if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8638))
 						{
 							this.X = (double)treeListNodeArc.Value;
 						}
-						else if (name == "位置Y")
+						else if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8644))
 						{
 							this.Y = (double)treeListNodeArc.Value;
 						}
-						else if (name == "位置Z")
+						else if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8650))
 						{
 							this.Z = (double)treeListNodeArc.Value;
 						}
-						else if (name == "模块ID")
+						else if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714))
 						{
 							this.Num = (int)treeListNodeArc.Value;
 						}
-						else if (name == "次数")
+						else if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45428))
 						{
 							this.T_Num = (int)treeListNodeArc.Value;
 						}
-						else if (name == "延时")
+						else if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9892))
 						{
 							this.Delay = (int)treeListNodeArc.Value;
 						}
-						else if (name == "输出控制")
+						else if (name == LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45724))
 						{
 							int num2 = 0;
 							foreach (TreeListNodeArc treeListNodeArc2 in treeListNodeArc.Nodes)
 							{
-								string text = "输出控制" + num2.ToString();
+								string text = LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45724) + num2.ToString();
 								// The index counts every child, including ones whose name does not
 								// match. Data slots therefore follow child position, and only
 								// indices 0 to 9 fit.

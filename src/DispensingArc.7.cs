@@ -25,35 +25,35 @@ namespace PLC.Dispensing
 				}
 			if(PLC.Control.Main.Language.SysLanguage==PLC.Control.Main.Language.LanguageEnum.Chinese)
 			{
-				TreeListNodeArc DJ=new TreeListNodeArc("排列组合",string.Format("X:{0} Y:{1} Z:{2}",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.Command);
-				DJ.Nodes.Add(new TreeListNodeArc("位置X","位置X",X,3,Dis.X_Max,Dis.X_Min,"mm"));
-				DJ.Nodes.Add(new TreeListNodeArc("位置Y","位置Y",Y,3,Dis.Y_Max,Dis.Y_Min,"mm"));
-				DJ.Nodes.Add(new TreeListNodeArc("位置Z","位置Z",Z,3,Dis.Z_Max,Dis.Z_Min,"mm"));
+				TreeListNodeArc DJ=new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4732),string.Format("X:{0} Y:{1} Z:{2}",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.Command);
+				DJ.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8638),"位置X",X,3,Dis.X_Max,Dis.X_Min,"mm"));
+				DJ.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8644),"位置Y",Y,3,Dis.Y_Max,Dis.Y_Min,"mm"));
+				DJ.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8650),"位置Z",Z,3,Dis.Z_Max,Dis.Z_Min,"mm"));
 				// The upper limit is the last AOI index. With an empty AOI list the maximum is -1,
 				// below the minimum of 0.
-				DJ.Nodes.Add(new TreeListNodeArc("模块ID","模块ID",Num,0,Dis.AOI.Count-1,0,""));
-				DJ.Nodes.Add(new TreeListNodeArc("次数","次数",T_Num,0,999,0,""));
-				DJ.Nodes.Add(new TreeListNodeArc("延时","延时",Delay,0,100000,0,"ms"));
-				TreeListNodeArc AOIIO=new TreeListNodeArc("输出控制","输出控制",OperationType.None);
+				DJ.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714),"模块ID",Num,0,Dis.AOI.Count-1,0,""));
+				DJ.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45428),"次数",T_Num,0,999,0,""));
+				DJ.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9892),"延时",Delay,0,100000,0,"ms"));
+				TreeListNodeArc AOIIO=new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45724),"输出控制",OperationType.None);
 				for(int i=0;i<10;i++)
 				{
-					AOIIO.Nodes.Add(new TreeListNodeArc("输出控制"+i.ToString(),"输出控制"+i.ToString(),Data[i],0,int.MaxValue,int.MinValue,""));
+					AOIIO.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45724)+i.ToString(),"输出控制"+i.ToString(),Data[i],0,int.MaxValue,int.MinValue,""));
 					}
 				DJ.Nodes.Add(AOIIO);
 				return DJ;
 				}
 			{
-				TreeListNodeArc DJ=new TreeListNodeArc("排列组合",string.Format("X:{0} Y:{1} Z:{2}",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.Command);
-				DJ.Nodes.Add(new TreeListNodeArc("位置X","位置X",X,3,Dis.X_Max,Dis.X_Min,"mm"));
-				DJ.Nodes.Add(new TreeListNodeArc("位置Y","位置Y",Y,3,Dis.Y_Max,Dis.Y_Min,"mm"));
-				DJ.Nodes.Add(new TreeListNodeArc("位置Z","位置Z",Z,3,Dis.Z_Max,Dis.Z_Min,"mm"));
-				DJ.Nodes.Add(new TreeListNodeArc("模块ID","模块修改次数",Num,0,Dis.AOI.Count-1,0,""));
-				DJ.Nodes.Add(new TreeListNodeArc("次数","次数修改次数",T_Num,0,999,0,""));
-				DJ.Nodes.Add(new TreeListNodeArc("延时","延时修改次数",Delay,0,100000,0,"ms"));
-				TreeListNodeArc AOIIO=new TreeListNodeArc("输出控制","输出控制修改次数",OperationType.None);
+				TreeListNodeArc DJ=new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4732),string.Format("X:{0} Y:{1} Z:{2}",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.Command);
+				DJ.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8638),"位置X",X,3,Dis.X_Max,Dis.X_Min,"mm"));
+				DJ.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8644),"位置Y",Y,3,Dis.Y_Max,Dis.Y_Min,"mm"));
+				DJ.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(8650),"位置Z",Z,3,Dis.Z_Max,Dis.Z_Min,"mm"));
+				DJ.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45714),"模块修改次数",Num,0,Dis.AOI.Count-1,0,""));
+				DJ.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45428),"次数修改次数",T_Num,0,999,0,""));
+				DJ.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(9892),"延时修改次数",Delay,0,100000,0,"ms"));
+				TreeListNodeArc AOIIO=new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45724),"输出控制修改次数",OperationType.None);
 				for(int i=0;i<10;i++)
 				{
-					AOIIO.Nodes.Add(new TreeListNodeArc("输出控制"+i.ToString(),"输出控制修改次数"+i.ToString(),Data[i],0,int.MaxValue,int.MinValue,""));
+					AOIIO.Nodes.Add(new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(45724)+i.ToString(),"输出控制修改次数"+i.ToString(),Data[i],0,int.MaxValue,int.MinValue,""));
 					}
 				DJ.Nodes.Add(AOIIO);
 				return DJ;
@@ -170,7 +170,7 @@ namespace PLC.Dispensing
  		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool ToObj(TreeListNodeArc Node,DispensingArc Dis)
 		{
-			if(Node.Name=="取料高度补偿"&&Node.Nodes.Count>0)
+			if(Node.Name==LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4742)&&Node.Nodes.Count>0)
 			{
 				// Reset first so a missing child leaves Delay 100, SavePos 0 and Tolerance 0.2
 				// rather than stale values.
@@ -220,7 +220,7 @@ namespace PLC.Dispensing
 			{
 				// Child order must stay X, Y, Z first, because NodePositionUpdate reads
 				// Nodes[0..2].
-				return new TreeListNodeArc("取料高度补偿",string.Format("排列组合 X:{0} Y:{1} Z:{2} ",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.Command)
+				return new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4742),string.Format("排列组合 X:{0} Y:{1} Z:{2} ",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.Command)
 				{
 					Nodes=
 					{
@@ -232,7 +232,7 @@ namespace PLC.Dispensing
 						new TreeListNodeArc("取料高度补偿","取料高度补偿",Tolerance,3,100,0.01,"mm")
 						}};
 				}
-			return new TreeListNodeArc("取料高度补偿",string.Format("排列组合 X:{0} Y:{1} Z:{2} ",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.Command)
+			return new TreeListNodeArc(LZ2IU5zq6KbxOHu7ZY.H4goR4giS4n2OdKNTZ.oEjdprn7wu(4742),string.Format("排列组合 X:{0} Y:{1} Z:{2} ",Math.Round(X,3),Math.Round(Y,3),Math.Round(Z,3)),OperationType.Command)
 			{
 				Nodes=
 				{

@@ -39,8 +39,6 @@ namespace PLC.Dispensing
         /// </summary>
         private void OffsetEditForm_Load(object sender, EventArgs e)
         {
-            // The same form instance is shown again for other arrays.
-            _loaded = false;
             if (InputControl != null)
             {
                 Point location = InputControlLoaction(InputControl);

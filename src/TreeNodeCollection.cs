@@ -31,12 +31,38 @@ namespace PLC.Dispensing
 			}
 		}
 
-		private DisTreeListView View => owner != null ? owner.TreeView : null;
-
-		private void RefreshView(DisTreeListView view)
+		/// <summary>Clones the items and gives the clones this owner as parent.</summary>
+		private TreeListNode[] Adopt(IEnumerable<TreeListNode> items)
 		{
+			TreeListNode[] nodes = items.Select(item => (TreeListNode)item.Clone()).ToArray();
+			foreach (TreeListNode node in nodes)
+			{
+				SetParent(owner, node);
+			}
+			return nodes;
+		}
+
+		/// <summary>When the owner has a view: refreshes it, then reports each node as added or removed.</summary>
+		private void Report(IEnumerable<TreeListNode> nodes, bool added)
+		{
+			DisTreeListView view = owner != null ? owner.TreeView : null;
+			if (view == null)
+			{
+				return;
+			}
 			view.RefreshRoots();
 			((ObjectListView)view).RefreshObject(owner);
+			foreach (TreeListNode node in nodes)
+			{
+				if (added)
+				{
+					view.OnNodeAdd(node);
+				}
+				else
+				{
+					view.OnNodeRemove(node);
+				}
+			}
 		}
 
 		public new void Clear()
@@ -45,136 +71,51 @@ namespace PLC.Dispensing
 			{
 				List<TreeListNode> removed = new List<TreeListNode>(this);
 				base.Clear();
-				DisTreeListView view = View;
-				if (view != null)
-				{
-					RefreshView(view);
-					foreach (TreeListNode node in removed)
-					{
-						view.OnNodeRemove(node);
-					}
-				}
+				Report(removed, false);
 			}
 		}
 
 		public new void Add(TreeListNode item)
 		{
-			TreeListNode node = (TreeListNode)item.Clone();
-			SetParent(owner, node);
-			base.Add(node);
-			DisTreeListView view = View;
-			if (view != null)
-			{
-				RefreshView(view);
-				view.OnNodeAdd(node);
-			}
+			TreeListNode[] nodes = Adopt(new[] { item });
+			base.Add(nodes[0]);
+			Report(nodes, true);
 		}
 
 		public new void AddRange(IEnumerable<TreeListNode> collection)
 		{
-			TreeListNode[] nodes = collection.Select(item => (TreeListNode)item.Clone()).ToArray();
-			foreach (TreeListNode node in nodes)
-			{
-				SetParent(owner, node);
-			}
+			TreeListNode[] nodes = Adopt(collection);
 			base.AddRange(nodes);
-			DisTreeListView view = View;
-			if (view != null)
-			{
-				RefreshView(view);
-				foreach (TreeListNode node in nodes)
-				{
-					view.OnNodeAdd(node);
-				}
-			}
+			Report(nodes, true);
 		}
 
 		public new void Insert(int index, TreeListNode item)
 		{
-			TreeListNode node = (TreeListNode)item.Clone();
-			SetParent(owner, node);
-			base.Insert(index, node);
-			DisTreeListView view = View;
-			if (view != null)
-			{
-				RefreshView(view);
-				view.OnNodeAdd(node);
-			}
+			TreeListNode[] nodes = Adopt(new[] { item });
+			base.Insert(index, nodes[0]);
+			Report(nodes, true);
 		}
 
 		public new void InsertRange(int index, IEnumerable<TreeListNode> collection)
 		{
-			TreeListNode[] nodes = collection.Select(item => (TreeListNode)item.Clone()).ToArray();
-			foreach (TreeListNode node in nodes)
-			{
-				SetParent(owner, node);
-			}
+			TreeListNode[] nodes = Adopt(collection);
 			base.InsertRange(index, nodes);
-			DisTreeListView view = View;
-			if (view != null)
-			{
-				RefreshView(view);
-				foreach (TreeListNode node in nodes)
-				{
-					view.OnNodeAdd(node);
-				}
-			}
+			Report(nodes, true);
 		}
 
 		/// <summary>The item itself is looked up (not a clone); it is reported even when it was not found.</summary>
 		public new bool Remove(TreeListNode item)
 		{
 			bool removed = base.Remove(item);
-			DisTreeListView view = View;
-			if (view != null)
-			{
-				RefreshView(view);
-				view.OnNodeRemove(item);
-			}
+			Report(new[] { item }, false);
 			return removed;
-		}
-
-		public new int RemoveAll(Predicate<TreeListNode> match)
-		{
-			List<TreeListNode> nodes = FindAll(match);
-			int count = base.RemoveAll(match);
-			DisTreeListView view = View;
-			if (view != null)
-			{
-				RefreshView(view);
-				foreach (TreeListNode node in nodes)
-				{
-					view.OnNodeRemove(node);
-				}
-			}
-			return count;
 		}
 
 		public new void RemoveAt(int index)
 		{
 			TreeListNode node = this[index];
 			base.RemoveAt(index);
-			DisTreeListView view = View;
-			if (view != null)
-			{
-				RefreshView(view);
-				view.OnNodeRemove(node);
-			}
-		}
-
-		public new void RemoveRange(int index, int count)
-		{
-			List<TreeListNode> nodes = GetRange(index, count);
-			base.RemoveRange(index, count);
-			DisTreeListView view = View;
-			if (view != null)
-			{
-				RefreshView(view);
-				foreach (TreeListNode node in nodes)
-				{
-					view.OnNodeRemove(node);
-				}
-			}
+			Report(new[] { node }, false);
 		}
 	}
 }

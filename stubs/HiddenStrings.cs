@@ -17,14 +17,6 @@ namespace HO4My52ZwiOoE4L5vEJ
     }
 }
 
-namespace vIe5lQ958OT8Qe9cEHJ
-{
-    public static class AC3W9b9M5qnGiF2oyg4
-    {
-        public static string RUgEQpCjgj(int n) => PLC.Dispensing.StringTable.Get(n);
-    }
-}
-
 namespace B442jMwynDkCHY4EcaB
 {
     public static class hpSLowwKBMZgbUAv217

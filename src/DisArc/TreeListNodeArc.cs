@@ -101,9 +101,10 @@ namespace PLC.Dispensing
         {
             get
             {
-                // A top-level node has no Parent and gets null. PrevNode at index 0 returns null
+                // Parent is null for top-level nodes, so these two properties throw for a
+                // top-level node that has a neighbour to step to. PrevNode at index 0 returns null
                 // without touching Parent.
-                if (Parent != null && Index + 1 < Parent.Nodes.Count)
+                if (Index + 1 < Parent.Nodes.Count)
                 {
                     return Parent.Nodes[Index + 1];
                 }
@@ -136,8 +137,7 @@ namespace PLC.Dispensing
             get
             {
                 // A node whose parent is the view's hidden root reports no parent. Top-level nodes
-                // therefore have Level 0 and Index 0, and they stop the upward walk in
-                // FindTreeView.
+                // therefore have Level 0 and Index 0.
                 if (TreeView != null && parent == TreeView.Root)
                 {
                     return null;
@@ -683,8 +683,8 @@ namespace PLC.Dispensing
             this.Text = Text;
             this.Value = Value;
             No = "";
-            // A string-valued node defaults to View, while every other constructor defaults to
-            // Read.
+            // A string-valued node defaults to InputTextBox, while every other constructor defaults
+            // to None.
             OperType = DispensingArcEx.OperationType.InputTextBox;
             Nodes = new TreeNodeArcCollection(this);
             Enabled = true;

@@ -99,7 +99,7 @@ namespace PLC.Dispensing.Kuka
             LightGray
         }
 
-        internal DisEdit ParentEdit;                               //点胶参数编辑界面
+        internal DisEdit disEdit;                               //点胶参数编辑界面
 
         #endregion
 
@@ -762,105 +762,105 @@ namespace PLC.Dispensing.Kuka
                 // Each setting is read from DispensingEx.ini under a section per dispensing group.
                 // An empty or unparsable value throws, and the default is then set and written
                 // back. A missing file therefore gets the default values.
-                offsetXNumericUpDown.Value = Convert.ToDecimal(GetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "Fd3", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
+                offsetXNumericUpDown.Value = Convert.ToDecimal(GetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "Fd3", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
             }
             catch
             {
                 offsetXNumericUpDown.Value = 0;
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "Fd3", offsetXNumericUpDown.Value.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "Fd3", offsetXNumericUpDown.Value.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
 
             try
             {
-                offsetYNumericUpDown.Value = Convert.ToDecimal(GetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "DC", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
+                offsetYNumericUpDown.Value = Convert.ToDecimal(GetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "DC", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
             }
             catch
             {
                 offsetYNumericUpDown.Value = 0;
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "DC", offsetYNumericUpDown.Value.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "DC", offsetYNumericUpDown.Value.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
 
 
             try
             {
-                redCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CL", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
+                redCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CL", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
             }
             catch
             {
                 // Red is the only colour enabled by default. All other colour filters default to
                 // off.
                 redCheckBox.Checked = true;
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CL", redCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CL", redCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
 
             try
             {
-                yellowCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CY", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
+                yellowCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CY", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
             }
             catch
             {
                 yellowCheckBox.Checked = false;
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CY", yellowCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CY", yellowCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
 
             try
             {
-                greenCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CG", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
+                greenCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CG", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
             }
             catch
             {
                 greenCheckBox.Checked = false;
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CG", greenCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CG", greenCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
 
             try
             {
-                cyanCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CC", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
+                cyanCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CC", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
             }
             catch
             {
                 cyanCheckBox.Checked = false;
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CC", cyanCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CC", cyanCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
 
             try
             {
-                blueCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CU", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
+                blueCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CU", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
             }
             catch
             {
                 blueCheckBox.Checked = false;
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CU", blueCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CU", blueCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
 
             try
             {
-                magentaCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CM", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
+                magentaCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CM", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
             }
             catch
             {
                 magentaCheckBox.Checked = false;
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CM", magentaCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CM", magentaCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
 
             try
             {
-                whiteCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CS", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
+                whiteCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CS", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
             }
             catch
             {
                 whiteCheckBox.Checked = false;
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CS", whiteCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CS", whiteCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
 
             try
             {
-                otherCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CA", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
+                otherCheckBox.Checked = Convert.ToBoolean(GetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CA", string.Empty, Base.AppDataPath + "\\DispensingEx.ini"));
             }
             catch
             {
                 otherCheckBox.Checked = false;
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CA", otherCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CA", otherCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
 
             // The longer panel side is scaled to 1000 pixels so the preview image keeps the
@@ -890,7 +890,7 @@ namespace PLC.Dispensing.Kuka
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DefDisplay(Vision.ImageViewer viewers)
         {
-            var xyP = ParentEdit.jz;
+            var xyP = disEdit.jz;
             Vision.RectangleContour contour = null;
             Vision.Overlay.OverlayTextOptions text =new Vision.Overlay.OverlayTextOptions();
 
@@ -904,7 +904,7 @@ namespace PLC.Dispensing.Kuka
                 // picture from the current offsets, filters, start index and direction.
                 viewers.Image.Overlays.Default.Clear();
 
-                if (ParentEdit.ShowObject)
+                if (disEdit.ShowObject)
                 {
                     #region Panel和IC
                     contour= new Vision.RectangleContour(0, 0, viewers.Image.Width, viewers.Image.Height);
@@ -1294,7 +1294,7 @@ namespace PLC.Dispensing.Kuka
             {
                 // Offsets are saved as soon as they change, so the next time this form opens for
                 // the same group it restores them.
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "Fd3", offsetXNumericUpDown.Value.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "Fd3", offsetXNumericUpDown.Value.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
                 DefDisplay(imageViewer);
             }
 
@@ -1310,7 +1310,7 @@ namespace PLC.Dispensing.Kuka
         {
             if (canEdit)
             {
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "DC", offsetYNumericUpDown.Value.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "DC", offsetYNumericUpDown.Value.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
                 DefDisplay(imageViewer);
             }
         }
@@ -1330,7 +1330,7 @@ namespace PLC.Dispensing.Kuka
                 // already-loaded shapes again.
                 DefDisplay(imageViewer);
 
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CL", redCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CL", redCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
         }  
 
@@ -1345,7 +1345,7 @@ namespace PLC.Dispensing.Kuka
             if (canEdit)
             {
                 DefDisplay(imageViewer);
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CY", yellowCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CY", yellowCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
         }
 
@@ -1360,7 +1360,7 @@ namespace PLC.Dispensing.Kuka
             if (canEdit)
             {
                 DefDisplay(imageViewer);
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CG", greenCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CG", greenCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
         }
 
@@ -1375,7 +1375,7 @@ namespace PLC.Dispensing.Kuka
             if (canEdit)
             {
                 DefDisplay(imageViewer);
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CC", cyanCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CC", cyanCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
         }
 
@@ -1391,7 +1391,7 @@ namespace PLC.Dispensing.Kuka
             {
 
                 DefDisplay(imageViewer);
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CU", blueCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CU", blueCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
         }
 
@@ -1406,7 +1406,7 @@ namespace PLC.Dispensing.Kuka
             if (canEdit)
             {
                 DefDisplay(imageViewer);
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CM", magentaCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CM", magentaCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
         }
 
@@ -1421,7 +1421,7 @@ namespace PLC.Dispensing.Kuka
             if (canEdit)
             {
                 DefDisplay(imageViewer);
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CS", whiteCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CS", whiteCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
         }
 
@@ -1436,7 +1436,7 @@ namespace PLC.Dispensing.Kuka
             if (canEdit)
             {
                 DefDisplay(imageViewer);
-                SetINI("PointMove" + ParentEdit.Dis.GroupIndex.ToString(), "CA", otherCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
+                SetINI("PointMove" + disEdit.Dis.GroupIndex.ToString(), "CA", otherCheckBox.Checked.ToString(), Base.AppDataPath + "\\DispensingEx.ini");
             }
         }
 
@@ -1585,7 +1585,7 @@ namespace PLC.Dispensing.Kuka
             Dispensing.DJ_Curve djCurve = new Dispensing.DJ_Curve();
             Dispensing.DJ_Arc_Pass djArc = new Dispensing.DJ_Arc_Pass();
             djStart.Init();
-            djEnd.Init(ParentEdit.Dis);
+            djEnd.Init(disEdit.Dis);
             djActuate.Init();
             djLine.Init();
             djLines.Init();
@@ -1659,9 +1659,9 @@ namespace PLC.Dispensing.Kuka
                         if (DxfEntityAreas[k].IsClose==true)
                         {
                             // The closed-shape rotation here matches the preview, so the emitted
-                            // path starts at the same entity the operator saw highlighted. Each
-                            // shape k uses the start index stored for it in curveDot.
-                            iIndex= i + curveDot[k];
+                            // path starts at the same entity the operator saw highlighted. The
+                            // start index comes from the combo box, not from the loop variable k.
+                            iIndex= i + startPointComboBox.SelectedIndex;
                             if(iIndex >= DxfEntityAreas[k].Entities.Count)
                                  iIndex -= DxfEntityAreas[k].Entities.Count;
                         }           
@@ -1669,8 +1669,8 @@ namespace PLC.Dispensing.Kuka
                         {
                             // For an open shape the entities before the start index are skipped
                             // and produce no robot commands.
-                            if (i < curveDot[k])
-                                i = curveDot[k];
+                            if (i < startPointComboBox.SelectedIndex)
+                                i = startPointComboBox.SelectedIndex;
                             iIndex = i;
                         }
 
@@ -1686,16 +1686,16 @@ namespace PLC.Dispensing.Kuka
                                 // entity. For an open shape it happens at the chosen start entity.
                                 // Each following segment continues from the previous segment's end
                                 // point.
-                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == curveDot[k] && DxfEntityAreas[k].IsClose == false))
+                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == startPointComboBox.SelectedIndex && DxfEntityAreas[k].IsClose == false))
                                 {
                                     djStart.Init();
                                     djStart.X = DxfEntityAreas[k].Entities[iIndex].points[0].X + (double)offsetXNumericUpDown.Value;
                                     djStart.Y = -DxfEntityAreas[k].Entities[iIndex].points[0].Y + (double)offsetYNumericUpDown.Value;
                                     djStart.Delay = 50;
-                                    Result.Add(djStart.ToNode(ParentEdit.Dis));
+                                    Result.Add(djStart.ToNode(disEdit.Dis));
                                     djActuate.Init();
                                     djActuate.Value = 1;
-                                    Result.Add(djActuate.ToNode(ParentEdit.Dis));
+                                    Result.Add(djActuate.ToNode(disEdit.Dis));
                                 }
 
                                 djLine.X = DxfEntityAreas[k].Entities[iIndex].points[1].X + (double)offsetXNumericUpDown.Value;
@@ -1705,7 +1705,7 @@ namespace PLC.Dispensing.Kuka
                                     djLine.Smooth = false;
                                 else
                                     djLine.Smooth = true;
-                                Result.Add(djLine.ToNode(ParentEdit.Dis));
+                                Result.Add(djLine.ToNode(disEdit.Dis));
                                 break;
 
                                 #endregion
@@ -1722,16 +1722,16 @@ namespace PLC.Dispensing.Kuka
                             }
                             case DXFWork.Type.Arc:
                             {
-                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == curveDot[k] && DxfEntityAreas[k].IsClose == false))
+                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == startPointComboBox.SelectedIndex && DxfEntityAreas[k].IsClose == false))
                                 {
                                     djStart.Init();
                                     djStart.X = DxfEntityAreas[k].Entities[iIndex].points[0].X + (double)offsetXNumericUpDown.Value;
                                     djStart.Y = -DxfEntityAreas[k].Entities[iIndex].points[0].Y + (double)offsetYNumericUpDown.Value;
                                     djStart.Delay = 50;
-                                    Result.Add(djStart.ToNode(ParentEdit.Dis));
+                                    Result.Add(djStart.ToNode(disEdit.Dis));
                                     djActuate.Init();
                                     djActuate.Value = 1;
-                                    Result.Add(djActuate.ToNode(ParentEdit.Dis));
+                                    Result.Add(djActuate.ToNode(disEdit.Dis));
                                 }
 
                                 djArc.Init();
@@ -1746,12 +1746,12 @@ namespace PLC.Dispensing.Kuka
                                     djArc.Smooth = false;
                                 else
                                     djArc.Smooth = true;
-                                Result.Add(djArc.ToNode(ParentEdit.Dis));
+                                Result.Add(djArc.ToNode(disEdit.Dis));
                                 break;                                
                             }
                             case DXFWork.Type.Curve:
                             {
-                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == curveDot[k] && DxfEntityAreas[k].IsClose == false))
+                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == startPointComboBox.SelectedIndex && DxfEntityAreas[k].IsClose == false))
                                 {
                                     djStart.Init();
                                     // pointlast holds the last emitted point and is the reference
@@ -1762,10 +1762,10 @@ namespace PLC.Dispensing.Kuka
                                     djStart.X = pointlast.X;
                                     djStart.Y = pointlast.Y;
                                     djStart.Delay = 50;
-                                    Result.Add(djStart.ToNode(ParentEdit.Dis));
+                                    Result.Add(djStart.ToNode(disEdit.Dis));
                                     djActuate.Init();
                                     djActuate.Value = 1;
-                                    Result.Add(djActuate.ToNode(ParentEdit.Dis));
+                                    Result.Add(djActuate.ToNode(disEdit.Dis));
                                 }
 
                                 djCurve.Init();                        
@@ -1794,22 +1794,22 @@ namespace PLC.Dispensing.Kuka
                                     djCurve.Smooth = false;
                                 else
                                     djCurve.Smooth = true;
-                                Result.Add(djCurve.ToNode(ParentEdit.Dis));
+                                Result.Add(djCurve.ToNode(disEdit.Dis));
                                 break;
                             }
                             case DXFWork.Type.Polyline:
                             {
                                 #region plolyline
-                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == curveDot[k] && DxfEntityAreas[k].IsClose == false))
+                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == startPointComboBox.SelectedIndex && DxfEntityAreas[k].IsClose == false))
                                 {
                                     djStart.Init();
                                     djStart.X = DxfEntityAreas[k].Entities[iIndex].points[0].X + (double)offsetXNumericUpDown.Value;
                                     djStart.Y = -DxfEntityAreas[k].Entities[iIndex].points[0].Y + (double)offsetYNumericUpDown.Value;
                                     djStart.Delay = 50;
-                                    Result.Add(djStart.ToNode(ParentEdit.Dis));
+                                    Result.Add(djStart.ToNode(disEdit.Dis));
                                     djActuate.Init();
                                     djActuate.Value = 1;
-                                    Result.Add(djActuate.ToNode(ParentEdit.Dis));
+                                    Result.Add(djActuate.ToNode(disEdit.Dis));
                                 }
 
                                 djLines.Init();
@@ -1829,7 +1829,7 @@ namespace PLC.Dispensing.Kuka
                                     djLines.Smooth = false;
                                 else
                                     djLines.Smooth = true;
-                                Result.Add(djLines.ToNode(ParentEdit.Dis));
+                                Result.Add(djLines.ToNode(disEdit.Dis));
                                 break;
 
 
@@ -1840,8 +1840,8 @@ namespace PLC.Dispensing.Kuka
                     }
                     // Each shape ends with its own end node, so the result holds one start-to-end
                     // block per shape.
-                    djEnd.Init(ParentEdit.Dis);
-                    Result.Add(djEnd.ToNode(ParentEdit.Dis));
+                    djEnd.Init(disEdit.Dis);
+                    Result.Add(djEnd.ToNode(disEdit.Dis));
                 }
                 // DialogResult OK tells the caller that Result holds the new command nodes.
                 DialogResult = DialogResult.OK;

@@ -66,7 +66,7 @@ namespace PLC.Dispensing.Kuka
                 treeListNode3.Nodes.Add(new TreeListNode("后趟高度", new PLC.Control.Main.Language.Message("Height of backward", "后趟高度", "Height of backward", "Height of backward", "Höhe der Rückwärtsbewegung").String, this.BackHeight, 2, 10.0, -10.0, vIe5lQ958OT8Qe9cEHJ.AC3W9b9M5qnGiF2oyg4.RUgEQpCjgj(3438)));
                 treeListNode3.Nodes.Add(new TreeListNode("后趟速度", new PLC.Control.Main.Language.Message("Speed of backw.", "后趟速度", "后趟速度", "后趟速度", "Geschwindigkeit rückwärts").String, this.BackSpeed, 2, 500.0, 0.1, vIe5lQ958OT8Qe9cEHJ.AC3W9b9M5qnGiF2oyg4.RUgEQpCjgj(63096)));
                 // The enum value is passed as an int together with its type. The captions come
-                // from the shared BacktrackMessages list, not from this instance.
+                // from the shared BacktrackTypeStr list, not from this instance.
                 treeListNode3.Nodes.Add(new TreeListNode("Backtrack Type", new PLC.Control.Main.Language.Message("Backtrack", "Backtrack", "逆走査", "退膠軌跡", "Rollen Zeichen").String, (int)this.BacktrackType, this.BacktrackType.GetType(), PLC.Dispensing.Dispensing.BacktrackTypeStr));
                 treeListNode.Nodes.Add(treeListNode3);
                 // GTC group node, built from GTC_Enable. Every child below copies that same flag

@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using YKCat2;
 
 namespace PLC.Data
@@ -28,7 +27,7 @@ namespace PLC.Data
         /// <summary>Raised last in each scan: write outputs.</summary>
         public static event WorkEventHandler OutputWork;
 
-        /// <summary>True while the scan cycle runs (set by Start, cleared by Stop).</summary>
+        /// <summary>True while the PLC runs; programs and moves are refused while it is false.</summary>
         public static bool PLCRun;
 
         /// <summary>Current product; 0 = no product selected.</summary>
@@ -61,8 +60,6 @@ namespace PLC.Data
         /// <summary>Data register area (numeric parameters).</summary>
         public static PlcBase<ushort> DTBase = new PlcBase<ushort>(ShareMemoryType.Local, 0, AreaSize, true, true);
 
-        private static Thread scanThread;
-
         private static bool[] CreateFlags(bool value)
         {
             bool[] flags = new bool[ProgramCount];
@@ -71,31 +68,6 @@ namespace PLC.Data
                 flags[i] = value;
             }
             return flags;
-        }
-
-        /// <summary>
-        /// Sets PLCRun and starts a background thread that calls Scan every CycleTime ms until Stop.
-        /// </summary>
-        public static void Start(int CycleTime = 10)
-        {
-            if (PLCRun) return;
-            PLCRun = true;
-            scanThread = new Thread(() =>
-            {
-                while (PLCRun)
-                {
-                    Scan();
-                    Thread.Sleep(CycleTime);
-                }
-            })
-            { IsBackground = true, Name = "PLC scan" };
-            scanThread.Start();
-        }
-
-        /// <summary>Clears PLCRun; the scan thread ends after its current cycle.</summary>
-        public static void Stop()
-        {
-            PLCRun = false;
         }
 
         /// <summary>One PLC scan: InputWork, Work, OutputWork.</summary>
@@ -171,7 +143,6 @@ namespace PLC.Data
         public enum ShareMemoryType
         {
             Local,
-            Global,
         }
 
         /// <summary>Bit area a panel control reads or writes.</summary>

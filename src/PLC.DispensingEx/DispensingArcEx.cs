@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using PLC.Data.Main.BaseStructure;
@@ -47,8 +48,8 @@ namespace PLC.DispensingEx
             InputTextBox,
         }
 
-        /// <summary>English names of the arc group's calculate modes (不定位, 定位).</summary>
-        public static string[] CalculateModeStrEn = { "NoLocate", "Locate" };
+        /// <summary>Display names of the arc group's calculate modes, by value.</summary>
+        public static string[] CalculateModeStrEn = Enum.GetNames(typeof(PLC.Dispensing.DispensingArc.CalculateMode));
 
         /// <summary>Index of the first group; a new group takes the number of groups before it plus StartNum.</summary>
         public static int StartNum;

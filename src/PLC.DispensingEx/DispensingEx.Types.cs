@@ -69,8 +69,7 @@ namespace PLC.DispensingEx
 
         /// <summary>
         /// Role of a program tree node: a step's root, a taught point (or list of points) below
-        /// it, a free-text value, or none of these. The editor offers its Z split/merge and
-        /// dispensing-test commands on the last two kinds.
+        /// it, a free-text value, or none of these.
         /// </summary>
         public enum OperationType
         {
@@ -78,8 +77,6 @@ namespace PLC.DispensingEx
             Command,
             Position,
             InputTextBox,
-            Z_dispensing,
-            DispensingTest,
         }
 
         /// <summary>

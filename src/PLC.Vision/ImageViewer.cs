@@ -61,7 +61,7 @@ namespace PLC.Vision
 
         public VisionImage Image { get; } = new VisionImage();
 
-        /// <summary>What dragging with the mouse does.</summary>
+        /// <summary>Mouse tool chosen by the caller; the viewer keeps it but has no mouse tools.</summary>
         public ViewerTools ActiveTool { get; set; }
 
         /// <summary>Whether zooming out stops at the fitted zoom.</summary>

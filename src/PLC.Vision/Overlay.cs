@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using PLC.Data.Main;
+using PLC.Data.Main.BaseStructure;
 
 namespace PLC.Vision
 {
@@ -176,18 +178,13 @@ namespace PLC.Vision
         /// </summary>
         private static void DrawArc(Graphics g, Pen pen, PointF p1, PointF p2, PointF p3)
         {
-            double d = 2 * (p1.X * (p2.Y - p3.Y) + p2.X * (p3.Y - p1.Y) + p3.X * (p1.Y - p2.Y));
-            if (Math.Abs(d) < 1e-9)
+            ArcPass arc = default(ArcPass);
+            if (!Calculate.GetCenter(new XYPosition(p1.X, p1.Y), new XYPosition(p2.X, p2.Y), new XYPosition(p3.X, p3.Y), ref arc))
             {
                 g.DrawLines(pen, new[] { p1, p2, p3 });
                 return;
             }
-            double s1 = p1.X * p1.X + p1.Y * p1.Y;
-            double s2 = p2.X * p2.X + p2.Y * p2.Y;
-            double s3 = p3.X * p3.X + p3.Y * p3.Y;
-            double cx = (s1 * (p2.Y - p3.Y) + s2 * (p3.Y - p1.Y) + s3 * (p1.Y - p2.Y)) / d;
-            double cy = (s1 * (p3.X - p2.X) + s2 * (p1.X - p3.X) + s3 * (p2.X - p1.X)) / d;
-            double r = Math.Sqrt((p1.X - cx) * (p1.X - cx) + (p1.Y - cy) * (p1.Y - cy));
+            double cx = arc.X, cy = arc.Y, r = arc.R;
             double start = Angle(p1, cx, cy);
             double sweep = Normalize(Angle(p3, cx, cy) - start);
             // The arc must pass the middle point; otherwise it runs the other way round.

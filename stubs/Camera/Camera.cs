@@ -1,24 +1,23 @@
 // Stand-in for the camera facade of the vision system (PLC.Dispensing.Camera.Camera.Cam), which the
-// dispensing group triggers and reads. A simulated camera set: SetTrigger makes a camera busy; when
-// Busy is next asked after ProcessTime, the camera is idle again and its VisionResults hold what
-// SimulatedResults holds for it (set beforehand by a test). Manual selection (Man) stays open until it
+// dispensing group triggers and reads. A simulated camera set: a trigger finishes when Busy is next
+// asked; the camera's VisionResults then hold what SimulatedResults holds for it (set beforehand by a
+// test). Manual selection (Man) stays open until it
 // is set false, as the operator's dialog would.
 using System.Collections.Generic;
-using System.Diagnostics;
 
 namespace PLC.Dispensing.Camera
 {
     public class Camera
     {
         private readonly object sync = new object();
-        private readonly Stopwatch[] processing;
+        private readonly bool[] triggered;
 
         /// <summary>The cameras the program works with (8 simulated ones); null when none are configured.</summary>
         public static Camera Cam { get; set; } = new Camera(8);
 
         public Camera(int count)
         {
-            processing = new Stopwatch[count];
+            triggered = new bool[count];
             cloneobject = new CloneObject(count);
             Man = new ManualSelection(count);
             SimulatedResults = new List<VisionResult>[count];
@@ -35,9 +34,6 @@ namespace PLC.Dispensing.Camera
         /// <summary>Per camera: the results each trigger of that camera returns.</summary>
         public List<VisionResult>[] SimulatedResults { get; }
 
-        /// <summary>Milliseconds a triggered camera stays busy.</summary>
-        public int ProcessTime { get; set; }
-
         /// <summary>Every trigger in order: the camera and the job (trigger number) it ran.</summary>
         public List<(int Camera, int Job)> TriggerLog { get; } = new List<(int Camera, int Job)>();
 
@@ -48,25 +44,20 @@ namespace PLC.Dispensing.Camera
             {
                 TriggerLog.Add((cam, job));
                 cloneobject.visionOperates[cam].VisionResults.Clear();
-                processing[cam] = Stopwatch.StartNew();
+                triggered[cam] = true;
             }
         }
 
-        /// <summary>Whether camera <paramref name="cam"/> is still processing a trigger.</summary>
+        /// <summary>Whether camera <paramref name="cam"/> is still processing a trigger: never; a pending trigger finishes here.</summary>
         public bool Busy(int cam)
         {
             lock (sync)
             {
-                if (processing[cam] == null)
+                if (triggered[cam])
                 {
-                    return false;
+                    triggered[cam] = false;
+                    cloneobject.visionOperates[cam].VisionResults.AddRange(SimulatedResults[cam]);
                 }
-                if (processing[cam].ElapsedMilliseconds < ProcessTime)
-                {
-                    return true;
-                }
-                processing[cam] = null;
-                cloneobject.visionOperates[cam].VisionResults.AddRange(SimulatedResults[cam]);
                 return false;
             }
         }

@@ -1,6 +1,6 @@
 // Stand-in for the ZalbetoAvision vision library: its project with the list of vision jobs, the event it
 // raises when the current engine changes, and the camera image control. Nothing is loaded: the job list
-// is empty until a test fills Project.Instance.curEngine.L_jobList and calls C_KTvision.RaiseChangeCthread.
+// is empty and no engine change is raised.
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -12,11 +12,6 @@ namespace ZalbetoAvision
     {
         /// <summary>Raised when the vision side switches to another engine (job list).</summary>
         public static event ChangeCthreadEventHandler ChangeCthread;
-
-        public static void RaiseChangeCthread()
-        {
-            ChangeCthread?.Invoke();
-        }
     }
 
     public class Project

@@ -88,16 +88,16 @@ namespace Garretor.Repositories
             return Change<T>(rows => rows.RemoveAll(r => match(r)));
         }
 
-        public Task<Tuple<List<T>, int>> GetListAsync<T>(Expression<Func<T, bool>> predicate, int skip = 0, int take = int.MaxValue, bool descending = false) where T : Entity
+        /// <summary>The matching rows in the order they were stored, and their number.</summary>
+        public Task<Tuple<List<T>, int>> GetListAsync<T>(Expression<Func<T, bool>> predicate) where T : Entity
         {
             Func<T, bool> match = predicate.Compile();
             return Task.Run(() =>
             {
                 lock (sync)
                 {
-                    List<T> found = Rows<T>().Where(match).ToList();
-                    IEnumerable<T> ordered = descending ? found.OrderByDescending(r => r.Id) : found.OrderBy(r => r.Id);
-                    return Tuple.Create(ordered.Skip(skip).Take(take).ToList(), found.Count);
+                    List<T> found = Rows<T>().Where(match).OrderBy(r => r.Id).ToList();
+                    return Tuple.Create(found, found.Count);
                 }
             });
         }

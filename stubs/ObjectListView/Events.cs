@@ -19,16 +19,10 @@ namespace BrightIdeasSoftware
     /// <summary>Raised for each cell of a row after FormatRow.</summary>
     public class FormatCellEventArgs : FormatRowEventArgs
     {
-        public FormatCellEventArgs(OLVListItem item, int columnIndex, OLVColumn column)
+        public FormatCellEventArgs(OLVListItem item)
             : base(item)
         {
-            ColumnIndex = columnIndex;
-            Column = column;
         }
-
-        public int ColumnIndex { get; }
-
-        public OLVColumn Column { get; }
     }
 
     /// <summary>A mouse click on a cell; Item is null when the click hit no row.</summary>
@@ -51,31 +45,11 @@ namespace BrightIdeasSoftware
         public Point Location { get; }
     }
 
-    /// <summary>Model and Item are null after ExpandAll.</summary>
     public class TreeBranchExpandedEventArgs : EventArgs
     {
-        public TreeBranchExpandedEventArgs(object model, OLVListItem item)
-        {
-            Model = model;
-            Item = item;
-        }
-
-        public object Model { get; }
-
-        public OLVListItem Item { get; }
     }
 
-    /// <summary>Model and Item are null after CollapseAll.</summary>
     public class TreeBranchCollapsedEventArgs : EventArgs
     {
-        public TreeBranchCollapsedEventArgs(object model, OLVListItem item)
-        {
-            Model = model;
-            Item = item;
-        }
-
-        public object Model { get; }
-
-        public OLVListItem Item { get; }
     }
 }

@@ -18,10 +18,6 @@ namespace BrightIdeasSoftware
     /// </summary>
     public class OLVColumn : ColumnHeader
     {
-        public OLVColumn()
-        {
-        }
-
         public OLVColumn(string title, string aspectName)
         {
             Text = title;

@@ -247,7 +247,7 @@ namespace BrightIdeasSoftware
             {
                 for (int i = 0; i < Columns.Count; i++)
                 {
-                    FormatCell(this, new FormatCellEventArgs(item, i, Columns[i] as OLVColumn));
+                    FormatCell(this, new FormatCellEventArgs(item));
                 }
             }
             switch (item.ImageSelector)

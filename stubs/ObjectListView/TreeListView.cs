@@ -63,7 +63,7 @@ namespace BrightIdeasSoftware
             }
             expanded.Add(model);
             BuildList();
-            OnExpanded(new TreeBranchExpandedEventArgs(model, ModelToItem(model)));
+            OnExpanded(new TreeBranchExpandedEventArgs());
         }
 
         public virtual void Collapse(object model)
@@ -73,7 +73,7 @@ namespace BrightIdeasSoftware
                 return;
             }
             BuildList();
-            OnCollapsed(new TreeBranchCollapsedEventArgs(model, ModelToItem(model)));
+            OnCollapsed(new TreeBranchCollapsedEventArgs());
         }
 
         public virtual void ExpandAll()
@@ -84,7 +84,7 @@ namespace BrightIdeasSoftware
             }
             ExpandBranches(roots);
             BuildList();
-            OnExpanded(new TreeBranchExpandedEventArgs(null, null));
+            OnExpanded(new TreeBranchExpandedEventArgs());
         }
 
         public virtual void CollapseAll()
@@ -95,7 +95,7 @@ namespace BrightIdeasSoftware
             }
             expanded.Clear();
             BuildList();
-            OnCollapsed(new TreeBranchCollapsedEventArgs(null, null));
+            OnCollapsed(new TreeBranchCollapsedEventArgs());
         }
 
         private void ExpandBranches(IEnumerable models)

@@ -64,13 +64,10 @@ namespace HelixToolkit.Wpf
     public class ScreenSpaceVisual3D : ModelVisual3D
     {
         public Point3DCollection Points { get; } = new Point3DCollection();
-
-        public Color Color { get; set; } = Colors.Black;
     }
 
     public class PointsVisual3D : ScreenSpaceVisual3D
     {
-        public double Size { get; set; } = 2;
     }
 
     public class SphereVisual3D : ModelVisual3D

@@ -77,9 +77,6 @@ namespace Vision
         /// <summary>Size of drawn points, shared by all views.</summary>
         public static double PointSize { get; set; } = 1;
 
-        /// <summary>Width of drawn lines, shared by all views.</summary>
-        public static double LineSize { get; set; } = 1;
-
         public void AddPoint(PointContour3D point, Brush color = null)
         {
             if (color != null)

@@ -18,7 +18,7 @@ namespace YKCat2
             return Simulator.Queue(groupIndex, new SimCommand
             {
                 Kind = SimCommandKind.DigitalOutput, Mark = config.mark, ByteIndex = config.byte_index,
-                BitOffset = config.bit_offset, Value = config.value, CompareMode = config.cmp_mode, Config = config
+                BitOffset = config.bit_offset, Value = config.value, Config = config
             });
         }
 
@@ -45,8 +45,7 @@ namespace YKCat2
             return Simulator.Queue(groupIndex, new SimCommand
             {
                 Kind = SimCommandKind.MoveAbsolute, Mark = config.mark, Axes = new[] { config.axis_index },
-                Target = new[] { config.movabs.position }, Velocity = config.movabs.velocity,
-                CompareMode = config.cmp_mode, Config = config
+                Target = new[] { config.movabs.position }, Velocity = config.movabs.velocity, Config = config
             });
         }
 
@@ -55,8 +54,7 @@ namespace YKCat2
             return Simulator.Queue(groupIndex, new SimCommand
             {
                 Kind = SimCommandKind.MoveRelative, Mark = config.mark, Axes = new[] { config.axis_index },
-                Target = new[] { config.movinc.distance }, Velocity = config.movinc.velocity,
-                CompareMode = config.cmp_mode, Config = config
+                Target = new[] { config.movinc.distance }, Velocity = config.movinc.velocity, Config = config
             });
         }
 
@@ -78,7 +76,7 @@ namespace YKCat2
                 return Simulator.Queue(groupIndex, new SimCommand
                 {
                     Kind = SimCommandKind.LinearMove, Mark = config.mark, Axes = axes, Target = target,
-                    Velocity = config.velocity, Smooth = config.bufferMode == YKM_BufferMode.BL_PREFER, Config = config
+                    Velocity = config.velocity, Config = config
                 });
             }
         }
@@ -148,7 +146,6 @@ namespace YKCat2
                 if (!Simulator.TryGetGroup(groupIndex, out SimGroup group)) return RetCode.GroupOutLimit;
                 group.AxisList = (uint[])axisList.Clone();
                 group.Depth = depth;
-                group.LookAhead = lookAhead;
                 group.Running = false;
                 group.Pending.Clear();
                 return RetCode.Sucess;

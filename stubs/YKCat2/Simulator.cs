@@ -27,13 +27,10 @@ namespace YKCat2
         /// <summary>Per axis: target position; MoveRelative: distance; WaitAxis: trigger value.</summary>
         public double[] Target = new double[0];
         public double Velocity;
-        /// <summary>LinearMove queued with blending (BL_PREFER).</summary>
-        public bool Smooth;
         public uint DelayUs;
         public uint ByteIndex;
         public uint BitOffset;
         public uint Value;
-        public YKM_CrdCmpareMode CompareMode;
         /// <summary>The config struct as passed to the card.</summary>
         public object Config;
         public bool Executed;
@@ -43,7 +40,6 @@ namespace YKCat2
     {
         public uint[] AxisList = new uint[0];
         public uint Depth = Simulator.DefaultDepth;
-        public bool LookAhead;
         public bool Running;
         public uint WarnID;
         public uint MovMark;
@@ -98,11 +94,6 @@ namespace YKCat2
         public static void SetInput(uint byteIndex, uint bitOffset, bool value)
         {
             lock (Sync) SetBit(Inputs, byteIndex, bitOffset, value);
-        }
-
-        public static bool GetOutput(uint byteIndex, uint bitOffset)
-        {
-            lock (Sync) return GetBit(Outputs, byteIndex, bitOffset);
         }
 
         /// <summary>Back to a fresh card: groups, records, axes and I/O cleared.</summary>

@@ -9,8 +9,7 @@ namespace PLC.Control.Control
     {
         public enum SplitterPanelEnum
         {
-            Panel1,
-            Panel2
+            Panel1
         }
 
         public SplitterPanelEnum CollpasePanel { get; set; } = SplitterPanelEnum.Panel1;

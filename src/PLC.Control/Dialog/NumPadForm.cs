@@ -13,7 +13,7 @@ namespace PLC.Control.Dialog
     {
         public double MAX = double.MaxValue;
         public double MIN = double.MinValue;
-        /// <summary>Address the limits are read from; negative: MAX and MIN are used as set.</summary>
+        /// <summary>Address of stored limits, as the callers pass it (all negative); the pad checks MAX and MIN.</summary>
         public int AddrMaxMin = -1;
         public int Float_Num;
         /// <summary>Largest allowed change from SourceValue; 0: no limit.</summary>

@@ -86,42 +86,6 @@ namespace PLC.Control.Main
             }
         }
 
-        /// <summary>
-        /// One text in every language; String gives the one of SysLanguage.
-        /// </summary>
-        public class Message
-        {
-            public string English;
-            public string Chinese;
-            public string Japanese;
-            public string TW;
-            public string German;
-
-            public Message(string English, string Chinese, string Japanese, string TW, string German)
-            {
-                this.English = English;
-                this.Chinese = Chinese;
-                this.Japanese = Japanese;
-                this.TW = TW;
-                this.German = German;
-            }
-
-            public string String
-            {
-                get
-                {
-                    switch (SysLanguage)
-                    {
-                        case LanguageEnum.English: return English;
-                        case LanguageEnum.Japanese: return Japanese;
-                        case LanguageEnum.TW: return TW;
-                        case LanguageEnum.German: return German;
-                        default: return Chinese;
-                    }
-                }
-            }
-        }
-
         // Names and captions of the line step's tree nodes; the node names are matched in switch
         // statements, so they are constants. Their texts are not in the module: each holds its own name.
         public const string Str_RunSet = nameof(Str_RunSet);

@@ -73,8 +73,6 @@ namespace Garretor.Motion
         private sealed class Station
         {
             public readonly double[] ToolOffset = new double[3];
-            public readonly double[] MaxPos = new double[6];
-            public readonly double[] MinPos = new double[6];
         }
 
         private static readonly Dictionary<uint, Station> stations = new Dictionary<uint, Station>();
@@ -145,15 +143,10 @@ namespace Garretor.Motion
             return pos;
         }
 
-        /// <summary>Records the travel limits of one axis; false when max is below min.</summary>
+        /// <summary>Takes the travel limits of one axis; false when max is below min. The plain model does not enforce them.</summary>
         public static bool Set_Axis_Limit(uint stationID, Axis axis, double maxPos, double minPos)
         {
-            if (maxPos < minPos)
-                return false;
-            Station s = Get(stationID);
-            s.MaxPos[(int)axis] = maxPos;
-            s.MinPos[(int)axis] = minPos;
-            return true;
+            return maxPos >= minPos;
         }
 
         /// <summary>
