@@ -60,6 +60,24 @@ namespace PLC.Data
         /// <summary>Data register area (numeric parameters).</summary>
         public static PlcBase<ushort> DTBase = new PlcBase<ushort>(ShareMemoryType.Local, 0, AreaSize, true, true);
 
+        /// <summary>Jog bits of the axes (word = axis number), one area per jog direction (X_Data, Y_Data).</summary>
+        public static PlcBase<ushort> XDataBase = new PlcBase<ushort>(ShareMemoryType.Local, 0, AreaSize, true, true);
+
+        public static PlcBase<ushort> YDataBase = new PlcBase<ushort>(ShareMemoryType.Local, 0, AreaSize, true, true);
+
+        /// <summary>The bit area a panel control of that bit type reads or writes.</summary>
+        public static PlcBase<ushort> Area(Bit_Type Type)
+        {
+            switch (Type)
+            {
+                case Bit_Type.X: return WXBase;
+                case Bit_Type.M: return WYBase;
+                case Bit_Type.HR: return WHRBase;
+                case Bit_Type.X_Data: return XDataBase;
+                default: return YDataBase;
+            }
+        }
+
         private static bool[] CreateFlags(bool value)
         {
             bool[] flags = new bool[ProgramCount];

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using PLC.Control.Main;
+using PLC.Data.Main.BaseStructure;
 
 namespace PLC.Control.Control
 {
@@ -74,7 +75,16 @@ namespace PLC.Control.Control
             {
                 Checked = !Checked;
             }
+            // 置 sets the bit; 选择改 writes the opposite of the state shown.
+            new BoolClass(PLC.Data.PLC.Area(WType), WAddr).Value = SetType == Base.SetType.置 || !Checked;
             base.OnClick(e);
+        }
+
+        /// <summary>Shows the bit at RAddr (inverted when Reverse is set).</summary>
+        public void ReadPlc()
+        {
+            bool value = new BoolClass(PLC.Data.PLC.Area(RType), RAddr).Value != Reverse;
+            if (value != isChecked) Checked = value;
         }
 
         protected override void OnPaint(PaintEventArgs e)

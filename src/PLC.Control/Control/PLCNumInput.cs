@@ -32,7 +32,7 @@ namespace PLC.Control.Control
             if (Base.NumPad.ShowDialog(FindForm()) == System.Windows.Forms.DialogResult.OK)
             {
                 string format = "F" + DecimalPlaces;
-                Text = Base.NumPad.NumOutput.ToString(format, CultureInfo.InvariantCulture);
+                Value = Base.NumPad.NumOutput;
                 Base.AddLog(Base.LoginName + "," + LogName + "," + Base.NumPad.CauseString + ","
                     + Base.NumPad.SourceValue.ToString(format, CultureInfo.InvariantCulture) + "," + Text);
             }

@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.Windows.Forms;
+using PLC.Data.Main.BaseStructure;
 
 namespace PLC.Control.Control
 {
@@ -23,6 +25,22 @@ namespace PLC.Control.Control
         public PLCNumShow()
         {
             ReadOnly = true;
+        }
+
+        /// <summary>The number in PLC.DTBase at Addr: a Float control holds a 32-bit float, others are stored as DTType.</summary>
+        public double Value
+        {
+            get { return Number.Value; }
+            set { Number.Value = value; ReadPlc(); }
+        }
+
+        private DoubleClass Number => new DoubleClass(PLC.Data.PLC.DTBase, Type == PLC.Data.PLC.Data_Type.Float ? PLC.Data.PLC.DT_Type.FLOAT : DTType, (ushort)Addr, DecimalPlaces);
+
+        /// <summary>Shows the number at Addr.</summary>
+        public void ReadPlc()
+        {
+            string text = Value.ToString("F" + DecimalPlaces, CultureInfo.InvariantCulture);
+            if (text != Text) Text = text;
         }
     }
 }

@@ -25,6 +25,19 @@ namespace PLC.Data.Main.BaseStructure
             this.Base = Base;
             this.Addr = new BitAddr(Addr);
         }
+
+        /// <summary>The bit; a bit number past 15 runs on into the next word.</summary>
+        public bool Value
+        {
+            get { return (Base[Word] & (1 << Bit)) != 0; }
+            set { Base[Word] = (ushort)(value ? Base[Word] | (1 << Bit) : Base[Word] & ~(1 << Bit)); }
+        }
+
+        private int Word => (int)Math.Floor(Addr.Addr) + BitIndex / 16;
+
+        private int Bit => BitIndex % 16;
+
+        private int BitIndex => (int)Math.Round((Addr.Addr - Math.Floor(Addr.Addr)) * 100);
     }
 
     /// <summary>A number in the PLC data area (PLC.DTBase), stored as Type at word Addr.</summary>
@@ -70,6 +83,34 @@ namespace PLC.Data.Main.BaseStructure
                 }
                 return Math.Round(value, Decimals);
             }
+            set
+            {
+                switch (Type)
+                {
+                    case PLC.DT_Type.D:
+                        Base[Addr] = (ushort)(short)Math.Round(value);
+                        break;
+                    case PLC.DT_Type.DD:
+                    case PLC.DT_Type.PyIntW:
+                        SetWord32((uint)(int)Math.Round(value));
+                        break;
+                    case PLC.DT_Type.DF:
+                        ulong bits = (ulong)BitConverter.DoubleToInt64Bits(value);
+                        SetWord32((uint)bits);
+                        SetWord32((uint)(bits >> 32), Addr + 2);
+                        break;
+                    default:
+                        SetWord32(BitConverter.ToUInt32(BitConverter.GetBytes((float)value), 0));
+                        break;
+                }
+            }
+        }
+
+        private void SetWord32(uint word, int addr = -1)
+        {
+            if (addr < 0) addr = Addr;
+            Base[addr] = (ushort)word;
+            Base[addr + 1] = (ushort)(word >> 16);
         }
 
         private uint Word32(int addr = -1)
