@@ -111,8 +111,8 @@ namespace PLC.Dispensing
 				{
 					Dis.Output_Valve(false, (uint)i, this.OffAngle, YKCat2.YKM_CrdCmpareMode.COMPARE_DISTANCE);
 				}
-				Dis.MovePoint.C = this.C;
-				// The arc is the C rotation itself. C is set again here because it is the value
+				Dis.MovePoint.C = this.C + 360 * this.Circle;
+				// The arc is the C rotation itself: the end C, Circle full turns past the step's C, is the value
 				// the rotation uses.
 				Dis.Conti_C(Dis.MovePoint, false, (uint)i);
 				Dis.BufDelay(this.LiftDelay, (uint)i);
