@@ -482,6 +482,7 @@ namespace PLC.Dispensing
                 return;
             //--------------------------------
             treeView1.DispensingArc = Dis;
+            treeView1.DisEdit = this;
             //初始化一些name
             Dis.TreeView = treeView1;
             LogName = "Dispensing Arc DCS " + Dis.GroupIndex;

@@ -245,6 +245,7 @@ namespace PLC.Dispensing
             treeView1.NodeValueChanged += new DisArcTreeListView.NodeValueChangedEventHandler(TreeView_NodeValueChanged);
             treeView1.NodeSelectionChanged += new DisArcTreeListView.NodeSelectionChangedEventHandler(TreeView_SelectionChanged);
             treeView1.KeyDown += TreeView_KeyDown;
+            treeView1.ContextMenuStrip = contextMenu;
             contextMenu.ForeColor = Color.White;
             contextMenu.Items.AddRange(new ToolStripItem[] { insertMenuItem, menuItem12, menuItem13, menuSeparator1, undoMenuItem, redoMenuItem, menuItem14, menuItem15, menuItem16, menuItem17, menuItem18, toolStripSeparator5, holdMenuItem });
             contextMenu.Name = "contextMenu";

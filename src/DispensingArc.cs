@@ -101,7 +101,7 @@ namespace PLC.Dispensing
         private int curMark=-1;
         public static string[] ArrayModeStr;
         public static string[] ArrayModeStrE;
-        public static string[] CmdStr;
+        public static string[] CmdStr = GetEnumNames<DJ_Type>();
         public static string[] CmdStrE;
         public static string[] BacktrackTypeStr;
         public My_Default DefaultValue;

@@ -23,6 +23,8 @@ namespace BrightIdeasSoftware
 
         private int selectionEventsSuspended;
 
+        private bool selectionChangePending;
+
         public ObjectListView()
         {
             View = View.Details;
@@ -56,7 +58,7 @@ namespace BrightIdeasSoftware
 
         public event EventHandler<CellClickEventArgs> CellClick;
 
-        /// <summary>Raised once per change of the selected models.</summary>
+        /// <summary>Raised once, when the application next goes idle, after the selected models changed (as the library does).</summary>
         public event EventHandler SelectionChanged;
 
         public virtual IList SelectedObjects
@@ -287,7 +289,7 @@ namespace BrightIdeasSoftware
             return key;
         }
 
-        /// <summary>Runs a selection change and raises SelectionChanged once if the selected models differ.</summary>
+        /// <summary>Runs a selection change and raises SelectionChanged on idle if the selected models differ.</summary>
         private void ChangeSelection(Action change)
         {
             IList before = SelectedObjects;
@@ -308,7 +310,7 @@ namespace BrightIdeasSoftware
             }
             if (!same)
             {
-                OnSelectionChanged(EventArgs.Empty);
+                SelectionChangedOnIdle();
             }
         }
 
@@ -317,7 +319,27 @@ namespace BrightIdeasSoftware
             base.OnSelectedIndexChanged(e);
             if (selectionEventsSuspended == 0)
             {
-                OnSelectionChanged(e);
+                SelectionChangedOnIdle();
+            }
+        }
+
+        /// <summary>Changes made before the application is idle again raise one SelectionChanged.</summary>
+        private void SelectionChangedOnIdle()
+        {
+            if (!selectionChangePending)
+            {
+                selectionChangePending = true;
+                Application.Idle += HandleApplicationIdle;
+            }
+        }
+
+        private void HandleApplicationIdle(object sender, EventArgs e)
+        {
+            Application.Idle -= HandleApplicationIdle;
+            selectionChangePending = false;
+            if (!IsDisposed)
+            {
+                OnSelectionChanged(EventArgs.Empty);
             }
         }
 

@@ -243,5 +243,164 @@ namespace PLC.Dispensing.Tests
             Assert.Equal(new[] { "RunComplete Code_11" }, events);
             Assert.Empty(Trace);
         }
+
+        private static void Pump(int milliseconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(2);
+            }
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control parent) =>
+            parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        /// <summary>Runs action, answering each modal dialog it opens (message boxes, pads) with answer.</summary>
+        private static void Answering(Action<Form> answer, Action action)
+        {
+            EventHandler idle = (sender, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) answer(dialog);
+            };
+            Application.Idle += idle;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+        }
+
+        private static Action<Form> Reply(DialogResult result) => dialog => dialog.DialogResult = result;
+
+        /// <summary>Enters value on the number pad or picks it on the choice pad, and accepts.</summary>
+        private static Action<Form> Enter(string value) => pad =>
+        {
+            if (pad is NumPadForm) All(pad).OfType<TextBox>().First().Text = value;
+            if (pad is TypePadForm) All(pad).OfType<ListBox>().First().SelectedItem = value;
+            ((Button)pad.AcceptButton).PerformClick();
+        };
+
+        /// <summary>The editor as its host opens it: every step type to insert, the other group as copy target.</summary>
+        private DisArcEdit OpenEditor()
+        {
+            DisArcEdit edit = new DisArcEdit
+            {
+                Dis = dis,
+                EditStr = Enum.GetValues(typeof(DJ_Type)).Cast<DJ_Type>().Where(t => t != DJ_Type.None).ToList(),
+                CopyStr = new List<uint> { other.GroupIndex },
+                Dock = DockStyle.Fill,
+            };
+            window.Controls.Add(edit);
+            window.Show();
+            edit.OnLoadComplete();
+            return edit;
+        }
+
+        private string Kinds(IEnumerable<TreeListNodeArc> steps) =>
+            string.Join(",", steps.Select(n => DispensingArc.GetType(DispensingArc.GetObject(n, dis))));
+
+        private static IEnumerable<TreeListNodeArc> Steps(DisArcEdit edit) => edit.treeView1.Nodes[0].Nodes;
+
+        /// <summary>The program the group reads from the store.</summary>
+        private string Stored(DispensingArc g)
+        {
+            g.Read_db(true);
+            return Kinds(g.DataRow.Nodes);
+        }
+
+        private static void Select(DisArcEdit edit, int step)
+        {
+            edit.treeView1.SelectedObject = edit.treeView1.Nodes[0].Nodes[step];
+            Pump(250);
+        }
+
+        private static ToolStripItem Item(ToolStripItemCollection items, string name) =>
+            items.Cast<ToolStripItem>().Select(i => i.Name == name ? i : i is ToolStripDropDownItem d ? Item(d.DropDownItems, name) : null).FirstOrDefault(i => i != null);
+
+        /// <summary>Clicks an item of the tree's context menu, confirms, and waits until the group reads back what the editor shows.</summary>
+        private void Click(DisArcEdit edit, string item)
+        {
+            Answering(Reply(DialogResult.OK), () => Item(edit.treeView1.ContextMenuStrip.Items, item).PerformClick());
+            WaitFor(() => Stored(dis) == Kinds(Steps(edit)));
+        }
+
+        [Fact]
+        public void EditorEditsTheGroupsProgramAndSavesEachChange()
+        {
+            Store(dis, Init(), Circle().ToNode(dis));
+            DisArcEdit edit = OpenEditor();
+            Assert.Equal("Init,Circular", Kinds(Steps(edit)));
+
+            Select(edit, 0);
+            foreach (string insert in new[] { "initializeMenuItem", "moveSelectMenuItem", "actionMenuItem", "otherItemMenuItem",
+                "locatePhotoMenuItem", "locateCalcMenuItem", "visionDetectMenuItem", "heightMeasureMenuItem" })
+            {
+                Click(edit, insert);
+            }
+            Assert.Equal("Init,Init,SetMoveSelect,Action,Circular,Vision,Calculate,AOI,Altimetry,Circular", Kinds(Steps(edit)));
+            Select(edit, 1);
+            Click(edit, "menuItem14");
+            Assert.Equal("Init,SetMoveSelect,Action,Circular,Vision,Calculate,AOI,Altimetry,Circular", Stored(dis));
+            Select(edit, 2);
+            Click(edit, "menuItem13");
+            Assert.Equal("Init,SetMoveSelect,Circular,Action,Vision,Calculate,AOI,Altimetry,Circular", Stored(dis));
+            Select(edit, 3);
+            Click(edit, "menuItem12");
+            Assert.Equal("Init,SetMoveSelect,Action,Circular,Vision,Calculate,AOI,Altimetry,Circular", Stored(dis));
+            Select(edit, 2);
+            Click(edit, "menuItem15");
+            Select(edit, 5);
+            Click(edit, "menuItem17");
+            const string pasted = "Init,SetMoveSelect,Action,Circular,Vision,Action,AOI,Altimetry,Circular";
+            Assert.Equal(pasted, Stored(dis));
+            Select(edit, 6);
+            Click(edit, "menuItem16");
+            const string cut = "Init,SetMoveSelect,Action,Circular,Vision,Action,Altimetry,Circular";
+            Assert.Equal(cut, Stored(dis));
+            Click(edit, "undoMenuItem");
+            Assert.Equal(pasted, Stored(dis));
+            Click(edit, "redoMenuItem");
+            Assert.Equal(cut, Stored(dis));
+
+            ToolStrip toolStrip = All(edit).OfType<ToolStrip>().First(t => t.Name == "toolStrip1");
+            Answering(Reply(DialogResult.Yes), () => toolStrip.Items["toolStripButton1"].PerformClick());
+            Assert.Equal(cut, Stored(other));
+        }
+
+        /// <summary>Double-clicks the value cell of a step's entry and answers the pad it opens with value.</summary>
+        private static void EditValue(DisArcEdit edit, TreeListNodeArc entry, string value)
+        {
+            entry.Parent.Expand();
+            OLVListItem row = edit.treeView1.Items.Cast<OLVListItem>().First(i => i.RowObject == entry);
+            CellClickEventArgs click = new CellClickEventArgs(row, 1, 2, row.SubItems[1].Bounds.Location);
+            Answering(Enter(value), () => typeof(ObjectListView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit.treeView1, new object[] { click }));
+        }
+
+        [Fact]
+        public void ValueEditedInTheTreeLandsInItsStepAndIsSaved()
+        {
+            DispensingArc.DJ_SetMoveSelect select = new DispensingArc.DJ_SetMoveSelect();
+            select.Init();
+            Store(dis, Init(), select.ToNode(dis), Circle().ToNode(dis));
+            DisArcEdit edit = OpenEditor();
+            TreeListNodeArc diameter = Steps(edit).ElementAt(2).Nodes.First(n => n.Name == "直径");
+
+            EditValue(edit, diameter, "12.5");
+            EditValue(edit, Steps(edit).ElementAt(1).Nodes[0], dis.MoveOffset.Str[2]);
+
+            Assert.Equal(12.5, diameter.Value);
+            Assert.Equal(2, Steps(edit).ElementAt(1).Nodes[0].Value);
+            WaitFor(() =>
+            {
+                dis.Read_db(true);
+                return ((DispensingArc.DJ_Circular)DispensingArc.GetObject(dis.DataRow.Nodes[2], dis)).Diameter == 12.5
+                    && ((DispensingArc.DJ_SetMoveSelect)DispensingArc.GetObject(dis.DataRow.Nodes[1], dis)).MoveSelect == 2;
+            });
+        }
     }
 }
