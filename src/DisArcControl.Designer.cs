@@ -222,6 +222,9 @@ partial class DisArcControl
         SetupButton(操作tabPage, JogCR, nameof(JogCR), index++);
         SetupButton(操作tabPage, p单元A启用, nameof(p单元A启用), index++);
         SetupButton(操作tabPage, p出胶有效, nameof(p出胶有效), index++);
+        // The unit and glue enables toggle their holding bits.
+        p单元A启用.WType = p单元A启用.RType = p出胶有效.WType = p出胶有效.RType = PLC.Data.PLC.Bit_Type.HR;
+        p单元A启用.SetType = p出胶有效.SetType = PLC.Control.Main.Base.SetType.选择改;
         SetupButton(操作tabPage, pZ轴等待, nameof(pZ轴等待), index++);
         SetupButton(操作tabPage, pZ轴点胶, nameof(pZ轴点胶), index++);
         SetupButton(操作tabPage, p基准A1, nameof(p基准A1), index++);

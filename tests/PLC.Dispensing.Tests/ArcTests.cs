@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
-using PLC.Control.Control;
 using PLC.Control.Dialog;
 using PLC.Control.Main;
 using PLC.Data.Main.BaseStructure;
@@ -401,6 +400,24 @@ namespace PLC.Dispensing.Tests
                 return ((DispensingArc.DJ_Circular)DispensingArc.GetObject(dis.DataRow.Nodes[2], dis)).Diameter == 12.5
                     && ((DispensingArc.DJ_SetMoveSelect)DispensingArc.GetObject(dis.DataRow.Nodes[1], dis)).MoveSelect == 2;
             });
+        }
+
+        [Fact]
+        public void PanelInputAndButtonWriteTheirGroupsPlcValues()
+        {
+            DisArcControl panel = new DisArcControl();
+            panel.Init(other, other.GroupIndex.ToString());
+            window.Controls.Add(panel);
+            window.Show();
+            Dis_Bit bits = YK_Controler.DisBase.Bit_Base[other.GroupIndex], otherBits = YK_Controler.DisBase.Bit_Base[dis.GroupIndex];
+
+            Answering(Enter("0.35"), () => typeof(System.Windows.Forms.Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel.D点胶压力, new object[] { EventArgs.Empty }));
+            panel.p出胶有效.PerformClick();
+
+            Assert.Equal(0.35, new DoubleClass(PLC.Data.PLC.DTBase, PLC.Data.PLC.DT_Type.FLOAT, (ushort)(bits.AddrDT + 26), 2).Value);
+            Assert.Equal(0, new DoubleClass(PLC.Data.PLC.DTBase, PLC.Data.PLC.DT_Type.FLOAT, (ushort)(otherBits.AddrDT + 26), 2).Value);
+            Assert.True(new BoolClass(PLC.Data.PLC.WHRBase, bits.AddrHR + 0.01).Value);
+            Assert.False(new BoolClass(PLC.Data.PLC.WHRBase, otherBits.AddrHR + 0.01).Value);
         }
     }
 }
