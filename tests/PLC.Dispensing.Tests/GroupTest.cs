@@ -19,7 +19,8 @@ namespace PLC.Dispensing.Tests
     /// </summary>
     public abstract class GroupTest
     {
-        private static long product = 5000;
+        // Product ids of this run only: the store keeps the rows of earlier runs.
+        private static long product = 5000 + DateTime.Now.Ticks / TimeSpan.TicksPerSecond % 10000000 * 100;
         protected readonly Dispensing Dis;
         protected readonly Dis_Bit Bits;
         protected readonly List<int> Marks = new List<int>();
