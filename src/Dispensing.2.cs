@@ -59,6 +59,8 @@ namespace PLC.Dispensing
             else CurMark = -1;
             // RunEn stays set, and Run is retried every cycle, until Run returns true.
             if (YK_Controler.DisBase.Bit_Base[GroupIndex].RunEn) if (Run()) YK_Controler.DisBase.Bit_Base[GroupIndex].RunEn = false;
+            // The editor's go-to, while no program runs.
+            GoWork(Busy);
             //运动偏置补偿
             if(MoveOffset.X[1] != _moveOffsetBackup.X || MoveOffset.Y[1] != _moveOffsetBackup.Y || MoveOffset.Z[1] != _moveOffsetBackup.Z)
             {

@@ -332,6 +332,8 @@ namespace PLC.Dispensing
                     DisBase.Bit_Base[GroupIndex].RunEn = false;
                 }
             }
+            // The editor's go-to, while no program runs.
+            GoWork(Busy);
 
             // Only index 1 of each offset axis is watched; a change raises MoveOffsetChange once
             // and is then remembered.

@@ -160,6 +160,32 @@ namespace PLC.DispensingEx
             CCD_Pos->Init();
         }
 
+        private double[] _goSent;
+
+        /// <summary>
+        /// Reads the editor's go-to on the PLC cycle (busy: the group is running a program, which
+        /// then owns the axes): while Go is set, in manual mode, with a target (Go_Type not None),
+        /// the axes move to Go_X...Go_Y1, X, Y and Z placed as a run places them (origin and the
+        /// Go_MoveOffsetSelect tool offset added); when Go drops they stop.
+        /// </summary>
+        public void GoWork(bool busy)
+        {
+            if (busy)
+            {
+                _goSent = null;
+                return;
+            }
+            double[] targets =
+            {
+                Go_X + OriginPos->X + MoveOffset.X[Go_MoveOffsetSelect],
+                Go_Y + OriginPos->Y + MoveOffset.Y[Go_MoveOffsetSelect],
+                Go_Z + OriginPos->Z + MoveOffset.Z[Go_MoveOffsetSelect],
+                Go_A, Go_C, Go_X1, Go_Y1
+            };
+            bool go = Go && Go_Type != DJ_Type.None && PLC.Data.PLC.Manual[ProgramNum];
+            _goSent = GroupHardware.GoTo(go, new[] { AxisX, AxisY, AxisZ, AxisA, AxisC, AxisX1, AxisY1 }, targets, _goSent);
+        }
+
         private static MotorAxel Slot(List<MotorAxel> axes, int index) => axes.Count > index ? axes[index] : null;
     }
 }

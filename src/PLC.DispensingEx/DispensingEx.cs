@@ -210,6 +210,33 @@ namespace PLC.DispensingEx
             AxisY_Num = 0;
         }
 
+        private double[] _goSent;
+
+        /// <summary>
+        /// Reads the editor's go-to on the PLC cycle (busy: the group is running a program, which
+        /// then owns the axes): while Go is set, in manual mode, with a target (Go_Type not None),
+        /// the axes move to Go_X...Go_C; when Go drops they stop. XY and XYZ targets are program
+        /// coordinates and are placed as a run places a point (origin, camera height and the
+        /// Go_MoveOffsetSelect tool offset added); the other modes' targets are axis positions.
+        /// </summary>
+        public void GoWork(bool busy)
+        {
+            if (busy)
+            {
+                _goSent = null;
+                return;
+            }
+            double[] targets = { Go_X, Go_Y, Go_Z, Go_A, Go_B, Go_C };
+            if (Mode <= TableMode.XYZ)
+            {
+                targets[0] += OriginPos->X + MoveOffset.X[Go_MoveOffsetSelect];
+                targets[1] += OriginPos->Y + MoveOffset.Y[Go_MoveOffsetSelect];
+                targets[2] += OriginPos->Z + CamPos_Z + MoveOffset.Z[Go_MoveOffsetSelect];
+            }
+            bool go = Go && Go_Type != DJ_Type.None && PLC.Data.PLC.Manual[ProgramNum];
+            _goSent = GroupHardware.GoTo(go, new[] { AxisX, AxisY, AxisZ, AxisA, AxisB, AxisC }, targets, _goSent);
+        }
+
         private static MotorAxel Slot(List<MotorAxel> axes, int index) => axes.Count > index ? axes[index] : null;
     }
 }
