@@ -126,10 +126,11 @@ namespace PLC.Dispensing
                         RecordUndo(treeView1);
                         Base.AddLog(Base.LoginName + "在" + LogName + "模块,在第" + SelectionPosition.ToString() + "步,粘贴覆盖" + treeView1.Nodes[0].Name + ',' + treeView1.Nodes[0].Nodes[SelectionPosition].Name);//操作记录
                         TreeViewCopy.Clear();
-                        // Unlike the English branch, no Clone is made here; the same node
-                        // instances are put into TreeViewCopy and then detached from the tree.
-                        foreach (TreeListNode aa in treeView1.SelectedNodes)
+                        // As in the English branch, clones are put into TreeViewCopy and the
+                        // selected nodes are then detached from the tree.
+                        foreach (TreeListNode bb in treeView1.SelectedNodes)
                         {//复制
+                            TreeListNode aa = (TreeListNode)bb.Clone();
                             if (aa.Name == TextResource.Get(4316))
                             {//瓷头
                                 foreach (TreeListNode m in aa.Nodes)
@@ -277,7 +278,7 @@ namespace PLC.Dispensing
                 // The previous node's index is read before removal; reinserting the selected node
                 // there puts it in front of that node.
                 int n = prenode.Index;
-                selectNode1.TreeView.Nodes.Remove(selectNode1);
+                selectNode1.Parent.Nodes.Remove(selectNode1);
                 selectNode1.Parent.Nodes.Insert(n, selectNode1);
             }
         }
@@ -302,7 +303,7 @@ namespace PLC.Dispensing
                 // The next node's index is read before removal; after removal that index is the
                 // slot just after the next node, so the two steps swap.
                 int n = NextNode.Index;
-                SelectNode1.TreeView.Nodes.Remove(SelectNode1);
+                SelectNode1.Parent.Nodes.Remove(SelectNode1);
                 SelectNode1.Parent.Nodes.Insert(n, SelectNode1);
             }
         }
