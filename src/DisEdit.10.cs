@@ -30,13 +30,13 @@ namespace PLC.Dispensing
             case PLC.DispensingEx.DispensingEx.TableMode.XYZBC:
             case PLC.DispensingEx.DispensingEx.TableMode.XYZABC:
             {
-                // coord is dynamic, so Point, A and C are resolved at runtime; a missing member
+                // coord is dynamic, so Position, A and C are resolved at runtime; a missing member
                 // throws RuntimeBinderException rather than failing to compile.
                 dynamic coord = Dis.Axis_to_Coord();
                 // The run line gets the offset-subtracted point, while the needle below adds the
                 // offset back. With coord X 100 and offset 5, the trace point is 95 and the needle
                 // sits at 100.
-                Point3D position = new Point3D(coord.Point.X - Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], coord.Point.Y - Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], coord.Point.Z - Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect]);
+                Point3D position = new Point3D(coord.Position.X - Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], coord.Position.Y - Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], coord.Position.Z - Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect]);
                 if (NeedleModel != null && View3D1.Viewport3D.Children.Contains(NeedleModel))
                 {
                     Point3D needlePos = new Point3D(position.X + Dis.MoveOffset.X[Dis.CurrentPos.MoveSelect], position.Y + Dis.MoveOffset.Y[Dis.CurrentPos.MoveSelect], position.Z + Dis.MoveOffset.Z[Dis.CurrentPos.MoveSelect]);

@@ -178,7 +178,8 @@ namespace PLC.Dispensing
 							currentPosition.X = move.X + GetOffsetX() + subOffset.X;
 							currentPosition.Y = move.Y + GetOffsetY() + subOffset.Y;
 							currentPosition.Z = move.Z + GetOffsetZ() + subOffset.Z;
-							currentPosition.A = move.B;
+							currentPosition.A = move.A;
+							currentPosition.B = move.B;
 							currentPosition.C = move.C;
 						}
 						else if (item is Dispensing.DJ_Start start)
@@ -250,7 +251,8 @@ namespace PLC.Dispensing
 							currentPosition.X = lineContours[auxiliaryNum].End.Point.X;
 							currentPosition.Y = lineContours[auxiliaryNum].End.Point.Y;
 							currentPosition.Z = lineContours[auxiliaryNum].End.Point.Z;
-							currentPosition.A = lineContours[auxiliaryNum].End.Point.B;
+							currentPosition.A = lineContours[auxiliaryNum].End.Point.A;
+							currentPosition.B = lineContours[auxiliaryNum].End.Point.B;
 							// Converts the stored 360 - C back to the raw angle.
 							currentPosition.C = 360.0 - lineContours[auxiliaryNum].End.Point.C;
 						}
