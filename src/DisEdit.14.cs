@@ -11,7 +11,7 @@ namespace PLC.Dispensing
         //刷新选择图形
         private void NChoiceRefresh(View3D view)
         {
-            // Carries the dispensing on/off state from the latest "喷射动作" step to later line,
+            // Carries the dispensing on/off state from the latest actuate step to later line,
             // path-group and arc steps, so the order of the child nodes decides their colour.
             bool Green = false;
             try
@@ -26,7 +26,7 @@ namespace PLC.Dispensing
                         // A node whose name matches no case is skipped and leaves Green as it is.
                         switch (treeView1.Nodes[0].Nodes[i].Name)
                         {
-                            case "喷射动作":
+                            case "Actuate":
                                 // An actuate step draws no shape itself; it only sets the state
                                 // used by the steps after it.
                                 Dispensing.DJ_Actuate actuate = new Dispensing.DJ_Actuate();
@@ -34,7 +34,7 @@ namespace PLC.Dispensing
                                 // Convert.ToBoolean treats any non-zero Value as on.
                                 Green = Convert.ToBoolean(actuate.Value);
                                 break;
-                            case "直线":
+                            case "指令_点位":
                                 // A Tag that is not a List<LineContour3D> throws an
                                 // InvalidCastException, which the catch below shows in a message
                                 // box.
@@ -52,13 +52,12 @@ namespace PLC.Dispensing
                                             // off or when no actuate step has come yet.
                                             item.FillColor = Green ? System.Windows.Media.Brushes.Red : System.Windows.Media.Brushes.White;
                                         }
-                                        break;
                                     }
                                     treeView1.Nodes[0].Nodes[i].Tag = lines;
                                 }
                                 break;
 
-                            case "编组直线":
+                            case "Dispensing.cs[321]:直线":
                                 List<LineContour3D> lines_k = (List<LineContour3D>)treeView1.Nodes[0].Nodes[i].Tag;
                                 if (lines_k != null && lines_k.Count > 0)
                                 {
@@ -76,12 +75,11 @@ namespace PLC.Dispensing
                                             // or a negative value shows white.
                                             item.FillColor = group_line.Value > 0 ? System.Windows.Media.Brushes.Red : System.Windows.Media.Brushes.White;
                                         }
-                                        break;
                                     }
                                     treeView1.Nodes[0].Nodes[i].Tag = lines_k;
                                 }
                                 break;
-                            case "打胶路径组":
+                            case PLC.Control.Main.Language.Str_RunSet:
                                 List<PolylineContour3D> lines_kk = (List<PolylineContour3D>)treeView1.Nodes[0].Nodes[i].Tag;
                                 if (lines_kk != null && lines_kk.Count > 0)
                                 {
@@ -96,12 +94,11 @@ namespace PLC.Dispensing
                                         {
                                             item.FillColor = Green ? System.Windows.Media.Brushes.Red : System.Windows.Media.Brushes.White;
                                         }
-                                        break;
                                     }
                                     treeView1.Nodes[0].Nodes[i].Tag = lines_kk;
                                 }
                                 break;
-                            case "点":
+                            case "DJ_Dot":
                                 List<PointContour3D> point = (List<PointContour3D>)treeView1.Nodes[0].Nodes[i].Tag;
                                 // Resetting here means a dot turns off the carried state, so a
                                 // line, path group or arc that follows shows white until the next
@@ -122,12 +119,13 @@ namespace PLC.Dispensing
                                             // grouped line.
                                             item.FillColor = dJ_.Value > 0 ? System.Windows.Media.Brushes.Red : System.Windows.Media.Brushes.White;
                                         }
-                                        break;
                                     }
                                     treeView1.Nodes[0].Nodes[i].Tag = point;
                                 }
                                 break;
-                            case "画弧":
+                            case Dispensing.TextName.DJ_Arc_Pass:
+                            case "圆心弧线":
+                            case Dispensing.XmlSet.BR_Curve:
                                 List<CurveContour3D> curves = (List<CurveContour3D>)treeView1.Nodes[0].Nodes[i].Tag;
                                 if (curves != null && curves.Count > 0)
                                 {
@@ -142,7 +140,6 @@ namespace PLC.Dispensing
                                         {
                                             item.FillColor = Green ? System.Windows.Media.Brushes.Red : System.Windows.Media.Brushes.White;
                                         }
-                                        break;
                                     }
                                     treeView1.Nodes[0].Nodes[i].Tag = curves;
                                 }
