@@ -50,8 +50,12 @@ namespace PLC.Dispensing.Tests
             EventHandler type = (sender, e) =>
             {
                 Form pad = (Form)sender;
-                All(pad).OfType<TextBox>().First().Text = value;
-                ((Button)pad.AcceptButton).PerformClick();
+                // Typed once the pad's own message loop runs.
+                pad.BeginInvoke(new Action(() =>
+                {
+                    All(pad).OfType<TextBox>().First().Text = value;
+                    ((Button)pad.AcceptButton).PerformClick();
+                }));
             };
             Base.NumPad.Shown += type;
             try
