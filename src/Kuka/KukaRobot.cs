@@ -69,7 +69,7 @@ namespace PLC.Dispensing.Kuka
         {
             get
             {
-                return client != null && client.Connected;
+                return client?.Client != null && client.Connected;
             }
         }
 

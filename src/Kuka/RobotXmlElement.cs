@@ -618,12 +618,12 @@ public class RobotXmlElement
         }
         set
         {
-            // The stored text keeps one decimal, so the value read back can differ from what was
-            // set. For example, 100.26 is stored as "100.3". Repeated sets of the same unrounded
+            // The stored text keeps four decimals (finer than the 0.001 arrival check), so the value
+            // read back can differ slightly from what was set. Repeated sets of the same unrounded
             // value always rewrite the text.
             if (PositionX != value)
             {
-                SX.InnerText = value.ToString("0.0");
+                SX.InnerText = value.ToString("0.0000");
             }
         }
     }
@@ -638,7 +638,7 @@ public class RobotXmlElement
         {
             if (PositionY != value)
             {
-                SY.InnerText = value.ToString("0.0");
+                SY.InnerText = value.ToString("0.0000");
             }
         }
     }
@@ -653,7 +653,7 @@ public class RobotXmlElement
         {
             if (PositionZ != value)
             {
-                SZ.InnerText = value.ToString("0.0");
+                SZ.InnerText = value.ToString("0.0000");
             }
         }
     }
@@ -668,7 +668,7 @@ public class RobotXmlElement
         {
             if (PositionA != value)
             {
-                SA.InnerText = value.ToString("0.0");
+                SA.InnerText = value.ToString("0.0000");
             }
         }
     }
@@ -683,7 +683,7 @@ public class RobotXmlElement
         {
             if (PositionB != value)
             {
-                SB.InnerText = value.ToString("0.0");
+                SB.InnerText = value.ToString("0.0000");
             }
         }
     }
@@ -698,7 +698,7 @@ public class RobotXmlElement
         {
             if (PositionC != value)
             {
-                SC.InnerText = value.ToString("0.0");
+                SC.InnerText = value.ToString("0.0000");
             }
         }
     }
