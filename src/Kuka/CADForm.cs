@@ -1493,7 +1493,7 @@ namespace PLC.Dispensing.Kuka
                                 // whose colour has no checked box is removed, and the scan stops
                                 // at the first entity that matches a checked colour. Checking
                                 // "other" keeps every entity.
-                                for (; i < DxfEntityAreas[k].Entities.Count - num;)
+                                for (; i < DxfEntityAreas[k].Entities.Count;)
                                 {
                                     if (DxfEntityAreas[k].Entities[i].color.Index == 1 && redCheckBox.Checked == true)
                                         break;
@@ -1660,8 +1660,8 @@ namespace PLC.Dispensing.Kuka
                         {
                             // The closed-shape rotation here matches the preview, so the emitted
                             // path starts at the same entity the operator saw highlighted. The
-                            // start index comes from the combo box, not from the loop variable k.
-                            iIndex= i + startPointComboBox.SelectedIndex;
+                            // start index is the one chosen for this shape (curveDot[k]).
+                            iIndex= i + curveDot[k];
                             if(iIndex >= DxfEntityAreas[k].Entities.Count)
                                  iIndex -= DxfEntityAreas[k].Entities.Count;
                         }           
@@ -1669,8 +1669,8 @@ namespace PLC.Dispensing.Kuka
                         {
                             // For an open shape the entities before the start index are skipped
                             // and produce no robot commands.
-                            if (i < startPointComboBox.SelectedIndex)
-                                i = startPointComboBox.SelectedIndex;
+                            if (i < curveDot[k])
+                                i = curveDot[k];
                             iIndex = i;
                         }
 
@@ -1686,7 +1686,7 @@ namespace PLC.Dispensing.Kuka
                                 // entity. For an open shape it happens at the chosen start entity.
                                 // Each following segment continues from the previous segment's end
                                 // point.
-                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == startPointComboBox.SelectedIndex && DxfEntityAreas[k].IsClose == false))
+                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == curveDot[k] && DxfEntityAreas[k].IsClose == false))
                                 {
                                     djStart.Init();
                                     djStart.X = DxfEntityAreas[k].Entities[iIndex].points[0].X + (double)offsetXNumericUpDown.Value;
@@ -1722,7 +1722,7 @@ namespace PLC.Dispensing.Kuka
                             }
                             case DXFWork.Type.Arc:
                             {
-                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == startPointComboBox.SelectedIndex && DxfEntityAreas[k].IsClose == false))
+                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == curveDot[k] && DxfEntityAreas[k].IsClose == false))
                                 {
                                     djStart.Init();
                                     djStart.X = DxfEntityAreas[k].Entities[iIndex].points[0].X + (double)offsetXNumericUpDown.Value;
@@ -1751,7 +1751,7 @@ namespace PLC.Dispensing.Kuka
                             }
                             case DXFWork.Type.Curve:
                             {
-                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == startPointComboBox.SelectedIndex && DxfEntityAreas[k].IsClose == false))
+                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == curveDot[k] && DxfEntityAreas[k].IsClose == false))
                                 {
                                     djStart.Init();
                                     // pointlast holds the last emitted point and is the reference
@@ -1800,7 +1800,7 @@ namespace PLC.Dispensing.Kuka
                             case DXFWork.Type.Polyline:
                             {
                                 #region plolyline
-                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == startPointComboBox.SelectedIndex && DxfEntityAreas[k].IsClose == false))
+                                if ((i == 0 && DxfEntityAreas[k].IsClose == true) || (i == curveDot[k] && DxfEntityAreas[k].IsClose == false))
                                 {
                                     djStart.Init();
                                     djStart.X = DxfEntityAreas[k].Entities[iIndex].points[0].X + (double)offsetXNumericUpDown.Value;
