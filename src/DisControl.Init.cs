@@ -36,14 +36,14 @@ namespace PLC.Dispensing
             {
                 commands[i].WType = Bit_Type.X;
                 commands[i].RType = Bit_Type.M;
-                commands[i].WAddr = commands[i].RAddr = new BoolClass(WXBase, bits.AddrWX + i / 16 + i % 16 / 100.0).Addr.Addr;
+                commands[i].WAddr = commands[i].RAddr = bits.AddrWX + i / 16 + i % 16 / 100.0;
             }
             PLCButton[] enables = { p单元A启用, p出胶有效, p单元B启用, p固化启用, pFOF启用 };
             for (int i = 0; i < enables.Length; i++)
             {
                 enables[i].WType = enables[i].RType = Bit_Type.HR;
                 enables[i].SetType = PLC.Control.Main.Base.SetType.选择改;
-                enables[i].WAddr = enables[i].RAddr = new BoolClass(WHRBase, bits.AddrHR + i / 100.0).Addr.Addr;
+                enables[i].WAddr = enables[i].RAddr = bits.AddrHR + i / 100.0;
             }
 
             for (int p = 0; p < 2; p++)

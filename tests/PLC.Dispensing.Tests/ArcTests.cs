@@ -38,9 +38,7 @@ namespace PLC.Dispensing.Tests
         public ArcTests()
         {
             Directory.CreateDirectory(Base.AppDataPath);
-            foreach (Dispensing old in Dispensing.Dis) PLC.Data.PLC.Work -= old.WorkEx1;
-            Dispensing.Dis.Clear();
-            Simulator.Reset();
+            GroupTest.ClearGroups();
             PLC.Data.PLC.PLCRun = true;
             PLC.Data.PLC.CurrentID = Interlocked.Increment(ref product);
             DispensingArc.Dis = new List<DispensingArc>();

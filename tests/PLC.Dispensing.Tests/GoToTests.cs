@@ -94,9 +94,7 @@ namespace PLC.Dispensing.Tests
 
         public ArcGoToTests()
         {
-            foreach (Dispensing old in Dispensing.Dis) PLC.Data.PLC.Work -= old.WorkEx1;
-            Dispensing.Dis.Clear();
-            Simulator.Reset();
+            GroupTest.ClearGroups();
             DispensingArc.Dis = new List<DispensingArc>();
             arc = new DispensingArc();
             DispensingArc.Dis.Add(arc);

@@ -26,12 +26,18 @@ namespace PLC.Dispensing.Tests
         protected readonly List<int> Marks = new List<int>();
         protected readonly List<string> Events = new List<string>();
 
-        protected GroupTest()
+        /// <summary>Takes the groups of earlier tests off the PLC cycle and starts a fresh simulated card.</summary>
+        internal static void ClearGroups()
         {
-            Directory.CreateDirectory(Base.AppDataPath);
             foreach (Dispensing old in Dispensing.Dis) PLC.Data.PLC.Work -= old.WorkEx1;
             Dispensing.Dis.Clear();
             Simulator.Reset();
+        }
+
+        protected GroupTest()
+        {
+            Directory.CreateDirectory(Base.AppDataPath);
+            ClearGroups();
             PLC.Data.PLC.PLCRun = true;
             PLC.Data.PLC.CurrentID = Interlocked.Increment(ref product);
             Dis = new Dispensing();

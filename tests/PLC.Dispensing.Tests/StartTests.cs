@@ -26,9 +26,7 @@ namespace PLC.Dispensing.Tests
 
         public StartTests()
         {
-            foreach (Dispensing old in Dispensing.Dis) PLC.Data.PLC.Work -= old.WorkEx1;
-            Dispensing.Dis.Clear();
-            Simulator.Reset();
+            GroupTest.ClearGroups();
             PLC.Data.PLC.PLCRun = true;
             PLC.Data.PLC.CurrentID = 9000 + DateTime.Now.Ticks % 1000;
             first = Startup.CreateGroup(out firstPanel, out firstSettings);
