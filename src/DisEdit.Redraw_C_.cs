@@ -560,6 +560,7 @@ namespace PLC.Dispensing
 							currentPosition.Y = arcCen.Y + GetOffsetY() + subOffset.Y;
 							currentPosition.Z = arcCen.Z + GetOffsetZ() + subOffset.Z;
 							currentPosition.A = arcCen.A;
+							currentPosition.B = arcCen.B;
 							currentPosition.C = arcCen.C;
 						}
 						else if (item is Dispensing.DJ_Curve curve)

@@ -1516,6 +1516,13 @@ namespace PLC.Dispensing.Kuka
                                     DxfEntityAreas[k].Entities.RemoveAt(i);
                                     num++;
                                 }
+                                // A shape the filter has emptied is left out, so the shape list,
+                                // curveDot and pathDirection stay in step with DxfEntityAreas.
+                                if (DxfEntityAreas[k].Entities.Count == 0)
+                                {
+                                    DxfEntityAreas.RemoveAt(k--);
+                                    continue;
+                                }
                                 shapeComboBox.Items.Add(k);
                                 // curveDot and pathDirection get one entry per shape, in the same
                                 // order as the shape combo box. The selection handlers index them
@@ -1526,7 +1533,8 @@ namespace PLC.Dispensing.Kuka
                             // Selecting index 0 fires shapeComboBox_SelectedIndexChanged. That
                             // handler needs curveDot and pathDirection already filled, which is
                             // why they are built before this line.
-                            shapeComboBox.SelectedIndex = 0;
+                            // With every shape left out, nothing is selected, as for an empty drawing.
+                            shapeComboBox.SelectedIndex = DxfEntityAreas.Count > 0 ? 0 : -1;
                         }
                         else
                         {
