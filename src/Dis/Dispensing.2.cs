@@ -208,9 +208,9 @@ namespace PLC.Dispensing.Dis
                             {
                                 case DispensingEx.CmpareMode.DJ_Mode_Distance:
                                     cfg.cmp_mode = YKM_CrdCompareMode.YKM_COMPARE_LINEAR_TIME;
-                                    // In the all-valves branch, distance mode uses immediate
-                                    // output. The single-valve branch uses repeat output instead.
-                                    cfg.out_mode = YKM_CrdDoMode.YKM_CRD_DO_OMODE_IMD;
+                                    // In the all-valves branch, distance mode uses repeat
+                                    // output, the same as the single-valve branch.
+                                    cfg.out_mode = YKM_CrdDoMode.YKM_CRD_DO_OMODE_REPEAT;
                                     cfg.number = Actuate.Count;
                                     cfg.time_dist_on = Actuate.OnDistance;
                                     cfg.time_dist_off = Actuate.OffDistance;
@@ -281,8 +281,8 @@ namespace PLC.Dispensing.Dis
                         {
                             case DispensingEx.CmpareMode.DJ_Mode_Distance:
                                 cfg.cmp_mode = YKM_CrdCompareMode.YKM_COMPARE_LINEAR_TIME;
-                                // Repeat output here differs from the immediate output used when
-                                // all valves are driven.
+                                // Repeat output here matches the output used when all valves
+                                // are driven.
                                 cfg.out_mode = YKM_CrdDoMode.YKM_CRD_DO_OMODE_REPEAT;
                                 cfg.number = Actuate.Count;
                                 cfg.time_dist_on = Actuate.OnDistance;
@@ -369,7 +369,7 @@ namespace PLC.Dispensing.Dis
                                 case DispensingEx.CmpareMode.DJ_Mode_Distance:
                                     cfg.cmp_mode = YKM_CrdCompareMode.YKM_COMPARE_LINEAR_TIME;
                                     // For all outputs, distance mode repeats. The single-output
-                                    // branch below uses immediate output instead.
+                                    // branch below repeats as well.
                                     cfg.out_mode = YKM_CrdDoMode.YKM_CRD_DO_OMODE_REPEAT;
                                     cfg.number = Out.Count;
                                     cfg.time_dist_on = Out.OnDistance;
@@ -418,7 +418,7 @@ namespace PLC.Dispensing.Dis
                         {
                             case DispensingEx.CmpareMode.DJ_Mode_Distance:
                                 cfg.cmp_mode = YKM_CrdCompareMode.YKM_COMPARE_LINEAR_TIME;
-                                cfg.out_mode = YKM_CrdDoMode.YKM_CRD_DO_OMODE_IMD;
+                                cfg.out_mode = YKM_CrdDoMode.YKM_CRD_DO_OMODE_REPEAT;
                                 cfg.number = Out.Count;
                                 cfg.time_dist_on = Out.OnDistance;
                                 cfg.time_dist_off = Out.OffDistance;
