@@ -686,6 +686,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 			// All database access in this class takes the same mutex, so a copy cannot interleave
 			// with a load or a node read.
 			DbMutex.WaitOne();
+			if (ProductID == PLC.Data.PLC.CurrentID) return;
 			Dis_db.Del(ProductID);
 			List<Dis_row> list = Dis_db.Find(PLC.Data.PLC.CurrentID);
 			if (list.Count > 0)
@@ -701,6 +702,7 @@ public partial class Dispensing : DispensingEx.DispensingEx
 		}
 		catch (Exception)
 		{
+			throw;
 		}
 		finally
 		{

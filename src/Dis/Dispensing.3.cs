@@ -15,7 +15,7 @@ namespace PLC.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public TreeListNode ToNode(Dispensing Dis)
 			{
-				TreeListNode treeListNode = new TreeListNode("ActuationCmd", string.Format("{0} [Ch{1}](Value:{2})", "DO" + Dispensing.CmdMessages.String[10] + "OUT", new Message("No", "No.", "針號", "针号", "针 ").String, Num, Value), MyTreeListView.OperationType.None)
+				TreeListNode treeListNode = new TreeListNode("ActuationCmd", string.Format("{0} [{1} Ch{2}](Value:{3})", "DO" + Dispensing.CmdMessages.String[10] + "OUT", new Message("No", "No.", "針號", "针号", "针 ").String, Num, Value), MyTreeListView.OperationType.None)
 				{
 					ImageIndex = 10,
 					IsCommand = true,
@@ -172,7 +172,7 @@ namespace PLC.Dispensing.Dis
 						}
 					}
 					// The label is rebuilt so the tree shows the channel and state just read back.
-					Node.Text = string.Format("{0} [{1}](State:{2})", "DO" + Dispensing.CmdMessages.String[11] + "OUT", new Message("No", "No.", "針號", "针号", "针 ").String, Num, State);
+					Node.Text = string.Format("{0} [{1}{2}](State:{3})", "DO" + Dispensing.CmdMessages.String[11] + "OUT", new Message("No", "No.", "針號", "针号", "针 ").String, Num, State);
 					return true;
 				}
 				return false;
@@ -181,7 +181,7 @@ namespace PLC.Dispensing.Dis
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public TreeListNode ToNode(Dispensing Dis)
 			{
-				TreeListNode treeListNode = new TreeListNode("YOut", string.Format("{0} [{1}](State:{2})", "DO" + Dispensing.CmdMessages.String[11] + "OUT", new Message("No", "No.", "針號", "针号", "针 ").String, Num, State), MyTreeListView.OperationType.None)
+				TreeListNode treeListNode = new TreeListNode("YOut", string.Format("{0} [{1}{2}](State:{3})", "DO" + Dispensing.CmdMessages.String[11] + "OUT", new Message("No", "No.", "針號", "针号", "针 ").String, Num, State), MyTreeListView.OperationType.None)
 				{
 					ImageIndex = 11,
 					IsCommand = true,
