@@ -120,10 +120,10 @@ namespace PLC.Dispensing.Dis
 
             internal readonly void WaitDigitalInput(int Index, Dispensing Dis)
             {
-                // Does nothing when no inputs are configured. Num is used as an index into XIn
-                // without a range check here, so an out-of-range Num throws. The editor limits it
-                // to 0..XIn.Count-1.
-                if (Dis.XIn.Count > 0)
+                // Does nothing when no inputs are configured or Num is negative. Num is used as an
+                // index into XIn without an upper range check here, so a Num above the range throws.
+                // The editor limits it to -1..XIn.Count-1.
+                if (Dis.XIn.Count > 0 && this.Num >= 0)
                 {
                     YKCat2.YKM_CrdDigitalInputConfig Config = new YKCat2.YKM_CrdDigitalInputConfig
                     {
@@ -220,9 +220,9 @@ namespace PLC.Dispensing.Dis
 
             internal readonly void Do(int Index, Dispensing Dis)
             {
-                // Does nothing when no extra axes are configured. AxisNum indexes AxisExt and is
-                // translated to the controller's own axis number through Num.
-                if (Dis.AxisExt.Count > 0)
+                // Does nothing when no extra axes are configured or AxisNum is negative. AxisNum
+                // indexes AxisExt and is translated to the controller's own axis number through Num.
+                if (Dis.AxisExt.Count > 0 && this.AxisNum >= 0)
                 {
                     // The default is the current command position with BIG_THAN_TRIG_ONCE, so the
                     // group waits until the commanded position passes TrigValue.
