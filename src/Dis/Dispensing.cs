@@ -73,6 +73,7 @@ namespace PLC.Dispensing.Dis
                 Y = AxisY.Position,
                 Z = AxisZ.Position,
                 A = AxisA.Position,
+                B = AxisB.Position,
                 C = AxisC.Position,
             };
 
