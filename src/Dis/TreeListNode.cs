@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.CompilerServices;
@@ -130,10 +131,14 @@ namespace PLC.Dispensing
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int num = Index + 1;
-                if (num < Parent.Nodes.Count)
+                if (parentNode == null)
                 {
-                    return Parent.Nodes[num];
+                    return null;
+                }
+                int num = parentNode.Nodes.IndexOf(this) + 1;
+                if (num < parentNode.Nodes.Count)
+                {
+                    return parentNode.Nodes[num];
                 }
                 return null;
             }
@@ -316,7 +321,9 @@ namespace PLC.Dispensing
                 }
                 else if (((ObjectListView)TreeView).SelectedObjects.Contains(this))
                 {
-                    ((ObjectListView)TreeView).SelectObject(this, setFocus: false);
+                    IList selected = ((ObjectListView)TreeView).SelectedObjects;
+                    selected.Remove(this);
+                    ((ObjectListView)TreeView).SelectedObjects = selected;
                 }
             }
         }
