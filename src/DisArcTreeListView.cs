@@ -549,38 +549,38 @@ namespace PLC.Dispensing
                     }
                     else if (item.Value is long)
                     {
-                        item.Value = (long)(oldValue * Math.Pow(10, item.DecimalPlaces));
+                        item.Value = (long)Math.Round(oldValue * Math.Pow(10, item.DecimalPlaces));
                     }
                     else if (item.Value is ulong)
                     {
-                        item.Value = (ulong)(oldValue * Math.Pow(10, item.DecimalPlaces));
+                        item.Value = (ulong)Math.Round(oldValue * Math.Pow(10, item.DecimalPlaces));
                     }
                     else if (item.Value is int)
                     {
                         // This reverses the scaling used when the pad was opened. For example, an
-                        // entry of 12.34 with DecimalPlaces 2 gives 12.34 * 100 = 1234. The cast
-                        // drops any fraction toward zero.
-                        item.Value = (int)(oldValue * Math.Pow(10, item.DecimalPlaces));
+                        // entry of 12.34 with DecimalPlaces 2 gives 12.34 * 100 = 1234. The product
+                        // is rounded to the nearest whole number.
+                        item.Value = (int)Math.Round(oldValue * Math.Pow(10, item.DecimalPlaces));
                     }
                     else if (item.Value is uint)
                     {
-                        item.Value = (uint)(oldValue * Math.Pow(10, item.DecimalPlaces));
+                        item.Value = (uint)Math.Round(oldValue * Math.Pow(10, item.DecimalPlaces));
                     }
                     else if (item.Value is short)
                     {
-                        item.Value = (short)(oldValue * Math.Pow(10, item.DecimalPlaces));
+                        item.Value = (short)Math.Round(oldValue * Math.Pow(10, item.DecimalPlaces));
                     }
                     else if (item.Value is ushort)
                     {
-                        item.Value = (ushort)(oldValue * Math.Pow(10, item.DecimalPlaces));
+                        item.Value = (ushort)Math.Round(oldValue * Math.Pow(10, item.DecimalPlaces));
                     }
                     else if (item.Value is sbyte)
                     {
-                        item.Value = (sbyte)(oldValue * Math.Pow(10, item.DecimalPlaces));
+                        item.Value = (sbyte)Math.Round(oldValue * Math.Pow(10, item.DecimalPlaces));
                     }
                     else if (item.Value is byte)
                     {
-                        item.Value = (byte)(oldValue * Math.Pow(10, item.DecimalPlaces));
+                        item.Value = (byte)Math.Round(oldValue * Math.Pow(10, item.DecimalPlaces));
                     }
 
                     string tag = item.Name;
