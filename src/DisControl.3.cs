@@ -89,10 +89,10 @@ namespace PLC.Dispensing
         {
             if (!this.DesignMode)
             {
-                if (Camera.Camera.Cam != null)
+                if (Camera.Camera.Cam != null && c_NdividualImage1.TextStr > 0)
                 {
-                    // Indexes with TextStr - 1 without the positive check used on load, so TextStr
-                    // must be at least 1 before this runs.
+                    // Indexes with TextStr - 1, so the same positive check used on load guards
+                    // this block.
                     Camera.Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool = !Camera.Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool;
                     // The check box is set from the stored flag after the flip, so it shows the
                     // camera state rather than its own click.
@@ -134,7 +134,7 @@ namespace PLC.Dispensing
         private void DisControl_Enter(object sender, EventArgs e)
         {
             if (DesignMode) return;
-            if (!DesignMode && Camera.Camera.Cam != null)
+            if (!DesignMode && Camera.Camera.Cam != null && c_NdividualImage1.TextStr > 0)
                 plcButton6.Checked = Camera.Camera.Cam.cloneobject.visionOperates[c_NdividualImage1.TextStr - 1].Cambool;
         }
 
