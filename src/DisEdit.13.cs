@@ -378,9 +378,9 @@ namespace PLC.Dispensing
         {
             try
             {
-                // The messages are deliberately crossed: the English setting shows the Chinese
-                // text, and every other language shows the English text.
-                if (Language.SysLanguage == Language.LanguageEnum.English)
+                // The English setting shows the English text, and every other language shows the
+                // Chinese text.
+                if (Language.SysLanguage != Language.LanguageEnum.English)
                 {
                     if (CopyStr.Count > 0)
                     {
