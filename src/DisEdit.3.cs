@@ -112,12 +112,14 @@ namespace PLC.Dispensing
                                     TreeListNode yLoc = item.Nodes.Find(p => p.Text.Contains("YLocation"));
                                     yLoc.Value = (double)yLoc.Value + frm.Value;
                                     treeView1.RefreshObject(yLoc);
+                                    treeView1.OnNodeValueChanged(yLoc);
 
                                     break;
                                 case BatchChangeForm._Option.Z轴位置:
                                     TreeListNode zLoc = item.Nodes.Find(p => p.Text.Contains("ZLocation"));
                                     zLoc.Value = (double)zLoc.Value + frm.Value;
                                     treeView1.RefreshObject(zLoc);
+                                    treeView1.OnNodeValueChanged(zLoc);
                                     break;
                                 default:
                                     break;
