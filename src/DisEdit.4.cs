@@ -44,7 +44,7 @@ namespace PLC.Dispensing
             // Delete acts only when exactly one row is selected; zero or several rows do nothing.
             if (this.treeView1.SelectedObjects.Count != 1)
                 return;
-            if (System.Windows.Forms.MessageBox.Show(this.FindForm(), "確定刪除?") != System.Windows.Forms.DialogResult.OK)
+            if (System.Windows.Forms.MessageBox.Show(this.FindForm(), "確定刪除?", "", System.Windows.Forms.MessageBoxButtons.OKCancel) != System.Windows.Forms.DialogResult.OK)
                 return;
             TreeListNode node = (TreeListNode)this.treeView1.SelectedObjects[0];
             RecordUndo(this.treeView1);
@@ -61,7 +61,7 @@ namespace PLC.Dispensing
             // A point is added only under a single selected node.
             if (this.treeView1.SelectedObjects.Count != 1)
                 return;
-            if (System.Windows.Forms.MessageBox.Show(this.FindForm(), "確定新增 ? ") != System.Windows.Forms.DialogResult.OK)
+            if (System.Windows.Forms.MessageBox.Show(this.FindForm(), "確定新增 ? ", "", System.Windows.Forms.MessageBoxButtons.OKCancel) != System.Windows.Forms.DialogResult.OK)
                 return;
             TreeListNode node = (TreeListNode)this.treeView1.SelectedObjects[0];
             RecordUndo(this.treeView1);
@@ -75,7 +75,7 @@ namespace PLC.Dispensing
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private unsafe void TeachPosition_Click(object e, System.EventArgs i)
         {
-            if (System.Windows.Forms.MessageBox.Show(this.FindForm(), "確定示教 ? ") != System.Windows.Forms.DialogResult.OK)
+            if (System.Windows.Forms.MessageBox.Show(this.FindForm(), "確定示教 ? ", "", System.Windows.Forms.MessageBoxButtons.OKCancel) != System.Windows.Forms.DialogResult.OK)
                 return;
             TreeListNode node = (TreeListNode)this.treeView1.SelectedObjects[0];
             // A table-level node is found only by exact name. Renaming one of these nodes in the
@@ -319,6 +319,7 @@ namespace PLC.Dispensing
                         this.treeView1.RefreshObjects(node.Nodes);
                         this.treeView1.OnNodeValueChanged(node.Nodes[0]);
                         this.treeView1.OnNodeValueChanged(node.Nodes[1]);
+                        this.treeView1.OnNodeValueChanged(node.Nodes[2]);
                         break;
                     case PLC.DispensingEx.DispensingEx.TableMode.XYZBC:
                     case PLC.DispensingEx.DispensingEx.TableMode.XYZABC:
