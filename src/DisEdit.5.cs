@@ -1478,7 +1478,7 @@ namespace PLC.Dispensing
                                             //竖线
                                             bDJ_Line.X = Panle.AG[i].X + Panle.AG[i].Length;
                                             bDJ_Line.Y = Panle.AG[i].Y;
-                                            bDJ_Line.Z = -0.1;
+                                            bDJ_Line.Z = 0.0;
                                             bDJ_Line.Smooth = false;
                                             bDJ_Line.EndDelay = 0;
                                             DTLV.Nodes[0].Nodes.Add(bDJ_Line.ToNode(Dis));
@@ -2039,7 +2039,7 @@ namespace PLC.Dispensing
                                             //竖线
                                             bDJ_Line.X = Panle.AG[i].X + Panle.AG[i].Length;
                                             bDJ_Line.Y = Panle.AG[i].Y;
-                                            bDJ_Line.Z = -0.1;
+                                            bDJ_Line.Z = 0.0;
                                             bDJ_Line.Smooth = false;
                                             bDJ_Line.EndDelay = 0;
                                             DTLV.Nodes[0].Nodes.Add(bDJ_Line.ToNode(Dis));
