@@ -43,8 +43,8 @@ namespace PLC.Dispensing
 					dJ_Vision.T_Num = 1;
 					dJ_Vision.X = PLC.Data.Panle.Mark[1].X;
 					dJ_Vision.Y = PLC.Data.Panle.Mark[1].Y;
-					// Both vision steps use the Z of the first mark.
-					dJ_Vision.Z = PLC.Data.Panle.Mark[0].Z;
+					// Each vision step uses the Z of its own mark.
+					dJ_Vision.Z = PLC.Data.Panle.Mark[1].Z;
 					dJ_Vision.Delay = 100;
 					dJ_Vision.NG_Goto = 0;
 					// The two vision results go to save positions 0 and 1, the slots the calculate
