@@ -394,16 +394,20 @@ public partial class DisEdit : UserControl
     }
 
     /// <summary>
-    /// Sets the shared point size from the caller. This constructor neither creates View3D1 nor
+    /// Sets the shared point size from the caller. This constructor also creates View3D1 and
     /// subscribes to the tree view node events.
     /// </summary>
     public DisEdit(double PointSize)
     {
         InitializeComponent();
+        View3D1 = new View3D();
+        elementHost1.Child = View3D1;
         Overlay3D.PointSize = PointSize;
         objectVisual = new ModelVisual3D();
         CopyStr = new List<uint>();
         treeView1.DisEdit = this;
+        treeView1.NodeAdd += treeView1_NodeSelected;
+        treeView1.NodeRemove += treeView1_ItemChecked;
         toolStrip1.Renderer = new CustomProfessionalRenderer();
         toolStrip3.Renderer = new CustomProfessionalRenderer();
         toolStrip2.Renderer = new CustomProfessionalRenderer();
