@@ -625,37 +625,37 @@ public class DisTreeListView : TreeListView
 			else if (treeListNode.Value is long)
 			{
 				// This reverses the display scaling. For example, 12.34 with DecimalPlaces 2
-				// becomes 1234. The cast truncates toward zero, and Maximum and Minimum were
-				// passed to the pad in display units, not stored units.
-				treeListNode.Value = (long)(numOutput * scale);
+				// becomes 1234. The product is rounded to the nearest whole number, and Maximum and
+				// Minimum were passed to the pad in display units, not stored units.
+				treeListNode.Value = (long)Math.Round(numOutput * scale);
 			}
 			else if (treeListNode.Value is ulong)
 			{
-				treeListNode.Value = (ulong)(numOutput * scale);
+				treeListNode.Value = (ulong)Math.Round(numOutput * scale);
 			}
 			else if (treeListNode.Value is int)
 			{
-				treeListNode.Value = (int)(numOutput * scale);
+				treeListNode.Value = (int)Math.Round(numOutput * scale);
 			}
 			else if (treeListNode.Value is uint)
 			{
-				treeListNode.Value = (uint)(numOutput * scale);
+				treeListNode.Value = (uint)Math.Round(numOutput * scale);
 			}
 			else if (treeListNode.Value is short)
 			{
-				treeListNode.Value = (short)(numOutput * scale);
+				treeListNode.Value = (short)Math.Round(numOutput * scale);
 			}
 			else if (treeListNode.Value is ushort)
 			{
-				treeListNode.Value = (ushort)(numOutput * scale);
+				treeListNode.Value = (ushort)Math.Round(numOutput * scale);
 			}
 			else if (treeListNode.Value is sbyte)
 			{
-				treeListNode.Value = (sbyte)(numOutput * scale);
+				treeListNode.Value = (sbyte)Math.Round(numOutput * scale);
 			}
 			else if (treeListNode.Value is byte)
 			{
-				treeListNode.Value = (byte)(numOutput * scale);
+				treeListNode.Value = (byte)Math.Round(numOutput * scale);
 			}
 			string name = treeListNode.Name;
 			// The value before the edit is read back from the pad after the dialog closes, so the
