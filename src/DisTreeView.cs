@@ -126,7 +126,7 @@ namespace PLC.Dispensing
                             // splits[1] throws IndexOutOfRangeException, and a culture whose
                             // decimal separator differs from the stored text makes double.Parse
                             // fail or misread.
-                            Base.NumPad.SourceValue = Math.Round(double.Parse(splits[1]), nodeInput.DecimalPlaces);
+                            Base.NumPad.SourceValue = Math.Round(string.IsNullOrEmpty(splits[1]) ? nodeInput.Min : double.Parse(splits[1]), nodeInput.DecimalPlaces);
                             if (Base.NumPad.ShowDialog(this.FindForm()) == DialogResult.OK)
                             {
                                 // The cache is stored only after OK and before the node text
@@ -217,7 +217,7 @@ namespace PLC.Dispensing
                                             // choosing the same mode twice does not duplicate
                                             // them. Their new values start empty after '=' until
                                             // they are edited, so double-clicking one before that
-                                            // makes the numeric branch fail to parse.
+                                            // opens the numeric pad at the node's minimum.
                                             e.Node.Nodes.Clear();
                                             if (Language.SysLanguage == Language.LanguageEnum.Chinese)
                                             {
