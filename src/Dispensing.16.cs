@@ -143,9 +143,9 @@ namespace PLC.Dispensing
                     {
                         Nodes =
                         {
-                            new TreeListNode("BacktrackLength","回退长度", BacktrackLength,0,100,0, "mm"),
-                            new TreeListNode("BacktrackGap","回退间隔", BacktrackGap, 0, 10, 0, "mm"),
-                            new TreeListNode("BacktrackSpeed","回退速度", BacktrackSpeed, 0, 500, 0.1, "mm/s"),
+                            new TreeListNode("BacktrackLength","回退长度", BacktrackLength,3,100,0, "mm"),
+                            new TreeListNode("BacktrackGap","回退间隔", BacktrackGap, 3, 10, 0, "mm"),
+                            new TreeListNode("BacktrackSpeed","回退速度", BacktrackSpeed, 2, 500, 0.1, "mm/s"),
                             new TreeListNode("BacktrackType", "回退方式", (int)BacktrackType, Dispensing.BacktrackTypeStr, Dispensing.GetEnumNames<PlaneAlogrithm.Trajectory.BacktrackType>())
                         }
                     };
