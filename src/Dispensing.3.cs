@@ -776,15 +776,15 @@ public partial class Dispensing : DispensingEx.DispensingEx
 	}
 
 	/// <summary>
-	/// Reads one step straight from the database without touching the loaded tree. Num is used both
-	/// as the program number for the lookup and as the index of the child node returned.
+	/// Reads one step straight from the database without touching the loaded tree. The lookup uses
+	/// the selected program UseNum, and Num is the index of the child node returned.
 	/// </summary>
 	public TreeListNode GetNode(ushort Num)
 	{
 		try
 		{
 			DbMutex.WaitOne();
-			List<Dis_row> list = Dis_db.Find(PLC.Data.PLC.CurrentID, GroupIndex, Num);
+			List<Dis_row> list = Dis_db.Find(PLC.Data.PLC.CurrentID, GroupIndex, UseNum);
 			if (list.Count > 0)
 			{
 				// A fresh tree is deserialized on every call, so the node returned is detached
