@@ -215,9 +215,9 @@ namespace PLC.Dispensing
                             case CmpareMode.DOT:
                                 {
                                     para.cmp_mode = YKM_CrdCmpareMode.COMPARE_TIME;
-                                    // For a single valve PWM is sent with DO_SETBIT, while the
-                                    // all-valves branch and Output_Out send DO_OUTPUT.
-                                    para.out_mode = YKM_CrdDoMode.DO_SETBIT;
+                                    // For a single valve PWM is sent with DO_OUTPUT, as in the
+                                    // all-valves branch and Output_Out.
+                                    para.out_mode = YKM_CrdDoMode.DO_OUTPUT;
                                     para.number = Actuate.Count;
                                     para.time_dist_on = Actuate.OnDistance;
                                     para.time_dist_off = Actuate.OffDistance;
