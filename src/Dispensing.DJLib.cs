@@ -29,7 +29,7 @@ namespace PLC.Dispensing
                 // Only returns when a call is pending; CallSub stores the caller's index here and
                 // this step resets it to -1. When SubEnd is reached without a call, the subroutine
                 // end is skipped over and execution goes on.
-                if (Dis.SubReturnIndex > 0)
+                if (Dis.SubReturnIndex >= 0)
                 {
                     // The offsets are cleared before returning so that later main-program moves
                     // are not shifted by the subroutine's X/Y/Z offset.
