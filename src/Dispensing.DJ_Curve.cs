@@ -201,6 +201,8 @@ namespace PLC.Dispensing
                     Nodex.Nodes.Add(new TreeListNode(XmlSet.BR_SmoothEnd, XmlSet.BR_SmoothEnd, Smooth));
                     //节点Nodex添加子延时节点
                     Nodex.Nodes.Add(new TreeListNode(XmlSet.BR_EndDelay, XmlSet.BR_EndDelay, EndDelay, 0, 100000, 0, XmlSet.Unit_Ms));
+                    //节点Nodex添加子插补类型节点（0为空间曲线插补，1为空间圆插补）
+                    Nodex.Nodes.Add(new TreeListNode(XmlSet.BR_DJType, XmlSet.BR_DJType, Type, 0, 1));
 
                     //返回曲线父节点树显示状况
                     return Nodex;
@@ -261,6 +263,8 @@ namespace PLC.Dispensing
                     Nodex.Nodes.Add(new TreeListNode(XmlSet.BR_SmoothEnd, XmlSet.BR_SmoothEnd_CN, Smooth));
                     //节点Nodex添加子延时节点
                     Nodex.Nodes.Add(new TreeListNode(XmlSet.BR_EndDelay, XmlSet.BR_EndDelay_CN, EndDelay, 0, 100000, 0, XmlSet.Unit_Ms));
+                    //节点Nodex添加子插补类型节点（0为空间曲线插补，1为空间圆插补）
+                    Nodex.Nodes.Add(new TreeListNode(XmlSet.BR_DJType, XmlSet.BR_DJType, Type, 0, 1));
 
                     //返回曲线父节点树显示状况
                     return Nodex;
