@@ -107,6 +107,7 @@ namespace PLC.Dispensing
                 // The same mutex guards every database access in this class, and the finally block
                 // releases it on every path, including when an exception is swallowed.
                 groupMutex.WaitOne();
+                if (ProductID == PLC.Data.PLC.CurrentID) return;
                 // The target product's rows are deleted before the copy. If the current product
                 // has no rows, the target ends up empty rather than keeping its old program.
                 Dis_db.Del(ProductID);
@@ -124,7 +125,7 @@ namespace PLC.Dispensing
             }
             catch (Exception e)
             {
-
+                throw;
             }
             finally
             {
@@ -169,9 +170,9 @@ namespace PLC.Dispensing
             {
                 groupMutex.WaitOne();
 
-                // The row is looked up by Index, and then the child at that same Index is taken
-                // from the restored tree. Both must line up for a step to be returned.
-                List<Dis_row> lstData = Dis_db.Find(PLC.Data.PLC.CurrentID, GroupIndex, Index);
+                // The row is the group's program 0, the one Read_db loads, and the child at Index
+                // is taken from the restored tree.
+                List<Dis_row> lstData = Dis_db.Find(PLC.Data.PLC.CurrentID, GroupIndex, 0);
                 if (lstData.Count > 0)
                 {
                     TreeListNodeArc Node = new TreeListNodeArc();
@@ -220,6 +221,7 @@ namespace PLC.Dispensing
                 // The stored program is loaded before the origin snapshot, so the task starts with
                 // current data.
                 Read_db();
+                if (UpDate) return false;
                 // The origin is copied field by field through the pointer before the task starts.
                 // OriginPos must point to valid memory here.
                 tempPosition.X = (*OriginPos).X;
