@@ -426,9 +426,8 @@ namespace PLC.Dispensing
 			if(Num>=0&&Dis.Action.Count>0)
 			{
 				Dis.runIndex=Num;
-				// The selected module is marked 无效, while the placed-point step marks its module
-				// 执行.
-				Dis.Action[Num].Flag=Dispensing.State.无效;
+				// The selected module is marked 执行, as the placed-point step marks its module.
+				Dis.Action[Num].Flag=Dispensing.State.执行;
 				return true;
 				}
 			return false;
