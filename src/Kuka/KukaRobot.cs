@@ -316,15 +316,14 @@ namespace PLC.Dispensing.Kuka
             {
                 string Local_Path = String.Format(@"{0}\Robot\Robot{1}.xml", Base.AppDataPath, Num);
                 string SendPath = "ftp://" + IpAddress + @"/AppData/User/Public/HostComm/Robot.xml";
-                if (!Directory.Exists(Local_Path))
+                if (!Directory.Exists(Path.GetDirectoryName(Local_Path)))
                 {
-                    Directory.CreateDirectory(Local_Path);
+                    Directory.CreateDirectory(Path.GetDirectoryName(Local_Path));
                 }
-                if (!Directory.Exists(SendPath))
+                using (System.Net.WebClient Ftp = new System.Net.WebClient())
                 {
-                    Directory.CreateDirectory(SendPath);
+                    Ftp.UploadFile(SendPath, Local_Path);
                 }
-                File.Copy(Local_Path, SendPath, true);
             }
             catch (Exception)
             {
@@ -614,10 +613,14 @@ namespace PLC.Dispensing.Kuka
             {
                 return;
             }
-            // Dropping EN aborts the sequence by clearing every step bit. DotBusy is not released
-            // here.
+            // Dropping EN aborts the sequence by clearing every step bit. DotBusy is released here
+            // when this slot held it.
             if (!EN)
             {
+                if (B_Run[I_Num].Byte[0] != 0)
+                {
+                    PLC.Data.PLC.DotBusy = false;
+                }
                 B_Run[I_Num].Byte[0] = 0;
                 Run = false;
             }
