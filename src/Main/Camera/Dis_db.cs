@@ -65,14 +65,14 @@ namespace PLC.Dispensing.Main.Camera
             // Returns only the rows of one path and product, across every sub-path number. Every
             // row in the result has the same ProductID, so the OrderBy on ProductID leaves the
             // fetched order unchanged.
-            return _repository.GetListAsync<Dis_row>((a) => a.ProductID == ProductID && a.PathNum == PathNum, 0, 50, false).Result.Item1.OrderBy(a => a.ProductID).ToList();
+            return _repository.GetListAsync<Dis_row>((a) => a.ProductID == ProductID && a.PathNum == PathNum, 0, int.MaxValue, false).Result.Item1.OrderBy(a => a.ProductID).ToList();
         }
         /// <summary>
         /// 获取所有的子路径
         /// </summary>
         public List<Dis_row> Find(long ProductID)
         {
-            return _repository.GetListAsync<Dis_row>((a) => a.ProductID == ProductID, 0, 50, false).Result.Item1.OrderBy(a => a.ProductID).ToList();
+            return _repository.GetListAsync<Dis_row>((a) => a.ProductID == ProductID, 0, int.MaxValue, false).Result.Item1.OrderBy(a => a.ProductID).ToList();
         }
     }
 }
