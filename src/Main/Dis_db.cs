@@ -45,7 +45,7 @@ namespace PLC.Dispensing.Main
 
         public List<Dis_row> Find(long ProductID, uint PathNum, int SubPathNum)
         {
-            // Same 50-row cap as the product query. The ProductID ordering has no effect, since
+            // Capped at 50 rows. The ProductID ordering has no effect, since
             // all matches share one key.
             return _repository.GetListAsync<Dis_row>(a => a.ProductID == ProductID && a.PathNum == PathNum && a.SubPathNum == SubPathNum, 0, 50, false)
                 .Result.Item1.OrderBy(a => a.ProductID).ToList();
@@ -53,16 +53,16 @@ namespace PLC.Dispensing.Main
 
         public List<Dis_row> Find(long ProductID, uint PathNum)
         {
-            return _repository.GetListAsync<Dis_row>(a => a.ProductID == ProductID && a.PathNum == PathNum, 0, 50, false)
+            return _repository.GetListAsync<Dis_row>(a => a.ProductID == ProductID && a.PathNum == PathNum, 0, int.MaxValue, false)
                .Result.Item1.OrderBy(a => a.ProductID).ToList();
         }
 
         public List<Dis_row> Find(long ProductID)
         {
-            // Only the first 50 matches are fetched, so a product with more rows is cut short. The
+            // All matches are fetched. The
             // OrderBy then sorts by ProductID, which every row here already shares, so it does not
             // reorder them.
-            return _repository.GetListAsync<Dis_row>(a => a.ProductID == ProductID, 0, 50, false)
+            return _repository.GetListAsync<Dis_row>(a => a.ProductID == ProductID, 0, int.MaxValue, false)
                 .Result.Item1.OrderBy(a => a.ProductID).ToList();
         }
     }
