@@ -545,9 +545,9 @@ namespace PLC.Dispensing
 		internal DisArcTreeListView FindTreeView()
 		{
 			TreeListNodeArc treeListNodeArc = this;
-			while (treeListNodeArc.Parent != null)
+			while (treeListNodeArc.treeView == null && treeListNodeArc.parent != null)
 			{
-				treeListNodeArc = treeListNodeArc.Parent;
+				treeListNodeArc = treeListNodeArc.parent;
 			}
 			return treeListNodeArc.treeView;
 		}
