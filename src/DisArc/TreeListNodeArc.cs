@@ -101,12 +101,11 @@ namespace PLC.Dispensing
         {
             get
             {
-                // Parent is null for top-level nodes, so these two properties throw for a
-                // top-level node that has a neighbour to step to. PrevNode at index 0 returns null
-                // without touching Parent.
-                if (Index + 1 < Parent.Nodes.Count)
+                // Parent is null for top-level nodes, so the parent field (the view's root for
+                // them) is used. PrevNode at index 0 returns null without touching Parent.
+                if (parent != null && parent.Nodes.IndexOf(this) + 1 < parent.Nodes.Count)
                 {
-                    return Parent.Nodes[Index + 1];
+                    return parent.Nodes[parent.Nodes.IndexOf(this) + 1];
                 }
                 return null;
             }
