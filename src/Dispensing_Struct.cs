@@ -115,9 +115,9 @@ namespace PLC.Dispensing
 
 			internal void Run(int i, Dispensing Dis)
 			{
-				// With no external axes configured the step is skipped silently, before AxisNum is
-				// used as an index into AxisExt.
-				if (Dis.AxisExt.Count <= 0)
+				// With no external axes configured, or AxisNum at the editor's minimum of -1, the
+				// step is skipped silently, before AxisNum is used as an index into AxisExt.
+				if (Dis.AxisExt.Count <= 0 || AxisNum < 0)
 				{
 					return;
 				}
@@ -127,8 +127,8 @@ namespace PLC.Dispensing
 				if (AxisMode == ExtAxisMode.ABS)
 				{
 					YKM_CrdMoveAbsoluteConfig cfg_move_to = default(YKM_CrdMoveAbsoluteConfig);
-					// AxisNum is not range-checked here; the node editor limits it to
-					// 0..AxisExt.Count-1, so a value loaded from elsewhere beyond that range
+					// AxisNum has no upper range check here; the node editor limits it to
+					// AxisExt.Count-1, so a value loaded from elsewhere beyond that range
 					// throws.
 					cfg_move_to.axis_index = Dis.AxisExt[AxisNum].Num;
 					cfg_move_to.cmp_mode = (YKM_CrdCmpareMode)Mode;

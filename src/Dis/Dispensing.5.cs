@@ -23,8 +23,8 @@ namespace PLC.Dispensing.Dis
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal readonly void ExecuteMove(int index, Dispensing Dis)
             {
-                // With no extra axes configured, nothing is queued, not even the wait.
-                if (Dis.AxisExt.Count > 0)
+                // With no extra axes configured or AxisNum negative, nothing is queued, not even the wait.
+                if (Dis.AxisExt.Count > 0 && AxisNum >= 0)
                 {
                     YKCat2.RetCode ret;
                     if (AxisMode == ExtAxisMode.ABS)
