@@ -240,6 +240,7 @@ namespace PLC.Dispensing
             if (!Busy)
             {
                 Read_db(false);
+                if (base.UpDate) return false;
                 CurrentXyzcPosition.X = (*OriginPos).X;
                 CurrentXyzcPosition.Y = (*OriginPos).Y;
                 CurrentXyzcPosition.Z = (*OriginPos).Z;
