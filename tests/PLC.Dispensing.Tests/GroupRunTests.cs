@@ -22,11 +22,15 @@ namespace PLC.Dispensing.Tests
         [Fact]
         public void StoredProgramLoadsIntoStepsAndBack()
         {
-            Store(Init().ToNode(Dis), Start(1, 2, 3).ToNode(Dis), Line(4, 5, 6).ToNode(Dis), End().ToNode(Dis));
+            Dispensing.DJ_Curve curve = new Dispensing.DJ_Curve();
+            curve.Init();
+            curve.Position = new List<XYZABCPosition> { new XYZABCPosition { X = 7 } };
+            curve.Type = 1;
+            Store(Init().ToNode(Dis), Start(1, 2, 3).ToNode(Dis), Line(4, 5, 6).ToNode(Dis), curve.ToNode(Dis), End().ToNode(Dis));
 
             Dis.Read_db();
 
-            DJ_Type[] kinds = { DJ_Type.Init, DJ_Type.Start, DJ_Type.Line, DJ_Type.End };
+            DJ_Type[] kinds = { DJ_Type.Init, DJ_Type.Start, DJ_Type.Line, DJ_Type.Curve, DJ_Type.End };
             Assert.Equal(kinds.Length, Dis.DataRow.Nodes.Count);
             for (int i = 0; i < kinds.Length; i++)
             {
@@ -36,6 +40,18 @@ namespace PLC.Dispensing.Tests
             }
             Dispensing.DJ_Line line = (Dispensing.DJ_Line)Dispensing.GetObject(Dis.DataRow.Nodes[2], Dis);
             Assert.Equal(new[] { 4.0, 5.0, 6.0 }, new[] { line.X, line.Y, line.Z });
+            // The curve keeps its interpolation type (1, space arc) through the tree.
+            Assert.Equal(1, ((Dispensing.DJ_Curve)Dispensing.GetObject(Dis.DataRow.Nodes[3], Dis)).Type);
+        }
+
+        [Fact]
+        public void CopyToTheCurrentProductKeepsItsProgram()
+        {
+            Store(Init().ToNode(Dis), End().ToNode(Dis));
+
+            Dispensing.CopyTo(PLC.Data.PLC.CurrentID);
+
+            Assert.Single(Dispensing.Dis_db.Find(PLC.Data.PLC.CurrentID));
         }
 
         [Fact]

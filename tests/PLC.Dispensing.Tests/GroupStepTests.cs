@@ -149,6 +149,20 @@ namespace PLC.Dispensing.Tests
         }
 
         [Fact]
+        public void ExternalAxisStepWithAxisMinusOneIsSkipped()
+        {
+            DJ_AxisRun axisRun = new DJ_AxisRun();
+            axisRun.Init();
+            axisRun.AxisNum = -1;
+
+            RunToEnd(Init(), axisRun, Move(10, 0, 0), new DJ_ProEnd());
+
+            Assert.Equal(DJ_ALM.ALM00, Dis.ALM_Code);
+            Assert.DoesNotContain(Trace, c => c.Kind == SimCommandKind.MoveAbsolute);
+            Assert.Equal(new[] { "10,0,0" }, Moves(2));
+        }
+
+        [Fact]
         public void ParameterStepsSetTheRunSettingsOfTheStepsAfterThem()
         {
             Dis.MoveOffset.X[1] = 5;

@@ -120,10 +120,10 @@ namespace PLC.Dispensing.Tests
             robot.DotMaxVel[2] = 20;
             // Slot 15 holds the move over the target; its speed is the host's to set.
             robot.DotMaxVel[15] = 60;
-            bool start = true;
+            bool start = true, enabled = true;
             job = () =>
             {
-                DotRun(robot, 1, true, 2, true, start);
+                DotRun(robot, 1, true, 2, enabled, start);
                 start = false;
             };
             PLC.Data.PLC.Work += job;
@@ -140,6 +140,9 @@ namespace PLC.Dispensing.Tests
             Assert.True(ScanUntil(() => server.Moves.Count == 4));
             Assert.True(PLC.Data.PLC.DotBusy);
             Assert.Equal((int)MoveType.Z, server.Moves[3].MoveMode);
+            // Dropping the enable aborts the job and frees DotBusy for the next one.
+            enabled = false;
+            Assert.True(ScanUntil(() => !PLC.Data.PLC.DotBusy));
         }
 
         [Fact]
