@@ -17,7 +17,7 @@ namespace PLC.Dispensing
             {
                 if (System.Windows.Forms.MessageBox.Show(this.FindForm(), "是否確定使用預設值還原?", "", System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
                 {
-                    // Steps 18 to 21 run in this order: RecordUndo, then UpdateProcessByType with the
+                    // These run in this order: RecordUndo, then UpdateProcessByType with the
                     // current Auto_Type, then the write, then the read.
                     RecordUndo(this.treeView1);
                     UpdateProcessByType(this.treeView1, this.Auto_Type);

@@ -333,8 +333,8 @@ namespace PLC.Dispensing
                             {
                                 AOI[runIndex].Flag = Dispensing.State.执行;
                                 actionNum = init_aoi.Num;
-                                // The step's data is copied into ContinueData so that Work at line
-                                // 399 receives it on each pass until the flag changes.
+                                // The step's data is copied into ContinueData so that the AOI's Work
+                                // receives it on each pass until the flag changes.
                                 ContinueData.Clear();
 
                                 for (int i = 0; i < init_aoi.Data.Length; i++)
