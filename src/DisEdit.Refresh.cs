@@ -5,7 +5,7 @@ namespace PLC.Dispensing
 {
     /// <summary>
     /// Handlers this designer (timer1, the context menu) and InitView (the group's run events) wire.
-    /// The pieces that held them under these names (DisEdit.9.cs, DisEdit.11.cs) address another
+    /// The pieces that held them under these names (DisEdit.OtherRefreshTimer.cs, DisEdit.OtherRunEvents.cs) address another
     /// variant's controls and stay out of the build; these bodies use this editor's controls.
     /// </summary>
     public partial class DisEdit : UserControl
