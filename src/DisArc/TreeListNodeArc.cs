@@ -103,9 +103,10 @@ namespace PLC.Dispensing
             {
                 // Parent is null for top-level nodes, so the parent field (the view's root for
                 // them) is used. PrevNode at index 0 returns null without touching Parent.
-                if (parent != null && parent.Nodes.IndexOf(this) + 1 < parent.Nodes.Count)
+                int next = parent == null ? 0 : parent.Nodes.IndexOf(this) + 1;
+                if (next > 0 && next < parent.Nodes.Count)
                 {
-                    return parent.Nodes[parent.Nodes.IndexOf(this) + 1];
+                    return parent.Nodes[next];
                 }
                 return null;
             }
