@@ -1448,7 +1448,6 @@ namespace PLC.Dispensing.Kuka
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void loadTrajButton_Click(object sender, EventArgs e)
         {
-            var num = 0;
             var openFileDialog = new OpenFileDialog
             {
                 InitialDirectory = "c:\\",
@@ -1514,7 +1513,6 @@ namespace PLC.Dispensing.Kuka
                                     if (otherCheckBox.Checked == true)
                                         break;
                                     DxfEntityAreas[k].Entities.RemoveAt(i);
-                                    num++;
                                 }
                                 // A shape the filter has emptied is left out, so the shape list,
                                 // curveDot and pathDirection stay in step with DxfEntityAreas.
