@@ -700,10 +700,6 @@ public partial class Dispensing : DispensingEx.DispensingEx
 				Dis_db.AddRange(list);
 			}
 		}
-		catch (Exception)
-		{
-			throw;
-		}
 		finally
 		{
 			// Released in finally so a failed delete or insert does not leave the mutex held and

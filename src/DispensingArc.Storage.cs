@@ -105,7 +105,7 @@ namespace PLC.Dispensing
             try
             {
                 // The same mutex guards every database access in this class, and the finally block
-                // releases it on every path, including when an exception is swallowed.
+                // releases it on every path, including when an exception is thrown.
                 groupMutex.WaitOne();
                 if (ProductID == PLC.Data.PLC.CurrentID) return;
                 // The target product's rows are deleted before the copy. If the current product
@@ -122,10 +122,6 @@ namespace PLC.Dispensing
                     }
                     Dis_db.AddRange(lstData);
                 }
-            }
-            catch (Exception e)
-            {
-                throw;
             }
             finally
             {
