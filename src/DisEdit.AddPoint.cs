@@ -250,18 +250,15 @@ namespace PLC.Dispensing
                                         else if (ob2 is DJ_Start)                    //记录起点坐标
                                         {
                                             DJ_Start tempObj2 = (DJ_Start)ob2;
-                                            // Unlike the Move case above, A is passed unchanged
-                                            // here, 360 − B is given in the B slot, and C is only
-                                            // shifted by the correction. Any change to the angle
-                                            // mapping must keep each branch's argument order in
-                                            // mind.
+                                            // As in the Move case above, B is passed unchanged and
+                                            // C is shown as 360 − C shifted by the correction.
                                             PointContour3D contour3D = new PointContour3D(
                                                 tempObj2.X + tempObj.X_Offset,
                                                 tempObj2.Y + tempObj.Y_Offset,
                                                 tempObj2.Z + tempObj.Z_Offset,
                                                 tempObj2.A,
-                                                360 - tempObj2.B,
-                                                tempObj2.C + TransformPoint.C_ShowCorrection);
+                                                tempObj2.B,
+                                                360 - tempObj2.C + TransformPoint.C_ShowCorrection);
                                             contour3D.ShowDirArrow = IsShowDirArrow;
                                             View3D1.Overlays["My"].AddPoint(contour3D, Brushes.DeepSkyBlue);
 
@@ -292,8 +289,8 @@ namespace PLC.Dispensing
                                                 tempObj2.Y + tempObj.Y_Offset,
                                                 tempObj2.Z + tempObj.Z_Offset,
                                                 tempObj2.A,
-                                                360 - tempObj2.B,
-                                                tempObj2.C + TransformPoint.C_ShowCorrection);
+                                                tempObj2.B,
+                                                360 - tempObj2.C + TransformPoint.C_ShowCorrection);
                                             contour3D.ShowDirArrow = IsShowDirArrow;
                                             View3D1.Overlays["My"].AddPoint(contour3D, Brushes.DeepSkyBlue);
 
@@ -329,8 +326,8 @@ namespace PLC.Dispensing
                                                 tempObj2.Y + tempObj.Y_Offset,
                                                 tempObj2.Z + tempObj.Z_Offset,
                                                 tempObj2.A,
-                                                360 - tempObj2.B,
-                                                tempObj2.C + TransformPoint.C_ShowCorrection)
+                                                tempObj2.B,
+                                                360 - tempObj2.C + TransformPoint.C_ShowCorrection)
                                             {
                                                 ShowDirArrow = IsShowDirArrow,
                                                 Symbol = PointContour3D.PointSymbolType.Cross,
@@ -364,8 +361,8 @@ namespace PLC.Dispensing
                                                 tempObj2.Y + tempObj.Y_Offset,
                                                 tempObj2.Z + tempObj.Z_Offset,
                                                 tempObj2.A,
-                                                360 - tempObj2.B,
-                                                tempObj2.C + TransformPoint.C_ShowCorrection)
+                                                tempObj2.B,
+                                                360 - tempObj2.C + TransformPoint.C_ShowCorrection)
                                             {
                                                 ShowDirArrow = IsShowDirArrow,
                                                 Symbol = PointContour3D.PointSymbolType.Cross,
@@ -457,9 +454,8 @@ namespace PLC.Dispensing
                                 contour3D = (PointContour3D)View3D1.Roi.Item[0].Shape;
                                 contour3D.ShowDirArrow = IsShowDirArrow;
                                 contour3D.CanRotate = View3D1.CanRotate;
-                                // When the ROI already belongs to this row, its position is left
-                                // as it is, so a point the operator has dragged is not pulled back
-                                // to the stored value. Only a different row causes it to be
+                                // When the ROI already belongs to this row, it is moved to the
+                                // stored position. Only a different row causes it to be
                                 // rebuilt.
                                 if (contour3D.LineNum != LineNum)
                                 {
@@ -475,6 +471,10 @@ namespace PLC.Dispensing
                                     // LineNum ties the ROI point to the recipe row. The same-row
                                     // test above depends on it being set.
                                     View3D1.Roi.Add(contour3D);
+                                }
+                                else
+                                {
+                                    contour3D.Point.UpdataPosition(tempObj.X, tempObj.Y, tempObj.Z, tempObj.B, 360 - tempObj.C + TransformPoint.C_ShowCorrection);
                                 }
                             }
                             else
@@ -560,7 +560,7 @@ namespace PLC.Dispensing
                                 contour3D = (PointContour3D)View3D1.Roi.Item[0].Shape;
                                 contour3D.ShowDirArrow = IsShowDirArrow;
                                 contour3D.CanRotate = View3D1.CanRotate;
-                                // Unlike the Move branch, a same-row ROI is moved to the stored
+                                // As in the Move branch, a same-row ROI is moved to the stored
                                 // position here, so an unsaved drag is overwritten.
                                 if (contour3D.LineNum == LineNum)
                                 {

@@ -302,7 +302,7 @@ namespace PLC.Dispensing
 								{
 									currentPosition.A = lines.Position[last].A;
 									currentPosition.B = lines.Position[last].B;
-									currentPosition.C = 360.0 - lines.Position[last].C;
+									currentPosition.C = lines.Position[last].C;
 								}
 							}
 						}
@@ -407,9 +407,9 @@ namespace PLC.Dispensing
 								// With a rear extension the current position becomes the end of
 								// that extension, again measured from the segment start at the
 								// origin.
-								currentPosition.X = GetOffsetX() + subOffset.X + extendPoint.X;
-								currentPosition.Y = GetOffsetY() + subOffset.Y + extendPoint.Y;
-								currentPosition.Z = GetOffsetZ() + subOffset.Z + extendPoint.Z;
+								currentPosition.X = groupLine.Start.X + GetOffsetX() + subOffset.X + extendPoint.X;
+								currentPosition.Y = groupLine.Start.Y + GetOffsetY() + subOffset.Y + extendPoint.Y;
+								currentPosition.Z = groupLine.Start.Z + GetOffsetZ() + subOffset.Z + extendPoint.Z;
 								currentPosition.A = 0.0;
 								currentPosition.C = 0.0;
 							}

@@ -77,6 +77,9 @@ namespace PLC.Dispensing
                         case TableMode.XYZBC:
                             IsEn = this.AxisX.INP && this.AxisY.INP && this.AxisZ.INP && this.AxisC.INP && this.AxisB.INP;
                             break;
+                        case TableMode.XYZABC:
+                            IsEn = this.AxisX.INP && this.AxisY.INP && this.AxisZ.INP && this.AxisC.INP && this.AxisB.INP && this.AxisA.INP;
+                            break;
                         default:
                             break;
                     }

@@ -131,7 +131,8 @@ namespace PLC.Dispensing
 
                                 // OK applies the calculation and the walk goes on; NotUse leaves the
                                 // alarm clear too and any other result gives Code_14. Both ending
-                                // cases wait for the buffer to drain and then end the run.
+                                // cases start the queued moves, wait for the buffer to drain
+                                // and then end the run.
                                 if (cs == ResultType.OK)
                                 { ALM_Code = DJ_ALM.Ok; }
                                 else if (cs == ResultType.NotUse)
@@ -141,6 +142,7 @@ namespace PLC.Dispensing
 
                                 if (cs != ResultType.OK)
                                 {
+                                    Execute();
                                     while (!CheckBufferOK())
                                     {
                                         Thread.Sleep(1);

@@ -270,9 +270,8 @@ namespace PLC.Dispensing
                 // so both points stay in one frame.
                 M.X = Cen.X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
                 M.Y = Cen.Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
-                // The start Z also adds ZOffset and GetLiftOffset for the selected move offset, but
-                // the end Z below does not. Changing either sum changes the height
-                // difference the helix covers.
+                // Both start and end Z add ZOffset and GetLiftOffset for the selected move offset,
+                // so the helix covers only the programmed height difference.
                 M.Z = Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetLiftOffset(Dis.MoveOffset.Num);
                 // Temp is reused for the end point below, so the start values must be copied out
                 // of it before the second OperationPos call.
@@ -285,7 +284,7 @@ namespace PLC.Dispensing
 
                 M.X = X + Dis.SumArrayOffsetX() + Dis.SubOffset.X;
                 M.Y = Y + Dis.SumArrayOffsetY() + Dis.SubOffset.Y;
-                M.Z = Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z;
+                M.Z = Z + Dis.SumArrayOffsetZ() + Dis.SubOffset.Z + Dis.CamPos_Z + Dis.ZOffset + Dis.GetLiftOffset(Dis.MoveOffset.Num);
                 Calculate.OperationPos(M, Dis.CCD_Pos[0], ref Temp, new XYPosition());
                 Dis.CurrentPos.Type = DJ_Type.Arc_Cen;
                 Dis.CurrentPos.Position.X = Temp.X;

@@ -103,11 +103,11 @@ namespace PLC.Dispensing
 			Report(nodes, true);
 		}
 
-		/// <summary>The item itself is looked up (not a clone); it is reported even when it was not found.</summary>
+		/// <summary>The item itself is looked up (not a clone); it is reported only when it was found.</summary>
 		public new bool Remove(TreeListNode item)
 		{
 			bool removed = base.Remove(item);
-			Report(new[] { item }, false);
+			if (removed) Report(new[] { item }, false);
 			return removed;
 		}
 

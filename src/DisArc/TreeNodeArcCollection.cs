@@ -142,10 +142,9 @@ namespace PLC.Dispensing
 		{
 			//*** We don't clone the item because if the object doesnt exist in the collection it wont be found ***//
 			bool retVal = base.Remove(item);
-			if(owner != null && owner.treeView != null){
+			if(retVal && owner != null && owner.treeView != null){
 				owner.treeView.ReFreshArc();
                 ((ObjectListView)owner.treeView).RefreshObject(owner);
-				// Reports item even when base.Remove returned false and nothing was removed.
 				owner.treeView.OnNodeRemove(item);
 			}
 			return retVal;
@@ -177,15 +176,15 @@ namespace PLC.Dispensing
         public new void RemoveAt(int index)
 		{
 			//*** We don't clone the item because if the object doesnt exist in the collection it wont be found ***//
+			// The node is read before base.RemoveAt, because this[index] can only be read while it
+			// is still in the list; an out-of-range index throws here before anything is removed.
+			TreeListNodeArc node = this[index];
+			base.RemoveAt(index);
 			if(owner != null && owner.treeView != null){
 				owner.treeView.ReFreshArc();
                 ((ObjectListView)owner.treeView).RefreshObject(owner);
-				// The node is reported before base.RemoveAt, because this[index] can only be read
-				// while it is still in the list; an out-of-range index throws here before anything
-				// is removed.
-				owner.treeView.OnNodeRemove(this[index]);
+				owner.treeView.OnNodeRemove(node);
 			}
-			base.RemoveAt(index);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

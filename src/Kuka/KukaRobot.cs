@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.IO;
 using PLC.Control.Main;
@@ -133,6 +135,10 @@ namespace PLC.Dispensing.Kuka
             }
         }
         /// <summary>
+        /// Text received after the last complete reply: the start of a reply split across reads.
+        /// </summary>
+        private string Received = "";
+        /// <summary>
         /// Reads everything already buffered without blocking. Any exception here, including an XML
         /// parse error or a missing status node in Show, closes the connection.
         /// </summary>
@@ -143,16 +149,19 @@ namespace PLC.Dispensing.Kuka
                 if (IsConnect && client.Client.Available > 0)
                 {
                     byte[] B1 = new byte[client.Client.Available];
-                    // A read of one byte or less is ignored.
-                    if (client.Client.Receive(B1) > 1)
+                    Received += Encoding.ASCII.GetString(B1, 0, client.Client.Receive(B1));
+                    // Each complete reply, up to the closing tag of its root, is shown in turn; an
+                    // incomplete rest waits for the next read.
+                    string close = "</" + Regex.Match(Received, @"<([^?!/\s>]+)").Groups[1].Value + ">";
+                    for (int end; (end = Received.IndexOf(close, StringComparison.Ordinal)) >= 0; Received = Received.Substring(end + close.Length))
                     {
-                        string str = Encoding.ASCII.GetString(B1);
-                        Show(str);
+                        Show(Received.Substring(0, end + close.Length));
                     }
                 }
             }
             catch (Exception)
             {
+                Received = "";
                 CloseConnect();
             }
         }
@@ -258,52 +267,52 @@ namespace PLC.Dispensing.Kuka
                     RobotInfo.Vision2 = false;
                 }
                 // An unparsable axis or position value keeps its previous value instead of being
-                // zeroed.
-                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A1").InnerText, out float Result20))
+                // zeroed. Values are read with a dot, whatever the machine's culture.
+                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A1").InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out float Result20))
                 {
                     RobotInfo.A1 = Result20;
                 }
-                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A2").InnerText, out float Result21))
+                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A2").InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out float Result21))
                 {
                     RobotInfo.A2 = Result21;
                 }
-                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A3").InnerText, out float Result22))
+                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A3").InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out float Result22))
                 {
                     RobotInfo.A3 = Result22;
                 }
-                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A4").InnerText, out float Result23))
+                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A4").InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out float Result23))
                 {
                     RobotInfo.A4 = Result23;
                 }
-                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A5").InnerText, out float Result24))
+                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A5").InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out float Result24))
                 {
                     RobotInfo.A5 = Result24;
                 }
-                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A6").InnerText, out float Result25))
+                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A6").InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out float Result25))
                 {
                     RobotInfo.A6 = Result25;
                 }
-                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("X").InnerText, out float Result30))
+                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("X").InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out float Result30))
                 {
                     RobotInfo.Point.X = Result30;
                 }
-                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("Y").InnerText, out float Result31))
+                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("Y").InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out float Result31))
                 {
                     RobotInfo.Point.Y = Result31;
                 }
-                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("Z").InnerText, out float Result32))
+                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("Z").InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out float Result32))
                 {
                     RobotInfo.Point.Z = Result32;
                 }
-                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A").InnerText, out float Result33))
+                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("A").InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out float Result33))
                 {
                     RobotInfo.Point.A = Result33;
                 }
-                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("B").InnerText, out float Result34))
+                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("B").InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out float Result34))
                 {
                     RobotInfo.Point.B = Result34;
                 }
-                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("C").InnerText, out float Result35))
+                if (Single.TryParse(ReceivedRoot.ChildNodes[0].SelectSingleNode("C").InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out float Result35))
                 {
                     RobotInfo.Point.C = Result35;
                 }

@@ -1,5 +1,6 @@
 namespace PLC.Dispensing.Kuka;
 
+using System.Globalization;
 using System.Xml;
 
 
@@ -510,9 +511,9 @@ public class RobotXmlElement
         }
         set
         {
-            // A change is stored only while PathRun is true. Once PathRun is cleared, Valve keeps
-            // its last value, because writes here are ignored.
-            if (Valve != value && PathRun)
+            // Switching on is stored only while PathRun is true; switching off is always accepted,
+            // so the valve is not left open after the path has stopped.
+            if (Valve != value && (PathRun || !value))
             {
                 _Valve.InnerText = value.ToString();
             }
@@ -560,7 +561,7 @@ public class RobotXmlElement
     {
         get
         {
-            return float.Parse(_Speed.InnerText);
+            return float.Parse(_Speed.InnerText, CultureInfo.InvariantCulture);
         }
         set
         {
@@ -569,10 +570,8 @@ public class RobotXmlElement
             // again then compares unequal and rewrites the same text.
             if (value >= 1f && Speed != value)
             {
-                // ToString and float.Parse use the current culture. On a machine where the comma
-                // is the decimal separator, "0.0" is written as "0,0", and the XML then differs
-                // from the template text.
-                _Speed.InnerText = value.ToString("0.0");
+                // Written and read with a dot whatever the machine's culture, as the robot expects.
+                _Speed.InnerText = value.ToString("0.0", CultureInfo.InvariantCulture);
             }
         }
     }
@@ -614,7 +613,7 @@ public class RobotXmlElement
     {
         get
         {
-            return float.Parse(SX.InnerText);
+            return float.Parse(SX.InnerText, CultureInfo.InvariantCulture);
         }
         set
         {
@@ -623,7 +622,7 @@ public class RobotXmlElement
             // value always rewrite the text.
             if (PositionX != value)
             {
-                SX.InnerText = value.ToString("0.0000");
+                SX.InnerText = value.ToString("0.0000", CultureInfo.InvariantCulture);
             }
         }
     }
@@ -632,13 +631,13 @@ public class RobotXmlElement
     {
         get
         {
-            return float.Parse(SY.InnerText);
+            return float.Parse(SY.InnerText, CultureInfo.InvariantCulture);
         }
         set
         {
             if (PositionY != value)
             {
-                SY.InnerText = value.ToString("0.0000");
+                SY.InnerText = value.ToString("0.0000", CultureInfo.InvariantCulture);
             }
         }
     }
@@ -647,13 +646,13 @@ public class RobotXmlElement
     {
         get
         {
-            return float.Parse(SZ.InnerText);
+            return float.Parse(SZ.InnerText, CultureInfo.InvariantCulture);
         }
         set
         {
             if (PositionZ != value)
             {
-                SZ.InnerText = value.ToString("0.0000");
+                SZ.InnerText = value.ToString("0.0000", CultureInfo.InvariantCulture);
             }
         }
     }
@@ -662,13 +661,13 @@ public class RobotXmlElement
     {
         get
         {
-            return float.Parse(SA.InnerText);
+            return float.Parse(SA.InnerText, CultureInfo.InvariantCulture);
         }
         set
         {
             if (PositionA != value)
             {
-                SA.InnerText = value.ToString("0.0000");
+                SA.InnerText = value.ToString("0.0000", CultureInfo.InvariantCulture);
             }
         }
     }
@@ -677,13 +676,13 @@ public class RobotXmlElement
     {
         get
         {
-            return float.Parse(SB.InnerText);
+            return float.Parse(SB.InnerText, CultureInfo.InvariantCulture);
         }
         set
         {
             if (PositionB != value)
             {
-                SB.InnerText = value.ToString("0.0000");
+                SB.InnerText = value.ToString("0.0000", CultureInfo.InvariantCulture);
             }
         }
     }
@@ -692,13 +691,13 @@ public class RobotXmlElement
     {
         get
         {
-            return float.Parse(SC.InnerText);
+            return float.Parse(SC.InnerText, CultureInfo.InvariantCulture);
         }
         set
         {
             if (PositionC != value)
             {
-                SC.InnerText = value.ToString("0.0000");
+                SC.InnerText = value.ToString("0.0000", CultureInfo.InvariantCulture);
             }
         }
     }

@@ -7,7 +7,7 @@
 // at the target; then IsPosition reports the move done until MoveControl is cleared (a command with
 // MoveControl still set but other move parameters is the next move: the PC clears and sets it again
 // within one scan, so only the changed parameters reach the robot). PathRun runs path program PathNum
-// while it is set; EmStop takes the move enable away.
+// while it is set; EmStop takes the move enable away. Numbers go both ways with a dot as decimal separator.
 // No kinematics: joints A1..A6 are only reported as stored. Not part of any vendor API.
 using System;
 using System.Collections.Generic;
@@ -214,9 +214,7 @@ namespace KukaSim
             XmlNode node = parent?.SelectSingleNode(name);
             if (node == null) return old;
             string t = node.InnerText.Trim();
-            if (float.TryParse(t, NumberStyles.Float, CultureInfo.CurrentCulture, out float v)) return v;
-            if (float.TryParse(t, NumberStyles.Float, CultureInfo.InvariantCulture, out v)) return v;
-            return old;
+            return float.TryParse(t, NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : old;
         }
 
         /// <summary>Applies one command document and schedules the reply.</summary>
@@ -358,7 +356,7 @@ namespace KukaSim
             var sb = new StringBuilder("<Robot><Data>");
             void Add(string name, string value) => sb.Append('<').Append(name).Append('>').Append(value).Append("</").Append(name).Append('>');
             void AddFlag(string name, bool value) => Add(name, value ? "true" : "false");
-            void AddNumber(string name, float value) => Add(name, value.ToString(CultureInfo.CurrentCulture));
+            void AddNumber(string name, float value) => Add(name, value.ToString(CultureInfo.InvariantCulture));
             AddFlag("IsIdel", currentMove == null && !pathRun);
             AddFlag("InterLock", InterLock);
             AddFlag("IsHomed", IsHomed);

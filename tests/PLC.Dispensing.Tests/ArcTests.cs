@@ -191,6 +191,23 @@ namespace PLC.Dispensing.Tests
         }
 
         [Fact]
+        public void FailedCalculationRunsTheQueuedMovesAndEndsWithAlarm14()
+        {
+            DispensingArc.DJ_Calculate calculate = new DispensingArc.DJ_Calculate();
+            calculate.Init();
+            calculate.Mode = DispensingArc.CalculateMode.定位;
+            calculate.SavePos = 2;
+            Store(dis, Init(), Circle().ToNode(dis), calculate.ToNode(dis));
+
+            StartOnPlcCycle();
+            WaitFor(() => !dis.Busy);
+
+            Assert.Equal(new[] { "RunComplete Code_14" }, events);
+            Assert.Contains(Trace, c => c.Mark == 1);
+            Assert.All(Trace, c => Assert.True(c.Executed));
+        }
+
+        [Fact]
         public void StoppedRunEndsWhereItWasHeld()
         {
             Store(dis, Init(), Action(1), Circle().ToNode(dis));

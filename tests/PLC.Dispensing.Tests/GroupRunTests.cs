@@ -118,6 +118,24 @@ namespace PLC.Dispensing.Tests
             Assert.Equal(new[] { "DisStart", "RunComplete ALM00" }, Events);
         }
 
+        [Fact]
+        public void ArcAroundACentreStaysAtItsHeightWithTheNeedleLift()
+        {
+            Dis.L针头抬升 = new DoubleClass(PLC.Data.PLC.DTBase, PLC.Data.PLC.DT_Type.PyFloatW, 3900, 3) { Value = 2 };
+            Dispensing.DJ_Arc_Cen cen = new Dispensing.DJ_Arc_Cen();
+            cen.Init();
+            cen.Cen.X = 27; cen.Cen.Y = 6; cen.X = 32; cen.Y = 6; cen.Z = 3;
+            Store(Init().ToNode(Dis), new Dispensing.DJ_SetMoveSelect { MoveSelect = 1 }.ToNode(Dis), Start(17, 6, 3).ToNode(Dis),
+                Line(22, 6, 3).ToNode(Dis), cen.ToNode(Dis), End().ToNode(Dis), new Dispensing.DJ_ProEnd().ToNode(Dis));
+
+            StartOnPlcCycle();
+            WaitFor(() => !Dis.Busy);
+
+            Assert.Equal(DJ_ALM.ALM00, Dis.ALM_Code);
+            // The lift lowers the line's end and the arc's end alike: the arc is dispensed at the line's height.
+            Assert.Equal(new[] { LastMove(3).Target[2] }, Trace.Where(c => c.Kind == SimCommandKind.LinearMove && c.Mark == 4).Select(c => Math.Round(c.Target[2], 6)).Distinct());
+        }
+
         /// <summary>Init, Start, Line, End, wait for input, output: the run holds at the input.</summary>
         private void StartProgramHeldAtInput()
         {

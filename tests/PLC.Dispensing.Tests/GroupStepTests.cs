@@ -262,11 +262,14 @@ namespace PLC.Dispensing.Tests
         }
 
         [Theory]
-        [InlineData(0.1, 4, DJ_ALM.ALM00, 2)] // within tolerance: goes on
-        [InlineData(0.5, 4, DJ_ALM.ALM00, 4)] // outside: jumps to its NG line
-        [InlineData(-0.5, 0, DJ_ALM.ALM05, -1)] // outside without NG line: stops with its alarm
-        public void HeightCheckGoesOnJumpsOrStops(double height, int ngGoto, DJ_ALM alarm, int movedLine)
+        [InlineData(0.1, 4, DJ_ALM.ALM00, 2, TableMode.XYZ)] // within tolerance: goes on
+        [InlineData(0.1, 4, DJ_ALM.ALM00, 2, TableMode.XYZABC)] // the same on the six-axis table
+        [InlineData(0.5, 4, DJ_ALM.ALM00, 4, TableMode.XYZ)] // outside: jumps to its NG line
+        [InlineData(-0.5, 0, DJ_ALM.ALM05, -1, TableMode.XYZ)] // outside without NG line: stops with its alarm
+        public void HeightCheckGoesOnJumpsOrStops(double height, int ngGoto, DJ_ALM alarm, int movedLine, TableMode mode)
         {
+            Dis.Mode = mode;
+            File.WriteAllText(Dis.CalibrationPath + "#32418" + Dis.GroupIndex, "0 0 0 0 0 0\n");
             Dis.GetAltimetry += d => new AltimetryStatic { IsEn = true, Value = height };
             DJ_Altimetry check = new DJ_Altimetry();
             check.Init();

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using KukaSim;
@@ -93,8 +94,24 @@ namespace PLC.Dispensing.Tests
             Same(server.HomePosition, robot.RobotInfo.Point);
         }
 
-        [Fact]
-        public void PointMoveByAxisAndByPointReachesItsTarget()
+        [Theory]
+        [InlineData("en-US")]
+        [InlineData("de-DE")] // a comma culture: the robot still gets and gives numbers with a dot
+        public void PointMoveByAxisAndByPointReachesItsTarget(string culture)
+        {
+            CultureInfo machine = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+            try
+            {
+                PointMoves();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = machine;
+            }
+        }
+
+        private void PointMoves()
         {
             Assert.True(PMove(robot, MoveType.Y, 12.3456f, 20));
             Assert.True(ScanUntil(Ready));
@@ -143,6 +160,34 @@ namespace PLC.Dispensing.Tests
             // Dropping the enable aborts the job and frees DotBusy for the next one.
             enabled = false;
             Assert.True(ScanUntil(() => !PLC.Data.PLC.DotBusy));
+        }
+
+        [Fact]
+        public void RepliesArrivingTogetherBetweenScansAreAllRead()
+        {
+            Assert.True(PMove(robot, MoveType.X, 5, 10));
+            PLC.Data.PLC.Scan();
+            // The robot answers the command and then the move's end before the next scan.
+            Thread.Sleep(300);
+
+            Assert.True(ScanUntil(Ready));
+            Assert.True(robot.IsConnect);
+            Assert.Equal(5f, robot.RobotInfo.Point.X);
+        }
+
+        [Fact]
+        public void ValveSwitchedOffAfterThePathStoppedStaysOffOnTheNextPath()
+        {
+            robot.SendRoot.PathRun = true;
+            robot.SendRoot.Valve = true;
+            Assert.True(ScanUntil(() => server.Valve));
+            robot.SendRoot.PathRun = false;
+            robot.SendRoot.Valve = false;
+            Assert.True(ScanUntil(() => robot.RobotInfo.IsIdel));
+
+            robot.SendRoot.PathRun = true;
+            Assert.True(ScanUntil(() => robot.RobotInfo.IsDispensing));
+            Assert.False(server.Valve);
         }
 
         [Fact]
